@@ -1,0 +1,56 @@
+using Autofac;
+using Reminder.Standard;
+using Utils.Standard;
+using Calendar.Standard;
+using Reminders.PCL;
+using Reminders.XF;
+using Reminders.iOS;
+using Calendar.iOS;
+using ObjCRuntime;
+using Foundation;
+using System.Runtime.CompilerServices;
+
+namespace Reminders
+{
+  /// <summary>
+  /// Autofac registrations for the reminder feature; Run is called with the app's container builder
+  /// before the container is built.
+  /// </summary>
+  public static class Register
+  {
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void Run ( ContainerBuilder builder )
+    {
+      // Run2 has an empty body, so this call has no effect on the registrations.
+      Run2 ( );
+
+      // Events
+      builder.RegisterGeneric ( typeof ( ConsolidatedEvent<> )).As ( typeof ( IConsolidatedEvent<> ));
+
+      // Reminders
+      builder.RegisterType<ReminderUtils> ( ).As<IReminderUtils> ( ).SingleInstance ( );
+      // Creators, utilities and the editor factory are single instances shared across every
+      // resolve.
+      builder.RegisterType<ReminderListEventCreator> ( ).As<IReminderListEventCreator> ( ).SingleInstance ( );
+      builder.RegisterType<ConsolidatedReminderListEventCreator> ( )
+        .As<IConsolidatedReminderListEventCreator> ( ).SingleInstance ( );
+      builder.RegisterType<ReminderEventEditorFactory> ( ).As<IReminderEventEditorFactory> ( ).SingleInstance ( );
+      // View pages are registered without a lifetime, so each resolve gives a fresh page.
+      builder.RegisterType<ViewConsolidatedReminderListEvent> ( ).AsSelf ( );
+      builder.RegisterType<ViewReminderListEvent> ( ).AsSelf ( );
+
+      // iOS
+      builder.RegisterType<ReminderRequestManager> ( ).As<IReminderRequestManager> ( ).SingleInstance ( );
+      // The repository is a single instance, but it resolves its EKEventStore from the container
+      // on every access.
+      builder.RegisterType<ReminderRepository> ( ).As<IReminderRepository> ( ).SingleInstance ( );
+
+      // In app purchase
+      builder.RegisterType<iOS.InAppPurchase.BaseReminderInAppPurchase> ( );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public static void Run2 ( )
+    {
+    }
+  }
+}

@@ -1,0 +1,205 @@
+using Xamarin.Forms;
+using LordeZo;
+using LordeZo.XF;
+using LordeZo.XF.Controls;
+using LordeZo.XF.Fluent;
+using LordeZo.XF.Controls.Helpers;
+using LordeZo.NavigationService.XF;
+using Calendar.Standard.XF.Setup;
+using Calendar.Standard.XF.Views;
+using Autofac;
+using Allano.Translations;
+using Reminders.Standard;
+using Reminders.Standard.XF;
+using Reminders.Standard.XF.Framework.Resolution;
+using Reminders.Standard.XF.Views;
+using Reminders.Standard.XF.ViewModel;
+using Reminders.Standard.XF.ViewModels;
+using RListView = Reminders.Standard.XF.ListView;
+using Allano.XF.Setup;
+using Allano.Standard;
+using Utils.XF.Ads;
+
+namespace Allano.XF
+{
+    public partial class PrimaryPage : ContentPage, IPrimaryPage
+    {
+        Calendar.ICalendarAppHelper _calendarAppHelper;
+
+        Grid _menuBar;
+        Frame _header;
+        Frame _body;
+        StackLayout _advertBar;
+
+        IPrimaryPageModel _model =>
+            Container.Resolve<IPrimaryPageModel>();
+
+        /// <summary>
+        /// Registers the refresh hook and both message handlers before Build, so the page reacts to
+        /// calendar messages from the moment it exists.
+        /// </summary>
+        public PrimaryPage(
+            IPrimaryPageModel model,
+            IMessagingHelper messagingHelper,
+            Calendar.ICalendarAppHelper calendarAppHelper)
+        {
+            _calendarAppHelper = calendarAppHelper;
+            CalendarAppdelgateOverrides.RefreshPrimaryPage = () =>
+            {
+                Content.Invalidate();
+            };
+
+            // When messaging is not supported, no subscription is made, so calendar changes never
+            // trigger a rebuild and list details are never shown by message.
+            if( Messaging.Supported )
+            {
+                // The handler may be raised off the UI thread, so the cache refresh and the
+                // rebuild are marshalled onto the main thread. The cache is refreshed first so
+                // that the rebuilt layout reads current responses.
+                Messaging.Service.SubscribeMessage(
+                    Messages.CalendarChanged,
+                    (args) => Device.BeginInvokeOnMainThread(
+                        () => { _calendarAppHelper.RefreshCachedResponses(); Refresh(); }
+                    )
+                );
+
+                Messaging.Service.SubscribeMessage<ICalendarView>(
+                    Messages.CalendarCreateListDetail,
+                    ShowCalendarListDetail
+                );
+            }
+
+            Build();
+        }
+
+        void UpdateAdvertBar()
+        {
+            SetAdvertBar(_advertBar);
+        }
+
+        /// <summary>
+        /// Replaces Content with a new grid that reuses the existing menu bar, body and advert bar.
+        /// Build must have run first, or those fields are still null.
+        /// </summary>
+        void Refresh()
+        {
+
+            var bannerAd = Container.Resolve<BannerAdvertControl>();
+            // BindingContext has to be set before SetAdvertBar, because SetAdvertBar reads the
+            // banner control back from BindingContext.
+            BindingContext = bannerAd;
+            SetAdvertBar(_advertBar);
+
+            // Row heights are in the ratio 0.1 : 0.8 : 0.1, so on a 1000-unit page the bars get
+            // 100 units each and the body gets 800.
+            Content = new Grid
+            {
+                RowDefinitions =
+                {
+                    new RowDefinition { Height = new GridLength(0.1, GridUnitType.Star) },
+                    new RowDefinition { Height = new GridLength(0.8, GridUnitType.Star) },
+                    new RowDefinition { Height = new GridLength(0.1, GridUnitType.Star) },
+                },
+                Children =
+                {
+                    (_menuBar,1,1),
+                    (_body,1,2),
+                    (_advertBar,1,3),
+                }
+            };
+        }
+
+        void Build()
+        {
+            var bannerAd = Container.Resolve<BannerAdvertControl>();
+            _advertBar = new StackLayout();
+
+            BindingContext = bannerAd;
+            SetAdvertBar(_advertBar);
+
+            var plusIcon = new ToolbarItem();
+            var listIcon = new ToolbarItem();
+            var calendarIcon = new ToolbarItem();
+            var searchIcon = new ToolbarItem();
+            var filterIcon = new ToolbarItem();
+            var settingsIcon = new ToolbarItem();
+
+            // The column order below follows this array, so the buttons appear left to right as
+            // plus, list, calendar, search, filter, settings.
+            var toolbarItems = new[] { plusIcon, listIcon, calendarIcon, searchIcon, filterIcon, settingsIcon };
+            _body = FluentLayout.CreateBody().BindContent();
+
+            _menuBar = FluentLayout.CreateGrid()
+                .SetRow(40)
+                .AddColumn(100, r => r.Add(toolbarItems[0].Bind<ImageButton>()))
+                .AddColumn(100, r => r.Add(toolbarItems[1].Bind<ImageButton>()))
+                .AddColumn(100, r => r.Add(toolbarItems[2].Bind<ImageButton>()))
+                .AddColumn(100, r => r.Add(toolbarItems[3].Bind<ImageButton>()))
+                .AddColumn(100, r => r.Add(toolbarItems[4].Bind<ImageButton>()))
+                .AddColumn(100, r => r.Add(toolbarItems[5].Bind<ImageButton>()))
+                .BindContent();
+
+            Content = new Grid
+            {
+                RowDefinitions =
+                {
+                    new RowDefinition { Height = new GridLength(0.1, GridUnitType.Star) },
+                    new RowDefinition { Height = new GridLength(0.8, GridUnitType.Star) },
+                    new RowDefinition { Height = new GridLength(0.1, GridUnitType.Star) },
+                },
+                Children =
+                {
+                    (_menuBar,1,1),
+                    (_body,1,2),
+                    (_advertBar,1,3),
+                }
+            };
+        }
+
+        /// <summary>
+        /// Clears the stack first, so repeated calls leave at most one advert row. If the ad is
+        /// hidden or BindingContext is not a BannerAdvertControl, the stack is left empty.
+        /// </summary>
+        void SetAdvertBar(StackLayout stack)
+        {
+            stack.Children.Clear();
+            var ad = Utils.Container.Resolve<IBannerAd>();
+            var advertControl = BindingContext as BannerAdvertControl;
+            if (ad.Visible && advertControl != null)
+            {
+                advertControl.Margin = new Thickness(200.0);
+                advertControl.Padding = new Thickness(200.0);
+                advertControl.WidthRequest = 1000;
+                advertControl.HeightRequest = 80.0;
+                stack.WithOrientation(StackOrientation.Vertical)
+                    .Bind()
+                    .Children.Add(
+                        FluentLayout
+                            .CreateRow()
+                            .AddColumn(150, r => r.Bound(advertControl))
+                            .SetMargins(20.0)
+                            .SetHasShadow(false)
+                            .Children[0]);
+            }
+        }
+
+        void AddToToolbar(ToolbarItem item)
+        {
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+        }
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+        }
+
+        protected override void OnSizeAllocated(double width, double height)
+        {
+            base.OnSizeAllocated(width, height);
+        }
+    }
+}

@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using LordeZo;
+using LordeZo.Helpers;
+using LordeZo.NamedArgs;
+using LordeZo.XF.Controls;
+using LordeZo.XF.Controls.Helpers;
+using LordeZo.XF.Controls.ViewModels;
+using Autofac;
+using Calendar;
+using Calendar.Standard;
+using Calendar.Standard.Contracts;
+using Calendar.Standard.Controls;
+using Calendar.Standard.Views;
+using Calendar.Standard.XF.Views;
+using Calendar.Standard.XF.Pages;
+using allano.Translations;
+using Utils;
+using Utils.Standard;
+using Utils.Standard.Container;
+using Utils.Standard.Enums;
+using Utils.Standard.Helpers;
+using Utils.Standard.ViewModels;
+using Utils.XF;
+using Utils.XF.Ads;
+using Utils.XF.Helpers;
+using Utils.XF.Models;
+using Utils.XF.Services;
+using Utils.XF.Views;
+using Xamarin.Forms;
+
+namespace Allano.XF
+{
+    public partial class PrimaryPageModel : LordeZo.ViewModels.BaseViewModel, IPrimaryPageModel
+    {
+        public PrimaryPageModel(ICalendarAppHelper calendarAppHelper,
+                                IApplicationHelper applicationHelper,
+                                ICalendarSettings calendarSettings,
+                                IDeviceHelper deviceHelper,
+                                IMessagingHelper messagingHelper,
+                                IColorModeHelper colorModeHelper,
+                                IPageHelper pageHelper,
+                                IAnalyticsHelper analyticsHelper,
+                                IContainerHelper containerHelper,
+                                IInAppReviewService inAppReviewService,
+                                IInAppPurchaseService inAppPurchaseService,
+                                ILog log,
+                                IRewardedAd rewardedAd = null)
+        {
+            _calendarAppHelper = calendarAppHelper;
+            _applicationHelper = applicationHelper;
+            _calendarSettings = calendarSettings;
+            _deviceHelper = deviceHelper;
+            _messagingHelper = messagingHelper;
+            _colorModeHelper = colorModeHelper;
+            _pageHelper = pageHelper;
+            _analyticsHelper = analyticsHelper;
+            _containerHelper = containerHelper;
+            _inAppReviewService = inAppReviewService;
+            _inAppPurchaseService = inAppPurchaseService;
+            _log = log;
+            _rewardedAd = rewardedAd;
+            _log?.Debug("Primary model constructed");
+
+            // Only ColorMode changes re-apply the toolbar colours. Other property notifications
+            // from the helper are ignored.
+            _colorModeHelper.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(IColorModeHelper.ColorMode))
+                    CheckDarkMode();
+            };
+
+            // Settings may be absent. Without them, dark mode is rechecked only on colour mode
+            // changes.
+            if (_calendarSettings != null)
+                _calendarSettings.Changed += SettingsChanged;
+
+            SafeArea = new Thickness();
+        }
+
+        public Thickness SafeArea { get; private set; }
+
+        public LightDarkMode ColorMode
+        {
+            set
+            {
+                // don't need any action
+            }
+        }
+
+        public bool LargeToolbar { get; }
+
+        public RGBA BackgroundColor { get; }
+
+        public List<ToolbarItem> ToolbarItems { get; }
+
+        public Action<Calendar.Standard.XF.Views.ICalendarView> SetBody { set { _setBody = value; } }
+
+        public INavigation Navigation { set { _navigation = value; } }
+
+        public ILog Log { set { _assignedLog = value; } }
+
+        public IContainerHelper ContainerHelper { set { _assignedContainerHelper = value; } }
+
+        public string TryBeforeYouBuyTitle { get; }
+
+        public string TryBeforeYouBuySubtitle { get; }
+
+        void StartTimeChangedThread()
+        {
+        }
+
+        /// <summary>
+        /// Runs on every colour mode or settings change. Each call also increments _watchedAds and
+        /// recalculates size, so the counter tracks how often this path runs.
+        /// </summary>
+        public void CheckDarkMode()
+        {
+            SetToolbarColors();
+
+            _watchedAds++;
+            UpdateSize();
+        }
+
+        public void GotoDefaultView()
+        {
+            // The default view is always the day view for the current local date.
+            DayView(DateTime.Now);
+        }
+
+        void GotoToday()
+        {
+        }
+
+        void DayView(DateTime date)
+        {
+        }
+
+        void YearView()
+        {
+        }
+
+        void SelectMonthView()
+        {
+        }
+
+        void MonthView()
+        {
+        }
+
+        void VerticalMonthView()
+        {
+        }
+
+        void ListView()
+        {
+        }
+
+        void SettingsChanged()
+        {
+            CheckDarkMode();
+        }
+
+        void FilterUpdated()
+        {
+        }
+
+        public void UpdateSize()
+        {
+        }
+
+        void OpenDay(DateTime date)
+        {
+        }
+
+        async void LoadCalendars()
+        {
+        }
+
+        async void CheckInitialView()
+        {
+        }
+
+        /// <summary>
+        /// Waits 500 ms before showing the highlight overlay, and gives up if a try-before-you-buy
+        /// load is in progress. The overlay is shown only when the flag is false, so resetting it
+        /// afterwards leaves it false.
+        /// </summary>
+        async void ShowHighlightPage(View view)
+        {
+            // Waits half a second first, likely so the view has been laid out before the overlay
+            // points at it.
+            await Task.Delay(500);
+
+            if (_loadingTryBeforeYouBuyAd)
+                return;
+
+            _loadingTryBeforeYouBuyAd = false;
+
+            var popupHighlightPage = new PopupHighlightPage(view);
+
+            popupHighlightPage.ShowPopupPage(true);
+        }
+
+        private bool _loadingTryBeforeYouBuyAd;
+
+        void CheckTryBeforeYouBuy()
+        {
+        }
+
+        /// <summary>
+        /// Waits one second, then continues only while a try-before-you-buy load is flagged.
+        /// Setting BusyText happens whenever the flag is set; the info page is filled only if at
+        /// least one purchase is still locked.
+        /// </summary>
+        async void ShowTryBeforeYouBuyInfo()
+        {
+            await Task.Delay(1000);
+
+            if (!_loadingTryBeforeYouBuyAd)
+                return;
+
+            BusyText = t.GetString("Allano; watched all ads message");
+            var inAppPurchases = _containerHelper.Resolve<IInAppPurchaseService>().InAppPurchases;
+            // Purchases count as unlocked when UnlockedAt is later than default(DateTime). A null
+            // list makes the comparison null, which is not true, so the page is still built.
+            if (inAppPurchases?.All(i => i.UnlockedAt > default(DateTime)) != true)
+            {
+                var infoPage = _containerHelper.Resolve<IInfoPage>();
+                infoPage.Title = t.GetString("Try before you buy title");
+                infoPage.Message = t.GetString("Try before you buy message");
+
+                var purchaseText = t.GetString("Purchase");
+
+                _log?.Debug("Info Button Loaded");
+
+                if (Device.RuntimePlatform == Device.Android)
+                    infoPage.AddAttribution(t);
+
+                if (_inAppPurchaseService.InAppPurchases != null)
+                {
+                    // Only purchases whose UnlockedAt is still default(DateTime) get a button.
+                    // Each lambda captures its own loop variable, so every button buys its own
+                    // item.
+                    foreach (var inAppPurchase in _inAppPurchaseService.InAppPurchases)
+                        if (inAppPurchase.UnlockedAt == new DateTime())
+                            infoPage.AddButton(purchaseText + " " + inAppPurchase.Description,
+                                               BoundsRaw.Width * 0.0015,
+                                               () => Purchase(inAppPurchase));
+                }
+
+                infoPage.AddButton(t.GetString("OK"), 1.5 * _deviceHelper.FontScale, () => { });
+
+                await Task.Delay(500);
+            }
+        }
+
+        async void ShowInfoButtonPopup(View view)
+        {
+            // The one-second delay is skipped only on Android after an update when the info item
+            // is not the first toolbar item. In every other case the popup waits before it is
+            // built.
+            if (!(Device.RuntimePlatform == Device.Android && _applicationHelper.IsNewVersion && _infoToolbarItem != ToolbarItems[0]))
+                await Task.Delay(1000);
+
+            var popupButtonPage = new PopupButtonPage(view) { PointerPosition = PointerPosition.TopRight };
+
+            popupButtonPage.Title = t.GetString("Try before you buy title");
+            popupButtonPage.Message = t.GetString("Try before you buy message");
+
+            var purchaseText = t.GetString("Purchase");
+
+            _log?.Debug("Info Button Loaded");
+
+            if (Device.RuntimePlatform == Device.Android)
+                popupButtonPage.AddAttribution(t);
+
+            if (_inAppPurchaseService.InAppPurchases != null)
+            {
+                foreach (var inAppPurchase in _inAppPurchaseService.InAppPurchases)
+                    if (inAppPurchase.UnlockedAt == new DateTime())
+                        popupButtonPage.AddButton(purchaseText + " " + inAppPurchase.Description,
+                                                  BoundsRaw.Width * 0.0015,
+                                                  () => Purchase(inAppPurchase));
+            }
+
+            popupButtonPage.AddButton(t.GetString("OK"), 1.5 * _deviceHelper.FontScale, () => { });
+
+            await Task.Delay(500);
+
+            // The popup is built on every platform but shown only where the runtime is not iOS.
+            if (Device.RuntimePlatform != Device.iOS)
+                popupButtonPage.ShowPopupPage(true);
+        }
+
+        async void CheckAdsAsync()
+        {
+            // Waits two seconds after start. If the app is offline, nothing further happens.
+            await Task.Delay(2000);
+
+            if (_applicationHelper.Offline)
+                return;
+        }
+
+        async void ShowInfoPage(View view)
+        {
+        }
+
+        internal static void AddEvent(string calendarId,
+                                      string title,
+                                      string location,
+                                      bool allDay,
+                                      DateTime start,
+                                      DateTime end,
+                                      Frequency frequency)
+        {
+        }
+
+        internal static void AddSingleEvent(string calendarId, string title, string location, bool allDay, DateTime start, DateTime end)
+        {
+        }
+
+        void ShowHomeNotifications()
+        {
+        }
+
+        async void OnRewardedAdFinished(bool watched)
+        {
+        }
+
+        private readonly List<ToolbarItem> _toolbarItems;
+
+        private Action<Calendar.Standard.XF.Views.ICalendarView> _setBody;
+
+        private INavigation _navigation;
+
+        private ILog _assignedLog;
+
+        private IContainerHelper _assignedContainerHelper;
+
+        ToolbarItem _filterItem;
+
+        Calendar.Standard.XF.Views.ICalendarView _currentView;
+
+        ICalendarAppHelper _calendarAppHelper;
+
+        IApplicationHelper _applicationHelper;
+
+        ICalendarSettings _calendarSettings;
+
+        IDeviceHelper _deviceHelper;
+
+        IMessagingHelper _messagingHelper;
+
+        IColorModeHelper _colorModeHelper;
+
+        IPageHelper _pageHelper;
+
+        IAnalyticsHelper _analyticsHelper;
+
+        IContainerHelper _containerHelper;
+
+        IInAppReviewService _inAppReviewService;
+
+        IInAppPurchaseService _inAppPurchaseService;
+
+        IRewardedAd _rewardedAd;
+
+        ILog _log;
+
+        ToolbarItem _infoToolbarItem;
+
+        int _watchedAds;
+    }
+}

@@ -1,0 +1,153 @@
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+
+namespace LordeZo
+{
+	/// <summary>
+	/// Colour as integer red, green and blue channels plus a floating-point alpha.
+	/// </summary>
+	public class RGBA
+	{
+		#region Predefined styles
+		/// <summary>
+		/// Every preset getter builds a new instance, so changing a returned colour never alters
+		/// the preset itself.
+		/// </summary>
+		static public RGBA Red
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(255, 0, 0); }
+		}
+
+		static public RGBA Orange
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(255, 126, 0); }
+		}
+
+		static public RGBA Yellow
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(255, 255, 0); }
+		}
+
+		static public RGBA Green
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(0, 255, 0); }
+		}
+
+		static public RGBA Blue
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(0, 0, 255); }
+		}
+
+		static public RGBA Pink
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(255, 0, 255); }
+		}
+
+		static public RGBA Purple
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(138, 43, 226); }
+		}
+
+		static public RGBA Brown
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(139, 69, 19); }
+		}
+
+		static public RGBA Black
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(0, 0, 0); }
+		}
+
+		static public RGBA DarkGrey
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(51, 51, 51); }
+		}
+
+		static public RGBA White
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(255, 255, 255); }
+		}
+
+		/// <summary>
+		/// White with zero alpha rather than black, so the colour stays white if the alpha is later
+		/// raised.
+		/// </summary>
+		static public RGBA Transparent
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return new RGBA(255, 255, 255, 0); }
+		}
+		#endregion 
+
+  		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		int r;
+  		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		int g;
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		int b;
+		/// <summary>
+		/// Alpha is a float, unlike the integer colour channels.
+		/// </summary>
+		float _a;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RGBA()
+		{
+		}
+
+		/// <summary>
+		/// The three-channel form supplies no alpha.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RGBA(int r, int g, int b)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RGBA(int r, int g, int b, float a)
+		{
+		}
+
+
+		#region Properties
+		/// <summary>
+		/// The channel properties are write-only, so a colour's values cannot be read back through
+		/// them.
+		/// </summary>
+		public int R
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { r = value; }
+		}
+
+		public int G
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { g = value; }
+		}
+
+		public int B
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { b = value; }
+		}
+
+		public float A
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { _a = value; }
+		}
+		#endregion
+	}
+}

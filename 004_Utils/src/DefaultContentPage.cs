@@ -1,0 +1,33 @@
+using System;
+using Xamarin.Forms;
+
+namespace Utils
+{
+	public class DefaultContentPage : ContentPage
+	{
+		Action _onPopped;
+
+		public Action OnPopped
+		{
+			set { _onPopped = value; }
+		}
+
+		public DefaultContentPage()
+			: base()
+		{
+		}
+
+		/// <summary>
+		/// Invokes the callback only if one has been set.
+		/// </summary>
+		public virtual void Popped()
+		{
+			_onPopped?.Invoke();
+		}
+
+		protected override void OnAppearing()
+		{
+			base.OnAppearing();
+		}
+	}
+}

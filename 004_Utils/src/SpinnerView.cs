@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xamarin.Forms;
+
+namespace Utils
+{
+    /// <summary>
+    /// Keeps one key-to-text dictionary per spinner column, with one selected key per column at the
+    /// same index.
+    /// </summary>
+    public class SpinnerView : View
+    {
+        #region				** Configuration **
+
+        /// <summary>
+        /// Spinners and SelectedKeys are separate lists from the ones AddSpinner and SetSelected
+        /// write to.
+        /// </summary>
+        public List<Dictionary<int, string>> Spinners { get; }
+
+        public List<int> SelectedKeys { get; }
+
+        public Action OnSelectionChanged
+        {
+            set => _onSelectionChanged = value;
+        }
+
+        /// <summary>
+        /// The value is dropped; only a property change notification is raised.
+        /// </summary>
+        public Color TextColor
+        {
+            set => OnPropertyChanged(nameof(TextColor));
+        }
+
+        #endregion // Configuration
+
+        #region			** Lifecycle **
+
+        public SpinnerView()
+        {
+            Spinners = new List<Dictionary<int, string>>();
+            SelectedKeys = new List<int>();
+        }
+
+        #endregion  // Lifecycle
+
+        #region				** Public Methods **
+
+        /// <summary>
+        /// The first key becomes the initial selection; an empty dictionary makes First throw.
+        /// </summary>
+        public void AddSpinner(Dictionary<int, string> spinner)
+        {
+            _spinners.Add(spinner);
+            _selectedKeys.Add(spinner.First().Key);
+        }
+
+        /// <summary>
+        /// Spinner is a column index; an index outside the added columns throws.
+        /// </summary>
+        public void SetSelected(int spinner, int value)
+        {
+            _selectedKeys[spinner] = value;
+        }
+
+        #endregion			// Public Methods
+
+        #region				** Private State **
+
+        private readonly List<Dictionary<int, string>> _spinners = new List<Dictionary<int, string>>();
+        private readonly List<int> _selectedKeys = new List<int>();
+        private Action _onSelectionChanged;
+
+        #endregion			// Private State
+
+        #region				** Spinner Cells **
+
+        public void SelectionChanged()
+        {
+            _onSelectionChanged?.Invoke();
+        }
+
+        #endregion			// Spinner Cells
+    }
+}

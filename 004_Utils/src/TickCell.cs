@@ -1,0 +1,47 @@
+using LordeZo.XF.Controls.UltraCells;
+using Xamarin.Forms;
+
+namespace Utils
+{
+	public class TickCell : ViewCell
+	{
+		StackLayout _nameLayout;
+
+		/// <summary>
+		/// The setter discards the value it is given.
+		/// </summary>
+		public string Text
+		{
+			set
+			{
+			}
+		}
+
+		bool _ticked;
+
+		/// <summary>
+		/// The stored flag is not read anywhere in this class.
+		/// </summary>
+		public bool Ticked
+		{
+			set
+			{
+				_ticked = value;
+			}
+		}
+
+		public TickCell()
+			: base()
+		{
+			_nameLayout = new StackLayout();
+		}
+
+		public void AddView(View view)
+		{
+		}
+
+		protected override void OnTapped()
+		{
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using Xamarin.Forms;
+
+namespace Utils.ValueConverters
+{
+    /// <summary>
+    /// Holds a function from P to T for a value converter.
+    /// </summary>
+    public class FuncPropertyConverter<P, T> : IValueConverter
+    {		
+		#region			** Instance Variables **
+
+		private Func<P, T> _func;
+
+		#endregion		// Instance Variables
+
+		#region			** Constructors **
+
+		public FuncPropertyConverter() { }
+
+		#endregion // Constructors
+	}
+}

@@ -1,0 +1,14 @@
+using LordeZo.Helpers;
+using LordeZo.XF.Accessors;
+using Xamarin.Forms;
+
+namespace Utils.XF.Extensions
+{
+	public static class LabelExtensions
+	{
+		/// <summary>
+		/// Declared without being assigned here.
+		/// </summary>
+		static IColorModeHelper _colorModeHelper;
+	}
+}

@@ -1,0 +1,13 @@
+using LordeZo.XF;
+using Xamarin.Forms;
+
+namespace Utils.XF.Helpers
+{
+	/// <summary>
+	/// Portrait has only a getter with no setter, so it stays false.
+	/// </summary>
+	public class DeviceHelper : IDeviceHelper
+    {
+        public bool Portrait { get; }
+	}
+}

@@ -1,0 +1,92 @@
+using LordeZo;
+using LordeZo.Hierarchical;
+using LordeZo.ViewModels;
+using LordeZo.Views;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Resources;
+
+namespace Utils.XF.Pages
+{
+	/// <summary>
+	/// One row of the list. Title and Selected raise change notifications so the row updates, but
+	/// Value does not.
+	/// </summary>
+	public class EnumItem<T> : BaseViewModel where T : Enum
+    {
+        T _value;
+        string _title;
+        bool _selected;
+
+        public T Value
+        {
+            get => _value;
+            set => _value = value;
+        }
+
+        public string Title
+        {
+            get => _title;
+            private set
+            {
+                _title = value;
+                OnPropertyChanged(nameof(Title));
+            }
+        }
+
+        public bool Selected
+        {
+            get => _selected;
+            set
+            {
+                _selected = value;
+                OnPropertyChanged(nameof(Selected));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Items is an auto-property separate from _items; the selection and LoadItems work on _items.
+    /// </summary>
+    public class EnumListViewPageModel<T> : BaseViewModel, IEnumListViewPageModel<T>
+        where T : Enum
+    {
+        T[] _excludeList;
+        readonly List<EnumItem<T>> _items;
+
+        public T[] ExcludeList
+        {
+            set => _excludeList = value;
+        }
+
+		public List<EnumItem<T>> Items { get; }
+
+        public T SelectedItem
+        {
+            set
+            {
+                // Clears the old selection first so at most one row is ever marked.
+                foreach (var item in _items.Where(x => x.Selected))
+					item.Selected = false;
+
+                var newItem = _items.FirstOrDefault(x => x.Value.Equals(value));
+
+				// A value that is not in the list, such as an excluded one, leaves no row
+				// selected.
+				if (newItem is null)
+					return;
+
+                newItem.Selected = true;
+			}
+        }
+
+        void LoadItems()
+        {
+            // AsOrdered keeps the enum declaration order despite the parallel query.
+            var items = LordeZo.Helpers.XamarinHelper.EnumGetValues<T>(_excludeList).AsParallel().AsOrdered().ToArray();
+            _items.Clear();
+            _items.AddRange(items.Select(value => new EnumItem<T> { Value = value }));
+        }
+	}
+}

@@ -1,0 +1,26 @@
+using System.Runtime.CompilerServices;
+using Utils.Standard.Helpers;
+
+namespace Utils.XF.Services
+{
+	/// <summary>
+	/// Review service that keeps application and analytics helpers passed in by its creator.
+	/// </summary>
+	public class InAppReviewService : IInAppReviewService
+	{
+		IApplicationHelper _applicationHelper;
+		IAnalyticsHelper _analyticsHelper;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public InAppReviewService(IApplicationHelper applicationHelper, Utils.Standard.Helpers.IAnalyticsHelper analyticsHelper)
+		{
+			_applicationHelper = applicationHelper;
+			_analyticsHelper = analyticsHelper;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void Track(string key, string value)
+		{
+		}
+	}
+}

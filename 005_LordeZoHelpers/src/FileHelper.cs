@@ -1,0 +1,20 @@
+using LordeZo.Interfaces;
+using System.IO;
+using UIKit;
+
+namespace LordeZo.Helpers
+{
+    public class FileHelper : IFileHelper
+    {
+        public void SaveFile(string fileName, string content)
+        {
+            //Get the local Documents directory
+            string localDocumentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
+            // The file name is combined as given, so a name with folders must point at folders
+            // that already exist.
+            string filePath = Path.Combine(localDocumentsPath, fileName);
+            // An existing file of the same name is overwritten, not appended to.
+            File.WriteAllText(filePath, content);
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using LordeZo.XF.Controls.iOS;
+using LordeZo.XF.Controls.iOS.Formatters;
+using allano.iOS.Common;
+using InAppPurchase;
+using myCalPRO.iOS.InAppPurchases;
+using System.Diagnostics;
+using Foundation;
+using UIKit;
+using Utils;
+using allano;
+using allano.Common;
+using Allano.XF;
+using myCalPRO.Models;
+using allano.Translations;
+
+namespace myCalPRO.iOS
+{
+    [Register("AppDelegate")]
+    public class AppDelegate : BaseAppDelegate
+    {
+        protected override void SetupChangesDialog()
+        {
+            ChangesDialog.Setup();
+        }
+
+        protected override void InstallSettings()
+        {
+            // Quick action shortcuts are unlocked by the reminders purchase, not by a purchase of
+            // their own.
+            Enhancements.QUICK_ACTION_SHORTCUTS = new InAppPurchaseGranter(Service, 
+                typeof(ReminderInAppPurchase)).RequestPermission;
+            Enhancements.WIDGET_PURCHASE = new InAppPurchaseGranter(Service, 
+                typeof(WidgetsInAppPurchase)).RequestPermission;
+            Enhancements.EXTENDED_VIEWS = new InAppPurchaseGranter(Service, 
+                typeof(EnhancedViewsInAppPurchase)).RequestPermission;
+            Enhancements.ADDITIONAL_CALENDARS_PURCHASE = new InAppPurchaseGranter(Service, 
+                typeof(AdditionalCalendarsPackInAppPurchase)).RequestPermission;
+            Enhancements.EXTRAS_PACK_PURCHASE = new InAppPurchaseGranter(Service, 
+                typeof(ExtrasPackInAppPurchase)).RequestPermission;
+            // The DND, alarms and CalDAV sync features all depend on the enhanced views purchase,
+            // so that single product unlocks all three.
+            Enhancements.DND_PURCHASE = new InAppPurchaseGranter(Service, 
+                typeof(EnhancedViewsInAppPurchase)).RequestPermission;
+            Enhancements.ALARMS_PURCHASE = new InAppPurchaseGranter(Service, 
+                typeof(EnhancedViewsInAppPurchase)).RequestPermission;
+            Enhancements.CALDAV_SYNC = new InAppPurchaseGranter(Service, 
+                typeof(EnhancedViewsInAppPurchase)).RequestPermission;
+        }
+
+        /// <summary>
+        /// The shortcut is stored and then handled straight away, and success is always reported to
+        /// iOS.
+        /// </summary>
+        public override void PerformActionForShortcutItem(UIApplication application, UIApplicationShortcutItem shortcutItem, UIOperationHandler completionHandler)
+        {
+            QuickActionShortcuts.SetShortcutItem(shortcutItem);
+
+            QuickActionShortcuts.HandleShortcut();
+
+            completionHandler(true);
+        }
+
+        /// <summary>
+        /// Shortcuts are rebuilt each time the app becomes active, so a purchase made during the
+        /// session shows up in the menu the next time the app comes to the foreground.
+        /// </summary>
+        public override void OnActivated(UIApplication app)
+        {
+            base.OnActivated(app);
+
+            try
+            {
+                // A failure here is only logged so that it cannot stop the app from activating.
+                QuickActionShortcuts.SetupShortcuts(app, null);
+            }
+            catch (System.Exception ex)
+            {
+                Debug.WriteLine(ex.Message);
+            }
+        }
+    }
+}

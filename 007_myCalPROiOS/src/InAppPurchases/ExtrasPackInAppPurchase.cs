@@ -1,0 +1,53 @@
+using System;
+using Utils;
+using Calendar.InAppPurchases;
+using Allano.XF;
+using allano.Translations;
+using myCalPRO.Models;
+
+namespace myCalPRO.iOS.InAppPurchases
+{
+    public class ExtrasPackInAppPurchase : BaseCalendarPurchase, IInAppPurchase
+    {
+        private string _localizedPrice;
+
+        public override string Id => "com.dranora.mycalpro.extraspack";
+
+        public string Title => GlobalTranslations.ExtrasPack;
+
+        public string Description => GlobalTranslations.ExtrasPackDescription;
+
+        public string LocalizedPrice { set => _localizedPrice = value; }
+
+        public string UsageURL => Website.Help.EnhancedFeatures;
+
+        public string Image => "extras_pack_large.png";
+
+        public bool RequiresPermission
+        {
+            get { return App.RequiresPermission(Enhancements.EXTRAS_PACK_PURCHASE); }
+        }
+
+        /// <summary>
+        /// Same as RequiresPermission &amp;&amp; !Owned. For example, not owned with a permission
+        /// required gives true.
+        /// </summary>
+        public bool HasPermission => !(Owned || !RequiresPermission);
+
+        /// <summary>
+        /// Request permission.
+        /// </summary>
+        /// <param name="completed"></param>
+        public void RequestPermission(Action completed)
+        {
+            if (!RequiresPermission)
+            {
+                completed();
+            }
+            else
+            {
+                Service.PromptForPermission(this, completed);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Utils.FeatureSwitches
+{
+    /// <summary>
+    /// The state a feature starts in before any purchase.
+    /// </summary>
+    public enum FeatureDefaultState
+    {
+        Enabled,
+        Unavailable,
+        RequiresPurchase
+    }
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+
+namespace Utils
+{
+    /// <summary>
+    /// The abstract base for purchase services. The store-specific restore, purchase and price
+    /// fetch are left to subclasses.
+    /// </summary>
+    public abstract class InAppPurchaseServiceBase : IInAppPurchaseService
+    {
+        private List<IInAppPurchase> _purchases;
+        public ReadOnlyCollection<IInAppPurchase> Products { get; }
+
+        public virtual void Add(IInAppPurchase purchase)
+        {
+        }
+
+        /// <summary>
+        /// The result reports whether the restore succeeded. Each subclass decides what counts as
+        /// success.
+        /// </summary>
+        public abstract Task<bool> RestorePurchases();
+
+        public abstract Task<PurchaseResult> PurchaseProduct(string id);
+
+        public abstract Task FetchPrices();
+    }
+}

@@ -1,0 +1,44 @@
+namespace Utils
+{
+    using System;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// ILog implementation with one-letter level methods: I, W, E, D.
+    /// </summary>
+    public class Logger : ILog
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void I(object obj = null)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void W(object obj = null)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void E(object obj = null)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void D(object obj = null)
+        {
+        }
+
+        /// <summary>
+        /// Takes a Guid to start a timed span; End with the same Guid closes it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void I(Guid guid, object obj = null)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void End(Guid guid, object obj = null)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Autofac;
+
+namespace Utils.Standard.Container
+{
+    /// <summary>
+    /// A container helper class with no members of its own.
+    /// </summary>
+    public class ContainerHelper : IContainerHelper
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+
+namespace Utils.Standard.Container
+{
+    /// <summary>
+    /// Resolves service instances by type.
+    /// </summary>
+    public interface IContainerHelper
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        T Resolve<T>();
+    }
+}

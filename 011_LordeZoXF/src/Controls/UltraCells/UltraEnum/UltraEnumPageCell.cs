@@ -1,0 +1,25 @@
+using Xamarin.Forms;
+using LordeZo.XF.Builders;
+using LordeZo.XF.Controls.UltraEnums;
+
+namespace LordeZo.XF.Controls.UltraCells.UltraEnum
+{
+	/// <summary>
+	/// Row of the enum list; the checkmark is set only once, at construction, from IsChecked.
+	/// </summary>
+	internal class UltraEnumPageCell<T> : UltraTextCell
+	{	
+		public UltraEnumPageCell ()
+		{
+			if (IsChecked.HasValue)
+				Accessory = IsChecked.Value ? UltraViewCellAccessory.Checkmark : UltraViewCellAccessory.None;
+		}
+		
+		/// <summary>
+		/// Empty on purpose, so the ListView selection event handles the tap and not the base cell.
+		/// </summary>
+		protected override void OnTapped ()
+		{
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using CoreGraphics;
+
+namespace Utils
+{
+	public class BaseMenu
+	{
+		CGRect _selectedRect;
+		Action _onCompleted;
+		protected BubbleFromRectController _controller;
+		protected MenuView _menuView;
+
+		public CGRect SelectedRect { set => _selectedRect = value; }
+		public Action OnCompleted { set => _onCompleted = value; }
+
+		public BaseMenu()
+		{
+			_menuView = new MenuView();
+		}
+
+		public virtual void Show()
+		{
+			_menuView.SelectedRect = _selectedRect;
+			_controller?.ShowInView(_selectedRect, Dialogue.PresentingVC.NavigationController.NavigationBar.Frame);
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using CoreGraphics;
+using UIKit;
+using Foundation;
+using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using LordeZo.XF.Controls;
+using LordeZo;
+using LordeZo.Services;
+
+namespace Utils
+{
+	public class EnhancedEntryRenderer : EntryRenderer
+	{
+		/// <summary>
+		/// Applies native setup when the Forms Entry is attached or replaced.
+		/// </summary>
+		protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+		{
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using Xamarin.Forms.Platform.iOS;
+using Xamarin.Forms;
+using LordeZo;
+
+namespace Utils
+{
+    public class EnhancedTableViewRenderer : TableViewRenderer
+    {
+        [iOS.InsertLineNumbers]
+        protected override void OnElementChanged(ElementChangedEventArgs<TableView> e)
+        {
+            #pragma warning disable CA1416
+            base.OnElementChanged(e);
+
+            // Only the library's own TableView subtype takes the configured background; plain
+            // TableViews are left alone.
+            if (e.NewElement is Utils.XF.TableView)
+            {
+                (e.NewElement as Utils.XF.TableView).BackgroundColor = Configuration.Shared.TableBackgroundColour.ToXFColor();
+            }
+
+            #pragma warning restore CA1416
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using UIKit;
+using Xamarin.Forms;
+
+namespace Utils
+{
+    public class HTTPHelper : IHTTPHelper
+    {
+        /// <summary>
+        /// Opening a URL is UIKit work, so it is sent to the main thread whatever thread calls in.
+        /// </summary>
+        [iOS.InsertLineNumbers]
+        public void LoadURL(string url)
+        {
+            Device.BeginInvokeOnMainThread(() => {
+                UIApplication.SharedApplication.OpenUrl(new Foundation.NSUrl(url));
+            });
+        }
+        
+        #region Private helpers
+        private HttpClient _client;
+
+        /// <summary>
+        /// Sends the message through _client; _client must be assigned before this is called.
+        /// </summary>
+        [iOS.InsertLineNumbers]
+        private async Task<HttpResponseMessage> LoadNativeHttp(HttpRequestMessage message)
+        {
+            var response = await this._client.SendAsync(message);
+            
+            return response;
+        }
+        /// <summary>
+        /// A response that is not an HttpWebResponse becomes a wrapper around null.
+        /// </summary>
+        [iOS.InsertLineNumbers]
+        private async Task<IWebResponse> LoadNative(WebRequest request)
+        {
+            var response = 
+            await request.GetResponseAsync();
+            var webResponse = response as HttpWebResponse;
+            var result = new HttpWebResponseWrapper(webResponse);
+            
+            return result;
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Utils.Locking.Interfaces;
+using Utils.Logging;
+using Utils.StackTrace;
+using Utils.Threading.Interfaces;
+
+namespace Utils.Locking
+{
+	public class SmartLock : ISmartLock
+	{
+		private readonly object _lock;
+		private readonly Stack<List<string>> _stackTraces;
+		private readonly IMonitor _monitor;
+		private readonly IStackTraceDetail _stackTraceDetail;
+		private readonly ILogWrapper _log;
+		private const int WARN_TIMEOUT_MS = 2000;
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public SmartLock(IMonitor monitor, IStackTraceDetail stackTraceDetail, ILogWrapper log)
+		{
+			_lock = new object ();
+			_stackTraces = new Stack<List<string>> ();
+			_monitor = monitor;
+			_stackTraceDetail = stackTraceDetail;
+			_log = log;
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public void Lock (Action action)
+		{
+			if (!Monitor.TryEnter (_lock, WARN_TIMEOUT_MS)) {
+				var message = string.Format ("{0}Waiting for lock in thread {1}", Environment.NewLine, Thread.CurrentThread.ManagedThreadId);
+				_log.I (message);
+				if (!Monitor.TryEnter (_lock, WARN_TIMEOUT_MS)) {
+					foreach (var st in _stackTraces) {
+						message = string.Format ("{0}Waiting stack trace:{0}{1} ", Environment.NewLine, string.Join (Environment.NewLine, st));
+						_log.I (message);
+					}
+					Monitor.Enter (_lock);
+				}
+			}
+
+			Enter ();
+			try {
+				action ();
+			} finally {
+				Exit ();
+			}
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		void Enter ()
+		{
+			var st = _stackTraceDetail.GetStackTrace (1, 2);
+			_stackTraces.Push (st);
+
+#if DEBUG
+			_monitor.WriteStackTrace (st, Thread.CurrentThread.ManagedThreadId);
+#endif
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		void Exit ()
+		{
+			_stackTraces.Pop ();
+			_monitor.Exit (_lock);
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+using CoreGraphics;
+using UIKit;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using LordeZo.XF.Controls;
+
+namespace Utils
+{
+
+	/// <summary>
+	/// Extends the Forms date picker by reacting to element property changes.
+	/// </summary>
+	public class MyDatePickerRenderer : DatePickerRenderer
+	{
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+		}
+	}
+}

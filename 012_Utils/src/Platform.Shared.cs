@@ -1,0 +1,7 @@
+namespace Utils
+{
+	public static class Platform
+	{
+		public static int ManagedThreadId => System.Threading.Thread.CurrentThread.ManagedThreadId;
+	}
+}

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+
+namespace Utils.Renderers
+{
+	/// <summary>
+	/// Entry renderer that handles element changes through the base EntryRenderer only.
+	/// </summary>
+	public class NewEntryRenderer : EntryRenderer
+	{
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Entry> e)
+		{
+            base.OnElementChanged(e);
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public NewEntryRenderer()
+		{
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using Foundation;
+using UIKit;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+
+namespace Utils.Renderers
+{
+    public class RefreshViewCellRenderer : ViewCellRenderer
+    {
+        [MethodImpl (MethodImplOptions.NoInlining)]
+        public RefreshViewCellRenderer()
+        {
+        }
+
+        [MethodImpl (MethodImplOptions.NoInlining)]
+        public override UITableViewCell GetCell(Cell item, UITableViewCell reusableCell, UITableView tv)
+        {
+            var cell = base.GetCell(item, reusableCell, tv);
+
+            // Deferred so the returned cell is in the table before its index path is looked up;
+            // the row then reloads without animation.
+            Device.BeginInvokeOnMainThread(() => {
+                var index = tv.IndexPathForCell(cell); 
+                tv.ReloadRows(new[]{index}, UITableViewRowAnimation.None);
+            });
+
+            return cell;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using CoreGraphics;
+using Foundation;
+using System.Runtime.CompilerServices;
+using UIKit;
+using Xamarin.Forms.Platform.iOS;
+using Utils.XF;
+
+namespace Utils
+{
+	public class ShadedContentViewRenderer : VisualElementRenderer<ShadedContentView>
+	{
+		public override void Draw(CGRect rect)
+		{
+			base.Draw(rect);
+
+			if (Element == null)
+				return;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Utils.StackTrace
+{
+    public interface IStackTraceDetail
+    {
+        /// <summary>
+        /// skip drops that many frames from the top of the stack.
+        /// </summary>
+        string GetCallingMethod(int skip = 0);
+        List<string> GetStackTrace(int skip = 0);
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.CompilerServices;
+using Utils.StackTrace;
+using Utils.Threading.Interfaces;
+
+namespace Utils.Threading
+{
+	public class Monitor : IMonitor
+	{
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public void Exit (object lockObject)
+		{
+			// The calling thread must hold lockObject, or Monitor.Exit throws
+			// SynchronizationLockException.
+			System.Threading.Monitor.Exit (lockObject);
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public Monitor ()
+		{
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using CoreGraphics;
+using Foundation;
+using UIKit;
+using System.Runtime.CompilerServices;
+
+namespace Utils.iOS.Extensions
+{
+    public static class UIViewExtensions
+    {
+		/// <summary>
+		/// Sets y to 0, and the argument becomes the frame height, not a top edge.
+		/// </summary>
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public static void AlignTop(this UIView view, float height)
+        {
+            var frame = view.Frame;
+            frame.Height = height;
+            frame.Y = 0f;
+            view.Frame = frame;
+        }
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+        public static void AlignBottom(this UIView view, float top)
+        {
+            var frame = view.Frame;
+            frame.Y = top;
+            // Height must be set to a value, but will be overridden by the View.Constraints, so we default it here.
+            frame.Height = 0f;
+            view.Frame = frame;
+        }
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public static void AlignSuperview(this UIView view)
+		{
+			view.AlignSuperview(UIEdgeInsets.Zero);
+		}
+
+		[MethodImpl (MethodImplOptions.NoInlining)]
+		public static void AlignSuperview(this UIView view, UIEdgeInsets insets)
+		{
+			// Each inset moves its edge inward; for example, a 320-wide superview with a right
+			// inset of 10 passes 310 to AlignRight. Superview must be set.
+			view.AlignTop(0f + (float)insets.Top);
+			view.AlignLeft(0f + (float)insets.Left);
+			view.AlignRight((float)(view.Superview.Frame.Width - insets.Right));
+			view.AlignBottom((float)(view.Superview.Frame.Height - insets.Bottom));
+		}
+    }
+}

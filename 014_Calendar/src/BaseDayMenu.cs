@@ -1,0 +1,41 @@
+using System;
+using Autofac;
+using UIKit;
+using Utils;
+using Utils.iOS;
+using Utils.XF;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+
+namespace Calendar
+{
+	/// <summary>
+	/// Base for menus that act on one day, shown from a parent controller.
+	/// </summary>
+	public class BaseDayMenu : BaseMenu
+	{
+		protected UIViewController ParentController {
+			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set {
+			}
+		}
+
+		protected DateTime Date {
+			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set {
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public BaseDayMenu (UIViewController parentController, DateTime date)
+		{
+		}
+		/// <summary>
+		/// Overridden by the background copy and paste menus.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		protected virtual void Dismiss ()
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using CoreGraphics;
+using UIKit;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using static Calendar.CalendarSelectionCell;
+
+namespace Calendar
+{
+    /// <summary>
+    /// A view cell renderer for CalendarSelectionCell. It adds no behaviour of its own.
+    /// </summary>
+    public class CalendarSelectionCellRenderer : ViewCellRenderer
+    {
+        void UpdateCell(CalendarModel model, UITableViewCell cell)
+        {
+        }
+
+        public CalendarSelectionCellRenderer()
+        {
+        }
+    }
+}

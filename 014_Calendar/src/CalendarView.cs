@@ -1,0 +1,56 @@
+using System.Runtime.CompilerServices;
+using LordeZo;
+using Autofac;
+using Calendar.Builder;
+using Calendar.Domain;
+using Calendar.Standard.Domain;
+using Calendar.Standard.Events;
+using Calendar.Standard.Repositories;
+using CoreGraphics;
+using Foundation;
+using UIKit;
+using Utils;
+using Event = Calendar.Standard.Domain.CalendarEvent;
+using CalendarEventRepository = Calendar.Repositories.CalendarEventRepository;
+
+namespace Calendar
+{
+    /// <summary>
+    /// Works out how many rows an event needs when it is painted at a given width.
+    /// </summary>
+    public interface IEventPainter
+    {
+        int RowsRequired(EventPainterModel model, float width, IEvent evToPaint);
+    }
+
+    public delegate int GetBubbleCountAction();
+
+    public delegate UIColor GetColorAction();
+
+    public delegate bool GetVisibleAction();
+
+    public interface ICalendarView
+    {
+        UIView HeaderView { get; }
+
+        void RemoveFromSuperview();
+
+        void Unsubscribe();
+
+        void GotoCurrent();
+
+        void LayoutSubviews(bool force);
+
+        bool ContainsToday { get; }
+
+        UIView PrinterView { get; }
+    }
+
+    /// <summary>
+    /// Builds the attributed text shown for an event in a calendar row.
+    /// </summary>
+    public interface IiOSCalendarRowHelper
+    {
+        NSMutableAttributedString GetDisplayString(CalendarRowModel model, IEvent ev);
+    }
+}

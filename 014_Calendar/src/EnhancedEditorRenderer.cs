@@ -1,0 +1,20 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using LordeZo;
+using LordeZo.XF;
+using Utils;
+using CoreGraphics;
+using UIKit;
+using Calendar;
+using Utils.Extensions;
+using Calendar.Standard.Extensions;
+
+namespace Calendar
+{
+	/// <summary>
+	/// An editor renderer with no overrides of its own.
+	/// </summary>
+	public class EnhancedEditorRenderer : EditorRenderer
+	{
+	}
+}

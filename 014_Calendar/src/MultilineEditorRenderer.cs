@@ -1,0 +1,18 @@
+using LordeZo;
+using Calendar;
+using CoreGraphics;
+using UIKit;
+using Utils;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using static Calendar.Settings;
+
+namespace Calendar
+{
+	/// <summary>
+	/// Maps MultilineEditorView onto a native UITextView.
+	/// </summary>
+	public class MultilineEditorRenderer : ViewRenderer<MultilineEditorView, UITextView>
+	{
+	}
+}

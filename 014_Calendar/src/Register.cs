@@ -1,0 +1,18 @@
+using LordeZo.Services.Support.Permission.iOS;
+using LordeZo.Services.Support.Permission.Standard;
+using Autofac;
+
+namespace Calendar
+{
+    /// <summary>
+    /// Adds iOS-specific services to the Autofac container.
+    /// </summary>
+    public static class Register
+    {
+        public static void Run(ContainerBuilder builder)
+        {
+            // A single shared iPermissions instance serves every IPermissions request.
+            builder.RegisterInstance(new iPermissions()).As<IPermissions>().SingleInstance();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using AutoMapper;
+using Calendar.Standard.Domain;
+using Calendar.Standard.Helper;
+using Calendar.Standard.Repositories;
+using CoreGraphics;
+using EventKit;
+using UIKit;
+using LordeZo;
+using System.Collections.Concurrent;
+
+namespace Calendar.Repositories
+{
+	/// <summary>
+	/// Holds the mapper; its Store property is never assigned in this class.
+	/// </summary>
+	public class CalendarRepository : ICalendarRepository, INativeCalendarRepository
+	{
+		IMapper _mapper;
+
+		public EKEventStore Store { get; }
+
+		public CalendarRepository(IMapper mapper)
+		{
+			_mapper = mapper;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using CoreGraphics;
+using UIKit;
+
+using static Calendar.Color;
+
+namespace Calendar
+{
+	/// <summary>
+	/// A plain UIView with no members of its own.
+	/// </summary>
+	public class ViewHeader : UIView
+	{
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.ObjectModel;
+using Calendar;
+using LordeZo;
+using System.Runtime.CompilerServices;
+
+namespace Reminders.PCL
+{
+    /// <summary>
+    /// One reminder shown as a calendar event; its data fields are write-only here and read through
+    /// the derived flags.
+    /// </summary>
+    public class ReminderEvent : BaseEvent
+    {
+        #region Member Variables
+        private ObservableCollection<AlertModel> _alerts;
+        private ObservableCollection<RepeatRuleModel> _repeatRules;
+        private DateTime? _due;
+        /// <summary>
+        /// A non-nullable date, so an unset completion date reads as DateTime.MinValue.
+        /// </summary>
+        private DateTime _completedDate;
+        private int _priority;
+        private int _displayOrder;
+        #endregion
+
+        #region Properties
+        public ObservableCollection<AlertModel> Alerts { [MethodImpl(MethodImplOptions.NoInlining)]set { _alerts = value; } }
+        public ObservableCollection<RepeatRuleModel> RepeatRules { [MethodImpl(MethodImplOptions.NoInlining)]set { _repeatRules = value; } }
+        public DateTime? Due { [MethodImpl(MethodImplOptions.NoInlining)]set { _due = value; } }
+        public DateTime CompletedDate { [MethodImpl(MethodImplOptions.NoInlining)]set { _completedDate = value; } }
+        public int Priority { [MethodImpl(MethodImplOptions.NoInlining)]set { _priority = value; } }
+        public int DisplayOrder { [MethodImpl(MethodImplOptions.NoInlining)]set { _displayOrder = value; } }
+
+        /// <summary>
+        /// True only when a due time exists and is already past local now. A reminder due earlier
+        /// today counts as both Overdue and DueToday.
+        /// </summary>
+        public bool Overdue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                if (_due.HasValue)
+                    return _due.Value < DateTime.Now;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Compares calendar days only, so a reminder due at 23:59 today is still due today after
+        /// its time has passed. Without a due date this is false.
+        /// </summary>
+        public bool DueToday
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                if (_due.HasValue)
+                    return _due.Value.Date == DateTime.Now.Date;
+                return false;
+            }
+        }
+        #endregion
+
+        #region Constructors
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ReminderEvent()
+        {
+
+        }
+        #endregion
+    }
+}

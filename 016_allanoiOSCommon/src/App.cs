@@ -1,0 +1,67 @@
+using Microsoft.AppCenter;
+using Microsoft.AppCenter.Analytics;
+using Microsoft.AppCenter.Crashes;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using allano.Translations;
+using LordeZo.Fluent;
+using Allano;
+using Allano.Commands;
+using Allano.Controls;
+using Allano.Services;
+using Allano.Settings;
+using Allano.ViewModels;
+using Utils;
+using Utils.Settings;
+using Utils.XF.Commands;
+using Utils.XF.Settings;
+
+namespace allano.iOS.Common
+{
+    /// <summary>
+    /// Forms application that hosts the home page and registers pages opened by commands.
+    /// </summary>
+    public class App : Application
+    {
+        /// <summary>
+        /// The constructor body is empty, so both flags have no effect here and no main page is set
+        /// until PushMainPage runs.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public App (bool splash = false, bool requestReminders = false)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void PushMainPage ()
+        {
+            // Wrapping the home page in a NavigationPage lets the registered command pages be
+            // pushed on top of it.
+            MainPage = new NavigationPage (new HomeView ().WithFluentBinding ()) {
+            };
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        void SetDefaultStyles ()
+        {
+            LordeZo.XF.Extensions.SetDefaultStyles ();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        void RegisterPages ()
+        {
+            // Each command type maps to a page factory, so running the command builds a fresh page
+            // each time.
+            DeclarativeRegisterHelper
+                .RegisterPageNav<ChangeTimeZoneCommand> (x => new TimeZonePickerView (Repository)
+                    .WithFluentBinding ())
+                .RegisterPageNav<EditTagsCommand> (x => new TagsPickerView (Repository)
+                    {
+                        OuterPadding = new Thickness(0),
+                        FixedWidth = 450,
+                        ShowClose = false,
+                    }.WithFluentBinding ())
+            ;
+        }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.Xml.Serialization;
+using Contacts;
+using Foundation;
+using Autofac;
+using AutoMapper;
+using EventKit;
+using Microsoft.AppCenter;
+using Microsoft.AppCenter.Analytics;
+using Microsoft.AppCenter.Crashes;
+using Calendar;
+using UIKit;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.iOS;
+using Allano;
+using Allano.Services;
+using Allano.Settings;
+using Allano.ViewModels;
+using Utils;
+using Utils.Helpers;
+using Utils.Standard.Helpers;
+using Utils.Standard.Settings;
+using LordeZo.XF.Fluent;
+
+namespace allano.iOS.Common
+{
+    /// <summary>
+    /// App delegate base shared by the iPhone and iPad apps; subclasses override the virtual hooks
+    /// for settings, access requests and the changes dialog.
+    /// </summary>
+    public class BaseAppDelegate : FormsApplicationDelegate
+    {
+        string _currentTimeZone;
+        App _app;
+        ICalendarHelper _calendar;
+        IAddressBook _addressBook;
+        IApplicationHelper _appHelper;
+        ICalendarAppHelper _calendarAppHelper;
+        IAnalyticsHelper _analyticsHelper;
+        /// <summary>
+        /// Stored as an int rather than a bool, so it can count returns to the foreground.
+        /// </summary>
+        int _willEnterForeground;
+
+        readonly string _identifier;
+        /// <summary>
+        /// Static, so the value set through RequestReminders is shared by every delegate instance
+        /// and can be set before one exists.
+        /// </summary>
+        static bool _requestReminders;
+
+        /// <summary>
+        /// Subclasses supply their own App Center secret; the base getter has no value of its own.
+        /// </summary>
+        public virtual string AppCenterSecret {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        /// <summary>
+        /// Set-only, so callers can change the reminder flag but not read it back through this
+        /// property.
+        /// </summary>
+        public static bool RequestReminders {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                _requestReminders = value;
+            }
+        }
+
+        /// <summary>
+        /// The overrides share the Action&lt;ContainerBuilder&gt; shape of CommonRegister's
+        /// registration overrides.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public BaseAppDelegate (Action<ContainerBuilder> overrideMappings = null)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual void SetupChangesDialog ()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        void LogAnalytics ()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual void InstallSettings ()
+        {
+        }
+
+        /// <summary>
+        /// Virtual so a subclass can choose which of calendar, reminder and contact access to ask
+        /// for.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual void RequestAccess ()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected void RequestContactAccess ()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        void LoadMainPage ()
+        {
+        }
+
+        /// <summary>
+        /// Lifecycle overrides from here on replace the base delegate's behaviour, since none of
+        /// them calls base.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void DidEnterBackground (UIApplication application)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void WillEnterForeground (UIApplication application)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void WillTerminate (UIApplication application)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void UserActivityUpdated (UIApplication application, NSUserActivity userActivity)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void DidFailToContinueUserActivitiy (UIApplication application, string userActivityType, NSError error)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void DidRegisterUserNotificationSettings (UIApplication application, UIUserNotificationSettings notificationSettings)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void FailedToRegisterForRemoteNotifications (UIApplication application, NSError error)
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override void ReceiveMemoryWarning (UIApplication application)
+        {
+        }
+
+        /// <summary>
+        /// Being async void, an exception thrown here cannot be awaited or caught by the caller.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        async void ReloadAsync ()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        void CheckTimeZone ()
+        {
+        }
+    }
+}

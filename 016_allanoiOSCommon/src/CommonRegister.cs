@@ -1,0 +1,43 @@
+using System;
+using Autofac;
+using AutoMapper;
+using AutoMapper.Configuration;
+using Allano;
+using Allano.ViewModels;
+using Utils;
+
+namespace allano.iOS.Common
+{
+    public static class CommonRegister
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void Run (Action<ContainerBuilder> overrideRegistrations = null, Action<MapperConfigurationExpression> platformMappings = null)
+        {
+            SetupDI (overrideRegistrations, platformMappings);
+        }
+
+        /// <summary>
+        /// Order matters: settings mapping and the shared mapper are set up before the container is
+        /// built, and view lookup comes last.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void SetupDI (Action<ContainerBuilder> overrideRegistrations = null, Action<MapperConfigurationExpression> platformMappings = null)
+        {
+            AppSettingsMapper.Run ();
+
+            // The built mapper is handed to MapperResolver so code outside the container can reach
+            // it.
+            MapperHelperSetup.Run (fs => fs.AddProfile<ViewModelMappings> (), mapper => { MapperResolver.SetMapper (mapper); });
+
+            // Database and preference registrations are added on top of the caller's overrides
+            // when the container is built.
+            AllanoApp.Run (overrideRegistrations, cb => {
+                DatabaseDependcies.Register (cb);
+                PreferenceDependencies.Register (cb);
+            }, c => Container.Resolve<IInternalLog> ());
+
+            // The type passed in anchors where view models are looked up for views.
+            ViewLocator.Run (typeof(EventModel));
+        }
+    }
+}

@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AutoMapper;
+using Calendar;
+using Calendar.Localization;
+using Calendar.Standard.CalendarGroups;
+using Calendar.Standard.Domain;
+using Calendar.Standard.ViewModels;
+using Contacts.Standard;
+using Reminders.Standard.XF.Pages;
+using Reminders.PCL;
+using Reminders.Standard;
+using Reminders.Standard.XF.Pages.TasksByList;
+using Xamarin.Forms;
+
+namespace allano.iOS.Common
+{
+    /// <summary>
+    /// Builds the single static AutoMapper configuration; Register must run before any Mapper.Map
+    /// call in the app.
+    /// </summary>
+    public static class Mappings
+    {
+        public static void Register()
+        {
+            // Mapper.Initialize replaces any earlier static configuration, so every map the app
+            // needs has to be declared in this one block.
+            Mapper.Initialize(cfg =>
+            {
+                // Subtask lists are reduced to counts for the list rows; TaskList is ignored here
+                // and has to be filled in by the caller after mapping.
+                cfg.CreateMap<TaskEvent, TaskModel>()
+                    .ForMember(m => m.SubTaskCount, e => e.ResolveUsing(s => s.SubTasks.Count))
+                    .ForMember(m => m.CompletedSubTaskCount, e => e.ResolveUsing(s => s.CompletedSubTasks.Count))
+                    .ForMember(m => m.TaskList, e => e.Ignore());
+                
+                // Same-type maps like this one let a model be copied onto another instance, for
+                // example to clone it before editing.
+                cfg.CreateMap<TaskModel, TaskModel>();
+
+                cfg.CreateMap<Calendar.Standard.Domain.Calendar, CalendarModel>();
+
+                cfg.CreateMap<TotalReminderEventModel, TotalReminderEventModel>();
+
+                // Only stored task data is mapped into the edit page; every ignored member is page
+                // state (choices, flags, commands, tag input) that the page sets up itself and
+                // that AssertConfigurationIsValid would otherwise report as unmapped.
+                cfg.CreateMap<TaskEvent, EditTaskPageModel>()
+                    .ForMember(d => d.SelectedRepeatRule, e => e.MapFrom<TaskRepeatRuleResolver>())
+                    .ForMember(d => d.AlertItems, e => e.MapFrom<AlarmModelCollectionResolver>())
+                    .ForMember(d => d.NoneProject, e => e.Ignore())
+                    .ForMember(d => d.Projects, e => e.Ignore())
+                    .ForMember(d => d.IsEditExistingTask, e => e.Ignore())
+                    .ForMember(d => d.IsEditBillingTask, e => e.Ignore())
+                    .ForMember(d => d.IsEditBirthdayTask, e => e.Ignore())
+                    .ForMember(d => d.SelectedProject, e => e.MapFrom<SelectedProjectResolver>())
+                    .ForMember(d => d.Created, e => e.Ignore())
+                    .ForMember(d => d.Modified, e => e.Ignore())
+                    .ForMember(d => d.IsRepeatByCompletionRepeatRuleSske, e => e.Ignore())
+                    .ForMember(d => d.IsRepeatByCompletionRepeatRule, e => e.Ignore())
+                    .ForMember(d => d.IsFixedDateRepeatRule, e => e.Ignore())
+                    .ForMember(d => d.Summary, e => e.Ignore())
+                    .ForMember(d => d.Priorities, e => e.Ignore())
+                    .ForMember(d => d.Save, e => e.Ignore())
+                    .ForMember(d => d.SelectedPriority, e => e.Ignore())
+                    .ForMember(d => d.EndsNever, e => e.Ignore())
+                    .ForMember(d => d.Tags, e => e.Ignore())
+                    .ForMember(d => d.NewTag, e => e.Ignore())
+                    .ForMember(d => d.IncludePastEvent, e => e.Ignore());
+
+                // Scheduling, timestamp and next-occurrence fields are ignored so that saving from
+                // the edit page never overwrites values the page does not own.
+                cfg.CreateMap<EditTaskPageModel, TaskEvent>()
+                    .ForMember(d => d.SkipWeekends, e => e.Ignore())
+                    .ForMember(d => d.TimeZoneId, e => e.Ignore())
+                    .ForMember(d => d.SkipBankHolidays, e => e.Ignore())
+                    .ForMember(d => d.UpdatedTS, e => e.Ignore())
+                    .ForMember(d => d.CreatedTS, e => e.Ignore())
+                    .ForMember(d => d.Created, e => e.Ignore())
+                    .ForMember(d => d.Modified, e => e.Ignore())
+                    .ForMember(d => d.LastOccurrenceUTCTime, e => e.Ignore())
+                    .ForMember(d => d.TitleAsParameter, e => e.Ignore())
+                    .ForMember(d => d.NextOccurrenceIgnoreTime, e => e.Ignore())
+                    .ForMember(d => d.RepeatRuleId, e => e.Ignore())
+                    .ForMember(d => d.NextOccurrenceUTCTime, e => e.Ignore());
+
+                cfg.CreateMap<RecurrenceDayOfWeek, RepeatRuleDayOfWeek>();
+
+                cfg.CreateMap<RepeatRuleDayOfWeek, RecurrenceDayOfWeek>();
+
+                cfg.CreateMap<CalendarEventAlarm, AlertModel>();
+
+                cfg.CreateMap<AlertModel, CalendarEventAlarm>()
+                    .ForMember(m => m.Name, e => e.Ignore())
+                    .ForMember(m => m.CalendarEventAlarmId, e => e.Ignore());
+
+                // HasEnd, HasWeekDay and HasStartDate take the raw member values, so they become
+                // true whenever those members are set. A missing Interval is shown as 1, so a rule
+                // stored without an interval reads as "every 1 unit".
+                cfg.CreateMap<CalendarEventRepeatRule, RepeatRuleModel>()
+                    .ForMember(m => m.HasEnd, e => e.ResolveUsing(s => s.RepeatEnd))
+                    .ForMember(m => m.HasWeekDay, e => e.ResolveUsing(s => s.DayOfWeek))
+                    .ForMember(m => m.HasStartDate, e => e.ResolveUsing(s => s.RepeatBegin))
+                    .ForMember(m => m.IsAfterCompletion,
+                        e => e.ResolveUsing(s => s.CalculationType == RepeatCalculationType.AfterCompletion))
+                    .ForMember(m => m.IsWeekDayRepeating,
+                        e => e.ResolveUsing(s => s.DayOfWeek != null && s.DayOfWeek.Any()))
+                    .ForMember(m => m.Interval, e => e.ResolveUsing(s => s.Interval ?? 1));
+
+                // Turns a stored rule into the view-side RepeatRule. A null or 1 interval gives
+                // the shared preset instance, for example RepeatRule.Daily; any other interval
+                // gives a new instance, for example Weekly with Interval 2.
+                cfg.CreateMap<CalendarEventRepeatRule, RepeatRule>()
+                    .ConvertUsing((s, d, c) =>
+                    {
+                        RepeatRule result = null;
+                        // A null source gives null rather than a default rule.
+                        if (s == null)
+                        {
+                            result = null;
+                        }
+                        else
+                        {
+                            if (s.RepeatUnit == RepeatUnit.Daily)
+                            {
+                                if (s.Interval == null || s.Interval == 1)
+                                    result = RepeatRule.Daily;
+                                else
+                                {
+                                    var k = new RepeatRule(EventRecurrence.Daily);
+                                    k.Frequency = RecurrenceFrequency.Daily;
+                                    k.Interval = s.Interval.GetValueOrDefault();
+                                    result = k;
+                                }
+                            }
+                            else if (s.RepeatUnit == RepeatUnit.Weekly && !s.IsWeekDayRepeating)
+                            {
+                                if (s.Interval == null || s.Interval == 1)
+                                    result = RepeatRule.Weekly;
+                                else
+                                {
+                                    var k = new RepeatRule(EventRecurrence.Weekly);
+                                    k.Frequency = RecurrenceFrequency.Weekly;
+                                    k.Interval = s.Interval.GetValueOrDefault();
+                                    result = k;
+                                }
+                            }
+                            else if (s.RepeatUnit == RepeatUnit.Monthly)
+                            {
+                                if (s.Interval == null || s.Interval == 1)
+                                    result = RepeatRule.Monthly;
+                                else
+                                {
+                                    var k = new RepeatRule(EventRecurrence.Monthly);
+                                    k.Frequency = RecurrenceFrequency.Monthly;
+                                    k.Interval = s.Interval.GetValueOrDefault();
+                                    result = k;
+                                }
+                            }
+                            else if (s.RepeatUnit == RepeatUnit.Yearly)
+                            {
+                                if (s.Interval == null || s.Interval == 1)
+                                    result = RepeatRule.Yearly;
+                                else
+                                {
+                                    var k = new RepeatRule(EventRecurrence.Yearly);
+                                    k.Frequency = RecurrenceFrequency.Yearly;
+                                    k.Interval = s.Interval.GetValueOrDefault();
+                                    result = k;
+                                }
+                            }
+                            else if (s.IsWeekDayRepeating)
+                            {
+                                if (s.Interval == null || s.Interval == 1)
+                                    result = RepeatRule.WeekDays;
+                                else
+                                {
+                                    var k = new RepeatRule(EventRecurrence.Weekly);
+                                    k.Frequency = RecurrenceFrequency.Weekly;
+                                    k.Interval = s.Interval.GetValueOrDefault();
+                                    k.WorkWeekOnly = true;
+                                    result = k;
+                                }
+                            }
+                        }
+
+                        return result;
+                    });
+
+                // Maps the other way. Presets are recognised by Equals against the shared
+                // instances, and each one becomes an interval-1 stored rule.
+                cfg.CreateMap<RepeatRule, CalendarEventRepeatRule>()
+                    .ConvertUsing((s, d, c) =>
+                    {
+                        CalendarEventRepeatRule result = null;
+                        if (s == null)
+                        {
+                            result = null;
+                        }
+                        else
+                        {
+                            if (Equals(s, RepeatRule.Daily))
+                            {
+                                result = new CalendarEventRepeatRule {Interval = 1, RepeatUnit = RepeatUnit.Daily};
+                            }
+                            else if (Equals(s, RepeatRule.Weekly))
+                            {
+                                result = new CalendarEventRepeatRule {Interval = 1, RepeatUnit = RepeatUnit.Weekly};
+                            }
+                            else if (Equals(s, RepeatRule.Monthly))
+                            {
+                                result = new CalendarEventRepeatRule {Interval = 1, RepeatUnit = RepeatUnit.Monthly};
+                            }
+                            else if (Equals(s, RepeatRule.Yearly))
+                            {
+                                result = new CalendarEventRepeatRule {Interval = 1, RepeatUnit = RepeatUnit.Yearly};
+                            }
+                            else if (Equals(s, RepeatRule.WeekDays))
+                            {
+                                result = new CalendarEventRepeatRule
+                                {
+                                    Interval = 1, RepeatUnit = RepeatUnit.Weekly, IsWeekDayRepeating = true
+                                };
+                            }
+                            else
+                            {
+                                var result1 = new CalendarEventRepeatRule();
+                                result1.RepeatUnit = s.Recurrence == EventRecurrence.Yearly
+                                    ? RepeatUnit.Yearly
+                                    : s.Recurrence == EventRecurrence.Monthly
+                                        ? RepeatUnit.Monthly
+                                        : s.Recurrence == EventRecurrence.Weekly
+                                            ? RepeatUnit.Weekly
+                                            : s.Recurrence == EventRecurrence.Daily
+                                                ? RepeatUnit.Daily
+                                                : RepeatUnit.Hourly;
+
+                                result1.CalculationType = RepeatCalculationType.UniformAbsolute;
+                                result1.Interval = (int?) s.Interval;
+                                result1.IsWeekDayRepeating = s.WorkWeekOnly;
+
+                                result = result1;
+                            }
+                        }
+
+                        return result;
+                    });
+
+                cfg.CreateMap<RepeatEnd, RepeatRuleEnd>();
+
+                cfg.CreateMap<RepeatRuleEnd, RepeatEnd>();
+
+                // Chooses the screen model by event type. Types not listed in the switch map to
+                // null.
+                cfg.CreateMap<CalendarEvent, BaseEventModel>()
+                    .ConvertUsing((s, _, c) =>
+                    {
+                        BaseEventModel r = null;
+                        switch (s.CalendarEventType)
+                        {
+                            case CalendarEventType.Regular:
+                                r = c.Mapper.Map<EventModel>(s);
+                                break;
+                            case CalendarEventType.Contact:
+                                r = c.Mapper.Map<ContactEventModel>(s);
+                                break;
+                            case CalendarEventType.Tracking:
+                                r = c.Mapper.Map<TotalReminderEventModel>(s);
+                                break;
+                        }
+
+                        return r;
+                    });
+
+                // Dispatches on runtime type: calendar events are mapped by their event type, and
+                // types not listed there go through the base map. Any IEvent that is not a
+                // CalendarEvent falls through the outer switch and returns null.
+                cfg.CreateMap<IEvent, BaseEventModel>()
+                    .Include<CalendarEvent, BaseEventModel>()
+                    .Include<TaskEvent, TaskModel>()
+                    .ConvertUsing((s, _, c) =>
+                    {
+                        BaseEventModel r = null;
+                        switch (s)
+                        {
+                            case CalendarEvent ce:
+                                switch (ce.CalendarEventType)
+                                {
+                                    case CalendarEventType.Regular:
+                                        r = c.Mapper.Map<EventModel>(ce);
+                                        break;
+                                    case CalendarEventType.Contact:
+                                        r = c.Mapper.Map<ContactEventModel>(ce);
+                                        break;
+                                    case CalendarEventType.Tracking:
+                                        r = c.Mapper.Map<TotalReminderEventModel>(ce);
+                                        break;
+                                    default:
+                                        r = c.Mapper.Map<BaseEventModel>(ce);
+                                        break;
+                                }
+
+                                break;
+                        }
+
+                        return r;
+                    });
+
+                cfg.CreateMap<CalendarEvent, EventModel>();
+
+                cfg.CreateMap<IEvent, EventModel>();
+
+                cfg.CreateMap<ConsolidatedReminderListEvent, TotalReminderEventModel>()
+                    .ForMember(m => m.Priority, e => e.ResolveUsing(s => s.Priority))
+                    .ForMember(m => m.HasPriority, e => e.ResolveUsing(s => s.Priority > 1))
+                    .ForMember(m => m.HasLocation, e => e.Ignore())
+                    .ForMember(m => m.ShowAsFree, e => e.Ignore())
+                    .ForMember(m => m.ReminderSortDate,
+                        e => e.ResolveUsing(s => s.DueDate ?? s.DateCompleted ?? s.DateOccured))
+                    .ForMember(m => m.HasAlerts, e => e.Ignore())
+                    .ForMember(m => m.ItemText, e => e.Ignore())
+                    .ForMember(m => m.HasNotes, e => e.Ignore())
+                    .ForMember(m => m.HasRecurrence, e => e.Ignore());
+
+                cfg.CreateMap<ReminderListEvent, TotalReminderEventModel>()
+                    .ForMember(m => m.Priority, e => e.ResolveUsing(s => s.Priority))
+                    .ForMember(m => m.HasPriority, e => e.ResolveUsing(s => s.Priority > 1))
+                    .ForMember(m => m.ReminderSortDate, e => e.ResolveUsing(s => s.DueDate))
+                    .ForMember(m => m.HasAlerts, e => e.Ignore())
+                    .ForMember(m => m.ItemText, e => e.Ignore())
+                    .ForMember(m => m.HasNotes, e => e.Ignore())
+                    .ForMember(m => m.HasRecurrence, e => e.Ignore());
+
+                cfg.CreateMap<ContactEvent, ContactEventModel>()
+                    .ForMember(m => m.Priority, e => e.ResolveUsing(s => s.Priority))
+                    .ForMember(m => m.Body, e => e.ResolveUsing(s => s.Body))
+                    .ForMember(m => m.HasPriority, e => e.ResolveUsing(s => s.Priority > 1))
+                    .ForMember(m => m.HasLocation, e => e.Ignore())
+                    .ForMember(m => m.ShowAsFree, e => e.Ignore())
+                    .ForMember(m => m.ReminderSortDate,
+                        e => e.ResolveUsing(s => s.DueDate ?? s.DateCompleted ?? s.DateOccured))
+                    .ForMember(m => m.HasAlerts, e => e.Ignore())
+                    .ForMember(m => m.ItemText, e => e.Ignore())
+                    .ForMember(m => m.HasNotes, e => e.Ignore())
+                    .ForMember(m => m.HasRecurrence, e => e.Ignore());
+
+                cfg.CreateMap<ContactEventModel, ContactEventModel>()
+                    .ForMember(m => m.Contact, e => e.Ignore());
+
+
+                // List-view rows are drawn with transparent colours and show a StartDate text of
+                // the referenced time as "HH:mm", for example 09:05. The text is empty when no
+                // time is referenced.
+                cfg.CreateMap<ListViewSettings, BaseEventModel>()
+                    .ForMember(x => x.StartDate, e => e.Ignore())
+                    .ForMember(x => x.ColorHex, e => e.ResolveUsing(_ => Color.Transparent.ToHex()))
+                    .ForMember(x => x.TextColorHex, e => e.ResolveUsing(_ => Color.Transparent.ToHex()))
+                    .ForMember(x => x.CalendarEventId, e => e.ResolveUsing(h => h.CalendarEventId))
+                    .ForMember(x => x.StartDate, e => e.ResolveUsing(h =>
+                        h.ReferencedDateTime != null ? h.ReferencedDateTime.Value.ToString("HH:mm") : ""))
+                    .ForMember(x => x.Title, e => e.ResolveUsing(h => h.Title));
+
+                cfg.CreateMap<ListViewSettings, EventModel>()
+                    .Include<ListViewSettings, ContactEventModel>();
+                
+                cfg.CreateMap<DayViewSettings, BaseEventModel>()
+                    .ForMember(x => x.StartDate, e => e.Ignore());
+
+                // DayViewSettings to EventModel is declared twice. Under AutoMapper's usual rules
+                // the later CreateMap with resolved flags is the one that applies.
+                cfg.CreateMap<DayViewSettings, EventModel>()
+                    .ForMember(x => x.HasPriority, e => e.Ignore())
+                    .ForMember(x => x.HasLocation, e => e.Ignore())
+                    .ForMember(x => x.HasNotes, e => e.Ignore());
+
+                cfg.CreateMap<DayViewSettings, EventModel>()
+                    .ForMember(x => x.HasPriority, e => e.ResolveUsing(h => h.HasPriority))
+                    .ForMember(x => x.HasLocation, e => e.ResolveUsing(h => h.HasLocation))
+                    .ForMember(x => x.HasNotes, e => e.ResolveUsing(h => h.HasNotes));
+
+                cfg.CreateMap<WeekViewSettings, EventModel>()
+                    .ForMember(x => x.HasPriority, e => e.ResolveUsing(h => h.HasPriority))
+                    .ForMember(x => x.HasLocation, e => e.ResolveUsing(h => h.HasLocation))
+                    .ForMember(x => x.HasNotes, e => e.ResolveUsing(h => h.HasNotes));
+
+                cfg.CreateMap<WeekViewSettings, BaseEventModel>()
+                    .ForMember(x => x.StartDate, e => e.Ignore());
+
+                cfg.CreateMap<MonthViewSettings, EventModel>()
+                    .ForMember(x => x.HasPriority, e => e.ResolveUsing(h => h.HasPriority))
+                    .ForMember(x => x.HasLocation, e => e.ResolveUsing(h => h.HasLocation))
+                    .ForMember(x => x.HasNotes, e => e.ResolveUsing(h => h.HasNotes));
+                cfg.CreateMap<MonthViewSettings, BaseEventModel>()
+                    .ForMember(x => x.StartDate, e => e.Ignore());
+            });
+            // Validates every map here, so an unmapped destination member fails at startup rather
+            // than when that map is first used.
+            Mapper.AssertConfigurationIsValid();
+        }
+    }
+}

@@ -1,0 +1,109 @@
+#region Using Directives
+
+using System;
+using AddressBook;
+using LordeZo;
+using AutoMapper;
+using AutoMapper.Configuration;
+using Calendar;
+using Calendar.Standard;
+using Calendar.Standard.Domain;
+using Contacts.Standard;
+using EventKit;
+using Extensions;
+using Foundation;
+using Reminders.Standard;
+using static Calendar.Standard.Domain.Constants;
+using static Calendar.Standard.Domain.Utils;
+using static Extensions.CalendarEventAlarmExtensions;
+using static Extensions.CalendarEventRepeatRuleExtensions;
+using static Extensions.EKCalendarExtensions;
+using static Extensions.NSDateExtensions;
+using static Extensions.TaskEventExtensions;
+using static Utils.Utils;
+
+#endregion
+
+namespace allano.iOS.Common {
+	public static class PlatformMappings {
+		#region Public Methods
+
+		/// <summary>
+		/// Registers the two-way mappings between EventKit and the app's calendar models on the
+		/// given configuration; call it once while building the mapper configuration.
+		/// </summary>
+		public static void Run( MapperConfigurationExpression cfg ) {
+			// ExtraData keeps the whole EKCalendar, so the native object travels with the mapped
+			// model and can be read back later.
+			cfg.CreateMap<EKCalendar, Calendar.Standard.Domain.Calendar>()
+			   .ForMember( m => m.IdString, m => m.MapFrom( s => s.CalendarIdentifier ) )
+			   .ForMember( m => m.Title, m => m.MapFrom( s => s.Title ) )
+			   .ForMember( m => m.Type, m => m.MapFrom( s => s.Type.ToCalendarType() ) )
+			   .ForMember( m => m.IsSystemList, m => m.MapFrom( s => s.IsSystem() ) )
+			   .ForMember( m => m.IsRemoteList, m => m.MapFrom( s => s.IsRemote() ) )
+			   .ForMember( m => m.IsLocalList, m => m.MapFrom( s => s.IsLocal() ) )
+			   .ForMember( m => m.Account, m => m.MapFrom( s => s.Source ) )
+			   .ForMember( m => m.ExtraData, m => m.MapFrom( s => s ) )
+			   .ForMember( m => m.Color, m => m.MapFrom( s => s.CGColor.ToColor() ) );
+
+			cfg.CreateMap<EKEvent, CalendarEvent>()
+			   .ForMember( m => m.IdString, m => m.MapFrom( s => s.CalendarItemIdentifier ) )
+			   .AfterMap( ( source, dest ) => {
+				   // Only the nested calendar's id is overwritten; a null Calendar stays null.
+				   if ( dest.Calendar != null ) {
+					   dest.Calendar.IdString = source.Calendar.CalendarIdentifier;
+				   }
+
+				   var calendar = NSCalendar.CurrentCalendar;
+				   // Events without a time zone, such as floating ones, are read in the device's
+				   // default zone.
+				   calendar.TimeZone = source.TimeZone == null ? NSTimeZone.DefaultTimeZone : source.TimeZone;
+				   dest.StartDate = source.StartDate.ToDateTime( calendar );
+				   dest.EndDate   = source.EndDate.ToDateTime( calendar );
+			   } );
+
+			// Id is always empty here, and the attachment data is carried as base64 text.
+			cfg.CreateMap<EventAttachment, CalendarEventAttachment>()
+			   .ForMember( m => m.Id, m => m.UseValue( string.Empty ) )
+			   .ForMember( m => m.Url, m => m.MapFrom( s => s.Url.AbsoluteString ) )
+			   .ForMember( m => m.DataBuffer,
+			               m => m.MapFrom( s => s.DataBuffer.GetBase64EncodedString( NSDataBase64EncodingOptions.None ) ) );
+
+			// Alarms and recurrence rules become Reminders and Repeats through the extension
+			// mappings imported above.
+			cfg.CreateMap<EKReminder, TaskEvent>()
+			   .ForMember( m => m.Reminders, m => m.MapFrom( s => s.Alarms ) )
+			   .ForMember( m => m.Repeats, m => m.MapFrom( s => s.RecurrenceRules ) )
+			   .ForMember( m => m.IdString, m => m.MapFrom( s => s.CalendarItemIdentifier ) )
+			   .ForMember( m => m.Title, m => m.MapFrom( s => s.Title ) )
+			   .ForMember( m => m.Id, m => m.MapFrom( s => s.CalendarItemExternalIdentifier ) )
+			   .ForMember( m => m.Color, m => m.MapFrom( s => s.Calendar.CGColor.ToColor() ) )
+			   .ForMember( m => m.IsMovable, m => m.MapFrom( s => s.Calendar.AllowsContentModifications ) )
+			   .ForMember( m => m.IsCompleted, m => m.MapFrom( s => s.Completed ) )
+			   .ForMember( m => m.CompletionDate, m => m.MapFrom( s => s.CompletionDate.ToUnixTime( s.TimeZone ) ) )
+			   .ForMember( m => m.Priority, m => m.MapFrom( s => TaskEventExtensions.FromEKPriority( s.Priority ) ) )
+			   .ForMember( m => m.DueDate, m => m.NullSubstitute( DateTime.UtcNow ) )
+			   .ForMember( m => m.DueDate, m => m.MapFrom( s => s.DueDateComponents.ToUnixTime() ) )
+			   .ForMember( m => m.StartTime, m => m.NullSubstitute( DateTime.UtcNow ) )
+			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) )
+			   .ForMember( m => m.Location, m => m.MapFrom( s => s.Location ) )
+			   .ForMember( m => m.Address, m => m.MapFrom( s => s.StructuredLocation ) )
+			   .ForMember( m => m.EndTime, m => m.NullSubstitute( DateTime.UtcNow ) )
+			   .ForMember( m => m.IsAllDay, m => m.MapFrom( s => !s.HasDueDateTime() ) )
+			   .ForMember( m => m.CalendarIdString, m => m.MapFrom( s => s.Calendar.CalendarIdentifier ) )
+			   .ForMember( m => m.ExtraData, m => m.MapFrom( s => s ) );
+
+			// The reverse map writes only these fields, so alarms, repeats, location and calendar
+			// on an existing EKReminder are left as they were.
+			cfg.CreateMap<TaskEvent, EKReminder>()
+			   .ForMember( m => m.CalendarItemIdentifier, m => m.MapFrom( s => s.IdString ) )
+			   .ForMember( m => m.DueDateComponents, m => m.MapFrom( s => s.DueDate.ToCalendarComponents() ) )
+			   .ForMember( m => m.Title, m => m.MapFrom( s => s.Title ) )
+			   .ForMember( m => m.Priority, m => m.MapFrom( s => TaskEventExtensions.ToEKPriority( ( int ) s.Priority ) ) )
+			   .ForMember( m => m.CompletionDate, m => m.MapFrom( s => s.CompletionDate.ToNSDate() ) )
+			   .ForMember( m => m.Completed, m => m.MapFrom( s => s.IsCompleted ) )
+			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) );
+		}
+		#endregion
+	}
+}

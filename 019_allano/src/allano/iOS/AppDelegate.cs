@@ -1,0 +1,40 @@
+using LordeZo;
+using LordeZo.Effects;
+using LordeZo.Messaging;
+using LordeZo.Utils;
+using allano.iOS.Common;
+using Foundation;
+using Reminders.Workers;
+using System.Runtime.CompilerServices;
+using UIKit;
+
+namespace allano.iOS
+{
+    /// <summary>
+    /// The Objective-C name must match the delegate expected by the app's launch.
+    /// </summary>
+    [Foundation.Register("AppDelegate")]
+    public class AppDelegate : BaseAppDelegate
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void SetupChangesDialog()
+        {
+            ChangesDialog.Setup();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void PerformActionForShortcutItem(UIApplication application, UIApplicationShortcutItem shortcutItem, UIOperationHandler completionHandler)
+        {
+            // Stores the item, or handles it immediately when the app is already initialized.
+            QuickActionShortcuts.SetShortcutItem(shortcutItem);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnActivated(UIApplication app)
+        {
+            // Runs any item left waiting from launch; with nothing stored it only clears the
+            // field.
+            QuickActionShortcuts.HandleShortcut();
+        }
+    }
+}

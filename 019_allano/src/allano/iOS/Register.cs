@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.CompilerServices;
+using Autofac;
+using LordeZo.Controls.Timeline;
+using allano.iOS.Common;
+using allano.Workers;
+using EventFactory;
+using Foundation;
+using Utils;
+
+namespace allano.iOS
+{
+    public static class Register
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Run()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void RegisterCalendarFeatures()
+        {
+		}
+
+		/// <summary>
+		/// Being async void, callers cannot await this, and an exception from RegisterPurchase is
+		/// raised on the synchronization context, not returned.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        static async void RegisterInAppPurchases()
+        {
+            var calendarInAppPurchase = new ReminderInAppPurchase();
+			var widgetsInAppPurchase = new WidgetsInAppPurchase();
+
+			// Registers both products in one call, so the service sees the reminder and widgets
+			// purchases together.
+			await ServiceLocator.Instance.Resolve<IInAppPurchaseService>()
+                  .RegisterPurchase(calendarInAppPurchase, widgetsInAppPurchase);
+        }
+    }
+}
