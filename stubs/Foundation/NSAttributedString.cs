@@ -1,0 +1,91 @@
+// Stands in for Xamarin.iOS' Foundation attributed strings (NSAttributedString,
+// NSMutableAttributedString, NSStringDrawingOptions) on a plain .NET host: the text with its
+// attribute runs, each run a range and a dictionary of attributes.
+using System;
+using System.Collections.Generic;
+using UIKit;
+
+namespace Foundation
+{
+	[Flags]
+	public enum NSStringDrawingOptions : ulong
+	{
+		UsesLineFragmentOrigin = 1,
+		UsesFontLeading = 2,
+		OneShot = 8,
+		DisableScreenFontSubstitution = 4,
+		UsesDeviceMetrics = 8,
+		TruncatesLastVisibleLine = 32,
+	}
+
+	public class NSAttributedString : NSObject
+	{
+		internal string text;
+
+		// Attribute runs in order of addition; a later run wins where runs overlap.
+		internal readonly List<(NSRange Range, NSDictionary Attributes)> runs = new List<(NSRange, NSDictionary)> ();
+
+		public NSAttributedString (string str)
+		{
+			text = str ?? throw new ArgumentNullException (nameof (str));
+		}
+
+		public NSAttributedString (string str, NSDictionary attributes) : this (str)
+		{
+			if (attributes != null)
+				runs.Add ((new NSRange (0, text.Length), attributes));
+		}
+
+		public NSAttributedString (string str, UIStringAttributes attributes) : this (str, attributes?.Dictionary) { }
+
+		public NSAttributedString (string str, UIFont font = null, UIColor foregroundColor = null, UIColor backgroundColor = null)
+			: this (str, Attributes (font, foregroundColor, backgroundColor)) { }
+
+		public NSAttributedString (NSAttributedString other) : this (other.text)
+		{
+			runs.AddRange (other.runs);
+		}
+
+		static NSDictionary Attributes (UIFont font, UIColor foregroundColor, UIColor backgroundColor)
+		{
+			var d = new NSMutableDictionary ();
+			if (font != null)
+				d [FontAttributeName] = font;
+			if (foregroundColor != null)
+				d [ForegroundColorAttributeName] = foregroundColor;
+			if (backgroundColor != null)
+				d [BackgroundColorAttributeName] = backgroundColor;
+			return d;
+		}
+
+		internal static readonly NSString FontAttributeName = new NSString ("NSFont");
+		internal static readonly NSString ForegroundColorAttributeName = new NSString ("NSColor");
+		internal static readonly NSString BackgroundColorAttributeName = new NSString ("NSBackgroundColor");
+
+		public nint Length => text.Length;
+
+		public string Value => text;
+
+		public override string ToString () => text;
+	}
+
+	public class NSMutableAttributedString : NSAttributedString
+	{
+		public NSMutableAttributedString () : base (string.Empty) { }
+
+		public NSMutableAttributedString (string str) : base (str) { }
+
+		public NSMutableAttributedString (string str, NSDictionary attributes) : base (str, attributes) { }
+
+		public NSMutableAttributedString (string str, UIStringAttributes attributes) : base (str, attributes) { }
+
+		public NSMutableAttributedString (string str, UIFont font = null, UIColor foregroundColor = null, UIColor backgroundColor = null)
+			: base (str, font, foregroundColor, backgroundColor) { }
+
+		public NSMutableAttributedString (NSAttributedString other) : base (other) { }
+
+		public void AddAttributes (NSDictionary attrs, NSRange range) => runs.Add ((range, attrs));
+
+		public void AddAttributes (UIStringAttributes attrs, NSRange range) => AddAttributes (attrs.Dictionary, range);
+	}
+}
