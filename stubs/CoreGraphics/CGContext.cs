@@ -86,6 +86,13 @@ namespace CoreGraphics
 
 		public CGPath (CGPath reference) { points.AddRange (reference.points); }
 
+		public static CGPath FromRoundedRect (CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight)
+		{
+			var path = new CGPath ();
+			path.AddRect (rectangle);
+			return path;
+		}
+
 		public bool IsEmpty => points.Count == 0;
 
 		public CGPoint CurrentPoint => points.Count == 0 ? CGPoint.Empty : points [points.Count - 1];

@@ -18,7 +18,7 @@ namespace Foundation
 		TruncatesLastVisibleLine = 32,
 	}
 
-	public class NSAttributedString : NSObject
+	public partial class NSAttributedString : NSObject
 	{
 		internal string text;
 

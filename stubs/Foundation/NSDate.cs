@@ -278,7 +278,7 @@ namespace Foundation
 
 		public string Name => Info.Id;
 
-		public nint GetSecondsFromGMT => SecondsFromGMT (NSDate.Now);
+		public nint GetSecondsFromGMT (NSDate date) => SecondsFromGMT (date);
 
 		public nint SecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
 

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace Foundation
 {
-	public class NSString : NSObject, IComparable<NSString>
+	public partial class NSString : NSObject, IComparable<NSString>
 	{
 		readonly string value;
 
@@ -65,6 +65,7 @@ namespace Foundation
 
 		public int Int32Value => Convert.ToInt32 (value);
 		public long Int64Value => Convert.ToInt64 (value);
+		public uint UInt32Value => Convert.ToUInt32 (value);
 		public nint NIntValue => (nint) Convert.ToInt64 (value);
 		public float FloatValue => Convert.ToSingle (value);
 		public double DoubleValue => Convert.ToDouble (value);
