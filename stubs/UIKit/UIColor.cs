@@ -181,13 +181,11 @@ namespace UIKit
     {
         public UIImage() { }
         public UIImage(string filename) : this(filename, new CGSize(0, 0), 1) { }
-        public UIImage(CGImage image) { CGImage = image; }
         UIImage(string name, CGSize size, nfloat scale) { Name = name; Size = size; CurrentScale = scale; }
         public UIImage(NSData data) { Data = data; }
 
         public string Name { get; private set; }
         public NSData Data { get; private set; }
-        public CGImage CGImage { get; private set; }
         public CGSize Size { get; private set; }
         public nfloat CurrentScale { get; private set; } = 1;
         public UIImageOrientation Orientation { get; private set; }
@@ -221,8 +219,6 @@ namespace UIKit
         }
         public static UIImage LoadFromData(NSData data) => data == null ? null : new UIImage(data);
         public static UIImage LoadFromData(NSData data, nfloat scale) => data == null ? null : new UIImage(data) { CurrentScale = scale };
-        public static UIImage FromImage(CGImage image) => new UIImage(image);
-        public static UIImage FromImage(CGImage image, nfloat scale, UIImageOrientation orientation) => new UIImage(image) { CurrentScale = scale, Orientation = orientation };
         public static UIImage CreateAnimatedImage(UIImage[] images, double duration) =>
             new UIImage { Images = images, Duration = duration, Size = images?.FirstOrDefault()?.Size ?? new CGSize(0, 0) };
 
@@ -243,9 +239,9 @@ namespace UIKit
         }
 
         public UIImage ImageWithRenderingMode(UIImageRenderingMode mode) =>
-            new UIImage(Name, Size, CurrentScale) { Data = Data, CGImage = CGImage, Orientation = Orientation, RenderingMode = mode };
-        public UIImage Scale(CGSize newSize) => new UIImage(Name, newSize, CurrentScale) { Data = Data, CGImage = CGImage };
-        public UIImage Scale(CGSize newSize, nfloat scaleFactor) => new UIImage(Name, newSize, scaleFactor) { Data = Data, CGImage = CGImage };
+            new UIImage(Name, Size, CurrentScale) { Data = Data, Orientation = Orientation, RenderingMode = mode };
+        public UIImage Scale(CGSize newSize) => new UIImage(Name, newSize, CurrentScale) { Data = Data };
+        public UIImage Scale(CGSize newSize, nfloat scaleFactor) => new UIImage(Name, newSize, scaleFactor) { Data = Data };
 
         public void Draw(CGRect rect) { }
         public void Draw(CGPoint point) { }
@@ -366,41 +362,10 @@ namespace UIKit
 
     public class NSMutableParagraphStyle : NSParagraphStyle { }
 
-    [Flags]
-    public enum NSStringDrawingOptions : long { UsesLineFragmentOrigin = 1, UsesFontLeading = 2, DisableScreenFontSubstitution = 4, UsesDeviceMetrics = 8, OneShot = 16, TruncatesLastVisibleLine = 32 }
-
     public class NSStringDrawingContext : NSObject
     {
         public nfloat MinimumScaleFactor { get; set; }
         public CGRect TotalBounds { get; internal set; }
-    }
-
-    /// Measuring and drawing of plain strings with a font or attributes; drawing answers the size the
-    /// text takes and puts nothing on screen.
-    public static class UIStringDrawing
-    {
-        static UIFont FontOf(UIStringAttributes attributes) => attributes?.Font ?? UIFont.FromName("Helvetica", 12);
-
-        public static CGSize StringSize(this NSString str, UIFont font) => font.Measure(str?.ToString());
-        public static CGSize StringSize(this NSString str, UIFont font, nfloat forWidth, UILineBreakMode breakMode) => font.Measure(str?.ToString(), (double)forWidth);
-        public static CGSize StringSize(this NSString str, UIFont font, CGSize constrainedToSize) => font.Measure(str?.ToString(), (double)constrainedToSize.Width);
-        public static CGSize StringSize(this string str, UIFont font) => font.Measure(str);
-        public static CGSize GetSizeUsingAttributes(this NSString str, UIStringAttributes attributes) => FontOf(attributes).Measure(str?.ToString());
-        public static CGRect GetBoundingRect(this NSString str, CGSize size, NSStringDrawingOptions options, UIStringAttributes attributes, NSStringDrawingContext context)
-        {
-            var s = FontOf(attributes).Measure(str?.ToString(), (double)size.Width);
-            return new CGRect(0, 0, (double)s.Width, Math.Min((double)s.Height, (double)size.Height));
-        }
-
-        public static CGSize DrawString(this NSString str, CGPoint point, UIFont font) => font.Measure(str?.ToString());
-        public static CGSize DrawString(this NSString str, CGRect rect, UIFont font) => font.Measure(str?.ToString(), (double)rect.Width);
-        public static CGSize DrawString(this NSString str, CGRect rect, UIFont font, UILineBreakMode mode, UITextAlignment alignment) => font.Measure(str?.ToString(), (double)rect.Width);
-        public static void DrawString(this NSString str, CGPoint point, UIStringAttributes attributes) { }
-        public static void DrawString(this NSString str, CGRect rect, UIStringAttributes attributes) { }
-        public static void DrawString(this NSString str, CGRect rect, NSStringDrawingOptions options, UIStringAttributes attributes, NSStringDrawingContext context)
-        {
-            if (context != null) context.TotalBounds = str.GetBoundingRect(rect.Size, options, attributes, null);
-        }
     }
 
     public class UIPasteboard : NSObject
@@ -450,22 +415,3 @@ namespace UIKit
     }
 }
 
-namespace UIKit
-{
-    /// Measuring and drawing of attributed strings (UIKit's additions to NSAttributedString): sized by
-    /// UIKit's default font for strings without one, Helvetica 12.
-    public static class NSAttributedStringDrawing
-    {
-        extension(NSAttributedString str)
-        {
-            public CGSize Size => UIFont.FromName("Helvetica", 12).Measure(str?.Value);
-            public void DrawString(CGPoint point) { }
-            public void DrawString(CGRect rect) { }
-            public CGRect GetBoundingRect(CGSize size, NSStringDrawingOptions options, NSStringDrawingContext context)
-            {
-                var s = UIFont.FromName("Helvetica", 12).Measure(str?.Value, (double)size.Width);
-                return new CGRect(0, 0, (double)s.Width, Math.Min((double)s.Height, (double)size.Height));
-            }
-        }
-    }
-}

@@ -206,7 +206,6 @@ namespace UIKit
                 if (cell != null) visibleCells[key] = cell;
             }
         }
-        public virtual void ReloadSections(NSIndexSet sections, UITableViewRowAnimation withRowAnimation) => ReloadData();
         public virtual void InsertRows(NSIndexPath[] atIndexPaths, UITableViewRowAnimation withRowAnimation) => ReloadData();
         public virtual void DeleteRows(NSIndexPath[] atIndexPaths, UITableViewRowAnimation withRowAnimation) => ReloadData();
         public virtual void BeginUpdates() { }
@@ -339,7 +338,6 @@ namespace UIKit
         public virtual NSDate MaximumDate { get; set; }
         public virtual nint MinuteInterval { get; set; } = 1;
         public virtual double CountDownDuration { get; set; }
-        public virtual NSLocale Locale { get; set; }
         public virtual NSTimeZone TimeZone { get; set; }
 
         /// A user's pick of a date: it is set and ValueChanged fires.
