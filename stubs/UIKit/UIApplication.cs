@@ -160,3 +160,53 @@ namespace UIKit
         public nfloat NativeScale => Scale;
     }
 }
+
+namespace UIKit
+{
+    public class UIKeyboardEventArgs : EventArgs
+    {
+        public UIKeyboardEventArgs(NSNotification notification)
+        {
+            Notification = notification;
+            FrameBegin = UIKeyboard.postingBegin;
+            FrameEnd = UIKeyboard.postingEnd;
+        }
+        public NSNotification Notification { get; }
+        public CGRect FrameBegin { get; }
+        public CGRect FrameEnd { get; }
+        public double AnimationDuration => (Notification?.UserInfo?[UIKeyboard.AnimationDurationUserInfoKey] as NSNumber)?.DoubleValue ?? 0;
+    }
+
+    /// The on-screen keyboard's notifications, posted through the default notification centre.
+    public static class UIKeyboard
+    {
+        public static readonly NSString WillShowNotification = new NSString("UIKeyboardWillShowNotification");
+        public static readonly NSString DidShowNotification = new NSString("UIKeyboardDidShowNotification");
+        public static readonly NSString WillHideNotification = new NSString("UIKeyboardWillHideNotification");
+        public static readonly NSString DidHideNotification = new NSString("UIKeyboardDidHideNotification");
+        public static readonly NSString AnimationDurationUserInfoKey = new NSString("UIKeyboardAnimationDurationUserInfoKey");
+
+        [ThreadStatic] internal static CGRect postingBegin, postingEnd;
+
+        /// Posts a keyboard notification; its observers see the begin and end frames given.
+        public static void Post(NSString name, CGRect frameBegin, CGRect frameEnd, double duration = 0.25)
+        {
+            var info = new NSMutableDictionary();
+            info[AnimationDurationUserInfoKey] = new NSNumber(duration);
+            postingBegin = frameBegin;
+            postingEnd = frameEnd;
+            try { NSNotificationCenter.DefaultCenter.PostNotificationName(name.ToString(), null, info); }
+            finally { postingBegin = postingEnd = CGRect.Empty; }
+        }
+
+        public static class Notifications
+        {
+            static NSObject Observe(NSString name, EventHandler<UIKeyboardEventArgs> handler) =>
+                NSNotificationCenter.DefaultCenter.AddObserver(name, n => handler(null, new UIKeyboardEventArgs(n)));
+            public static NSObject ObserveWillShow(EventHandler<UIKeyboardEventArgs> handler) => Observe(WillShowNotification, handler);
+            public static NSObject ObserveDidShow(EventHandler<UIKeyboardEventArgs> handler) => Observe(DidShowNotification, handler);
+            public static NSObject ObserveWillHide(EventHandler<UIKeyboardEventArgs> handler) => Observe(WillHideNotification, handler);
+            public static NSObject ObserveDidHide(EventHandler<UIKeyboardEventArgs> handler) => Observe(DidHideNotification, handler);
+        }
+    }
+}

@@ -277,27 +277,29 @@ namespace UIKit
         public static void RectFill(CGRect rect) { }
     }
 
-    public static class UIStringAttributeKey
+    /// Attribute names; each is an NSString, so a key can be passed wherever a dictionary key goes.
+    public class UIStringAttributeKey : NSString
     {
-        public static readonly NSString Font = new NSString("NSFont");
-        public static readonly NSString ForegroundColor = new NSString("NSColor");
-        public static readonly NSString BackgroundColor = new NSString("NSBackgroundColor");
-        public static readonly NSString StrokeColor = new NSString("NSStrokeColor");
-        public static readonly NSString StrokeWidth = new NSString("NSStrokeWidth");
-        public static readonly NSString Ligature = new NSString("NSLigature");
-        public static readonly NSString KerningAdjustment = new NSString("NSKern");
-        public static readonly NSString TextEffect = new NSString("NSTextEffect");
-        public static readonly NSString BaselineOffset = new NSString("NSBaselineOffset");
-        public static readonly NSString Link = new NSString("NSLink");
-        public static readonly NSString ParagraphStyle = new NSString("NSParagraphStyle");
-        public static readonly NSString UnderlineStyle = new NSString("NSUnderline");
-        public static readonly NSString UnderlineColor = new NSString("NSUnderlineColor");
-        public static readonly NSString StrikethroughStyle = new NSString("NSStrikethrough");
-        public static readonly NSString StrikethroughColor = new NSString("NSStrikethroughColor");
-        public static readonly NSString Shadow = new NSString("NSShadow");
-        public static readonly NSString Obliqueness = new NSString("NSObliqueness");
-        public static readonly NSString Expansion = new NSString("NSExpansion");
-        public static readonly NSString Attachment = new NSString("NSAttachment");
+        UIStringAttributeKey(string name) : base(name) { }
+        public static readonly UIStringAttributeKey Font = new UIStringAttributeKey("NSFont");
+        public static readonly UIStringAttributeKey ForegroundColor = new UIStringAttributeKey("NSColor");
+        public static readonly UIStringAttributeKey BackgroundColor = new UIStringAttributeKey("NSBackgroundColor");
+        public static readonly UIStringAttributeKey StrokeColor = new UIStringAttributeKey("NSStrokeColor");
+        public static readonly UIStringAttributeKey StrokeWidth = new UIStringAttributeKey("NSStrokeWidth");
+        public static readonly UIStringAttributeKey Ligature = new UIStringAttributeKey("NSLigature");
+        public static readonly UIStringAttributeKey KerningAdjustment = new UIStringAttributeKey("NSKern");
+        public static readonly UIStringAttributeKey TextEffect = new UIStringAttributeKey("NSTextEffect");
+        public static readonly UIStringAttributeKey BaselineOffset = new UIStringAttributeKey("NSBaselineOffset");
+        public static readonly UIStringAttributeKey Link = new UIStringAttributeKey("NSLink");
+        public static readonly UIStringAttributeKey ParagraphStyle = new UIStringAttributeKey("NSParagraphStyle");
+        public static readonly UIStringAttributeKey UnderlineStyle = new UIStringAttributeKey("NSUnderline");
+        public static readonly UIStringAttributeKey UnderlineColor = new UIStringAttributeKey("NSUnderlineColor");
+        public static readonly UIStringAttributeKey StrikethroughStyle = new UIStringAttributeKey("NSStrikethrough");
+        public static readonly UIStringAttributeKey StrikethroughColor = new UIStringAttributeKey("NSStrikethroughColor");
+        public static readonly UIStringAttributeKey Shadow = new UIStringAttributeKey("NSShadow");
+        public static readonly UIStringAttributeKey Obliqueness = new UIStringAttributeKey("NSObliqueness");
+        public static readonly UIStringAttributeKey Expansion = new UIStringAttributeKey("NSExpansion");
+        public static readonly UIStringAttributeKey Attachment = new UIStringAttributeKey("NSAttachment");
     }
 
     [Flags]

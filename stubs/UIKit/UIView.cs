@@ -61,12 +61,17 @@ namespace UIKit
         public virtual CGRect Frame
         {
             get => frame;
-            set { frame = value; LayoutSubviews(); }
+            set
+            {
+                var resized = (double)value.Width != (double)frame.Width || (double)value.Height != (double)frame.Height;
+                frame = value;
+                if (resized) { SetNeedsLayout(); SetNeedsDisplay(); }
+            }
         }
         public virtual CGRect Bounds
         {
             get => new CGRect(0, 0, frame.Width, frame.Height);
-            set { frame.Width = value.Width; frame.Height = value.Height; }
+            set { Frame = new CGRect(frame.X, frame.Y, value.Width, value.Height); }
         }
         public virtual CGPoint Center
         {
@@ -116,6 +121,8 @@ namespace UIKit
             view.RemoveFromSuperview();
             subviews.Add(view);
             view.Superview = this;
+            view.MovedToSuperview();
+            SetNeedsLayout();
         }
         public void Add(UIView view) => AddSubview(view);
         public void AddSubviews(params UIView[] views) { foreach (var v in views) AddSubview(v); }
@@ -149,8 +156,19 @@ namespace UIKit
 
         public virtual void SetNeedsDisplay() => NeedsDisplay = true;
         public virtual void SetNeedsDisplayInRect(CGRect rect) => NeedsDisplay = true;
-        public virtual void SetNeedsLayout() { }
-        public virtual void LayoutIfNeeded() => LayoutSubviews();
+        /// True while a layout has been asked for and not done yet.
+        public bool NeedsLayout { get; private set; } = true;
+        public virtual void SetNeedsLayout() => NeedsLayout = true;
+        /// Lays out this view when asked for, then its subviews, as the next screen update would.
+        public virtual void LayoutIfNeeded()
+        {
+            if (NeedsLayout)
+            {
+                NeedsLayout = false;
+                LayoutSubviews();
+            }
+            foreach (var v in Subviews) v.LayoutIfNeeded();
+        }
         public virtual void LayoutSubviews() { }
         public virtual void Draw(CGRect rect) { }
         public virtual void DrawRect(CGRect area, UIViewPrintFormatter formatter) => Draw(area);
@@ -163,10 +181,13 @@ namespace UIKit
         /// Runs Draw on the bounds when a redraw was asked for, as the next screen update would.
         public void DisplayIfNeeded()
         {
-            if (!NeedsDisplay) return;
-            NeedsDisplay = false;
-            UIGraphics.PushContext(new CGContext());
-            try { Draw(Bounds); } finally { UIGraphics.PopContext(); }
+            if (NeedsDisplay && !Hidden)
+            {
+                NeedsDisplay = false;
+                UIGraphics.PushContext(new CGContext());
+                try { Draw(Bounds); } finally { UIGraphics.PopContext(); }
+            }
+            foreach (var v in Subviews) v.DisplayIfNeeded();
         }
 
         public virtual CGSize SizeThatFits(CGSize size) => Bounds.Size;
