@@ -1,0 +1,99 @@
+// Stands in for Xamarin.iOS' EventKit enumerations (entity types, spans, authorization, event
+// status and availability, recurrence frequency, calendar, source and participant kinds).
+namespace EventKit
+{
+	public enum EKEntityType
+	{
+		Event,
+		Reminder
+	}
+
+	[System.Flags]
+	public enum EKEntityMask
+	{
+		Event = 1,
+		Reminder = 2
+	}
+
+	public enum EKAuthorizationStatus
+	{
+		NotDetermined,
+		Restricted,
+		Denied,
+		Authorized
+	}
+
+	public enum EKSpan
+	{
+		ThisEvent,
+		FutureEvents
+	}
+
+	public enum EKEventAvailability
+	{
+		NotSupported = -1,
+		Busy,
+		Free,
+		Tentative,
+		Unavailable
+	}
+
+	public enum EKEventStatus
+	{
+		None,
+		Confirmed,
+		Tentative,
+		Canceled
+	}
+
+	public enum EKRecurrenceFrequency
+	{
+		Daily,
+		Weekly,
+		Monthly,
+		Yearly
+	}
+
+	public enum EKDay
+	{
+		NotSet,
+		Sunday,
+		Monday,
+		Tuesday,
+		Wednesday,
+		Thursday,
+		Friday,
+		Saturday
+	}
+
+	public enum EKCalendarType
+	{
+		Local,
+		CalDav,
+		Exchange,
+		Subscription,
+		Birthday
+	}
+
+	public enum EKSourceType
+	{
+		Local,
+		Exchange,
+		CalDav,
+		MobileMe,
+		Subscribed,
+		Birthdays
+	}
+
+	public enum EKParticipantStatus
+	{
+		Unknown,
+		Pending,
+		Accepted,
+		Declined,
+		Tentative,
+		Delegated,
+		Completed,
+		InProcess
+	}
+}

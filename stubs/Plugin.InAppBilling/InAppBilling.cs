@@ -1,0 +1,129 @@
+// Stands in for the Plugin.InAppBilling package (CrossInAppBilling.Current and its types). Billing
+// answers unpaid: the connection opens, nothing is owned and a purchase does not go through. Only a
+// test may mark a product as owned, through MarkPurchased, which no project code calls.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Plugin.InAppBilling
+{
+	public enum ItemType
+	{
+		InAppPurchase,
+		Subscription
+	}
+
+	public enum PurchaseState
+	{
+		Purchased,
+		Canceled,
+		Refunded,
+		Purchasing,
+		Failed,
+		Restored,
+		Deferred,
+		PaymentPending,
+		Unknown
+	}
+
+	public enum PurchaseError
+	{
+		BillingUnavailable,
+		DeveloperError,
+		ItemUnavailable,
+		GeneralError,
+		UserCancelled,
+		AppStoreUnavailable,
+		PaymentNotAllowed,
+		PaymentInvalid,
+		InvalidProduct,
+		ProductRequestFailed,
+		RestoreFailed,
+		ServiceUnavailable,
+		AlreadyOwned,
+		NotOwned
+	}
+
+	public class InAppBillingPurchaseException : Exception
+	{
+		public InAppBillingPurchaseException (PurchaseError error) : base ("In-app billing error: " + error)
+		{
+			PurchaseError = error;
+		}
+
+		public PurchaseError PurchaseError { get; }
+	}
+
+	public class InAppBillingPurchase
+	{
+		public string Id { get; set; }
+		public string ProductId { get; set; }
+		public DateTime TransactionDateUtc { get; set; }
+		public PurchaseState State { get; set; }
+		public string PurchaseToken { get; set; }
+	}
+
+	public interface IInAppBilling
+	{
+		Task<bool> ConnectAsync ();
+		Task DisconnectAsync ();
+		Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync (ItemType itemType);
+		Task<InAppBillingPurchase> PurchaseAsync (string productId, ItemType itemType);
+		Task<bool> ConsumePurchaseAsync (string productId, string transactionIdentifier);
+	}
+
+	public class InAppBillingImplementation : IInAppBilling
+	{
+		readonly Dictionary<string, InAppBillingPurchase> owned = new Dictionary<string, InAppBillingPurchase> ();
+
+		internal void MarkPurchased (string productId)
+		{
+			lock (owned)
+				owned [productId] = new InAppBillingPurchase {
+					Id = Guid.NewGuid ().ToString (),
+					ProductId = productId,
+					TransactionDateUtc = DateTime.UtcNow,
+					State = PurchaseState.Purchased,
+					PurchaseToken = Guid.NewGuid ().ToString ()
+				};
+		}
+
+		public Task<bool> ConnectAsync () => Task.FromResult (true);
+
+		public Task DisconnectAsync () => Task.CompletedTask;
+
+		public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync (ItemType itemType)
+		{
+			lock (owned)
+				return Task.FromResult<IEnumerable<InAppBillingPurchase>> (owned.Values.ToList ());
+		}
+
+		// The store does not take payment here: an owned product is refused as owned, any other
+		// as not allowed.
+		public Task<InAppBillingPurchase> PurchaseAsync (string productId, ItemType itemType)
+		{
+			bool isOwned;
+			lock (owned)
+				isOwned = owned.ContainsKey (productId);
+			return Task.FromException<InAppBillingPurchase> (
+				new InAppBillingPurchaseException (isOwned ? PurchaseError.AlreadyOwned : PurchaseError.PaymentNotAllowed));
+		}
+
+		public Task<bool> ConsumePurchaseAsync (string productId, string transactionIdentifier)
+		{
+			lock (owned)
+				return Task.FromResult (owned.Remove (productId));
+		}
+	}
+
+	public static class CrossInAppBilling
+	{
+		static readonly InAppBillingImplementation current = new InAppBillingImplementation ();
+
+		public static IInAppBilling Current => current;
+
+		// For tests only: records the product as bought, as if the store had confirmed it.
+		public static void MarkPurchased (string productId) => current.MarkPurchased (productId);
+	}
+}
