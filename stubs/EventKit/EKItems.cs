@@ -42,11 +42,16 @@ namespace EventKit
 		public void AddRecurrenceRule (EKRecurrenceRule rule) => RecurrenceRules = Added (RecurrenceRules, rule);
 		public void RemoveRecurrenceRule (EKRecurrenceRule rule) => RecurrenceRules = Removed (RecurrenceRules, rule);
 
-		// The attendee list is written by key-value coding ("attendees") with a list of participants.
+		// The reminders code keeps a value as a URL under a key of its own.
+		public void SetUrl (NSString key, NSUrl url) => SetValueForKey (url, key);
+
+		// The attendee list and the URL may be written by key-value coding too.
 		public override void SetValueForKey (NSObject value, NSString key)
 		{
 			if (key?.ToString () == "attendees" && value is IEnumerable<NSObject> list)
 				Attendees = list.OfType<EKParticipant> ().ToArray ();
+			else if (key?.ToString () == "URL" || key?.ToString () == "url")
+				Url = value as NSUrl;
 			else
 				base.SetValueForKey (value, key);
 		}
@@ -233,6 +238,16 @@ namespace EventKit
 	{
 		public EKRecurrenceRule (EKRecurrenceFrequency type, nint interval, EKRecurrenceEnd end)
 			: this (type, interval, null, null, null, null, null, null, end)
+		{
+		}
+
+		// The form the reminders code calls: an occurrence count above zero ends the rule when no
+		// end is given.
+		public EKRecurrenceRule (EKRecurrenceFrequency type, nint interval, EKRecurrenceDayOfWeek [] days, NSNumber [] monthDays,
+			NSNumber [] months, NSNumber [] weeksOfTheYear, NSNumber [] daysOfTheYear, NSNumber [] setPositions, EKRecurrenceEnd end,
+			nint occurrenceCount)
+			: this (type, interval, days, monthDays, months, weeksOfTheYear, daysOfTheYear, setPositions,
+				end ?? (occurrenceCount > 0 ? EKRecurrenceEnd.FromOccurrenceCount (occurrenceCount) : null))
 		{
 		}
 

@@ -52,22 +52,23 @@ namespace TinyIoC
 			return Build (resolveType);
 		}
 
-		public bool CanResolve<ResolveType> () where ResolveType : class => CanResolve (typeof (ResolveType));
+		public bool CanResolve<ResolveType> () where ResolveType : class => CanResolve (typeof (ResolveType), new HashSet<Type> ());
 
-		bool CanResolve (Type type)
+		// Types already on the way are not looked at again, so a constructor cycle counts as unresolvable.
+		bool CanResolve (Type type, HashSet<Type> seen)
 		{
 			lock (registrations)
 				if (registrations.ContainsKey (type))
 					return true;
-			return !type.IsAbstract && !type.IsInterface && !type.IsPrimitive && type != typeof (string) &&
-				type.GetConstructors ().Any (c => c.GetParameters ().All (p => CanResolve (p.ParameterType)));
+			return !type.IsAbstract && !type.IsInterface && !type.IsPrimitive && type != typeof (string) && seen.Add (type) &&
+				type.GetConstructors ().Any (c => c.GetParameters ().All (p => CanResolve (p.ParameterType, new HashSet<Type> (seen))));
 		}
 
 		object Build (Type type)
 		{
 			var ctor = type.GetConstructors ()
 				.OrderByDescending (c => c.GetParameters ().Length)
-				.FirstOrDefault (c => c.GetParameters ().All (p => CanResolve (p.ParameterType)));
+				.FirstOrDefault (c => c.GetParameters ().All (p => CanResolve (p.ParameterType, new HashSet<Type> { type })));
 			if (ctor == null)
 				throw new TinyIoCResolutionException (type);
 			return ctor.Invoke (ctor.GetParameters ().Select (p => Resolve (p.ParameterType)).ToArray ());
