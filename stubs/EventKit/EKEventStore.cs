@@ -452,7 +452,14 @@ namespace EventKit
 			}
 		}
 
-		internal static DateTime? Time (NSDate date) => date == null ? (DateTime?) null : ((DateTime) date).ToUniversalTime ();
+		// In UTC, to the millisecond, so that a time read back from an NSDate compares equal.
+		internal static DateTime? Time (NSDate date)
+		{
+			if (date == null)
+				return null;
+			var t = ((DateTime) date).ToUniversalTime ();
+			return new DateTime ((long) Math.Round (t.Ticks / 10000.0) * 10000, DateTimeKind.Utc);
+		}
 
 		// A due date from its components, read in local time; none when the day is not given.
 		internal static DateTime? FromComponents (NSDateComponents c)
@@ -473,6 +480,7 @@ namespace EventKit
 			return t.ToUniversalTime ();
 		}
 
-		static NSError Error (int code, string message) => new NSError (new NSString ("EKErrorDomain"), code, null) { };
+		static NSError Error (int code, string message) =>
+			new NSError (new NSString ("EKErrorDomain"), code, new NSDictionary (NSError.LocalizedDescriptionKey, new NSString (message)));
 	}
 }
