@@ -461,23 +461,12 @@ namespace EventKit
 			return new DateTime ((long) Math.Round (t.Ticks / 10000.0) * 10000, DateTimeKind.Utc);
 		}
 
-		// A due date from its components, read in local time; none when the day is not given.
+		// A due date from its components; none when year, month or day is not given.
 		internal static DateTime? FromComponents (NSDateComponents c)
 		{
-			if (c == null)
+			if (c == null || c.Year == NSDateComponents.Undefined || c.Month == NSDateComponents.Undefined || c.Day == NSDateComponents.Undefined)
 				return null;
-			long y = (long) c.Year, m = (long) c.Month, d = (long) c.Day;
-			if (y < 1 || y > 9999 || m < 1 || m > 12 || d < 1 || d > DateTime.DaysInMonth ((int) y, (int) m))
-				return null;
-			var t = new DateTime ((int) y, (int) m, (int) d, 0, 0, 0, DateTimeKind.Local);
-			long h = (long) c.Hour, mi = (long) c.Minute, s = (long) c.Second;
-			if (h >= 0 && h < 24)
-				t = t.AddHours (h);
-			if (mi >= 0 && mi < 60)
-				t = t.AddMinutes (mi);
-			if (s >= 0 && s < 60)
-				t = t.AddSeconds (s);
-			return t.ToUniversalTime ();
+			return Time (c.Date);
 		}
 
 		static NSError Error (int code, string message) =>
