@@ -134,22 +134,6 @@ namespace Contacts
 			var stored = contact.CopyAs (new CNContact ());
 			Changes.Add (all => all.Add (stored));
 		}
-
-		public void UpdateContact (CNMutableContact contact)
-		{
-			var stored = contact.CopyAs (new CNContact ());
-			Changes.Add (all => {
-				var i = all.FindIndex (c => c.Identifier == stored.Identifier);
-				if (i >= 0)
-					all [i] = stored;
-			});
-		}
-
-		public void DeleteContact (CNMutableContact contact)
-		{
-			var id = contact.Identifier;
-			Changes.Add (all => all.RemoveAll (c => c.Identifier == id));
-		}
 	}
 
 	public class CNContactStore : NSObject
@@ -166,8 +150,6 @@ namespace Contacts
 		{
 			completionHandler?.Invoke (true, null);
 		}
-
-		public string DefaultContainerIdentifier => "Local";
 
 		public bool ExecuteSaveRequest (CNSaveRequest saveRequest, out NSError error)
 		{
