@@ -220,6 +220,9 @@ namespace EventKit
 
 		public static EKRecurrenceEnd FromOccurrenceCount (nint occurrenceCount) => new EKRecurrenceEnd { OccurrenceCount = occurrenceCount };
 
+		// The reminders code casts its optional end date: a date ends the rule there, none leaves it open.
+		public static explicit operator EKRecurrenceEnd (DateTime? endDate) => endDate == null ? null : FromEndDate ((NSDate) endDate.Value);
+
 		public NSDate EndDate { get; private set; }
 		public nint OccurrenceCount { get; private set; }
 	}
