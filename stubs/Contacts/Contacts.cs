@@ -76,6 +76,7 @@ namespace Contacts
 		public string GivenName { get; internal set; } = "";
 		public string FamilyName { get; internal set; } = "";
 		public string OrganizationName { get; internal set; } = "";
+		public string JobTitle { get; internal set; } = "";
 		public NSDateComponents Birthday { get; internal set; }
 		public CNLabeledValue<NSDateComponents> [] Dates { get; internal set; } = new CNLabeledValue<NSDateComponents> [0];
 		public CNLabeledValue<NSString> [] EmailAddresses { get; internal set; } = new CNLabeledValue<NSString> [0];
@@ -84,9 +85,14 @@ namespace Contacts
 		public NSData ImageData { get; internal set; }
 		public NSData ThumbnailImageData { get; internal set; }
 
+		// The number the address book knows the contact by, given when it is saved.
+		internal int RecordId = -1;
+
 		internal CNContact CopyAs (CNContact copy)
 		{
+			copy.RecordId = RecordId;
 			copy.Identifier = Identifier;
+			copy.JobTitle = JobTitle;
 			copy.GivenName = GivenName;
 			copy.FamilyName = FamilyName;
 			copy.OrganizationName = OrganizationName;
@@ -106,6 +112,7 @@ namespace Contacts
 		public new string GivenName { get => base.GivenName; set => base.GivenName = value; }
 		public new string FamilyName { get => base.FamilyName; set => base.FamilyName = value; }
 		public new string OrganizationName { get => base.OrganizationName; set => base.OrganizationName = value; }
+		public new string JobTitle { get => base.JobTitle; set => base.JobTitle = value; }
 		public new NSDateComponents Birthday { get => base.Birthday; set => base.Birthday = value; }
 		public new CNLabeledValue<NSDateComponents> [] Dates { get => base.Dates; set => base.Dates = value; }
 		public new CNLabeledValue<NSString> [] EmailAddresses { get => base.EmailAddresses; set => base.EmailAddresses = value; }
@@ -132,17 +139,33 @@ namespace Contacts
 		public void AddContact (CNMutableContact contact, string toContainerWithIdentifier)
 		{
 			var stored = contact.CopyAs (new CNContact ());
-			Changes.Add (all => all.Add (stored));
+			Changes.Add (all => {
+				var saved = stored.CopyAs (new CNContact ());
+				saved.RecordId = CNContactStore.NextRecordId ();
+				all.Add (saved);
+			});
 		}
 	}
 
 	public class CNContactStore : NSObject
 	{
-		static readonly List<CNContact> contacts = new List<CNContact> ();
+		// The one contact database of the process; the AddressBook stand-in reads and writes it too.
+		internal static readonly List<CNContact> Stored = new List<CNContact> ();
+		static int lastRecordId;
 
-		// Raised after a save request changed the contacts, so the address book can tell its
-		// observers.
-		internal static event Action Changed;
+		// Raised after a save changed the contacts, with the object that saved, so the address
+		// books can tell their observers of changes made elsewhere.
+		internal static event Action<object> Changed;
+
+		internal static void Save (object origin, IEnumerable<Action<List<CNContact>>> changes)
+		{
+			lock (Stored)
+				foreach (var change in changes)
+					change (Stored);
+			Changed?.Invoke (origin);
+		}
+
+		internal static int NextRecordId () => System.Threading.Interlocked.Increment (ref lastRecordId);
 
 		public static CNAuthorizationStatus GetAuthorizationStatus (CNEntityType entityType) => CNAuthorizationStatus.Authorized;
 
@@ -154,9 +177,7 @@ namespace Contacts
 		public bool ExecuteSaveRequest (CNSaveRequest saveRequest, out NSError error)
 		{
 			error = null;
-			lock (contacts)
-				saveRequest.Changes.ForEach (change => change (contacts));
-			Changed?.Invoke ();
+			Save (this, saveRequest.Changes);
 			return true;
 		}
 
@@ -165,8 +186,8 @@ namespace Contacts
 		{
 			error = null;
 			CNContact [] all;
-			lock (contacts)
-				all = contacts.Select (c => c.CopyAs (new CNContact ())).ToArray ();
+			lock (Stored)
+				all = Stored.Select (c => c.CopyAs (new CNContact ())).ToArray ();
 			var stop = false;
 			foreach (var contact in all) {
 				block (contact, ref stop);
