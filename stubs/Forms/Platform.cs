@@ -1,0 +1,96 @@
+// Stands in for Xamarin.Forms.Platform.iOS' Platform class, the renderer registration attribute and
+// the page-to-controller extension: renderers are created for a shown page and its children, using
+// the renderer an [assembly: ExportRenderer] names, or a plain one.
+using System;
+using System.Runtime.CompilerServices;
+using UIKit;
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms
+{
+	[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+	public sealed class ExportRendererAttribute : HandlerAttribute
+	{
+		public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
+		{
+		}
+	}
+}
+
+namespace Xamarin.Forms.Platform.iOS
+{
+	public class Platform
+	{
+		static readonly ConditionalWeakTable<VisualElement, IVisualElementRenderer> Renderers
+			= new ConditionalWeakTable<VisualElement, IVisualElementRenderer>();
+
+		public static IVisualElementRenderer GetRenderer(VisualElement element)
+		{
+			if (element != null && Renderers.TryGetValue(element, out var renderer))
+				return renderer;
+			return null;
+		}
+
+		public static void SetRenderer(VisualElement element, IVisualElementRenderer value)
+		{
+			Renderers.Remove(element);
+			if (value != null)
+				Renderers.Add(element, value);
+		}
+
+		public static IVisualElementRenderer CreateRenderer(VisualElement element)
+		{
+			var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element);
+			if (renderer == null)
+			{
+				if (element is NavigationPage)
+					renderer = new NavigationRenderer();
+				else if (element is Page)
+					renderer = new PageRenderer();
+				else
+					renderer = new DefaultRenderer();
+			}
+			renderer.SetElement(element);
+			return renderer;
+		}
+
+		// Gives every visual child of the element a renderer whose native view sits in the
+		// element's native view, now and as children come and go.
+		internal static void AddChildRenderers(IVisualElementRenderer parent)
+		{
+			var element = parent.Element;
+			foreach (var child in ((IElementController)element).LogicalChildren)
+				AddChildRenderer(parent, child);
+			element.ChildAdded += (s, e) => AddChildRenderer(parent, e.Element);
+			element.ChildRemoved += (s, e) =>
+			{
+				if (e.Element is VisualElement child && GetRenderer(child) is IVisualElementRenderer renderer)
+				{
+					renderer.NativeView?.RemoveFromSuperview();
+					SetRenderer(child, null);
+				}
+			};
+		}
+
+		static void AddChildRenderer(IVisualElementRenderer parent, Element child)
+		{
+			if (!(child is VisualElement visual) || GetRenderer(visual) != null)
+				return;
+			var renderer = CreateRenderer(visual);
+			parent.NativeView.AddSubview(renderer.NativeView);
+		}
+	}
+
+	public static class PageExtensions
+	{
+		public static UIViewController CreateViewController(this Page page)
+		{
+			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRenderer(page);
+			return renderer.ViewController;
+		}
+	}
+
+	class DefaultRenderer : VisualElementRenderer<VisualElement>
+	{
+	}
+}

@@ -1,0 +1,282 @@
+// Stands in for the renderer base classes of Xamarin.Forms.Platform.iOS: a renderer is a native view
+// (or controller) that holds its Forms element, hears the element's property changes, and hosts the
+// element's effects.
+using System;
+using System.ComponentModel;
+using CoreGraphics;
+using UIKit;
+
+namespace Xamarin.Forms.Platform.iOS
+{
+	public interface IVisualElementRenderer : IDisposable, IRegisterable
+	{
+		VisualElement Element { get; }
+		UIView NativeView { get; }
+		UIViewController ViewController { get; }
+		event EventHandler<VisualElementChangedEventArgs> ElementChanged;
+		SizeRequest GetDesiredSize(double widthConstraint, double heightConstraint);
+		void SetElement(VisualElement element);
+		void SetElementSize(Size size);
+	}
+
+	public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
+	{
+		public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+		{
+			OldElement = oldElement;
+			NewElement = newElement;
+		}
+
+		public TElement NewElement { get; private set; }
+
+		public TElement OldElement { get; private set; }
+	}
+
+	public class VisualElementChangedEventArgs : ElementChangedEventArgs<VisualElement>
+	{
+		public VisualElementChangedEventArgs(VisualElement oldElement, VisualElement newElement) : base(oldElement, newElement)
+		{
+		}
+	}
+
+	public static class VisualElementRenderer
+	{
+		// Tag of the native views that belong to a renderer.
+		public const int ElementTag = 0x63D;
+	}
+
+	public class VisualElementRenderer<TElement> : UIView, IVisualElementRenderer, IEffectControlProvider where TElement : VisualElement
+	{
+		public TElement Element { get; private set; }
+
+		VisualElement IVisualElementRenderer.Element => Element;
+
+		public UIView NativeView => this;
+
+		public virtual UIViewController ViewController => null;
+
+		public event EventHandler<VisualElementChangedEventArgs> ElementChanged;
+
+		public virtual SizeRequest GetDesiredSize(double widthConstraint, double heightConstraint)
+			=> new SizeRequest(new Size(Frame.Width, Frame.Height));
+
+		public void SetElement(TElement element)
+		{
+			var oldElement = Element;
+			if (oldElement != null)
+			{
+				oldElement.PropertyChanged -= OnElementPropertyChanged;
+				Platform.SetRenderer(oldElement, null);
+			}
+			Element = element;
+			if (element != null)
+			{
+				Platform.SetRenderer(element, this);
+				element.PropertyChanged += OnElementPropertyChanged;
+				((IElementController)element).EffectControlProvider = this;
+			}
+			OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
+			if (element != null)
+				Platform.AddChildRenderers(this);
+		}
+
+		void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
+
+		public virtual void SetElementSize(Size size)
+			=> Element.Layout(new Rectangle(Element.X, Element.Y, size.Width, size.Height));
+
+		protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)
+			=> ElementChanged?.Invoke(this, new VisualElementChangedEventArgs(e.OldElement, e.NewElement));
+
+		protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+		}
+
+		void IEffectControlProvider.RegisterEffect(Effect effect)
+		{
+			if (effect is PlatformEffect platformEffect)
+			{
+				platformEffect.SetContainer(this);
+				platformEffect.SetControl(this is IControlHolder holder ? holder.NativeControl : this);
+			}
+		}
+	}
+
+	interface IControlHolder
+	{
+		UIView NativeControl { get; }
+	}
+
+	public class ViewRenderer<TView, TNativeView> : VisualElementRenderer<TView>, IControlHolder where TView : View where TNativeView : UIView
+	{
+		public TNativeView Control { get; private set; }
+
+		UIView IControlHolder.NativeControl => Control;
+
+		protected void SetNativeControl(TNativeView uiview)
+		{
+			Control?.RemoveFromSuperview();
+			Control = uiview;
+			AddSubview(uiview);
+		}
+	}
+
+	public class ViewRenderer : ViewRenderer<View, UIView>
+	{
+	}
+
+	public abstract class PlatformEffect : PlatformEffect<UIView, UIView>
+	{
+	}
+
+	public class LabelRenderer : ViewRenderer<Label, UILabel>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
+		{
+			if (e.NewElement != null)
+			{
+				if (Control == null)
+					SetNativeControl(new UILabel());
+				Control.Text = e.NewElement.Text;
+			}
+			base.OnElementChanged(e);
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == Label.TextProperty.PropertyName)
+				Control.Text = Element.Text;
+			base.OnElementPropertyChanged(sender, e);
+		}
+	}
+
+	public class EntryRenderer : ViewRenderer<Entry, UITextField>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+		{
+			if (e.NewElement != null)
+			{
+				if (Control == null)
+					SetNativeControl(new UITextField());
+				Control.Text = e.NewElement.Text;
+			}
+			base.OnElementChanged(e);
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == Entry.TextProperty.PropertyName)
+				Control.Text = Element.Text;
+			base.OnElementPropertyChanged(sender, e);
+		}
+	}
+
+	public class EditorRenderer : ViewRenderer<Editor, UITextView>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Editor> e)
+		{
+			if (e.NewElement != null)
+			{
+				if (Control == null)
+					SetNativeControl(new UITextView());
+				Control.Text = e.NewElement.Text;
+			}
+			base.OnElementChanged(e);
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == Editor.TextProperty.PropertyName)
+				Control.Text = Element.Text;
+			base.OnElementPropertyChanged(sender, e);
+		}
+	}
+
+	public class ImageRenderer : ViewRenderer<Image, UIImageView>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Image> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UIImageView());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class ButtonRenderer : ViewRenderer<Button, UIButton>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UIButton());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class SwitchRenderer : ViewRenderer<Switch, UISwitch>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Switch> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UISwitch());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class SliderRenderer : ViewRenderer<Slider, UISlider>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Slider> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UISlider());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class PickerRenderer : ViewRenderer<Picker, UITextField>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UITextField());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class DatePickerRenderer : ViewRenderer<DatePicker, UITextField>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UITextField());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class ListViewRenderer : ViewRenderer<ListView, UITableView>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UITableView());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class TableViewRenderer : ViewRenderer<TableView, UITableView>
+	{
+		protected override void OnElementChanged(ElementChangedEventArgs<TableView> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl(new UITableView());
+			base.OnElementChanged(e);
+		}
+	}
+
+	public class BoxRenderer : VisualElementRenderer<BoxView>
+	{
+	}
+
+	public class FrameRenderer : VisualElementRenderer<Frame>
+	{
+	}
+}
