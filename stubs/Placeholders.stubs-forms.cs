@@ -112,3 +112,11 @@ namespace UIKit
 		public UIView ContentView { get; } = new UIView();
 	}
 }
+
+namespace UIKit
+{
+	public class UIImage : Foundation.NSObject
+	{
+		public static UIImage FromFile(string path) => new UIImage();
+	}
+}

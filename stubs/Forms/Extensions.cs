@@ -1,5 +1,5 @@
-// Stands in for the conversion extensions of Xamarin.Forms.Platform.iOS: Forms colours, sizes and
-// views to their native counterparts and back.
+// Stands in for the conversion extensions of Xamarin.Forms.Platform.iOS (Forms colours, sizes and
+// views to their native counterparts) and its ImageLoaderSourceHandler.
 using System;
 using CoreGraphics;
 using UIKit;
@@ -12,12 +12,6 @@ namespace Xamarin.Forms.Platform.iOS
 			=> new UIColor((nfloat)color.R, (nfloat)color.G, (nfloat)color.B, (nfloat)color.A);
 
 		public static CGColor ToCGColor(this Color color) => color.ToUIColor().CGColor;
-
-		public static Color ToColor(this CGColor color)
-		{
-			var c = color.Components;
-			return c.Length >= 4 ? new Color(c[0], c[1], c[2], c[3]) : new Color(c[0], c[0], c[0], c[1]);
-		}
 	}
 
 	public static class SizeExtensions
@@ -39,5 +33,25 @@ namespace Xamarin.Forms.Platform.iOS
 		}
 
 		public UIView NativeView { get; }
+	}
+}
+
+namespace Xamarin.Forms.Platform.iOS
+{
+	// Loads the image a URI source names: downloads it to a temporary file and opens that file.
+	public sealed class ImageLoaderSourceHandler
+	{
+		public async System.Threading.Tasks.Task<UIImage> LoadImageAsync(ImageSource imagesource,
+			System.Threading.CancellationToken cancelationToken = default, float scale = 1f)
+		{
+			var uri = (imagesource as UriImageSource)?.Uri;
+			if (uri == null)
+				return null;
+			var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(uri.AbsolutePath));
+			using (var stream = await Device.PlatformServices.GetStreamAsync(uri, cancelationToken))
+			using (var file = System.IO.File.Create(path))
+				await stream.CopyToAsync(file);
+			return UIImage.FromFile(path);
+		}
 	}
 }

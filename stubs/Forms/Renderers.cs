@@ -121,10 +121,6 @@ namespace Xamarin.Forms.Platform.iOS
 		}
 	}
 
-	public class ViewRenderer : ViewRenderer<View, UIView>
-	{
-	}
-
 	public abstract class PlatformEffect : PlatformEffect<UIView, UIView>
 	{
 	}
