@@ -8,7 +8,9 @@ namespace Utils
     public enum LineStyle
     {
         Solid,
-        Dash
+        Dash,
+        CentreToInside,
+        CentreToOutside
     }
 
     /// <summary>

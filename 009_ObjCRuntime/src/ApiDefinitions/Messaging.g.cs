@@ -25,10 +25,6 @@ namespace ApiDefinitions {
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public extern static nint nint_objc_msgSend (IntPtr receiver, IntPtr selector);
 
-		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
-		[MethodImpl (MethodImplOptions.NoInlining)]
-		public extern static void objc_msgSend (IntPtr receiver, IntPtr selector, nint arg1);
-
 		static internal System.Reflection.Assembly this_assembly = typeof (Messaging).Assembly;
 	}
 }

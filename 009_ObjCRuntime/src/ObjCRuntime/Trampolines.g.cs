@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
+using Foundation;
+using ObjCRuntime;
 
 namespace ObjCRuntime
 {
@@ -22,5 +24,18 @@ namespace ObjCRuntime
 		[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
 #endif
 		internal unsafe delegate void DActionArity1V0 (IntPtr block, IntPtr obj);
+
+		internal sealed class NIDActionArity1V0 : TrampolineBlockBase {
+			public unsafe NIDActionArity1V0 (BlockLiteral *block) : base (block)
+			{
+			}
+
+			[MethodImpl (MethodImplOptions.NoInlining)]
+			unsafe void Invoke (NSArray<global::Binding.WidgetInfoProxy> obj)
+			{
+				var block = (BlockLiteral *) BlockPointer;
+				((global::System.Action<NSArray<global::Binding.WidgetInfoProxy>>) block->Target) (obj);
+			}
+		}
 	}
 }

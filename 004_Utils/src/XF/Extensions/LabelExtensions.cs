@@ -1,3 +1,5 @@
+using Autofac;
+using LordeZo;
 using LordeZo.Helpers;
 using LordeZo.XF.Accessors;
 using Xamarin.Forms;
