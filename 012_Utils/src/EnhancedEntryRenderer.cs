@@ -15,7 +15,7 @@ namespace Utils
 		/// <summary>
 		/// Applies native setup when the Forms Entry is attached or replaced.
 		/// </summary>
-		protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Entry> e)
 		{
 		}
 	}

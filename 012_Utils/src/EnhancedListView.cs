@@ -20,7 +20,7 @@ namespace Utils
 		{
 		}
 
-		protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.ListView> e)
 		{
 		}
 	}

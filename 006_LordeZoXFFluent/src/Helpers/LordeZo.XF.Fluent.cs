@@ -224,7 +224,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="value">Value.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetText<T> (this T view, string value)
-            where T : Button
+            where T : Xamarin.Forms.Button
         {
             view.Text = value;
             return view;
@@ -238,7 +238,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="value">Value.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetCornerRadius<T> (this T view, int value)
-            where T : Button
+            where T : Xamarin.Forms.Button
         {
             // A whole number radius applied to all the button corners.
             view.CornerRadius = value;
@@ -253,7 +253,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="clickedAction">Clicked action.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetClicked<T> (this T view, Action clickedAction)
-            where T : Button
+            where T : Xamarin.Forms.Button
         {
             // Each call adds another handler instead of replacing the old one, so calling this
             // twice runs both actions on every click. A null action is allowed and does nothing
@@ -271,7 +271,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="clickedAction">Clicked action.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetClicked<T> (this T view, Action<object, EventArgs> clickedAction)
-            where T : Button
+            where T : Xamarin.Forms.Button
         {
             // The button and event arguments are passed on unchanged. As with the overload above,
             // handlers build up over repeated calls.
@@ -960,7 +960,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="value">Value.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetHeight<T> (this T view, double value)
-            where T : ViewCell
+            where T : Xamarin.Forms.ViewCell
         {
             view.Height = value;
             return view;
@@ -974,7 +974,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="action">Action.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetTapped<T> (this T view, Action action)
-            where T : ViewCell
+            where T : Xamarin.Forms.ViewCell
         {
             // Handlers build up over repeated calls. A null action is allowed and does nothing on
             // tap.
@@ -991,7 +991,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="action">Action.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetTapped<T> (this T view, Action<T> action)
-            where T : ViewCell
+            where T : Xamarin.Forms.ViewCell
         {
             // The sender is cast to the cell type, so the action gets the tapped cell itself. The
             // cast throws if the event is raised with a sender of another type.
@@ -1008,7 +1008,7 @@ namespace LordeZo.XF.Fluent.Extensions
         /// <param name="eventHandler">Event handler.</param>
         /// <typeparam name="T">The 1st type parameter.</typeparam>
         public static T SetTapped<T> (this T view, EventHandler eventHandler)
-            where T : ViewCell
+            where T : Xamarin.Forms.ViewCell
         {
             // The handler is added, not swapped, so earlier handlers still run.
             view.Tapped += eventHandler;

@@ -7,5 +7,6 @@ namespace Utils.Standard.Container
     /// </summary>
     public class ContainerHelper : IContainerHelper
     {
+        public T Resolve<T>() => DI.Resolve<T>();
     }
 }

@@ -8,6 +8,11 @@ namespace Utils.Standard.Container
     public static class DI
     {
         private static IContainer _container;
-        public static IContainer Container { set { _container = value; } }
+        public static IContainer Container { get { return _container; } set { _container = value; } }
+
+        /// <summary>
+        /// Every locator (Container, ContainerResolver, DependencyContainer, AppLib, ServiceLocator) resolves here.
+        /// </summary>
+        public static T Resolve<T>() => _container.Resolve<T>();
     }
 }
