@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using LordeZo;
 using LordeZo.XF;
 using Xamarin.Forms;
@@ -31,5 +32,16 @@ namespace Utils.XF.Helpers
 		public PageHelper()
 		{
 		}
+
+		public void SetPage(Page page)
+		{
+		    Xamarin.Forms.Application.Current.MainPage = page;
+		}
+
+		public Task PushAsync(Page page) => Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(page);
+
+		public Task PopAsync() => Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync();
+
+		public Task PushModalAndWaitAsync(Page page, bool animated = true) => Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(page, animated);
 	}
 }

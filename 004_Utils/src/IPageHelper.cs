@@ -1,0 +1,22 @@
+using System.Threading.Tasks;
+using LordeZo;
+using Xamarin.Forms;
+
+namespace Utils
+{
+    /// <summary>
+    /// Shows pages: sets the root page, pushes and pops pages and modal pages, sets the background colour.
+    /// </summary>
+    public interface IPageHelper
+    {
+        RGBA BackgroundColor { set; }
+
+        void SetPage(Page page);
+
+        Task PushAsync(Page page);
+
+        Task PopAsync();
+
+        Task PushModalAndWaitAsync(Page page, bool animated = true);
+    }
+}
