@@ -9,5 +9,7 @@ namespace Utils.XF.Helpers
 	public class DeviceHelper : IDeviceHelper
     {
         public bool Portrait { get; }
+
+        public double FontScale => Device.GetNamedSize(NamedSize.Body, typeof(Label)) / 17.0;
 	}
 }
