@@ -16,5 +16,19 @@ namespace Utils
 		public DateTimeConverter()
 		{
 		}
+
+		public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			if (value == null)
+				return nullValue;
+			return ((System.DateTime)value).ToString(format, culture);
+		}
+
+		public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			if (value == null || (string)value == nullValue)
+				return null;
+			return System.DateTime.Parse((string)value, culture);
+		}
 	}
 }

@@ -11,5 +11,9 @@ namespace Utils
 			: base()
 		{
 		}
+
+		public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) => !(bool)value;
+
+		public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) => !(bool)value;
 	}
 }

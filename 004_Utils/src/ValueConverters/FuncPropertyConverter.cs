@@ -19,5 +19,9 @@ namespace Utils.ValueConverters
 		public FuncPropertyConverter() { }
 
 		#endregion // Constructors
+
+		public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => _func((P)value);
+
+		public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => throw new NotSupportedException();
 	}
 }

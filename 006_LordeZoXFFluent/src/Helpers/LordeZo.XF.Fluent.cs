@@ -1036,5 +1036,16 @@ namespace LordeZo.XF.Fluent.Converters
             // The converter is stored as given; a null is not checked here.
             this._valueConverter = valueConverter;
         }
+
+        public object Convert (object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            // The single-value converter sees the first source value.
+            return _valueConverter.Convert (values[0], targetType, parameter, culture);
+        }
+
+        public object[] ConvertBack (object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return new[] { _valueConverter.ConvertBack (value, targetTypes[0], parameter, culture) };
+        }
     }
 }
