@@ -110,13 +110,17 @@ namespace LordeZo
 		/// The three-channel form supplies no alpha.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public RGBA(int r, int g, int b)
+		public RGBA(int r, int g, int b) : this(r, g, b, 1)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public RGBA(int r, int g, int b, float a)
 		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			_a = a;
 		}
 
 
@@ -128,11 +132,15 @@ namespace LordeZo
 		public int R
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return r; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { r = value; }
 		}
 
 		public int G
 		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return g; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { g = value; }
 		}
@@ -140,14 +148,26 @@ namespace LordeZo
 		public int B
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return b; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { b = value; }
 		}
 
 		public float A
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return _a; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { _a = value; }
 		}
 		#endregion
+
+		/// <summary>
+		/// The same colour with another alpha.
+		/// </summary>
+		public RGBA WithAlpha(float a)
+		{
+			return new RGBA(r, g, b, a);
+		}
 	}
 }

@@ -11,6 +11,11 @@ namespace LordeZo.Helpers
         /// Choose to HIDE the status bar or SHOW it
         /// </summary>
         /// <param name="hide">If set to <c>true</c> hide.</param>
+        public bool StringContainsLinks(string text)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"(https?://|www\.)\S+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
         public void HideStatusBar(bool hide)
         {
             // The slide animation applies both when hiding and when showing.

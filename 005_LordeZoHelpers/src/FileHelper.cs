@@ -16,5 +16,15 @@ namespace LordeZo.Helpers
             // An existing file of the same name is overwritten, not appended to.
             File.WriteAllText(filePath, content);
         }
+
+        public string ReadFile(string fileName)
+        {
+            return File.ReadAllText(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), fileName));
+        }
+
+        public bool FileExists(string fileName)
+        {
+            return File.Exists(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), fileName));
+        }
     }
 }

@@ -40,5 +40,15 @@ namespace Utils
         public void End(Guid guid, object obj = null)
         {
         }
+
+        /// <summary>
+        /// Notes the start time under a new Guid, for the matching I(guid) and End calls.
+        /// </summary>
+        public Guid Start(object obj = null)
+        {
+            var guid = Guid.NewGuid();
+            Log.startList[guid] = DateTime.Now;
+            return guid;
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace Utils
         }
         
         #region Private helpers
-        private HttpClient _client;
+        private HttpClient _client = new HttpClient();
 
         /// <summary>
         /// Sends the message through _client; _client must be assigned before this is called.
@@ -48,5 +48,10 @@ namespace Utils
         }
         #endregion
 
+        public Task<IWebResponse> GetResponseAsync(WebRequest request) => LoadNative(request);
+
+        public IWebResponse GetResponse(WebRequest request) => new HttpWebResponseWrapper(request.GetResponse() as HttpWebResponse);
+
+        public Task<HttpResponseMessage> SendAsync(HttpRequestMessage message) => LoadNativeHttp(message);
     }
 }

@@ -29,6 +29,8 @@ namespace Utils
             this._response?.Dispose();
         }
 
+        public System.IO.Stream GetResponseStream() => this._response.GetResponseStream();
+
         private HttpWebResponse _response;
     }
 }

@@ -15,5 +15,24 @@ namespace Utils
 		public void WriteLine(object line)
 		{
 		}
+
+		public bool FileExists(string fileName) => File.Exists(fileName);
+
+		public int GetHandleCount() => System.Diagnostics.Process.GetCurrentProcess().HandleCount;
+
+		public string FileReadAllText(string filename) => File.ReadAllText(filename);
+
+		public StreamWriter GetStreamWriter(string filename, bool append) => new StreamWriter(filename, append);
+
+		/// <summary>
+		/// "Type.Method(arg, arg)" of the frame startingFrame levels above the caller.
+		/// </summary>
+		public string GetCallingMethodInfo(int startingFrame, params object[] args)
+		{
+			var method = new System.Diagnostics.StackTrace().GetFrame(startingFrame + 1)?.GetMethod();
+			return $"{method?.DeclaringType?.Name}.{method?.Name}({string.Join(", ", args)})";
+		}
+
+		public string GetCallingMethodInfo(params object[] args) => GetCallingMethodInfo(2, args);
 	}
 }

@@ -14,6 +14,11 @@ namespace Utils.Threading
 			System.Threading.Monitor.Exit (lockObject);
 		}
 
+		public bool TryEnter (object lockObject, int millisecondsToWait)
+		{
+			return System.Threading.Monitor.TryEnter (lockObject, millisecondsToWait);
+		}
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public Monitor ()
 		{

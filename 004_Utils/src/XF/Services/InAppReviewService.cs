@@ -18,6 +18,12 @@ namespace Utils.XF.Services
 			_analyticsHelper = analyticsHelper;
 		}
 
+		public async System.Threading.Tasks.Task RequestReviewAsync(string source)
+		{
+			Track("RequestReview", source);
+			await _applicationHelper.RequestReviewAsync();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void Track(string key, string value)
 		{

@@ -9,7 +9,7 @@ namespace Utils.Standard.Helpers
     public class AppChangesHelper : IAppChangesHelper
     {
         private Action _showChanges;
-        public Action ShowChanges { set { _showChanges = value; } }
+        public Action ShowChanges { get { return _showChanges; } set { _showChanges = value; } }
 
         public void Show()
         {

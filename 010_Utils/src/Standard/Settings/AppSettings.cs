@@ -10,10 +10,10 @@ namespace Utils.Standard.Settings
     {
         private Action _loadAction;
         private Action _saveAction;
-        private LogLevel _logLevel;
-        public Action LoadAction { set { _loadAction = value; } }
-        public Action SaveAction { set { _saveAction = value; } }
-        public LogLevel LogLevel { set { _logLevel = value; } }
+        private LordeZo.Logging.LogLevel _logLevel;
+        public Action LoadAction { get { return _loadAction; } set { _loadAction = value; } }
+        public Action SaveAction { get { return _saveAction; } set { _saveAction = value; } }
+        public LordeZo.Logging.LogLevel LogLevel { get { return _logLevel; } set { _logLevel = value; } }
 
         public void Load()
         {
