@@ -3,6 +3,7 @@ using Foundation;
 using UIKit;
 using CoreGraphics;
 using LordeZo;
+using Utils.XF;
 
 namespace Utils
 {
@@ -11,6 +12,20 @@ namespace Utils
 
 		public AirPrintHelper() : base()
 		{
+		}
+
+		/// <summary>
+		/// Prints the view in light colour mode; the old mode is put back when printing ends.
+		/// </summary>
+		public bool Print(UIView view, Action completed = null)
+		{
+			_completed = completed;
+			_oldColorMode = Configuration.Shared.ColorMode;
+			Configuration.Shared.ColorMode = LordeZo.Helpers.ColorMode.LightMode;
+			var printController = UIPrintInteractionController.SharedPrintController;
+			printController.PrintPageRenderer = new UIViewPrintPageRenderer(view);
+			printController.Present(true, PrintCompleted);
+			return true;
 		}
 
 		/// <summary>

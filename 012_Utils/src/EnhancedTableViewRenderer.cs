@@ -1,6 +1,7 @@
 using Xamarin.Forms.Platform.iOS;
 using Xamarin.Forms;
 using LordeZo;
+using Utils.XF;
 
 namespace Utils
 {

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using LordeZo;
+using Utils.XF;
 using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;

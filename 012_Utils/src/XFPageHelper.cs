@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using LordeZo;
+using Utils.XF;
 using UIKit;
 using Xamarin.Forms;
 
@@ -63,7 +64,7 @@ namespace Utils
                     var rootController = window.RootViewController;
 
                     // Any colour mode other than Light is shown as Dark.
-                    rootController.OverrideUserInterfaceStyle = Configuration.Shared.ColorMode == LordeZo.Helpers.ColorMode.Light ?
+                    rootController.OverrideUserInterfaceStyle = Configuration.Shared.ColorMode == LordeZo.Helpers.ColorMode.LightMode ?
                         UIUserInterfaceStyle.Light : UIUserInterfaceStyle.Dark;
                     rootController.View.BackgroundColor = this._backgroundColor.ToUIColor();
 

@@ -1,0 +1,28 @@
+using LordeZo;
+
+namespace Utils.XF
+{
+	/// <summary>
+	/// The app's name, colour mode and theme colours, shared by the whole app; the app sets them at start-up.
+	/// </summary>
+	public class Configuration
+	{
+		public static Configuration Shared { get; } = new Configuration();
+
+		public string AppName { get; set; }
+
+		public LordeZo.Helpers.ColorMode ColorMode { get; set; }
+
+		public RGBA TintColour { get; set; }
+
+		public RGBA TableBackgroundColour { get; set; }
+
+		public RGBA UserAccentColour { get; set; }
+
+		public RGBA UserDarkColour { get; set; }
+
+		public RGBA UserDarkColourPressed { get; set; }
+
+		public RGBA UserDarkTextColor { get; set; }
+	}
+}
