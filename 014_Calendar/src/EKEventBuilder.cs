@@ -11,8 +11,76 @@ namespace Calendar
 {
 	/// <summary>
 	/// Fluent builder for EKEvent, used to add attachments.
+	/// Each method queues a step on the event and returns the builder so calls can be chained.
 	/// </summary>
-	public class EKEventBuilder : BaseBuilder<EKEventBuilder, EKEvent>
+	public partial class EKEventBuilder : BaseBuilder<EKEventBuilder, EKEvent>
 	{
+		public EKEventBuilder NotReminder ()
+		{
+			return Then (ev => ev.SetReminder (false));
+		}
+
+		public EKEventBuilder MarkUnsynched ()
+		{
+			return Then (ev => ev.MarkUnsynched ());
+		}
+
+		public EKEventBuilder RemoveReminder ()
+		{
+			return Then (ev => { if (ev.HasReminder) ev.NotificationAlarm = null; });
+		}
+
+		public EKEventBuilder Title (string title)
+		{
+			return Then (ev => ev.Title = title);
+		}
+
+		public EKEventBuilder Notes (string notes)
+		{
+			// Notes are only set when there is text, leaving existing notes otherwise.
+			return Thenif (notes.Any (), ev => ev.Notes = notes);
+		}
+
+		public EKEventBuilder Start (System.DateTime date)
+		{
+			return Then (ev => ev.StartDate = date.NSDate ());
+		}
+
+		public EKEventBuilder End (System.DateTime date)
+		{
+			return Then (ev => ev.EndDate = date.NSDate ());
+		}
+
+		public EKEventBuilder Location (string loc)
+		{
+			// A location without a value is stored as null.
+			return Then (ev => ev.Location = loc.HasValue () ? loc : null);
+		}
+
+		public EKEventBuilder Url (string url)
+		{
+			return this;
+		}
+
+		public EKEventBuilder URL (string url)
+		{
+			return Url (url.HasContent () ? "http://" + url : url);
+		}
+
+		public EKEventBuilder Warn (int minutes)
+		{
+			// Only -1 turns the reminder on; other values add no step.
+			return Thenif (minutes == -1, ev => ev.SetReminder ());
+		}
+
+		public EKEventBuilder AllDay ()
+		{
+			return Then (ev => ev.AllDay = true);
+		}
+
+		public EKEventBuilder Save ()
+		{
+			return Thenif (is_save, ev => ev.Save ());
+		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Calendar.Day
 	/// <summary>
 	/// Pastes a copied background colour or image onto a day.
 	/// </summary>
-	public class PasteBackgroundMenu : BaseDayMenu
+	public partial class PasteBackgroundMenu : BaseDayMenu
 	{
 		public PasteBackgroundMenu (UIKit.UIViewController parentController, DateTime date) : base (parentController, date)
 		{
@@ -20,6 +20,8 @@ namespace Calendar.Day
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dismiss ()
 		{
+			PasteColor(Date);
+			PasteImage(Date);
 		}
 
 		/// <summary>
@@ -28,6 +30,22 @@ namespace Calendar.Day
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void PasteColor (DateTime date)
 		{
+			// An empty stored colour means nothing was copied, so the day and pasteboard stay
+			// untouched.
+			if(systemSettings.BackgroundColor.Length == 0) return;
+			// A colour the day already has in the dictionary is kept; only the file is
+			// overwritten.
+			if(!CustomizationViewModel.Colors.ContainsKey(date))
+				CustomizationViewModel.Colors.Add(date, systemSettings.BackgroundColor);
+
+			var path = Common.ColorPath(date);
+			new FS().Save(path, systemSettings.BackgroundColor);
+
+			using(var pasteboard = new Pasteboard())
+				if(pasteboard.Strings.Length > 2)
+					pasteboard.Strings = new[] { "" };
+
+			systemSettings.BackgroundColor = "";
 		}
 
 		/// <summary>
@@ -36,6 +54,15 @@ namespace Calendar.Day
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void PasteImage (DateTime date)
 		{
+			// With no copied image, any image file already saved for that day is removed.
+			if(systemSettings.BackgroundImage == null)
+				new[] { CustomizationViewModel.BackgroundImagePath(date) }.ForEach(
+					File.SafeRemove);
+			else
+			{
+				CustomizationViewModel.Image = systemSettings.BackgroundImage;
+				CustomizationViewModel.RefreshBackgroundImage(date);
+			}
 		}
 	}
 }
