@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using LordeZo;
+
+namespace Calendar.Standard.Domain
+{
+	/// <summary>
+	/// Kinds of calendar: local to the device, synchronised with a server, or built in.
+	/// </summary>
+	public enum CalendarType
+	{
+		Local,
+		CalDav,
+		Exchange,
+		Subscription,
+		Birthday
+	}
+
+	/// <summary>
+	/// A calendar or reminder list as the shared code keeps it; ExtraData holds the native object.
+	/// </summary>
+	public class Calendar
+	{
+		public string IdString { get; set; }
+
+		public string Title { get; set; }
+
+		public CalendarType Type { get; set; }
+
+		public bool IsSystemList { get; set; }
+
+		public bool IsRemoteList { get; set; }
+
+		public bool IsLocalList { get; set; }
+
+		public object Account { get; set; }
+
+		public object ExtraData { get; set; }
+
+		public RGBA Color { get; set; }
+	}
+
+	public enum CalendarEventType
+	{
+		Regular,
+		Contact,
+		Tracking
+	}
+
+	/// <summary>
+	/// An event read from a calendar.
+	/// </summary>
+	public class CalendarEvent : IEvent
+	{
+		public string Id { get; set; }
+
+		public string IdString { get; set; }
+
+		public string Title { get; set; }
+
+		public Calendar Calendar { get; set; }
+
+		public string CalendarId => Calendar?.IdString;
+
+		public CalendarEventType CalendarEventType { get; set; }
+
+		public DateTime StartDate { get; set; }
+
+		public DateTime EndDate { get; set; }
+
+		public bool IsAllDay { get; set; }
+
+		public string Notes { get; set; }
+
+		public string Location { get; set; }
+
+		public List<CalendarEventAttachment> Attachments { get; set; } = new List<CalendarEventAttachment> ();
+
+		public List<CalendarEventAlarm> Reminders { get; set; } = new List<CalendarEventAlarm> ();
+
+		public List<CalendarEventRepeatRule> Repeats { get; set; } = new List<CalendarEventRepeatRule> ();
+
+		public DateTime Date => StartDate;
+
+		public bool Completed => false;
+
+		public object Populate ()
+		{
+			return new IEvent [] { this };
+		}
+
+		public UIKit.UIFont GetFont (string text, EventPainterModel model)
+		{
+			return model.GetFont (text);
+		}
+	}
+
+	/// <summary>
+	/// A file attached to an event; the data is kept as base64 text.
+	/// </summary>
+	public class CalendarEventAttachment
+	{
+		public string Id { get; set; }
+
+		public string Url { get; set; }
+
+		public string DataBuffer { get; set; }
+	}
+
+	/// <summary>
+	/// One alarm of an event or task.
+	/// </summary>
+	public class CalendarEventAlarm
+	{
+		public int CalendarEventAlarmId { get; set; }
+
+		public string Name { get; set; }
+
+		public DateTime? Absolute { get; set; }
+
+		public int? Relative { get; set; }
+
+		public DurationUnit RelativeUnit { get; set; }
+
+		public bool HasDate { get; set; }
+
+		public bool ShowAllDay { get; set; }
+	}
+
+	public enum RepeatUnit
+	{
+		Hourly,
+		Daily,
+		Weekly,
+		Monthly,
+		Yearly
+	}
+
+	/// <summary>
+	/// Whether the next date counts from the fixed schedule or from when the task was completed.
+	/// </summary>
+	public enum RepeatCalculationType
+	{
+		UniformAbsolute,
+		AfterCompletion
+	}
+
+	/// <summary>
+	/// A stored repeat rule; a null interval means every one unit.
+	/// </summary>
+	public class CalendarEventRepeatRule
+	{
+		public int? Interval { get; set; }
+
+		public RepeatUnit RepeatUnit { get; set; }
+
+		public RepeatCalculationType CalculationType { get; set; }
+
+		public bool IsWeekDayRepeating { get; set; }
+
+		public List<RepeatRuleDayOfWeek> DayOfWeek { get; set; }
+
+		public RepeatRuleEnd RepeatEnd { get; set; }
+
+		public DateTime? RepeatBegin { get; set; }
+	}
+
+	/// <summary>
+	/// A task (reminder) as the shared code keeps it; ExtraData holds the native reminder.
+	/// </summary>
+	public class TaskEvent : IEvent
+	{
+		public string Id { get; set; }
+
+		public string IdString { get; set; }
+
+		public string Title { get; set; }
+
+		public string Notes { get; set; }
+
+		public string Location { get; set; }
+
+		public object Address { get; set; }
+
+		public RGBA Color { get; set; }
+
+		public bool IsMovable { get; set; }
+
+		public bool IsCompleted { get; set; }
+
+		public DateTime? CompletionDate { get; set; }
+
+		public int Priority { get; set; }
+
+		public DateTime? DueDate { get; set; }
+
+		public DateTime? StartTime { get; set; }
+
+		public DateTime? EndTime { get; set; }
+
+		public bool IsAllDay { get; set; }
+
+		public string CalendarIdString { get; set; }
+
+		public string CalendarIdentifier { get => CalendarIdString; set => CalendarIdString = value; }
+
+		public object ExtraData { get; set; }
+
+		public List<CalendarEventAlarm> Reminders { get; set; } = new List<CalendarEventAlarm> ();
+
+		public List<CalendarEventRepeatRule> Repeats { get; set; } = new List<CalendarEventRepeatRule> ();
+
+		public List<TaskEvent> SubTasks { get; set; } = new List<TaskEvent> ();
+
+		public List<TaskEvent> CompletedSubTasks { get; set; } = new List<TaskEvent> ();
+
+		public bool SkipWeekends { get; set; }
+
+		public bool SkipBankHolidays { get; set; }
+
+		public string TimeZoneId { get; set; }
+
+		public long UpdatedTS { get; set; }
+
+		public long CreatedTS { get; set; }
+
+		public DateTime Created { get; set; }
+
+		public DateTime Modified { get; set; }
+
+		public DateTime? LastOccurrenceUTCTime { get; set; }
+
+		public DateTime? NextOccurrenceUTCTime { get; set; }
+
+		public bool NextOccurrenceIgnoreTime { get; set; }
+
+		public string TitleAsParameter { get; set; }
+
+		public int? RepeatRuleId { get; set; }
+
+		public string CalendarId => CalendarIdString;
+
+		public DateTime Date => DueDate ?? StartTime ?? DateTime.MinValue;
+
+		public bool Completed => IsCompleted;
+
+		public object Populate ()
+		{
+			return new IEvent [] { this };
+		}
+
+		public UIKit.UIFont GetFont (string text, EventPainterModel model)
+		{
+			return model.GetFont (text);
+		}
+	}
+
+	/// <summary>
+	/// Which tasks of a list to fetch: the list, and the day they are dated on or start from.
+	/// </summary>
+	public class TasksByListQueryModel
+	{
+		public string CalendarId { get; set; }
+
+		public DateTime? Dated { get; set; }
+
+		public DateTime? Start { get; set; }
+	}
+}

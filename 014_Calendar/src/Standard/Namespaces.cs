@@ -1,0 +1,11 @@
+// Namespaces other folders import that hold no type of their own yet.
+namespace Calendar.Localization { }
+namespace Calendar.Standard.CalendarGroups { }
+namespace Calendar.Standard.XF { }
+namespace Calendar.Standard.XF.Pages { }
+namespace Calendar.XF { }
+namespace Calendar.XF.Pages { }
+namespace Calendar.XF.DayOverview { }
+namespace Calendar.iOS { }
+namespace Calendar.Standard.Controls { }
+namespace Calendar.Standard.Views { }
