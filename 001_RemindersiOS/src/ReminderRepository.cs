@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using Utils;
 using Utils.Standard;
 
@@ -85,6 +86,126 @@ namespace Reminders.iOS
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public ReminderRepository ( )
     {
+    }
+
+    ReminderEvent ToModel ( EKReminder native )
+    {
+      DateTime? due = native.DueDateComponents == null ? ( DateTime? ) null
+        : ( ( DateTime ) NSCalendar.CurrentCalendar.DateFromComponents ( native.DueDateComponents ) ).ToLocalTime ( );
+      return new ReminderEvent
+      {
+        UniqueId = native.CalendarItemIdentifier,
+        Title = native.Title,
+        Completed = native.Completed,
+        Date = ( due ?? DateTime.Today ).Date,
+        Due = due,
+        CompletedDate = native.CompletionDate == null ? DateTime.MinValue : ( ( DateTime ) native.CompletionDate ).ToLocalTime ( ),
+        Priority = ( int ) native.Priority,
+        Alerts = new System.Collections.ObjectModel.ObservableCollection<Calendar.AlertModel> ( ToAlerts ( native ) ),
+        RepeatRules = new System.Collections.ObjectModel.ObservableCollection<Calendar.RepeatRuleModel> ( ToRepeatRules ( native ) ),
+      };
+    }
+    List<Calendar.AlertModel> ToAlerts ( EKReminder native )
+    {
+      return ( native.Alarms ?? new EKAlarm[0] ).Select ( a => a.AbsoluteDate != null
+        ? new Calendar.AlertModel { RelativeUnit = Calendar.DurationUnit.Absolute, Absolute = ( DateTime ) a.AbsoluteDate }
+        : new Calendar.AlertModel { RelativeUnit = Calendar.DurationUnit.Minutes, Relative = ( int ) ( -a.RelativeOffset / 60 ) } ).ToList ( );
+    }
+    List<Calendar.RepeatRuleModel> ToRepeatRules ( EKReminder native )
+    {
+      return ( native.RecurrenceRules ?? new EKRecurrenceRule[0] ).Select ( r =>
+        new Calendar.RepeatRuleModel { Interval = ( int ) r.Interval } ).ToList ( );
+    }
+    List<ReminderEvent> FetchNative ( NSPredicate predicate )
+    {
+      var done = new System.Threading.ManualResetEventSlim ( );
+      EKReminder[] found = null;
+      _store.FetchReminders ( predicate, items => { found = items; done.Set ( ); } );
+      done.Wait ( );
+      return ( found ?? new EKReminder[0] ).Select ( ToModel ).ToList ( );
+    }
+    EKCalendar[] Calendars ( IEnumerable<string> calendarIds )
+    {
+      return calendarIds?.Select ( id => _store.GetCalendar ( id ) ).Where ( c => c != null ).ToArray ( );
+    }
+
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<ReminderEvent> Fetch ( DateTime date )
+    {
+      return Fetch ( date.Date, date.Date.AddDays ( 1 ) );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<ReminderEvent> Fetch ( string calendarId, DateTime date )
+    {
+      return Fetch ( calendarId, date.Date, date.Date.AddDays ( 1 ) );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public Task<ReminderEvent> FetchAsync ( string id )
+    {
+      return Task.Run ( ( ) => Fetch ( id ) );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<ReminderEvent> Fetch ( DateTime from, DateTime to )
+    {
+      return FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, null ) );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public Task<List<Calendar.IEvent>> FetchAsync ( IEnumerable<string> calendarIds, DateTime from, DateTime to )
+    {
+      return Task.Run ( ( ) => FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, Calendars ( calendarIds ) ) )
+        .Cast<Calendar.IEvent> ( ).ToList ( ) );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<ReminderEvent> Fetch ( string calendarId, DateTime from, DateTime to )
+    {
+      return FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, Calendars ( new[] { calendarId } ) ) );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public ReminderEvent Fetch ( string id )
+    {
+      EKReminder native = _store.GetCalendarItem ( id ) as EKReminder;
+      return native == null ? null : ToModel ( native );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<Calendar.AlertModel> FetchAlerts ( string id )
+    {
+      EKReminder native = _store.GetCalendarItem ( id ) as EKReminder;
+      return native == null ? new List<Calendar.AlertModel> ( ) : ToAlerts ( native );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<Calendar.RepeatRuleModel> FetchRepeatRules ( string id )
+    {
+      EKReminder native = _store.GetCalendarItem ( id ) as EKReminder;
+      return native == null ? new List<Calendar.RepeatRuleModel> ( ) : ToRepeatRules ( native );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public string Save ( ReminderEvent model )
+    {
+      EKEventStore store = _store;
+      EKReminder native = ( string.IsNullOrEmpty ( model.UniqueId ) ? null : store.GetCalendarItem ( model.UniqueId ) as EKReminder )
+        ?? EKReminder.Create ( store );
+      if ( native.Calendar == null )
+        native.Calendar = store.DefaultCalendarForNewReminders;
+      native.Title = model.Title;
+      native.Completed = model.Completed;
+      native.Priority = model.Priority;
+      native.DueDateComponents = model.Due.HasValue
+        ? NSCalendar.CurrentCalendar.Components ( NSCalendarUnit.Year | NSCalendarUnit.Month | NSCalendarUnit.Day | NSCalendarUnit.Hour | NSCalendarUnit.Minute, ( NSDate ) model.Due.Value )
+        : null;
+      UpdateAlarms ( native, model.Alerts?.ToList ( ) ?? new List<Calendar.AlertModel> ( ) );
+      UpdateRepeatRules ( native, model.RepeatRules?.ToList ( ) ?? new List<Calendar.RepeatRuleModel> ( ) );
+      native.SetDisplayOrder ( model.DisplayOrder );
+      native.SaveChanges ( store );
+      return native.CalendarItemIdentifier;
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public bool Delete ( string id )
+    {
+      EKReminder native = _store.GetCalendarItem ( id ) as EKReminder;
+      if ( native == null )
+        return false;
+      NSError error;
+      return _store.RemoveReminder ( native, true, out error );
     }
 
     public string DefaultCalendarId

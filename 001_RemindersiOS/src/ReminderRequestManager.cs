@@ -1,7 +1,11 @@
+using Autofac;
 using EventKit;
 using Foundation;
 using Reminders.PCL;
 using System;
+using System.Collections.Generic;
+using Utils;
+using Utils.Standard;
 using System.Runtime.CompilerServices;
 
 namespace Reminders.iOS
@@ -32,6 +36,22 @@ namespace Reminders.iOS
       // On denial the callback is never invoked, so callers get no signal at all.
       if ( granted )
         _completed?.Invoke ( );
+    }
+
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public bool Authorized ( )
+    {
+      return EKEventStore.GetAuthorizationStatus ( EKEntityType.Reminder ) == EKAuthorizationStatus.Authorized;
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public List<ReminderEvent> Fetch ( DateTime from, DateTime to )
+    {
+      return AppLib.Container.Resolve<IReminderRepository> ( ).Fetch ( from, to );
+    }
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public ReminderEvent Fetch ( string id )
+    {
+      return AppLib.Container.Resolve<IReminderRepository> ( ).Fetch ( id );
     }
 
     public string DefaultCalendarId

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using AddressBook;
 using Foundation;
@@ -15,6 +17,7 @@ namespace Contacts
    {
       private ILogWrapper _log;
       private Action _addressBookChanged;
+      private ABAddressBook _addressBook;
 
       public bool Authorized
       {
@@ -24,6 +27,7 @@ namespace Contacts
 
       public Action AddressBookChanged
       {
+         get => this._addressBookChanged;
          [MethodImpl(MethodImplOptions.NoInlining)]
          set => this._addressBookChanged = value;
       }
@@ -42,6 +46,56 @@ namespace Contacts
             return;
          }
          addressBook.ExternalChange += this.OnExternalChange;
+         this._addressBook = addressBook;
+      }
+
+      /// <summary>
+      /// Every person in the address book, or an empty list when it could not be opened.
+      /// </summary>
+      public List<ContactModel> GetPeople()
+      {
+         if (this._addressBook == null)
+            return new List<ContactModel>();
+         return this._addressBook.GetPeople().Select(ToModel).ToList();
+      }
+
+      /// <summary>
+      /// The person with this record id, or null when there is none.
+      /// </summary>
+      public ContactModel GetPerson(int personId)
+      {
+         var person = this._addressBook?.GetPerson(personId);
+         return person == null ? null : ToModel(person);
+      }
+
+      /// <summary>
+      /// Copies the names and the dated fields; the birthday is kept under the "Birthday" key,
+      /// the other dates under their labels.
+      /// </summary>
+      private static ContactModel ToModel(ABPerson person)
+      {
+         var model = new ContactModel
+         {
+            Id = person.Id,
+            FirstName = person.FirstName,
+            LastName = person.LastName,
+            JobTitle = person.JobTitle,
+            Organization = person.Organization
+         };
+         if (person.Birthday != null)
+            model.Dates["Birthday"] = new List<DateTime> { ((DateTime)person.Birthday).ToLocalTime() };
+         var dates = person.GetDates();
+         if (dates != null)
+         {
+            foreach (var date in dates)
+            {
+               var label = date.Label?.ToString() ?? string.Empty;
+               if (!model.Dates.ContainsKey(label))
+                  model.Dates[label] = new List<DateTime>();
+               model.Dates[label].Add(((DateTime)date.Value).ToLocalTime());
+            }
+         }
+         return model;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]

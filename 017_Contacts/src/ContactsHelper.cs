@@ -24,6 +24,32 @@ namespace Contacts
 			LoadAddressBookDates();
 		}
 
+		/// <summary>
+		/// The contact dates falling between the two dates, each moved to its yearly recurrence
+		/// inside the range; a 29 February date is skipped in years without one.
+		/// </summary>
+		public IEnumerable<ContactDateModel> GetDatesInRange(DateTime fromDate, DateTime toDate)
+		{
+			var result = new List<ContactDateModel>();
+			foreach (var contactDate in _contactDates)
+			{
+				for (int year = fromDate.Year; year <= toDate.Year; year++)
+				{
+					if (contactDate.Date.Month == 2 && contactDate.Date.Day == 29 && !DateTime.IsLeapYear(year))
+						continue;
+					var date = new DateTime(year, contactDate.Date.Month, contactDate.Date.Day);
+					if (date >= fromDate.Date && date <= toDate)
+						result.Add(new ContactDateModel() { Date = date, PersonId = contactDate.PersonId, Label = contactDate.Label });
+				}
+			}
+			return result;
+		}
+
+		public ContactModel GetContact(int personId)
+		{
+			return this._addressBook.GetPerson(personId);
+		}
+
 		private void LoadAddressBookDates()
 		{
 			// A fresh list replaces the old one rather than clearing it, so a reload never appends

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Calendar;
-using Translations;
 using Utils;
 using LordeZo;
 using System.Runtime.CompilerServices;

@@ -2,7 +2,6 @@ using System;
 using Utils;
 using Calendar;
 using LordeZo;
-using Translations;
 using Reminders.Standard;
 using Reminder.Standard.Interfaces;
 using System.Runtime.CompilerServices;

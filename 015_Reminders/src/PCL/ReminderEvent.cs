@@ -25,12 +25,12 @@ namespace Reminders.PCL
         #endregion
 
         #region Properties
-        public ObservableCollection<AlertModel> Alerts { [MethodImpl(MethodImplOptions.NoInlining)]set { _alerts = value; } }
-        public ObservableCollection<RepeatRuleModel> RepeatRules { [MethodImpl(MethodImplOptions.NoInlining)]set { _repeatRules = value; } }
-        public DateTime? Due { [MethodImpl(MethodImplOptions.NoInlining)]set { _due = value; } }
-        public DateTime CompletedDate { [MethodImpl(MethodImplOptions.NoInlining)]set { _completedDate = value; } }
-        public int Priority { [MethodImpl(MethodImplOptions.NoInlining)]set { _priority = value; } }
-        public int DisplayOrder { [MethodImpl(MethodImplOptions.NoInlining)]set { _displayOrder = value; } }
+        public ObservableCollection<AlertModel> Alerts { get { return _alerts; } [MethodImpl(MethodImplOptions.NoInlining)]set { _alerts = value; } }
+        public ObservableCollection<RepeatRuleModel> RepeatRules { get { return _repeatRules; } [MethodImpl(MethodImplOptions.NoInlining)]set { _repeatRules = value; } }
+        public DateTime? Due { get { return _due; } [MethodImpl(MethodImplOptions.NoInlining)]set { _due = value; } }
+        public DateTime CompletedDate { get { return _completedDate; } [MethodImpl(MethodImplOptions.NoInlining)]set { _completedDate = value; } }
+        public int Priority { get { return _priority; } [MethodImpl(MethodImplOptions.NoInlining)]set { _priority = value; } }
+        public int DisplayOrder { get { return _displayOrder; } [MethodImpl(MethodImplOptions.NoInlining)]set { _displayOrder = value; } }
 
         /// <summary>
         /// True only when a due time exists and is already past local now. A reminder due earlier

@@ -3,7 +3,6 @@ using Calendar;
 using Utils;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Translations;
 using System.Linq;
 using LordeZo;
 using Reminder.Standard.Interfaces;

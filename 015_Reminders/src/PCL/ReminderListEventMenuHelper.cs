@@ -1,4 +1,3 @@
-using Translations;
 using Utils;
 using LordeZo;
 using Calendar;

@@ -14,7 +14,6 @@ using static Xamarin.Forms.Application;
 using Reminders.PCL;
 using Reminders.Standard.Repositories;
 using Autofac;
-using static Reminders.EventModel.Types;
 
 namespace Reminders.XF
 {

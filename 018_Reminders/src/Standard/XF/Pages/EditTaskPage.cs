@@ -11,7 +11,6 @@ using Xamarin.Forms;
 using LordeZo;
 using Calendar.Standard.XF.Pages;
 using Calendar.Standard.Repositories;
-using Reminders.XF.Converters;
 using Utils;
 using Utils.Standard;
 using Utils.Standard.Container;

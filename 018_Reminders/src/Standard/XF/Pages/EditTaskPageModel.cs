@@ -24,39 +24,45 @@ namespace Reminders.Standard.XF.Pages
 		
 		public string Id
 		{
+			get => GetProperty<string>();
 			set => SetProperty(value);
 		}
 
 		public string Title
 		{
+			get => GetProperty<string>();
 			set => SetProperty(value);
 		}
 
 		public bool Completed
 		{
+			get => GetProperty<bool>();
 			set => SetProperty(value);
 		}
 
 		public DateTime CompletedDate
 		{
+			get => GetProperty<DateTime>();
 			set => SetProperty(value);
 		}
 
 		public DateTime DueDate 
 		{ 
+			get => GetProperty<DateTime>();
 			set => SetProperty(value); 
 		}
 
 		public bool AllDay 
 		{   
+			get => GetProperty<bool>();
 			set => SetProperty(value); 
 		}
 
-		public Reminders.PCL.ReminderPriority Priority { set => SetProperty(value); }
+		public Reminders.PCL.ReminderPriority Priority { get => GetProperty<Reminders.PCL.ReminderPriority>(); set => SetProperty(value); }
 
 		public string Url { set => SetProperty(value); }
 
-		public string Notes { set => SetProperty(value); }
+		public string Notes { get => GetProperty<string>(); set => SetProperty(value); }
 
 		/// <summary>
 		/// Turning the due date off resets DueDate to the current time rather than leaving the old
@@ -64,6 +70,7 @@ namespace Reminders.Standard.XF.Pages
 		/// </summary>
 		public bool HasDueDate
 		{
+			get => GetProperty<bool>();
 			set
 			{
 				SetProperty(value);
@@ -79,6 +86,7 @@ namespace Reminders.Standard.XF.Pages
 		/// </summary>
 		public bool HasDueDateBinding
 		{
+			get => HasDueDate;
 			set => HasDueDate = value;
 		}
 
@@ -91,12 +99,13 @@ namespace Reminders.Standard.XF.Pages
 
 		public string ListId 
 		{ 
+			get => GetProperty<string>();
 			set => SetProperty(value);
 		}
 
-		public RGBA ListColor { set => SetProperty(value); }
+		public RGBA ListColor { get => GetProperty<RGBA>(); set => SetProperty(value); }
 
-		public string ListTitle { set => SetProperty(value); }
+		public string ListTitle { get => GetProperty<string>(); set => SetProperty(value); }
 
 		public string ListSubtitle { set => SetProperty(value); }
 
@@ -125,6 +134,75 @@ namespace Reminders.Standard.XF.Pages
 			_calendarHelper = calendarHelper;
 			_mapper = mapper;
 		}
+
+		TaskEvent _task;
+
+		/// <summary>
+		/// Loads the stored task and maps it onto this model.
+		/// </summary>
+		public async System.Threading.Tasks.Task LoadAsync(string id)
+		{
+			_task = await _taskEventRepository.FetchAsync(id);
+			if (_task != null)
+			{
+				_mapper.Map(_task, this);
+				HasDueDate = _task.DueDate.HasValue;
+			}
+		}
+
+		public void LoadTasksAlerts(string id)
+		{
+			alerts.Clear();
+			if (_task != null && _task.IdString == id)
+				alerts.AddRange(_mapper.Map<List<AlertModel>>(_task.Reminders));
+		}
+
+		public void LoadRepeatRules()
+		{
+			repeatRules.Clear();
+			if (_task != null)
+				repeatRules.AddRange(_mapper.Map<List<RepeatRuleModel>>(_task.Repeats));
+		}
+
+		/// <summary>
+		/// Writes this model onto the loaded task (or a new one for the list) and saves it; an
+		/// empty title is not saved.
+		/// </summary>
+		public Func<System.Threading.Tasks.Task<bool>> Save => () =>
+		{
+			if (string.IsNullOrWhiteSpace(Title))
+				return System.Threading.Tasks.Task.FromResult(false);
+			var task = _mapper.Map(this, _task ?? new TaskEvent());
+			task.IdString = Id;
+			task.CalendarIdentifier = ListId;
+			task.DueDate = HasDueDate ? DueDate : (DateTime?)null;
+			task.CompletionDate = Completed ? CompletedDate : (DateTime?)null;
+			task.IsCompleted = Completed;
+			_taskEventRepository.Save(task);
+			return System.Threading.Tasks.Task.FromResult(true);
+		};
+
+		// Page state the page sets up itself; the task map leaves these alone.
+		public RepeatRule SelectedRepeatRule { get; set; }
+		public System.Collections.ObjectModel.ObservableCollection<AlertModel> AlertItems { get; set; }
+		public object NoneProject { get; set; }
+		public List<object> Projects { get; set; }
+		public object SelectedProject { get; set; }
+		public bool IsEditExistingTask { get; set; }
+		public bool IsEditBillingTask { get; set; }
+		public bool IsEditBirthdayTask { get; set; }
+		public DateTime Created { get; set; }
+		public DateTime Modified { get; set; }
+		public bool IsRepeatByCompletionRepeatRuleSske { get; set; }
+		public bool IsRepeatByCompletionRepeatRule { get; set; }
+		public bool IsFixedDateRepeatRule { get; set; }
+		public string Summary { get; set; }
+		public List<Reminders.PCL.ReminderPriority> Priorities { get; set; }
+		public Reminders.PCL.ReminderPriority SelectedPriority { get; set; }
+		public bool EndsNever { get; set; }
+		public List<string> Tags { get; set; }
+		public string NewTag { get; set; }
+		public bool IncludePastEvent { get; set; }
 
 		public void AddAlert(AlertModel model)
 		{

@@ -14,6 +14,7 @@ namespace Reminders.Standard.XF.Pages
 	{
 		public DateTime Date 
 		{ 
+			get => GetProperty<DateTime>();
 			set => SetProperty(value); 
 		}
 	}

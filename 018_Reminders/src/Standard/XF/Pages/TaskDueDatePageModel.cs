@@ -10,10 +10,10 @@ namespace Reminders.Standard.XF.Pages
 	public class TaskDueDatePageModel : BaseViewModel, ITaskDueDatePageModel
 	{
 		private DateTime _dueDate = DateTime.Today;
-		public DateTime DueDate { set => SetField(ref _dueDate, value); }
+		public DateTime DueDate { get => _dueDate; set => SetField(ref _dueDate, value); }
 
 		private bool _allDay = false;
-		public bool AllDay { set => SetField(ref _allDay, value); }
+		public bool AllDay { get => _allDay; set => SetField(ref _allDay, value); }
 
 		public TaskDueDatePageModel() : base() {}
 

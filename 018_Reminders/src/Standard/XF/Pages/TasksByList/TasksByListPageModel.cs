@@ -58,6 +58,8 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			_taskEventRepository = taskEventRepository;
 			_calendarHelper = calendarHelper;
 			_mapper = mapper;
+			Toggle = new Xamarin.Forms.Command<TaskModel>(t => { t.ToggleCompleted(); _taskEventRepository.Save(_mapper.Map<TaskEvent>(t)); });
+			SortSubject = new AsyncSubject<Calendar.Standard.ChangedArgs>(_ => { Sort(null); return Task.CompletedTask; });
 		}
 
 		public void Unsubscribe()
@@ -66,7 +68,10 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 				_taskList.Dispose();
 		}
 
-		private async void Reload()
+		public System.Windows.Input.ICommand Toggle { get; }
+		public AsyncSubject<Calendar.Standard.ChangedArgs> SortSubject { get; }
+
+		public async void Reload()
 		{
 			var task = SeedTaskList(ListId, Date);
 

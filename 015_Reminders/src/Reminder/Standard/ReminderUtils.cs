@@ -1,0 +1,13 @@
+namespace Reminder.Standard
+{
+    /// <summary>
+    /// Reminder utilities, registered as a single instance.
+    /// </summary>
+    public interface IReminderUtils
+    {
+    }
+
+    public class ReminderUtils : IReminderUtils
+    {
+    }
+}
