@@ -15,8 +15,11 @@ using allano.Translations;
 
 namespace myCalPRO.iOS
 {
+    // The UIApplicationDelegate for the application. This class is responsible for launching the
+    // User Interface of the application, as well as listening (and optionally responding) to
+    // application events from iOS.
     [Register("AppDelegate")]
-    public class AppDelegate : BaseAppDelegate
+    public partial class AppDelegate : BaseAppDelegate
     {
         protected override void SetupChangesDialog()
         {

@@ -15,6 +15,7 @@ using Utils;
 using Utils.Settings;
 using Utils.XF.Commands;
 using Utils.XF.Settings;
+using HomeView = Allano.XF.PrimaryPage;
 
 namespace allano.iOS.Common
 {
@@ -30,6 +31,9 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public App (bool splash = false, bool requestReminders = false)
         {
+            SetDefaultStyles ();
+            RegisterPages ();
+            PushMainPage ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -37,7 +41,7 @@ namespace allano.iOS.Common
         {
             // Wrapping the home page in a NavigationPage lets the registered command pages be
             // pushed on top of it.
-            MainPage = new NavigationPage (new HomeView ().WithFluentBinding ()) {
+            MainPage = new NavigationPage (Utils.Container.Resolve<HomeView> ().WithFluentBinding ()) {
             };
         }
 

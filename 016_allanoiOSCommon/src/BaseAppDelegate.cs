@@ -49,6 +49,7 @@ namespace allano.iOS.Common
         /// and can be set before one exists.
         /// </summary>
         static bool _requestReminders;
+        Action<ContainerBuilder> _overrideMappings;
 
         /// <summary>
         /// Subclasses supply their own App Center secret; the base getter has no value of its own.
@@ -76,6 +77,28 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BaseAppDelegate (Action<ContainerBuilder> overrideMappings = null)
         {
+            _overrideMappings = overrideMappings;
+        }
+
+        public override bool FinishedLaunching (UIApplication app, NSDictionary options)
+        {
+            Forms.Init ();
+
+            // One container for the whole app: the registrations of the iOS utilities, calendar
+            // and reminders join the program's own overrides.
+            CommonRegister.Run (builder => {
+                Utils.Register.Run (builder);
+                Calendar.Register.Run (builder);
+                Reminders.Register.Run (builder);
+                _overrideMappings?.Invoke (builder);
+            }, PlatformMappings.Run);
+
+            InstallSettings ();
+            SetupChangesDialog ();
+            RequestAccess ();
+            LoadMainPage ();
+
+            return base.FinishedLaunching (app, options);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -110,6 +133,8 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void LoadMainPage ()
         {
+            _app = new App (false, _requestReminders);
+            LoadApplication (_app);
         }
 
         /// <summary>

@@ -31,8 +31,8 @@ namespace allano.iOS.Common
                 // Subtask lists are reduced to counts for the list rows; TaskList is ignored here
                 // and has to be filled in by the caller after mapping.
                 cfg.CreateMap<TaskEvent, TaskModel>()
-                    .ForMember(m => m.SubTaskCount, e => e.ResolveUsing(s => s.SubTasks.Count))
-                    .ForMember(m => m.CompletedSubTaskCount, e => e.ResolveUsing(s => s.CompletedSubTasks.Count))
+                    .ForMember(m => m.SubTaskCount, e => e.MapFrom(s => s.SubTasks.Count))
+                    .ForMember(m => m.CompletedSubTaskCount, e => e.MapFrom(s => s.CompletedSubTasks.Count))
                     .ForMember(m => m.TaskList, e => e.Ignore());
                 
                 // Same-type maps like this one let a model be copied onto another instance, for
@@ -99,14 +99,14 @@ namespace allano.iOS.Common
                 // true whenever those members are set. A missing Interval is shown as 1, so a rule
                 // stored without an interval reads as "every 1 unit".
                 cfg.CreateMap<CalendarEventRepeatRule, RepeatRuleModel>()
-                    .ForMember(m => m.HasEnd, e => e.ResolveUsing(s => s.RepeatEnd))
-                    .ForMember(m => m.HasWeekDay, e => e.ResolveUsing(s => s.DayOfWeek))
-                    .ForMember(m => m.HasStartDate, e => e.ResolveUsing(s => s.RepeatBegin))
+                    .ForMember(m => m.HasEnd, e => e.MapFrom(s => s.RepeatEnd))
+                    .ForMember(m => m.HasWeekDay, e => e.MapFrom(s => s.DayOfWeek))
+                    .ForMember(m => m.HasStartDate, e => e.MapFrom(s => s.RepeatBegin))
                     .ForMember(m => m.IsAfterCompletion,
-                        e => e.ResolveUsing(s => s.CalculationType == RepeatCalculationType.AfterCompletion))
+                        e => e.MapFrom(s => s.CalculationType == RepeatCalculationType.AfterCompletion))
                     .ForMember(m => m.IsWeekDayRepeating,
-                        e => e.ResolveUsing(s => s.DayOfWeek != null && s.DayOfWeek.Any()))
-                    .ForMember(m => m.Interval, e => e.ResolveUsing(s => s.Interval ?? 1));
+                        e => e.MapFrom(s => s.DayOfWeek != null && s.DayOfWeek.Any()))
+                    .ForMember(m => m.Interval, e => e.MapFrom(s => s.Interval ?? 1));
 
                 // Turns a stored rule into the view-side RepeatRule. A null or 1 interval gives
                 // the shared preset instance, for example RepeatRule.Daily; any other interval
@@ -312,34 +312,34 @@ namespace allano.iOS.Common
                 cfg.CreateMap<IEvent, EventModel>();
 
                 cfg.CreateMap<ConsolidatedReminderListEvent, TotalReminderEventModel>()
-                    .ForMember(m => m.Priority, e => e.ResolveUsing(s => s.Priority))
-                    .ForMember(m => m.HasPriority, e => e.ResolveUsing(s => s.Priority > 1))
+                    .ForMember(m => m.Priority, e => e.MapFrom(s => s.Priority))
+                    .ForMember(m => m.HasPriority, e => e.MapFrom(s => s.Priority > 1))
                     .ForMember(m => m.HasLocation, e => e.Ignore())
                     .ForMember(m => m.ShowAsFree, e => e.Ignore())
                     .ForMember(m => m.ReminderSortDate,
-                        e => e.ResolveUsing(s => s.DueDate ?? s.DateCompleted ?? s.DateOccured))
+                        e => e.MapFrom(s => s.DueDate ?? s.DateCompleted ?? s.DateOccured))
                     .ForMember(m => m.HasAlerts, e => e.Ignore())
                     .ForMember(m => m.ItemText, e => e.Ignore())
                     .ForMember(m => m.HasNotes, e => e.Ignore())
                     .ForMember(m => m.HasRecurrence, e => e.Ignore());
 
                 cfg.CreateMap<ReminderListEvent, TotalReminderEventModel>()
-                    .ForMember(m => m.Priority, e => e.ResolveUsing(s => s.Priority))
-                    .ForMember(m => m.HasPriority, e => e.ResolveUsing(s => s.Priority > 1))
-                    .ForMember(m => m.ReminderSortDate, e => e.ResolveUsing(s => s.DueDate))
+                    .ForMember(m => m.Priority, e => e.MapFrom(s => s.Priority))
+                    .ForMember(m => m.HasPriority, e => e.MapFrom(s => s.Priority > 1))
+                    .ForMember(m => m.ReminderSortDate, e => e.MapFrom(s => s.DueDate))
                     .ForMember(m => m.HasAlerts, e => e.Ignore())
                     .ForMember(m => m.ItemText, e => e.Ignore())
                     .ForMember(m => m.HasNotes, e => e.Ignore())
                     .ForMember(m => m.HasRecurrence, e => e.Ignore());
 
                 cfg.CreateMap<ContactEvent, ContactEventModel>()
-                    .ForMember(m => m.Priority, e => e.ResolveUsing(s => s.Priority))
-                    .ForMember(m => m.Body, e => e.ResolveUsing(s => s.Body))
-                    .ForMember(m => m.HasPriority, e => e.ResolveUsing(s => s.Priority > 1))
+                    .ForMember(m => m.Priority, e => e.MapFrom(s => s.Priority))
+                    .ForMember(m => m.Body, e => e.MapFrom(s => s.Body))
+                    .ForMember(m => m.HasPriority, e => e.MapFrom(s => s.Priority > 1))
                     .ForMember(m => m.HasLocation, e => e.Ignore())
                     .ForMember(m => m.ShowAsFree, e => e.Ignore())
                     .ForMember(m => m.ReminderSortDate,
-                        e => e.ResolveUsing(s => s.DueDate ?? s.DateCompleted ?? s.DateOccured))
+                        e => e.MapFrom(s => s.DueDate ?? s.DateCompleted ?? s.DateOccured))
                     .ForMember(m => m.HasAlerts, e => e.Ignore())
                     .ForMember(m => m.ItemText, e => e.Ignore())
                     .ForMember(m => m.HasNotes, e => e.Ignore())
@@ -354,12 +354,12 @@ namespace allano.iOS.Common
                 // time is referenced.
                 cfg.CreateMap<ListViewSettings, BaseEventModel>()
                     .ForMember(x => x.StartDate, e => e.Ignore())
-                    .ForMember(x => x.ColorHex, e => e.ResolveUsing(_ => Color.Transparent.ToHex()))
-                    .ForMember(x => x.TextColorHex, e => e.ResolveUsing(_ => Color.Transparent.ToHex()))
-                    .ForMember(x => x.CalendarEventId, e => e.ResolveUsing(h => h.CalendarEventId))
-                    .ForMember(x => x.StartDate, e => e.ResolveUsing(h =>
+                    .ForMember(x => x.ColorHex, e => e.MapFrom(_ => Color.Transparent.ToHex()))
+                    .ForMember(x => x.TextColorHex, e => e.MapFrom(_ => Color.Transparent.ToHex()))
+                    .ForMember(x => x.CalendarEventId, e => e.MapFrom(h => h.CalendarEventId))
+                    .ForMember(x => x.StartDate, e => e.MapFrom(h =>
                         h.ReferencedDateTime != null ? h.ReferencedDateTime.Value.ToString("HH:mm") : ""))
-                    .ForMember(x => x.Title, e => e.ResolveUsing(h => h.Title));
+                    .ForMember(x => x.Title, e => e.MapFrom(h => h.Title));
 
                 cfg.CreateMap<ListViewSettings, EventModel>()
                     .Include<ListViewSettings, ContactEventModel>();
@@ -375,22 +375,22 @@ namespace allano.iOS.Common
                     .ForMember(x => x.HasNotes, e => e.Ignore());
 
                 cfg.CreateMap<DayViewSettings, EventModel>()
-                    .ForMember(x => x.HasPriority, e => e.ResolveUsing(h => h.HasPriority))
-                    .ForMember(x => x.HasLocation, e => e.ResolveUsing(h => h.HasLocation))
-                    .ForMember(x => x.HasNotes, e => e.ResolveUsing(h => h.HasNotes));
+                    .ForMember(x => x.HasPriority, e => e.MapFrom(h => h.HasPriority))
+                    .ForMember(x => x.HasLocation, e => e.MapFrom(h => h.HasLocation))
+                    .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
 
                 cfg.CreateMap<WeekViewSettings, EventModel>()
-                    .ForMember(x => x.HasPriority, e => e.ResolveUsing(h => h.HasPriority))
-                    .ForMember(x => x.HasLocation, e => e.ResolveUsing(h => h.HasLocation))
-                    .ForMember(x => x.HasNotes, e => e.ResolveUsing(h => h.HasNotes));
+                    .ForMember(x => x.HasPriority, e => e.MapFrom(h => h.HasPriority))
+                    .ForMember(x => x.HasLocation, e => e.MapFrom(h => h.HasLocation))
+                    .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
 
                 cfg.CreateMap<WeekViewSettings, BaseEventModel>()
                     .ForMember(x => x.StartDate, e => e.Ignore());
 
                 cfg.CreateMap<MonthViewSettings, EventModel>()
-                    .ForMember(x => x.HasPriority, e => e.ResolveUsing(h => h.HasPriority))
-                    .ForMember(x => x.HasLocation, e => e.ResolveUsing(h => h.HasLocation))
-                    .ForMember(x => x.HasNotes, e => e.ResolveUsing(h => h.HasNotes));
+                    .ForMember(x => x.HasPriority, e => e.MapFrom(h => h.HasPriority))
+                    .ForMember(x => x.HasLocation, e => e.MapFrom(h => h.HasLocation))
+                    .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
                 cfg.CreateMap<MonthViewSettings, BaseEventModel>()
                     .ForMember(x => x.StartDate, e => e.Ignore());
             });

@@ -64,7 +64,7 @@ namespace allano.iOS.Common {
 
 			// Id is always empty here, and the attachment data is carried as base64 text.
 			cfg.CreateMap<EventAttachment, CalendarEventAttachment>()
-			   .ForMember( m => m.Id, m => m.UseValue( string.Empty ) )
+			   .ForMember( m => m.Id, m => m.MapFrom( s => string.Empty ) )
 			   .ForMember( m => m.Url, m => m.MapFrom( s => s.Url.AbsoluteString ) )
 			   .ForMember( m => m.DataBuffer,
 			               m => m.MapFrom( s => s.DataBuffer.GetBase64EncodedString( NSDataBase64EncodingOptions.None ) ) );
