@@ -8,7 +8,6 @@ using LordeZo.NavigationService.XF;
 using Calendar.Standard.XF.Setup;
 using Calendar.Standard.XF.Views;
 using Autofac;
-using Allano.Translations;
 using Reminders.Standard;
 using Reminders.Standard.XF;
 using Reminders.Standard.XF.Framework.Resolution;
@@ -32,7 +31,7 @@ namespace Allano.XF
         StackLayout _advertBar;
 
         IPrimaryPageModel _model =>
-            Container.Resolve<IPrimaryPageModel>();
+            Utils.Container.Resolve<IPrimaryPageModel>();
 
         /// <summary>
         /// Registers the refresh hook and both message handlers before Build, so the page reacts to
@@ -84,7 +83,7 @@ namespace Allano.XF
         void Refresh()
         {
 
-            var bannerAd = Container.Resolve<BannerAdvertControl>();
+            var bannerAd = Utils.Container.Resolve<BannerAdvertControl>();
             // BindingContext has to be set before SetAdvertBar, because SetAdvertBar reads the
             // banner control back from BindingContext.
             BindingContext = bannerAd;
@@ -111,7 +110,7 @@ namespace Allano.XF
 
         void Build()
         {
-            var bannerAd = Container.Resolve<BannerAdvertControl>();
+            var bannerAd = Utils.Container.Resolve<BannerAdvertControl>();
             _advertBar = new StackLayout();
 
             BindingContext = bannerAd;
@@ -181,6 +180,14 @@ namespace Allano.XF
                             .SetHasShadow(false)
                             .Children[0]);
             }
+        }
+
+        /// <summary>
+        /// Shows the list detail of a calendar on its own page above the main page.
+        /// </summary>
+        async void ShowCalendarListDetail(ICalendarView view)
+        {
+            await Navigation.PushAsync(new ContentPage { Content = (View)view });
         }
 
         void AddToToolbar(ToolbarItem item)

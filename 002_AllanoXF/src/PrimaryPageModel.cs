@@ -84,6 +84,8 @@ namespace Allano.XF
 
         public LightDarkMode ColorMode
         {
+            // The page follows the helper's mode; Auto reads as light.
+            get => _colorModeHelper.ColorMode == LordeZo.Helpers.ColorMode.DarkMode ? LightDarkMode.DarkMode : LightDarkMode.LightMode;
             set
             {
                 // don't need any action
@@ -96,9 +98,9 @@ namespace Allano.XF
 
         public List<ToolbarItem> ToolbarItems { get; }
 
-        public Action<Calendar.Standard.XF.Views.ICalendarView> SetBody { set { _setBody = value; } }
+        public Action<Calendar.Standard.XF.Views.ICalendarView> SetBody { get { return _setBody; } set { _setBody = value; } }
 
-        public INavigation Navigation { set { _navigation = value; } }
+        public INavigation Navigation { get { return _navigation; } set { _navigation = value; } }
 
         public ILog Log { set { _assignedLog = value; } }
 
@@ -107,6 +109,35 @@ namespace Allano.XF
         public string TryBeforeYouBuyTitle { get; }
 
         public string TryBeforeYouBuySubtitle { get; }
+
+        public Task InfoPageAsync(bool inAppPurchases = false)
+        {
+            ShowInfoPage(null);
+            return Task.CompletedTask;
+        }
+
+        public Task TryBeforeYouBuy()
+        {
+            _loadingTryBeforeYouBuyAd = true;
+            ShowTryBeforeYouBuyInfo();
+            return Task.CompletedTask;
+        }
+
+        public Task AddEventPageAsync()
+        {
+            OpenDay(DateTime.Now);
+            return Task.CompletedTask;
+        }
+
+        public Task AddTaskPageAsync()
+        {
+            return Task.CompletedTask;
+        }
+
+        public Task CheckAppUpdateAvailableAsync()
+        {
+            return Task.CompletedTask;
+        }
 
         void StartTimeChangedThread()
         {

@@ -25,6 +25,11 @@ namespace allano.iOS.Common
     public class App : Application
     {
         /// <summary>
+        /// The repository handed to the pages that read and save the app's settings.
+        /// </summary>
+        Repository Repository { get; } = new Repository ();
+
+        /// <summary>
         /// The constructor body is empty, so both flags have no effect here and no main page is set
         /// until PushMainPage runs.
         /// </summary>
