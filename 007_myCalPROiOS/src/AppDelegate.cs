@@ -8,7 +8,6 @@ using Foundation;
 using UIKit;
 using Utils;
 using allano;
-using allano.Common;
 using Allano.XF;
 using myCalPRO.Models;
 using allano.Translations;
@@ -21,6 +20,11 @@ namespace myCalPRO.iOS
     [Register("AppDelegate")]
     public partial class AppDelegate : BaseAppDelegate
     {
+        /// <summary>
+        /// The container the purchase service is resolved from when a feature asks for permission.
+        /// </summary>
+        Autofac.IContainer Service => Utils.Standard.Container.DI.Container;
+
         protected override void SetupChangesDialog()
         {
             ChangesDialog.Setup();
