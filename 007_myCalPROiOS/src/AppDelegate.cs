@@ -32,6 +32,9 @@ namespace myCalPRO.iOS
 
         protected override void InstallSettings()
         {
+            // The program's own registrations join the container built at launch.
+            Register.Run();
+
             // Quick action shortcuts are unlocked by the reminders purchase, not by a purchase of
             // their own.
             Enhancements.QUICK_ACTION_SHORTCUTS = new InAppPurchaseGranter(Service, 

@@ -3,6 +3,10 @@ using Autofac;
 using AutoMapper;
 using Allano.XF;
 using Utils;
+using Utils.Standard.Container;
+using Utils.Standard.Helpers;
+using Utils.XF.Ads;
+using Utils.XF.Services;
 
 namespace Allano
 {
@@ -17,15 +21,23 @@ namespace Allano
 
             builder.RegisterType<InternalLog>().As<IInternalLog>().SingleInstance();
             builder.RegisterInstance(MapperResolver.Mapper).As<IMapper>();
+            // The main page, its model and the services the model takes that no Register adds.
             builder.RegisterType<PrimaryPageModel>().As<IPrimaryPageModel>().SingleInstance();
             builder.RegisterType<PrimaryPage>().AsSelf();
+            builder.RegisterType<BannerAdvertControl>().AsSelf();
+            builder.RegisterType<Calendar.CalendarAppHelper>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<ApplicationHelper>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<AnalyticsHelper>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<ContainerHelper>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<InAppReviewService>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<InAppPurchaseService>().As<IInAppPurchaseService>().SingleInstance();
 
             registrations(builder);
             // The caller's overrides come last, so they win over the registrations above.
             overrideRegistrations?.Invoke(builder);
 
             var container = builder.Build();
-            Utils.Standard.Container.DI.Container = container;
+            DI.Container = container;
 
             Log.InternalLog = internalLog(container);
         }

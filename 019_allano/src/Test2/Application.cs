@@ -4,7 +4,6 @@ using LordeZo;
 using allano.iOS;
 using allano.Workers;
 using allano.iOS.Common;
-using Messaging;
 using ObjCRuntime;
 using UIKit;
 

@@ -16,6 +16,15 @@ namespace allano.iOS
     [Foundation.Register("AppDelegate")]
     public class AppDelegate : BaseAppDelegate
     {
+        /// <summary>
+        /// The program's own registrations join the container built at launch.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void InstallSettings()
+        {
+            Register.Run();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void SetupChangesDialog()
         {

@@ -2,9 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Autofac;
 using LordeZo.Controls.Timeline;
-using allano.iOS.Common;
-using allano.Workers;
-using EventFactory;
 using Foundation;
 using Utils;
 
@@ -15,6 +12,8 @@ namespace allano.iOS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Run()
         {
+            RegisterCalendarFeatures();
+            RegisterInAppPurchases();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
