@@ -15,6 +15,7 @@ using Utils;
 using Utils.Settings;
 using Utils.XF.Commands;
 using Utils.XF.Settings;
+using HomeView = Allano.XF.PrimaryPage;
 
 namespace allano.iOS.Common
 {
@@ -24,12 +25,20 @@ namespace allano.iOS.Common
     public class App : Application
     {
         /// <summary>
+        /// The repository handed to the pages that read and save the app's settings.
+        /// </summary>
+        Repository Repository { get; } = new Repository ();
+
+        /// <summary>
         /// The constructor body is empty, so both flags have no effect here and no main page is set
         /// until PushMainPage runs.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public App (bool splash = false, bool requestReminders = false)
         {
+            SetDefaultStyles ();
+            RegisterPages ();
+            PushMainPage ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -37,7 +46,7 @@ namespace allano.iOS.Common
         {
             // Wrapping the home page in a NavigationPage lets the registered command pages be
             // pushed on top of it.
-            MainPage = new NavigationPage (new HomeView ().WithFluentBinding ()) {
+            MainPage = new NavigationPage (Utils.Container.Resolve<HomeView> ().WithFluentBinding ()) {
             };
         }
 
