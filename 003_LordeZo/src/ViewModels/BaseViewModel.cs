@@ -16,16 +16,22 @@ namespace LordeZo.ViewModels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DoPropertyChanged<T>(ref T internalValue, T value, [CallerMemberName]string caller = "")
 		{
+			internalValue = value;
+			DoPropertyChanged(caller);
 		}
       
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DoPropertyChanged<T>(ref T internalValue, T value, params string[] notifyList)
 		{
+			internalValue = value;
+			foreach (var name in notifyList)
+				DoPropertyChanged(name);
 		}
       
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DoPropertyChanged([CallerMemberName]string caller = "")
 		{
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(caller));
 		}
 	}
 }
