@@ -5,7 +5,6 @@ using Foundation;
 using UIKit;
 using RectangleF = CoreGraphics.CGRect;
 using LordeZo;
-using LordeZo.Services;
 using System.Threading;
 using MessageUI;
 using Utils.Standard.Helpers;
@@ -54,6 +53,10 @@ namespace Utils
 
 		public ApplicationHelper(ILog log, IAnalyticsHelper analyticsHelper, IAppSettings appSettings)
 		{
+			_log = log;
+			_analyticsHelper = analyticsHelper;
+			_appSettings = appSettings;
+			AppStartTime = DateTime.Now;
 		}
 
 		public bool AppUpdateAvailable { get; }
@@ -107,8 +110,10 @@ namespace Utils
 
 		public string AppIdentifier
 		{
+			get { return _appIdentifier; }
 			set
 			{
+				_appIdentifier = value;
 			}
 		}
 
@@ -130,15 +135,19 @@ namespace Utils
 
 		public string CurrentPage
 		{
+			get { return _currentPage; }
 			set
 			{
+				_currentPage = value;
 			}
 		}
 
 		public int MemoryWarnings
 		{
+			get { return _memoryWarnings; }
 			set
 			{
+				_memoryWarnings = value;
 			}
 		}
 
@@ -156,11 +165,19 @@ namespace Utils
 
 		public void SetSettings(string settings)
 		{
+			_settings = settings;
 		}
+
+		string _settings;
+
+		public string GetSettings() => _settings;
 
 		public void SetCalendarExcludeFilter(List<string> toExclude)
 		{
+			_calendarExcludeFilter = toExclude;
 		}
+
+		public List<string> GetCalendarExcludeFilter() => _calendarExcludeFilter;
 
 		public void AuthorizeForAppBadge()
 		{
@@ -250,30 +267,101 @@ namespace Utils
 
 		public DateTime? HappyDialog
 		{
-			set
-			{
-			}
+			get;
+			set;
 		}
 
 		public bool CanRequestReview
 		{
-			set
-			{
-			}
+			get;
+			set;
 		}
 
 		public string LatestChangesURL
 		{
+			get { return _latestChangesURL; }
 			set
 			{
+				_latestChangesURL = value;
 			}
 		}
 
 		public string SupportURL
 		{
+			get { return _supportURL; }
 			set
 			{
+				_supportURL = value;
 			}
+		}
+
+		/// <summary>
+		/// The day the app's files were put on the device.
+		/// </summary>
+		public DateTime InstallDate => System.IO.Directory.GetCreationTime(AppContext.BaseDirectory);
+
+		public DateTime LastCrash { get; private set; }
+
+		public bool AuthorizedForAppBadge() => _authorizedForAppBadge;
+
+		bool _authorizedForAppBadge;
+
+		public string GetHtmlHeader()
+		{
+			return $"<html><head><meta charset=\"utf-8\"/></head><body><p>{AppName} {AppVersion}</p>";
+		}
+
+		public string GetLogAsHtml(Dictionary<string, string> exraHeader)
+		{
+			var html = new System.Text.StringBuilder(GetHtmlHeader());
+			if (exraHeader != null)
+				foreach (var item in exraHeader)
+					html.Append($"<p>{System.Net.WebUtility.HtmlEncode(item.Key)}: {System.Net.WebUtility.HtmlEncode(item.Value)}</p>");
+			html.Append($"<pre>{System.Net.WebUtility.HtmlEncode(Log.PreviousLog)}</pre></body></html>");
+			return html.ToString();
+		}
+
+		public bool FileExists(string fileName) => System.IO.File.Exists(System.IO.Path.Combine(LocalPath ?? "", fileName));
+
+		public bool GetDeviceIn24HourMode() => !System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Contains("t");
+
+		public System.Threading.Tasks.Task<bool> RequestReviewAsync()
+		{
+			if (!CanRequestReview)
+				return System.Threading.Tasks.Task.FromResult(false);
+			StoreKit.SKStoreReviewController.RequestReview();
+			return System.Threading.Tasks.Task.FromResult(true);
+		}
+
+		/// <summary>
+		/// Answers from the last store check; none is made here.
+		/// </summary>
+		public System.Threading.Tasks.Task<bool> CheckAppUpdateAvailableAsync() => System.Threading.Tasks.Task.FromResult(_updateAvailable ?? false);
+
+		public bool HasLinks(string text) => System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"(https?://|www\.)\S+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+		public string EnglishLocaleDescription() => System.Globalization.CultureInfo.CurrentCulture.EnglishName;
+
+		public bool CheckSystemVersion(int major, int minor) => UIDevice.CurrentDevice.CheckSystemVersion(major, minor);
+
+		public RectangleF RectToAbsoluteRect(RectangleF rect, UIView view) => view.ConvertRectToView(rect, null);
+
+		/// <summary>
+		/// With no crash on the previous run, loading goes on at once.
+		/// </summary>
+		public bool CheckForPreviousCrash(Action finishLoading)
+		{
+			if (PreviousCrash)
+				return true;
+			finishLoading?.Invoke();
+			return false;
+		}
+
+		public UIWindow ShowSplash(NSObject owner)
+		{
+			var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = new UIViewController() };
+			window.MakeKeyAndVisible();
+			return window;
 		}
 
 		void KeyboardDidShow(object sender, UIKeyboardEventArgs args)
