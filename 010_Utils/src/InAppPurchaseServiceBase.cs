@@ -10,11 +10,12 @@ namespace Utils
     /// </summary>
     public abstract class InAppPurchaseServiceBase : IInAppPurchaseService
     {
-        private List<IInAppPurchase> _purchases;
-        public ReadOnlyCollection<IInAppPurchase> Products { get; }
+        private List<IInAppPurchase> _purchases = new List<IInAppPurchase>();
+        public ReadOnlyCollection<IInAppPurchase> Products => _purchases.AsReadOnly();
 
         public virtual void Add(IInAppPurchase purchase)
         {
+            _purchases.Add(purchase);
         }
 
         /// <summary>

@@ -15,9 +15,9 @@ namespace Utils
             _analyticsHelper = analyticsHelper;
         }
 
-        public async override Task<bool> WasPurchased()
+        public async override Task<bool> RestorePurchases()
         {
-            var all = IoC.All;
+            var all = Products;
 
             var billing = CrossInAppBilling.Current;
             
@@ -37,8 +37,8 @@ namespace Utils
                     return false;
                 }
                 var alreadyPurchased = all.Where(_ =>
-                    _GetBilling(_).Purchased).Select(_ =>
-                    _.ProductId);
+                    _.Purchased).Select(_ =>
+                    _.Id);
 
                 var purchasedProducts = await billing.GetPurchasesAsync(ItemType.InAppPurchase);
                 foreach (var p in purchasedProducts)
@@ -79,17 +79,42 @@ namespace Utils
             return false;
         }
 
-        public async override Task<PurchaseResult> Purchase(string id)
+        /// <summary>
+        /// Asks the store for each product's price and fills it in.
+        /// </summary>
+        public async override Task FetchPrices()
         {
-            var product = _Get()?.FirstOrDefault(_ => _.ProductId == id);
+            var billing = CrossInAppBilling.Current;
+            try
+            {
+                if (!await billing.ConnectAsync())
+                    return;
+                var products = await billing.GetProductInfoAsync(ItemType.InAppPurchase, Products.Select(_ => _.Id).ToArray());
+                foreach (var info in products)
+                {
+                    var product = Products.FirstOrDefault(_ => _.Id == info.ProductId);
+                    if (product == null)
+                        continue;
+                    product.LocalizedPrice = info.LocalizedPrice;
+                    product.CurrencyCode = info.CurrencyCode;
+                    product.MicrosPrice = info.MicrosPrice;
+                }
+            }
+            finally
+            {
+                await billing.DisconnectAsync();
+            }
+        }
+
+        public async override Task<PurchaseResult> PurchaseProduct(string id)
+        {
+            var product = Products?.FirstOrDefault(_ => _.Id == id);
             if (product == null)
-                return PurchaseResult.ProductNotFound;
+                return PurchaseResult.Failed;
 
             if (product.Purchased)
-                return PurchaseResult.AlreadyPurchased;
-            var branding = IoC.Branding;
+                return PurchaseResult.Succeeded;
 
-            branding[id] = null;
 
             var billing = CrossInAppBilling.Current;
 
@@ -105,7 +130,7 @@ namespace Utils
                 if (!connected)
                 {
                     _analyticsHelper.TrackUsage("IAP Result - No connection", null);
-                    return PurchaseResult.NoConnection;
+                    return PurchaseResult.FailedToConnect;
                 }
 
                 //make purchase
@@ -123,13 +148,13 @@ namespace Utils
 
                 if (purchase.State == PurchaseState.Purchased)
                 {
-                    var all = IoC.All;
-                    if (all.Where(_ => _GetBilling(_).Purchased).Count() == all.Count())
+                    var all = Products;
+                    if (all.Where(_ => _.Purchased).Count() == all.Count())
                     {
                         _analyticsHelper.TrackUsage("IAP Result - All Purchases finished", null);
                     }
 
-                    return PurchaseResult.Purchased;
+                    return PurchaseResult.Succeeded;
                 }
             }
             catch (InAppBillingPurchaseException pEx)
@@ -153,8 +178,7 @@ namespace Utils
                 await billing.DisconnectAsync();
             }
 
-            branding[id] = null;
-            return PurchaseResult.NoConnection;
+            return PurchaseResult.Failed;
         }
     }
 }
