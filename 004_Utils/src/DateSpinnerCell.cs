@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using LordeZo;
+using LordeZo.XF.Controls.UltraCells;
 using Xamarin.Forms;
 
 namespace Utils {

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
+using LordeZo.XF.Controls.UltraCells;
 
 namespace Utils {
 	#region Extension

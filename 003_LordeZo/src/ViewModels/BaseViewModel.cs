@@ -11,7 +11,30 @@ namespace LordeZo.ViewModels
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		ConcurrentDictionary<string, object> _values;
+		ConcurrentDictionary<string, object> _values = new ConcurrentDictionary<string, object>();
+
+		/// <summary>
+		/// Reads or writes the named property; a name that is no property is kept as a loose value.
+		/// </summary>
+		public object this[string key]
+		{
+			get
+			{
+				var property = GetType().GetProperty(key);
+				if (property != null)
+					return property.GetValue(this);
+				return _values.TryGetValue(key, out var value) ? value : null;
+			}
+			set
+			{
+				var property = GetType().GetProperty(key);
+				if (property != null)
+					property.SetValue(this, value);
+				else
+					_values[key] = value;
+				DoPropertyChanged(key);
+			}
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DoPropertyChanged<T>(ref T internalValue, T value, [CallerMemberName]string caller = "")

@@ -17,6 +17,7 @@ namespace Utils.XF.Effects
 
 		public event TouchActionEventHandler TouchAction;
 		public bool Capture { set; private get; }
+		public bool RecordLocation { set; get; }
 
 		/// <summary>
 		/// Element is ignored, and subscribers receive this effect as the sender.

@@ -1,4 +1,3 @@
-using LordeZo.XF.Accessors;
 using Xamarin.Forms;
 
 namespace Utils.XF.Extensions

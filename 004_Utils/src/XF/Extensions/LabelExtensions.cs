@@ -1,7 +1,6 @@
 using Autofac;
 using LordeZo;
 using LordeZo.Helpers;
-using LordeZo.XF.Accessors;
 using Xamarin.Forms;
 
 namespace Utils.XF.Extensions

@@ -4,7 +4,6 @@ using LordeZo;
 using LordeZo.XF;
 using LordeZo.XF.Fluent;
 using Xamarin.Forms;
-using LordeZo.XF.Enums;
 using LordeZo.XF.Pages;
 using Autofac;
 
@@ -23,7 +22,7 @@ namespace Utils.XF.Pages
 		/// </summary>
 		protected async void PresentEnumList<T>(string title, T[] excludeList, string binding) where T : Enum
 		{
-			var page = App.Scope.Resolve<IEnumListViewPage<T>>();
+			var page = Container.Resolve<IEnumListViewPage<T>>();
 			page.Title = title;
 			page.ExcludeList = excludeList;
 
@@ -48,7 +47,7 @@ namespace Utils.XF.Pages
 		/// </summary>
 		protected async void PresentColorPage(string title, bool alphaEnabled, Func<bool> permissionAction, string binding)
 		{
-			var page = App.Scope.Resolve<IColorPage>();
+			var page = Container.Resolve<IColorPage>();
 			page.Title = title;
 			if (alphaEnabled)
 				page.AlphaEnabled = true;
@@ -75,7 +74,7 @@ namespace Utils.XF.Pages
 		/// </summary>
 		protected async void PresentEnumListWithIconNameMapper<T>(string title, T[] excludeList, string binding, Func<T, bool> permissionAction = null) where T : Enum
 		{
-			var page = App.Scope.Resolve<IEnumListViewPage<T>>();
+			var page = Container.Resolve<IEnumListViewPage<T>>();
 			page.Title = title;
 			page.ExcludeList = excludeList;
 

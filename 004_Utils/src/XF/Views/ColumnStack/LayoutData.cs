@@ -16,11 +16,15 @@ namespace Utils.XF.Views.ColumnStack
 		public List<double> ColumnWidths
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get => _colWidths;
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set => _colWidths = value;
 		}
 
 		public Dictionary<int, double> ColumnHeights
 		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get => _colHeight;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set => _colHeight = value;
 		}
