@@ -1,5 +1,4 @@
  using System;
-using Specs = LordeZo.XF.Fluent.DataSpecs.SwitchView;
 
 using SysCon = System.ComponentModel;
 using Xamarin.Forms.Xaml;

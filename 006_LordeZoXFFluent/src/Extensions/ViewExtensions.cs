@@ -1,4 +1,3 @@
-using Specs = LordeZo.XF.Fluent.DataSpecs.View;
 
 using SysCon = System.ComponentModel;
 using Xamarin.Forms.Xaml;

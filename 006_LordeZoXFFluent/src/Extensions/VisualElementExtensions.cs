@@ -1,4 +1,3 @@
-using Specs = LordeZo.XF.Fluent.DataSpecs.VisualElementView;
 
 using SysCon = System.ComponentModel;
 using Xamarin.Forms.Xaml;

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using LordeZo.Helpers;
 using Xamarin.Forms;
-using static LordeZo.XF.Fluent.Markup;
-using static LordeZo.XF.Fluent.MarkupExtensions;
 
 namespace Utils.XF.Views
 {
@@ -33,12 +31,7 @@ namespace Utils.XF.Views
 		{
 			_parentPage = parentPage;
 			_highlightRect = rect;
-			SetContent(Grid("Auto, Auto", spacing: 0).H(LayoutOptions.Center).V(LayoutOptions.Start)
-				.Row0[Frame().Margin(15, 0).Color(Color.Transparent)
-					.Ref(out _pointerView)]
-				.Row1[Frame().Margin(15, 0).Padding(5, 10).CornerRadius(5).Border(Color.FromHex("AAAAAA"), 1)
-					.Ref(out _holdingView)]
-			);
+			SetContent(BuildPopup());
 			// The page ignores touches until an item with an action is added; Add sets this back
 			// to false.
 			InputTransparent = true;
@@ -48,17 +41,12 @@ namespace Utils.XF.Views
 		public PopupHighlightPage(Rectangle rect, float cornerRadius = 5)
 		{
 			_highlightRect = rect;
-			SetContent(Grid("Auto, Auto", spacing: 0).H(LayoutOptions.Center).V(LayoutOptions.Start)
-				.Row0[Frame().Margin(15, 0).Color(Color.Transparent)
-					.Ref(out _pointerView)]
-				.Row1[Frame().Margin(15, 0).Padding(5, 10).CornerRadius(5).Border(Color.FromHex("AAAAAA"), 1)
-					.Ref(out _holdingView)]
-			);
+			SetContent(BuildPopup());
 			InputTransparent = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Add(string text, Action action, bool dismiss = true) => Add(Label(text).Margin(10, 5).TextCenter, action, dismiss);
+		public void Add(string text, Action action, bool dismiss = true) => Add(new Label { Text = text, Margin = new Thickness(10, 5), HorizontalTextAlignment = TextAlignment.Center }, action, dismiss);
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Add(string text, Action<View> action, bool dismiss = true) => Add(new Label { Text = text }, action, dismiss);
@@ -150,6 +138,37 @@ namespace Utils.XF.Views
 			ShowPopup(Height - _highlightRect.Bottom, _highlightRect.Y > Height / 2);
 		}
 
+		/// <summary>
+		/// Highlights the view's area.
+		/// </summary>
+		public PopupHighlightPage(View view) : this(view.Bounds)
+		{
+		}
+
+		public void ShowPopupPage(bool animated)
+		{
+			Application.Current.MainPage.Navigation.PushModalAsync(this, animated);
+		}
+
+		/// <summary>
+		/// Two rows: the pointer frame over the bordered frame that holds the item.
+		/// </summary>
+		Grid BuildPopup()
+		{
+			_pointerView = new Frame { Margin = new Thickness(15, 0), BackgroundColor = Color.Transparent };
+			_holdingView = new Frame { Margin = new Thickness(15, 0), Padding = new Thickness(5, 10), CornerRadius = 5, BorderColor = Color.FromHex("AAAAAA") };
+			var grid = new Grid
+			{
+				RowSpacing = 0,
+				HorizontalOptions = LayoutOptions.Center,
+				VerticalOptions = LayoutOptions.Start,
+				RowDefinitions = { new RowDefinition { Height = GridLength.Auto }, new RowDefinition { Height = GridLength.Auto } },
+			};
+			grid.Children.Add(_pointerView, 0, 0);
+			grid.Children.Add(_holdingView, 0, 1);
+			return grid;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void SetContent(Grid popup)
 		{
@@ -162,7 +181,7 @@ namespace Utils.XF.Views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void UpdateCutout(double offset)
 		{
-			_background.CutoutRectangle = _highlightRect;
+			_background.Rectangle = _highlightRect;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
