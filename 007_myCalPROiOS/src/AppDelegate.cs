@@ -8,16 +8,23 @@ using Foundation;
 using UIKit;
 using Utils;
 using allano;
-using allano.Common;
 using Allano.XF;
 using myCalPRO.Models;
 using allano.Translations;
 
 namespace myCalPRO.iOS
 {
+    // The UIApplicationDelegate for the application. This class is responsible for launching the
+    // User Interface of the application, as well as listening (and optionally responding) to
+    // application events from iOS.
     [Register("AppDelegate")]
-    public class AppDelegate : BaseAppDelegate
+    public partial class AppDelegate : BaseAppDelegate
     {
+        /// <summary>
+        /// The container the purchase service is resolved from when a feature asks for permission.
+        /// </summary>
+        Autofac.IContainer Service => Utils.Standard.Container.DI.Container;
+
         protected override void SetupChangesDialog()
         {
             ChangesDialog.Setup();
@@ -25,6 +32,9 @@ namespace myCalPRO.iOS
 
         protected override void InstallSettings()
         {
+            // The program's own registrations join the container built at launch.
+            Register.Run();
+
             // Quick action shortcuts are unlocked by the reminders purchase, not by a purchase of
             // their own.
             Enhancements.QUICK_ACTION_SHORTCUTS = new InAppPurchaseGranter(Service, 
