@@ -8,7 +8,6 @@ using LordeZo.Fluent;
 using Allano;
 using Allano.Commands;
 using Allano.Controls;
-using Allano.Services;
 using Allano.Settings;
 using Allano.ViewModels;
 using Utils;

@@ -14,7 +14,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.iOS;
 using Allano;
-using Allano.Services;
 using Allano.Settings;
 using Allano.ViewModels;
 using Utils;

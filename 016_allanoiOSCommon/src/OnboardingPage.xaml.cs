@@ -34,9 +34,10 @@ namespace allano.iOS.Common {
 
 		#region Properties
 
-		public Action OnCompleted { set => _onCompleted = value; }
+		public Action OnCompleted { get => _onCompleted; set => _onCompleted = value; }
 
 		public bool RequestReminders {
+			get => _model != null && _model.RequestReminders;
 			set {
 				// Only forwarded when a model was supplied; with no model the value is dropped.
 				if ( _model != null ) {

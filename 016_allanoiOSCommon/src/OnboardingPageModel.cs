@@ -43,15 +43,15 @@ namespace allano.iOS.Common {
 			                                          } );
 		}
 
-		public Action OnCompleted { set => _onCompleted = value; }
+		public Action OnCompleted { get => _onCompleted; set => _onCompleted = value; }
 
 		public ICommand StartCommand { get; }
 		public ICommand OpenSettingsCommand { get; }
 		public ICommand NextCommand { get; }
 		public ICommand OpenMainPageCommand { get; }
-		public int Stage { set => base.Stage = value; }
+		public int Stage { get => base.Stage; set => base.Stage = value; }
 
-		public bool RequestReminders { set => _requestReminders = value; }
+		public bool RequestReminders { get => _requestReminders; set => _requestReminders = value; }
 
 		/// <summary>
 		/// async void: the caller cannot await or observe failures, and the access result is
