@@ -26,5 +26,15 @@ namespace Reminders
 			root.Add(completedSection);
 			Content = table;
 		}
+
+		/// <summary>
+		/// A switch that marks the reminder completed or open again.
+		/// </summary>
+		TableSection MakeCompletedSection()
+		{
+			var completed = new SwitchCell { Text = "Completed".Translate(), On = _model.Completed };
+			completed.OnChanged += (sender, e) => _model.Completed = e.Value;
+			return new TableSection { completed };
+		}
 	}
 }

@@ -177,6 +177,7 @@ namespace Reminders.XF
 
         public bool Completed
         {
+            get { return _completed; }
             set { _completed = value; OnPropertyChanged(this); }
         }
 

@@ -85,6 +85,15 @@ namespace Reminders.XF
 		}
 
 		/// <summary>
+		/// Shows the bound list's title; highlighted draws it bold.
+		/// </summary>
+		private void UpdateEventInfo(bool highlighted)
+		{
+			if (_titleLayout != null && BindingContext is ReminderListEventModel model)
+				_titleLayout.Children.Add(new Label { Text = model.Title, FontAttributes = highlighted ? FontAttributes.Bold : FontAttributes.None });
+		}
+
+		/// <summary>
 		/// Menu labels are matched back to their actions by text, so two keys with the same text
 		/// always run the first one's action. Cancel, Delete and a dismissed sheet match no key and
 		/// do nothing.
