@@ -14,7 +14,6 @@ using static Xamarin.Forms.Application;
 using Reminders.PCL;
 using Reminders.Standard.Repositories;
 using Autofac;
-using static Reminders.EventModel.Types;
 
 namespace Reminders.XF
 {
@@ -83,6 +82,15 @@ namespace Reminders.XF
 			}
 
 			UpdateEventInfo(false);
+		}
+
+		/// <summary>
+		/// Shows the bound list's title; highlighted draws it bold.
+		/// </summary>
+		private void UpdateEventInfo(bool highlighted)
+		{
+			if (_titleLayout != null && BindingContext is ReminderListEventModel model)
+				_titleLayout.Children.Add(new Label { Text = model.Title, FontAttributes = highlighted ? FontAttributes.Bold : FontAttributes.None });
 		}
 
 		/// <summary>
