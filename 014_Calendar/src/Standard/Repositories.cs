@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Calendar.Standard.Domain;
+using Reminders.Standard;
+using Reminders.Standard.Repositories;
+using Reminders.Standard.XF.Pages.TasksByList;
 
 namespace Calendar.Standard.Repositories
 {
@@ -16,7 +18,9 @@ namespace Calendar.Standard.Repositories
 	/// </summary>
 	public interface ITaskEventRepository
 	{
-		Task<IEnumerable<TaskEvent>> FetchTaskList (TasksByListQueryModel query);
+		Task<IEnumerable<TaskModel>> FetchTaskList (TasksByListQueryModel query);
+
+		Task<TaskEvent> FetchAsync (string id);
 
 		void Save (TaskEvent task);
 
