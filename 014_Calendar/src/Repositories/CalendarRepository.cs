@@ -23,5 +23,13 @@ namespace Calendar.Repositories
 		{
 			_mapper = mapper;
 		}
+
+		/// <summary>
+		/// The EventKit calendar with the given identifier, or null.
+		/// </summary>
+		public EKCalendar FetchNative(string id)
+		{
+			return (Store ?? SharedEventStore.Store).GetCalendar(id);
+		}
 	}
 }

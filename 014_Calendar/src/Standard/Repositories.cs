@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Calendar.Standard.Domain;
 using Reminders.Standard;
 using Reminders.Standard.Repositories;
 using Reminders.Standard.XF.Pages.TasksByList;
@@ -11,6 +13,16 @@ namespace Calendar.Standard.Repositories
 	/// </summary>
 	public interface ICalendarRepository
 	{
+	}
+
+	/// <summary>
+	/// Events of the device calendars.
+	/// </summary>
+	public interface ICalendarEventRepository
+	{
+		Task<List<CalendarEvent>> GetByDateRange (DateTime from, DateTime to, List<string> excludeList = null);
+
+		Task<List<CalendarEventAttachment>> GetAttachments (string id);
 	}
 
 	/// <summary>

@@ -1,0 +1,11 @@
+using Calendar.Standard.Repositories;
+
+namespace Calendar.Repositories
+{
+	/// <summary>
+	/// The calendar event repository backed by EventKit.
+	/// </summary>
+	public interface INativeCalendarEventRepository : ICalendarEventRepository
+	{
+	}
+}
