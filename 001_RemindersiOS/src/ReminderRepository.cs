@@ -94,7 +94,8 @@ namespace Reminders.iOS
         : ( ( DateTime ) NSCalendar.CurrentCalendar.DateFromComponents ( native.DueDateComponents ) ).ToLocalTime ( );
       return new ReminderEvent
       {
-        UniqueId = native.CalendarItemIdentifier,
+        Id = native.CalendarItemIdentifier,
+        CalendarId = native.Calendar?.CalendarIdentifier,
         Title = native.Title,
         Completed = native.Completed,
         Date = ( due ?? DateTime.Today ).Date,
@@ -182,8 +183,10 @@ namespace Reminders.iOS
     public string Save ( ReminderEvent model )
     {
       EKEventStore store = _store;
-      EKReminder native = ( string.IsNullOrEmpty ( model.UniqueId ) ? null : store.GetCalendarItem ( model.UniqueId ) as EKReminder )
+      EKReminder native = ( string.IsNullOrEmpty ( model.Id ) ? null : store.GetCalendarItem ( model.Id ) as EKReminder )
         ?? EKReminder.Create ( store );
+      if ( !string.IsNullOrEmpty ( model.CalendarId ) )
+        native.Calendar = store.GetCalendar ( model.CalendarId );
       if ( native.Calendar == null )
         native.Calendar = store.DefaultCalendarForNewReminders;
       native.Title = model.Title;

@@ -58,6 +58,7 @@ namespace Contacts
 			List<ContactModel> _people = this._addressBook.GetPeople();
 			foreach (ContactModel person in _people)
 			{
+				Contacts.Standard.Contracts.LoadingHelper.contacts[person.Id + ""] = person;
 				foreach (KeyValuePair<string, List<DateTime>> kvp in person.Dates)
 				{
 					foreach (var date in kvp.Value)

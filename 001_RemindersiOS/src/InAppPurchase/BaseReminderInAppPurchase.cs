@@ -55,6 +55,14 @@ namespace Reminders.iOS.InAppPurchase
       HasPermission = TinyIoCContainer.Current.Resolve<InAppPurchaseChecks> ().GetReminderPermission ();
     }
 
+    /// <summary>
+    /// The product id, read from the translation key the permission request uses.
+    /// </summary>
+    public override string Id
+    {
+      get { return AppLib.Translation.GetString ( "ReminderInAppPurchaseProductId" ); }
+    }
+
     public string Title
     {
       [MethodImpl ( MethodImplOptions.NoInlining )]

@@ -52,6 +52,13 @@ namespace Reminders.XF
             _date = date;
         }
 
+        public System.Threading.Tasks.Task LoadAsync(DateTime date)
+        {
+            _date = date;
+            UpdateSource();
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DeleteEventReminder(ReminderEventModel model)
         {

@@ -128,57 +128,70 @@ namespace Reminders.Standard.XF.Pages
 		public EditTaskPageModel(
 			ITaskEventRepository taskEventRepository, 
 			ICalendarHelper calendarHelper,
-			IMapper mapper) : base()
+			IMapper mapper,
+			IReminderRepository reminderRepository) : base()
 		{
+			_reminderRepository = reminderRepository;
 			_taskEventRepository = taskEventRepository;
 			_calendarHelper = calendarHelper;
 			_mapper = mapper;
 		}
 
-		TaskEvent _task;
+		IReminderRepository _reminderRepository;
 
 		/// <summary>
-		/// Loads the stored task and maps it onto this model.
+		/// Loads the stored reminder and copies its fields onto this model.
 		/// </summary>
 		public async System.Threading.Tasks.Task LoadAsync(string id)
 		{
-			_task = await _taskEventRepository.FetchAsync(id);
-			if (_task != null)
+			var reminder = await _reminderRepository.FetchAsync(id);
+			if (reminder != null)
 			{
-				_mapper.Map(_task, this);
-				HasDueDate = _task.DueDate.HasValue;
+				Id = id;
+				Title = reminder.Title;
+				ListId = reminder.CalendarId;
+				Completed = reminder.Completed;
+				CompletedDate = reminder.CompletedDate;
+				HasDueDate = reminder.Due.HasValue;
+				DueDate = reminder.Due ?? DateTime.Now;
+				Priority = (Reminders.PCL.ReminderPriority)reminder.Priority;
 			}
 		}
 
 		public void LoadTasksAlerts(string id)
 		{
 			alerts.Clear();
-			if (_task != null && _task.IdString == id)
-				alerts.AddRange(_mapper.Map<List<AlertModel>>(_task.Reminders));
+			if (!string.IsNullOrEmpty(id))
+				alerts.AddRange(_reminderRepository.FetchAlerts(id));
 		}
 
 		public void LoadRepeatRules()
 		{
 			repeatRules.Clear();
-			if (_task != null)
-				repeatRules.AddRange(_mapper.Map<List<RepeatRuleModel>>(_task.Repeats));
+			if (!string.IsNullOrEmpty(Id))
+				repeatRules.AddRange(_reminderRepository.FetchRepeatRules(Id));
 		}
 
 		/// <summary>
-		/// Writes this model onto the loaded task (or a new one for the list) and saves it; an
-		/// empty title is not saved.
+		/// Saves this model as a reminder in its list; an empty title is not saved.
 		/// </summary>
 		public Func<System.Threading.Tasks.Task<bool>> Save => () =>
 		{
 			if (string.IsNullOrWhiteSpace(Title))
 				return System.Threading.Tasks.Task.FromResult(false);
-			var task = _mapper.Map(this, _task ?? new TaskEvent());
-			task.IdString = Id;
-			task.CalendarIdentifier = ListId;
-			task.DueDate = HasDueDate ? DueDate : (DateTime?)null;
-			task.CompletionDate = Completed ? CompletedDate : (DateTime?)null;
-			task.IsCompleted = Completed;
-			_taskEventRepository.Save(task);
+			var reminder = new ReminderEvent
+			{
+				Id = Id,
+				CalendarId = ListId,
+				Title = Title,
+				Completed = Completed,
+				CompletedDate = CompletedDate,
+				Due = HasDueDate ? DueDate : (DateTime?)null,
+				Priority = (int)Priority,
+				Alerts = new System.Collections.ObjectModel.ObservableCollection<AlertModel>(alerts),
+				RepeatRules = new System.Collections.ObjectModel.ObservableCollection<RepeatRuleModel>(repeatRules)
+			};
+			Id = _reminderRepository.Save(reminder);
 			return System.Threading.Tasks.Task.FromResult(true);
 		};
 

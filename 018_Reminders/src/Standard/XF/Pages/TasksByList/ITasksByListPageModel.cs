@@ -16,5 +16,6 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		AsyncSubject<Calendar.Standard.ChangedArgs> SortSubject { get; }
 		void QuickAdd();
 		void Reload();
+		System.Threading.Tasks.Task LoadAsync(string id, System.DateTime date);
 	}
 }

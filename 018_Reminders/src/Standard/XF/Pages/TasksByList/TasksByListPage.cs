@@ -13,7 +13,6 @@ using Calendar.XF.DayOverview;
 using Reminders.Standard.XF;
 using Reminders.Standard.XF.Pages.TasksByList;
 using Reminders.XF;
-using Reminders.Standard.Repositories;
 using LordeZo;
 using LordeZo.XF;
 using LordeZo.XF.Fluent;
@@ -111,6 +110,11 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			{
 				_model.QuickAdd();
 			};
+		}
+
+		public System.Threading.Tasks.Task LoadAsync(string id, DateTime date)
+		{
+			return _model.LoadAsync(id, date);
 		}
 
 		void Build()

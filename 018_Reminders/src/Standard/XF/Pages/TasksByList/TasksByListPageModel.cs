@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Utils;
 using Utils.Standard;
-using Reminders.Standard.Repositories;
 using Calendar.Standard.Domain;
 using LordeZo.ViewModels;
 using LordeZo;
@@ -79,6 +78,16 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			// Replaces the whole collection instead of changing it in place, so bindings receive
 			// one property change for TaskList.
 			TaskList = new ObservableRangeCollection<TaskModel>(list);
+		}
+
+		/// <summary>
+		/// Shows the tasks of list id for the date.
+		/// </summary>
+		public async Task LoadAsync(string id, DateTime date)
+		{
+			ListId = id;
+			Date = date;
+			TaskList = new ObservableRangeCollection<TaskModel>(await SeedTaskList(id, date));
 		}
 
 		private async Task<IEnumerable<TaskModel>> SeedTaskList(string id, DateTime date)
