@@ -7,10 +7,6 @@ using System.Diagnostics;
 using Foundation;
 using UIKit;
 using Utils;
-using allano;
-using Allano.XF;
-using myCalPRO.Models;
-using allano.Translations;
 
 namespace myCalPRO.iOS
 {

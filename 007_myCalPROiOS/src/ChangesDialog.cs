@@ -1,5 +1,3 @@
-using allano.Translations;
-using allano.Translations.Common;
 using UIKit;
 
 namespace myCalPRO.iOS

@@ -1,6 +1,4 @@
-using Allano.XF;
 using allano.iOS.Common;
-using allano.Translations;
 using Foundation;
 using System.Collections.Generic;
 using UIKit;

@@ -1,19 +1,13 @@
 using LordeZo.XF.Controls.iOS.Formatters;
 using Autofac;
 using Calendar.CalendarService;
-using allano;
-using allano.iOS.CalendarService;
 using Foundation;
-using InAppPurchase;
 using myCalPRO.iOS.InAppPurchases;
 using System;
 using Utils;
 using LordeZo.XF.Controls.iOS.Utils;
 
-using myCalPRO.Models;
-using allano.Translations;
 using Utils.Standard;
-using Allano.XF;
 using Reminders.iOS.InAppPurchase;
 using Calendar.InAppPurchases;
 using Reminders.InAppPurchase;

@@ -1,5 +1,4 @@
 using Calendar.InAppPurchases;
-using myCalPRO.Models;
 using Utils;
 
 namespace myCalPRO.iOS

@@ -79,9 +79,16 @@ namespace allano.iOS.Common
             _overrideMappings = overrideMappings;
         }
 
+        /// <summary>
+        /// True once the launch has loaded the main page.
+        /// </summary>
+        public bool IsInitialized { get; private set; }
+
         public override bool FinishedLaunching (UIApplication app, NSDictionary options)
         {
+            XFApplicationDelegate.Current = this;
             Forms.Init ();
+            InitializerService.XamarinInitialized = true;
 
             // One container for the whole app: the registrations of the iOS utilities, calendar
             // and reminders join the program's own overrides.
@@ -96,6 +103,7 @@ namespace allano.iOS.Common
             SetupChangesDialog ();
             RequestAccess ();
             LoadMainPage ();
+            IsInitialized = true;
 
             return base.FinishedLaunching (app, options);
         }

@@ -1,5 +1,4 @@
 using Calendar.InAppPurchases;
-using Allano.XF;
 using allano.Translations;
 using myCalPRO.Models;
 using System;

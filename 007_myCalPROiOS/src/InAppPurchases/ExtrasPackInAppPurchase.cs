@@ -1,7 +1,6 @@
 using System;
 using Utils;
 using Calendar.InAppPurchases;
-using Allano.XF;
 using allano.Translations;
 using myCalPRO.Models;
 
