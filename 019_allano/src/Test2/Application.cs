@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using LordeZo;
 using allano.iOS;
 using allano.Workers;
-using allano.iOS.Common;
 using ObjCRuntime;
 using UIKit;
 
