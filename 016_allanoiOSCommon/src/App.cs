@@ -3,17 +3,12 @@ using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using allano.Translations;
 using LordeZo.Fluent;
 using Allano;
 using Allano.Commands;
 using Allano.Controls;
-using Allano.Settings;
-using Allano.ViewModels;
 using Utils;
-using Utils.Settings;
 using Utils.XF.Commands;
-using Utils.XF.Settings;
 using HomeView = Allano.XF.PrimaryPage;
 
 namespace allano.iOS.Common
