@@ -6,7 +6,6 @@ using LordeZo.XF.Fluent;
 using Utils;
 using Utils.XF;
 using Utils.XF.Helpers;
-using Utils.XF.Widgets;
 using Xamarin.Forms;
 
 #endregion
