@@ -40,7 +40,7 @@ namespace UIKit
         UILabel textLabel, detailTextLabel;
         UIImageView imageView;
         public virtual UILabel TextLabel => textLabel ?? (textLabel = AddToContent(new UILabel()));
-        public virtual UILabel DetailTextLabel => Style == UITableViewCellStyle.Default ? null : detailTextLabel ?? (detailTextLabel = AddToContent(new UILabel()));
+        public virtual UILabel DetailTextLabel => detailTextLabel ?? (detailTextLabel = AddToContent(new UILabel()));
         public virtual UIImageView ImageView => imageView ?? (imageView = AddToContent(new UIImageView()));
         T AddToContent<T>(T v) where T : UIView { ContentView.AddSubview(v); return v; }
 

@@ -305,6 +305,45 @@ namespace UIKit
         }
     }
 
+    public class UISwitch : UIControl
+    {
+        public UISwitch() { }
+        public UISwitch(CGRect frame) : base(frame) { }
+        public virtual bool On { get; set; }
+        public virtual UIColor OnTintColor { get; set; }
+        public virtual UIColor ThumbTintColor { get; set; }
+        public virtual void SetState(bool newState, bool animated) => On = newState;
+
+        /// A user's flip: the state changes and ValueChanged fires.
+        public void Toggle()
+        {
+            On = !On;
+            SendActionForControlEvents(UIControlEvent.ValueChanged);
+        }
+    }
+
+    public class UISlider : UIControl
+    {
+        float value;
+        public UISlider() { }
+        public UISlider(CGRect frame) : base(frame) { }
+        public virtual float MinValue { get; set; }
+        public virtual float MaxValue { get; set; } = 1;
+        public virtual float Value { get => value; set => this.value = Math.Max(MinValue, Math.Min(MaxValue, value)); }
+        public virtual bool Continuous { get; set; } = true;
+        public virtual UIColor MinimumTrackTintColor { get; set; }
+        public virtual UIColor MaximumTrackTintColor { get; set; }
+        public virtual UIColor ThumbTintColor { get; set; }
+        public virtual void SetValue(float value, bool animated) => Value = value;
+
+        /// A user's drag of the thumb: the value changes and ValueChanged fires.
+        public void Slide(float value)
+        {
+            Value = value;
+            SendActionForControlEvents(UIControlEvent.ValueChanged);
+        }
+    }
+
     [Flags]
     public enum UIControlEvent : ulong { TouchDown = 1, TouchDownRepeat = 2, TouchDragInside = 4, TouchDragOutside = 8, TouchDragEnter = 16, TouchDragExit = 32, TouchUpInside = 64, TouchUpOutside = 128, TouchCancel = 256, ValueChanged = 4096, PrimaryActionTriggered = 8192, EditingDidBegin = 65536, EditingChanged = 131072, EditingDidEnd = 262144, EditingDidEndOnExit = 524288 }
 
