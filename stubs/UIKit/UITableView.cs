@@ -35,7 +35,7 @@ namespace UIKit
         }
 
         public UITableViewCellStyle Style { get; }
-        public string ReuseIdentifier { get; internal set; }
+        public string ReuseIdentifier { get; set; }
         public UIView ContentView { get; private set; }
         UILabel textLabel, detailTextLabel;
         UIImageView imageView;

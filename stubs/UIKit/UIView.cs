@@ -14,6 +14,7 @@ namespace UIKit
     {
         internal static UIResponder firstResponder;
         public virtual UIResponder NextResponder => null;
+        public UIResponder Next => NextResponder;
         public virtual bool CanBecomeFirstResponder => true;
         public virtual bool IsFirstResponder => firstResponder == this;
         public virtual bool BecomeFirstResponder() { firstResponder = this; return true; }
@@ -413,6 +414,9 @@ namespace UIKit
         public virtual bool Enabled { get; set; } = true;
         public virtual nfloat PreferredMaxLayoutWidth { get; set; }
         public override CGSize SizeThatFits(CGSize size) => string.IsNullOrEmpty(Text) ? new CGSize(0, 0) : new NSString(Text).StringSize(Font);
+        /// Draws the text in the rectangle: nothing is painted on this host.
+        public virtual void DrawText(CGRect rect) { }
+        public virtual CGRect TextRectForBounds(CGRect bounds, nint numberOfLines) => new CGRect(bounds.X, bounds.Y, SizeThatFits(bounds.Size).Width, SizeThatFits(bounds.Size).Height);
     }
 
     public class UIImageView : UIView
@@ -543,6 +547,20 @@ namespace UIKit
         public override bool ResignFirstResponder() { var was = IsFirstResponder; base.ResignFirstResponder(); if (was) Ended?.Invoke(this, EventArgs.Empty); return true; }
     }
 
+    public class UITextPosition : NSObject
+    {
+        public UITextPosition(int offset) { Offset = offset; }
+        public int Offset { get; }
+    }
+
+    public class UITextRange : NSObject
+    {
+        public UITextRange(UITextPosition start, UITextPosition end) { Start = start; End = end; }
+        public UITextPosition Start { get; }
+        public UITextPosition End { get; }
+        public bool IsEmpty => Start.Offset == End.Offset;
+    }
+
     public class UITextViewDelegate : NSObject
     {
         public virtual bool ShouldBeginEditing(UITextView textView) => true;
@@ -576,6 +594,10 @@ namespace UIKit
         public virtual UITextAutocapitalizationType AutocapitalizationType { get; set; }
         public virtual UITextAutocorrectionType AutocorrectionType { get; set; }
         public virtual UITextViewDelegate Delegate { get; set; }
+        public virtual UITextRange SelectedTextRange { get; set; }
+        public UITextPosition BeginningOfDocument => new UITextPosition(0);
+        public UITextPosition EndOfDocument => new UITextPosition(text.Length);
+        public UITextRange GetTextRange(UITextPosition fromPosition, UITextPosition toPosition) => new UITextRange(fromPosition, toPosition);
         public event EventHandler Changed;
         public event EventHandler Started;
         public event EventHandler Ended;
