@@ -67,7 +67,6 @@ namespace UIKit
             MainLoop.RunUntilIdle();
         }
 
-        public static void Main(string[] args, string principalClassName, Type delegateClass) => Main(args, (Type)null, delegateClass);
     }
 
     public enum UIApplicationState { Active, Inactive, Background }
