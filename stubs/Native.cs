@@ -1,8 +1,6 @@
 // Stands in for Xamarin.iOS' native-size types (System.nint, System.nfloat) on a plain .NET host.
 // nint is C#'s own native int; nfloat is a 64-bit floating value with Xamarin.iOS' conversions:
 // implicit from the integer types and float, explicit from double, implicit to double.
-using System.Globalization;
-
 namespace System
 {
 	[Serializable]
@@ -15,11 +13,6 @@ namespace System
 
 		public static readonly nfloat MaxValue = (nfloat) double.MaxValue;
 		public static readonly nfloat MinValue = (nfloat) double.MinValue;
-		public static readonly nfloat Epsilon = (nfloat) double.Epsilon;
-		public static readonly nfloat NaN = (nfloat) double.NaN;
-		public static readonly nfloat PositiveInfinity = (nfloat) double.PositiveInfinity;
-		public static readonly nfloat NegativeInfinity = (nfloat) double.NegativeInfinity;
-		public static readonly int Size = 8;
 
 		public static implicit operator nfloat (sbyte value) => new nfloat ((double) value);
 		public static implicit operator nfloat (byte value) => new nfloat ((double) value);
@@ -66,18 +59,6 @@ namespace System
 		public static bool operator > (nfloat l, nfloat r) => l.v > r.v;
 		public static bool operator <= (nfloat l, nfloat r) => l.v <= r.v;
 		public static bool operator >= (nfloat l, nfloat r) => l.v >= r.v;
-
-		public static bool IsNaN (nfloat f) => double.IsNaN (f.v);
-		public static bool IsInfinity (nfloat f) => double.IsInfinity (f.v);
-		public static bool IsPositiveInfinity (nfloat f) => double.IsPositiveInfinity (f.v);
-		public static bool IsNegativeInfinity (nfloat f) => double.IsNegativeInfinity (f.v);
-		public static nfloat Parse (string s) => new nfloat (double.Parse (s, CultureInfo.CurrentCulture));
-		public static bool TryParse (string s, out nfloat result)
-		{
-			var ok = double.TryParse (s, NumberStyles.Float, CultureInfo.CurrentCulture, out var d);
-			result = new nfloat (d);
-			return ok;
-		}
 
 		public int CompareTo (nfloat value) => v.CompareTo (value.v);
 		public int CompareTo (object value)

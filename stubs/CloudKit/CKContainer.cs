@@ -1,10 +1,10 @@
-// Stands in for Xamarin.iOS' CloudKit.CKContainer on a plain .NET host.
+// Stands in for Xamarin.iOS' CloudKit namespace on a plain .NET host (imported by the project, no
+// member called).
 using Foundation;
 
 namespace CloudKit
 {
 	public class CKContainer : NSObject
 	{
-		public static CKContainer DefaultContainer { get; } = new CKContainer ();
 	}
 }

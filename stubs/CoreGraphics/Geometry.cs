@@ -15,10 +15,6 @@ namespace CoreGraphics
 		public CGPoint (double x, double y) { X = (nfloat) x; Y = (nfloat) y; }
 		public CGPoint (float x, float y) { X = x; Y = y; }
 
-		public bool IsEmpty => X == 0 && Y == 0;
-
-		public static CGPoint operator + (CGPoint l, CGSize r) => new CGPoint (l.X + r.Width, l.Y + r.Height);
-		public static CGPoint operator - (CGPoint l, CGSize r) => new CGPoint (l.X - r.Width, l.Y - r.Height);
 		public static bool operator == (CGPoint l, CGPoint r) => l.X == r.X && l.Y == r.Y;
 		public static bool operator != (CGPoint l, CGPoint r) => !(l == r);
 
@@ -41,8 +37,6 @@ namespace CoreGraphics
 
 		public bool IsEmpty => Width == 0 && Height == 0;
 
-		public static CGSize operator + (CGSize l, CGSize r) => new CGSize (l.Width + r.Width, l.Height + r.Height);
-		public static CGSize operator - (CGSize l, CGSize r) => new CGSize (l.Width - r.Width, l.Height - r.Height);
 		public static bool operator == (CGSize l, CGSize r) => l.Width == r.Width && l.Height == r.Height;
 		public static bool operator != (CGSize l, CGSize r) => !(l == r);
 
@@ -72,8 +66,6 @@ namespace CoreGraphics
 
 		public CGRect (CGPoint location, CGSize size) : this (location.X, location.Y, size.Width, size.Height) { }
 
-		public static CGRect FromLTRB (nfloat left, nfloat top, nfloat right, nfloat bottom) => new CGRect (left, top, right - left, bottom - top);
-
 		public nfloat X { get => x; set => x = value; }
 		public nfloat Y { get => y; set => y = value; }
 		public nfloat Width { get => width; set => width = value; }
@@ -98,33 +90,7 @@ namespace CoreGraphics
 
 		public bool Contains (CGPoint pt) => pt.X >= GetMinX () && pt.X < GetMaxX () && pt.Y >= GetMinY () && pt.Y < GetMaxY ();
 
-		public bool Contains (nfloat px, nfloat py) => Contains (new CGPoint (px, py));
-
-		public bool Contains (CGRect rect) => rect.GetMinX () >= GetMinX () && rect.GetMaxX () <= GetMaxX () && rect.GetMinY () >= GetMinY () && rect.GetMaxY () <= GetMaxY ();
-
-		public bool IntersectsWith (CGRect rect) => rect.GetMinX () < GetMaxX () && GetMinX () < rect.GetMaxX () && rect.GetMinY () < GetMaxY () && GetMinY () < rect.GetMaxY ();
-
-		public static CGRect Intersect (CGRect a, CGRect b)
-		{
-			if (!a.IntersectsWith (b))
-				return Empty;
-			return FromLTRB ((nfloat) Math.Max (a.GetMinX (), b.GetMinX ()), (nfloat) Math.Max (a.GetMinY (), b.GetMinY ()),
-				(nfloat) Math.Min (a.GetMaxX (), b.GetMaxX ()), (nfloat) Math.Min (a.GetMaxY (), b.GetMaxY ()));
-		}
-
-		public void Intersect (CGRect rect) => this = Intersect (this, rect);
-
-		public static CGRect Union (CGRect a, CGRect b) =>
-			FromLTRB ((nfloat) Math.Min (a.GetMinX (), b.GetMinX ()), (nfloat) Math.Min (a.GetMinY (), b.GetMinY ()),
-				(nfloat) Math.Max (a.GetMaxX (), b.GetMaxX ()), (nfloat) Math.Max (a.GetMaxY (), b.GetMaxY ()));
-
 		public CGRect Inset (nfloat dx, nfloat dy) => new CGRect (x + dx, y + dy, width - 2 * dx, height - 2 * dy);
-
-		public void Offset (nfloat dx, nfloat dy)
-		{
-			x += dx;
-			y += dy;
-		}
 
 		public static bool operator == (CGRect l, CGRect r) => l.x == r.x && l.y == r.y && l.width == r.width && l.height == r.height;
 		public static bool operator != (CGRect l, CGRect r) => !(l == r);
@@ -149,29 +115,6 @@ namespace CoreGraphics
 			this.y0 = y0;
 		}
 
-		public static CGAffineTransform MakeIdentity () => new CGAffineTransform (1, 0, 0, 1, 0, 0);
-
 		public static CGAffineTransform MakeScale (nfloat sx, nfloat sy) => new CGAffineTransform (sx, 0, 0, sy, 0, 0);
-
-		public static CGAffineTransform MakeTranslation (nfloat tx, nfloat ty) => new CGAffineTransform (1, 0, 0, 1, tx, ty);
-
-		public static CGAffineTransform MakeRotation (nfloat angle)
-		{
-			var c = (nfloat) Math.Cos (angle);
-			var s = (nfloat) Math.Sin (angle);
-			return new CGAffineTransform (c, s, -s, c, 0, 0);
-		}
-
-		public bool IsIdentity => xx == 1 && yx == 0 && xy == 0 && yy == 1 && x0 == 0 && y0 == 0;
-
-		// a applied first, then b.
-		public static CGAffineTransform Multiply (CGAffineTransform a, CGAffineTransform b) =>
-			new CGAffineTransform (
-				a.xx * b.xx + a.yx * b.xy, a.xx * b.yx + a.yx * b.yy,
-				a.xy * b.xx + a.yy * b.xy, a.xy * b.yx + a.yy * b.yy,
-				a.x0 * b.xx + a.y0 * b.xy + b.x0, a.x0 * b.yx + a.y0 * b.yy + b.y0);
-
-		public CGPoint TransformPoint (CGPoint point) =>
-			new CGPoint (xx * point.X + xy * point.Y + x0, yx * point.X + yy * point.Y + y0);
 	}
 }

@@ -1,45 +1,19 @@
-// Stands in for Xamarin.iOS' CoreLocation geocoding types (CLGeocoder, CLPlacemark, CLLocation) on
-// a plain .NET host. There is no geocoding service here: a lookup ends with no placemarks and an
-// error, delivered on the main loop as on the device.
-using System;
+// Stands in for Xamarin.iOS' CoreLocation geocoding types (CLGeocoder, CLPlacemark) on a plain
+// .NET host. There is no geocoding service here: a lookup ends with no placemarks and an error,
+// delivered on the main loop as on the device.
 using Foundation;
 
 namespace CoreLocation
 {
 	public delegate void CLGeocodeCompletionHandler (CLPlacemark [] placemarks, NSError error);
 
-	public struct CLLocationCoordinate2D
-	{
-		public double Latitude;
-		public double Longitude;
-
-		public CLLocationCoordinate2D (double latitude, double longitude)
-		{
-			Latitude = latitude;
-			Longitude = longitude;
-		}
-	}
-
-	public class CLLocation : NSObject
-	{
-		public CLLocation (double latitude, double longitude)
-		{
-			Coordinate = new CLLocationCoordinate2D (latitude, longitude);
-		}
-
-		public CLLocationCoordinate2D Coordinate { get; }
-	}
-
 	public class CLPlacemark : NSObject
 	{
-		public CLLocation Location { get; protected set; }
-
-		public string Name { get; protected set; }
 	}
 
 	public class CLGeocoder : NSObject
 	{
-		public static NSString ErrorDomain { get; } = new NSString ("kCLErrorDomain");
+		static readonly NSString ErrorDomain = new NSString ("kCLErrorDomain");
 
 		// kCLErrorGeocodeFoundNoResult
 		const int GeocodeFoundNoResult = 8;

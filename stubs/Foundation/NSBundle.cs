@@ -1,8 +1,6 @@
 // Stands in for Xamarin.iOS' Foundation process and bundle types (NSBundle, NSProcessInfo,
-// NSOperatingSystemVersion) on a plain .NET host: the main bundle is the entry assembly and its
-// folder.
+// NSOperatingSystemVersion) on a plain .NET host: the main bundle is the entry assembly.
 using System;
-using System.IO;
 using System.Reflection;
 
 namespace Foundation
@@ -14,10 +12,6 @@ namespace Foundation
 		NSBundle (Assembly assembly) { this.assembly = assembly; }
 
 		public static NSBundle MainBundle { get; } = new NSBundle (Assembly.GetEntryAssembly () ?? Assembly.GetExecutingAssembly ());
-
-		public string BundlePath => AppContext.BaseDirectory;
-
-		public string ResourcePath => AppContext.BaseDirectory;
 
 		public string BundleIdentifier => assembly.GetName ().Name;
 
@@ -36,18 +30,8 @@ namespace Foundation
 			}
 		}
 
-		public NSObject ObjectForInfoDictionary (string key) => InfoDictionary [key];
-
 		// No string tables are bundled, so the given value (or else the key) comes back.
 		public string GetLocalizedString (string key, string value) => string.IsNullOrEmpty (value) ? key : value;
-
-		public string GetLocalizedString (string key, string value, string table) => GetLocalizedString (key, value);
-
-		public string PathForResource (string name, string ofType)
-		{
-			var file = Path.Combine (ResourcePath, string.IsNullOrEmpty (ofType) ? name : name + "." + ofType);
-			return File.Exists (file) ? file : null;
-		}
 	}
 
 	public struct NSOperatingSystemVersion
@@ -85,9 +69,5 @@ namespace Foundation
 				return v.Minor > version.Minor;
 			return v.PatchVersion >= version.PatchVersion;
 		}
-
-		public string ProcessName => System.Diagnostics.Process.GetCurrentProcess ().ProcessName;
-
-		public string [] Arguments => Environment.GetCommandLineArgs ();
 	}
 }

@@ -2,7 +2,6 @@
 // NSTimeZone) on a plain .NET host. NSDate counts seconds since 2001-01-01 00:00:00 UTC; calendars
 // work out components in their time zone with the Gregorian calendar.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace Foundation
@@ -20,33 +19,11 @@ namespace Foundation
 
 		public double SecondsSinceReferenceDate { get; }
 
-		public double SecondsSince1970 => SecondsSinceReferenceDate + 978307200;
-
 		public static NSDate Now => new NSDate ();
-
-		public static NSDate DistantFuture => new NSDate (63113904000.0);
-
-		public static NSDate DistantPast => new NSDate (-63114076800.0);
 
 		public static NSDate FromTimeIntervalSinceReferenceDate (double secs) => new NSDate (secs);
 
-		public static NSDate FromTimeIntervalSince1970 (double secs) => new NSDate (secs - 978307200);
-
-		public static NSDate FromTimeIntervalSinceNow (double secs) => new NSDate (Now.SecondsSinceReferenceDate + secs);
-
 		public NSDate AddSeconds (double seconds) => new NSDate (SecondsSinceReferenceDate + seconds);
-
-		public double GetSecondsSince (NSDate anotherDate) => SecondsSinceReferenceDate - anotherDate.SecondsSinceReferenceDate;
-
-		public NSComparisonResult Compare (NSDate other)
-		{
-			var c = SecondsSinceReferenceDate.CompareTo (other.SecondsSinceReferenceDate);
-			return c < 0 ? NSComparisonResult.Ascending : c > 0 ? NSComparisonResult.Descending : NSComparisonResult.Same;
-		}
-
-		public NSDate EarlierDate (NSDate anotherDate) => anotherDate.SecondsSinceReferenceDate < SecondsSinceReferenceDate ? anotherDate : this;
-
-		public NSDate LaterDate (NSDate anotherDate) => anotherDate.SecondsSinceReferenceDate > SecondsSinceReferenceDate ? anotherDate : this;
 
 		// A local or unspecified DateTime is read as local time; the result is a UTC DateTime.
 		public static explicit operator NSDate (DateTime dt)
@@ -72,37 +49,15 @@ namespace Foundation
 		public override string ToString () => ((DateTime) this).ToString ("yyyy-MM-dd HH:mm:ss") + " +0000";
 	}
 
-	public enum NSComparisonResult : long
-	{
-		Ascending = -1,
-		Same = 0,
-		Descending = 1,
-	}
-
 	[Flags]
 	public enum NSCalendarUnit : ulong
 	{
-		Era = 2,
 		Year = 4,
 		Month = 8,
 		Day = 16,
 		Hour = 32,
 		Minute = 64,
 		Second = 128,
-		Weekday = 512,
-		WeekdayOrdinal = 1024,
-		Quarter = 2048,
-		WeekOfMonth = 4096,
-		WeekOfYear = 8192,
-		YearForWeakOfYear = 16384,
-		Nanosecond = 32768,
-		Calendar = 1048576,
-		TimeZone = 2097152,
-	}
-
-	public enum NSCalendarType
-	{
-		Gregorian,
 	}
 
 	public class NSDateComponents : NSObject
@@ -110,32 +65,23 @@ namespace Foundation
 		// The value of a component that is not set.
 		public static readonly nint Undefined = nint.MaxValue;
 
-		public nint Era { get; set; } = Undefined;
 		public nint Year { get; set; } = Undefined;
 		public nint Month { get; set; } = Undefined;
 		public nint Day { get; set; } = Undefined;
 		public nint Hour { get; set; } = Undefined;
 		public nint Minute { get; set; } = Undefined;
 		public nint Second { get; set; } = Undefined;
-		public nint Nanosecond { get; set; } = Undefined;
-		public nint Weekday { get; set; } = Undefined;
-		public nint WeekOfYear { get; set; } = Undefined;
 		public NSCalendar Calendar { get; set; }
 		public NSTimeZone TimeZone { get; set; }
 
-		// The date the components name in their calendar (or the current one), or null when the
-		// calendar cannot make a date of them.
+		// The date the components name in their calendar (or the current one).
 		public NSDate Date => (Calendar ?? NSCalendar.CurrentCalendar).DateFromComponents (this);
-
-		public override NSObject Copy () => (NSDateComponents) MemberwiseClone ();
 	}
 
 	public class NSCalendar : NSObject
 	{
-		public NSCalendar (NSCalendarType calendarType) { }
-
 		// A new calendar each time, in the default time zone, as callers change its zone.
-		public static NSCalendar CurrentCalendar => new NSCalendar (NSCalendarType.Gregorian);
+		public static NSCalendar CurrentCalendar => new NSCalendar ();
 
 		NSTimeZone timeZone;
 
@@ -143,8 +89,6 @@ namespace Foundation
 			get => timeZone ?? NSTimeZone.DefaultTimeZone;
 			set => timeZone = value;
 		}
-
-		public string Identifier => "gregorian";
 
 		DateTime ToWallClock (NSDate date)
 		{
@@ -156,8 +100,6 @@ namespace Foundation
 		{
 			var t = ToWallClock (fromDate);
 			var c = new NSDateComponents ();
-			if (unitFlags.HasFlag (NSCalendarUnit.Era))
-				c.Era = 1;
 			if (unitFlags.HasFlag (NSCalendarUnit.Year))
 				c.Year = t.Year;
 			if (unitFlags.HasFlag (NSCalendarUnit.Month))
@@ -170,23 +112,7 @@ namespace Foundation
 				c.Minute = t.Minute;
 			if (unitFlags.HasFlag (NSCalendarUnit.Second))
 				c.Second = t.Second;
-			if (unitFlags.HasFlag (NSCalendarUnit.Nanosecond))
-				c.Nanosecond = (nint) ((t.Ticks % TimeSpan.TicksPerSecond) * 100);
-			if (unitFlags.HasFlag (NSCalendarUnit.Weekday))
-				c.Weekday = (int) t.DayOfWeek + 1;
-			if (unitFlags.HasFlag (NSCalendarUnit.WeekOfYear))
-				c.WeekOfYear = System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear (t, System.Globalization.CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
-			if (unitFlags.HasFlag (NSCalendarUnit.Calendar))
-				c.Calendar = this;
-			if (unitFlags.HasFlag (NSCalendarUnit.TimeZone))
-				c.TimeZone = TimeZone;
 			return c;
-		}
-
-		public NSDateComponents Components (NSTimeZone timezone, NSCalendarUnit unitFlags, NSDate fromDate)
-		{
-			var cal = new NSCalendar (NSCalendarType.Gregorian) { TimeZone = timezone };
-			return cal.Components (unitFlags, fromDate);
 		}
 
 		static long Part (nint value, long fallback) => value == NSDateComponents.Undefined ? fallback : (long) value;
@@ -201,29 +127,10 @@ namespace Foundation
 				.AddDays (Part (comps.Day, 1) - 1)
 				.AddHours (Part (comps.Hour, 0))
 				.AddMinutes (Part (comps.Minute, 0))
-				.AddSeconds (Part (comps.Second, 0))
-				.AddTicks (Part (comps.Nanosecond, 0) / 100);
+				.AddSeconds (Part (comps.Second, 0));
 			var zone = comps.TimeZone ?? TimeZone;
 			var offset = zone.Info.GetUtcOffset (t);
-			return (NSDate) DateTime.SpecifyKind (t - offset, DateTimeKind.Utc);
-		}
-
-		public NSDate DateByAddingComponents (NSDateComponents comps, NSDate date)
-		{
-			var t = ToWallClock (date)
-				.AddYears ((int) Part (comps.Year, 0))
-				.AddMonths ((int) Part (comps.Month, 0))
-				.AddDays (Part (comps.Day, 0))
-				.AddHours (Part (comps.Hour, 0))
-				.AddMinutes (Part (comps.Minute, 0))
-				.AddSeconds (Part (comps.Second, 0));
-			return (NSDate) DateTime.SpecifyKind (t - TimeZone.Info.GetUtcOffset (t), DateTimeKind.Utc);
-		}
-
-		public NSDate StartOfDayForDate (NSDate date)
-		{
-			var t = ToWallClock (date).Date;
-			return (NSDate) DateTime.SpecifyKind (t - TimeZone.Info.GetUtcOffset (t), DateTimeKind.Utc);
+			return (NSDate) DateTime.SpecifyKind (t.Ticks < offset.Ticks ? DateTime.MinValue : t - offset, DateTimeKind.Utc);
 		}
 	}
 
@@ -235,8 +142,6 @@ namespace Foundation
 		{
 			Info = info;
 		}
-
-		public NSTimeZone (string name) : this (Find (name) ?? throw new ArgumentException ("Unknown time zone: " + name)) { }
 
 		static TimeZoneInfo Find (string name)
 		{
@@ -256,13 +161,6 @@ namespace Foundation
 			return info == null ? null : new NSTimeZone (info);
 		}
 
-		public static NSTimeZone FromGMT (nint seconds)
-		{
-			var offset = TimeSpan.FromSeconds ((long) seconds);
-			var id = "GMT" + (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString ("hhmm");
-			return new NSTimeZone (TimeZoneInfo.CreateCustomTimeZone (id, offset, id, id));
-		}
-
 		static NSTimeZone defaultTimeZone;
 
 		public static NSTimeZone DefaultTimeZone {
@@ -272,25 +170,11 @@ namespace Foundation
 
 		public static NSTimeZone LocalTimeZone => new NSTimeZone (TimeZoneInfo.Local);
 
-		public static NSTimeZone SystemTimeZone => new NSTimeZone (TimeZoneInfo.Local);
-
-		public static string [] KnownTimeZoneNames => TimeZoneInfo.GetSystemTimeZones ().Select (z => z.Id).ToArray ();
-
 		public string Name => Info.Id;
 
 		public nint GetSecondsFromGMT (NSDate date) => SecondsFromGMT (date);
 
 		public nint SecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
-
-		public bool IsDaylightSavingsTime (NSDate date) => Info.IsDaylightSavingTime ((DateTime) date);
-
-		public string Abbreviation () => Abbreviation (NSDate.Now);
-
-		public string Abbreviation (NSDate date)
-		{
-			var offset = Info.GetUtcOffset ((DateTime) date);
-			return offset == TimeSpan.Zero ? "GMT" : "GMT" + (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString (offset.Minutes == 0 ? "%h" : "h\\:mm");
-		}
 
 		public override bool Equals (object obj) => obj is NSTimeZone other && other.Info.Id == Info.Id;
 

@@ -9,20 +9,15 @@ namespace Foundation
 {
 	public class NSNotification : NSObject
 	{
-		internal NSNotification (string name, NSObject obj, NSDictionary userInfo)
+		internal NSNotification (string name, NSObject obj)
 		{
 			Name = name;
 			Object = obj;
-			UserInfo = userInfo;
 		}
-
-		public static NSNotification FromName (string name, NSObject obj) => new NSNotification (name, obj, null);
 
 		public string Name { get; }
 
 		public NSObject Object { get; }
-
-		public NSDictionary UserInfo { get; }
 	}
 
 	public class NSNotificationCenter : NSObject
@@ -30,7 +25,6 @@ namespace Foundation
 		sealed class Observer : NSObject
 		{
 			public string Name;
-			public NSObject Sender;
 			public Action<NSNotification> Handler;
 		}
 
@@ -38,43 +32,23 @@ namespace Foundation
 
 		public static NSNotificationCenter DefaultCenter { get; } = new NSNotificationCenter ();
 
-		// A null name observes every notification; a non-null fromObject only the ones it posts.
-		public NSObject AddObserver (NSString aName, Action<NSNotification> notify, NSObject fromObject)
+		// A null name observes every notification.
+		public NSObject AddObserver (NSString aName, Action<NSNotification> notify)
 		{
-			var o = new Observer { Name = aName?.ToString (), Sender = fromObject, Handler = notify };
+			var o = new Observer { Name = aName?.ToString (), Handler = notify };
 			lock (observers)
 				observers.Add (o);
 			return o;
 		}
 
-		public NSObject AddObserver (NSString aName, Action<NSNotification> notify) => AddObserver (aName, notify, null);
-
-		public void RemoveObserver (NSObject observer)
+		public void PostNotificationName (string aName, NSObject anObject)
 		{
-			lock (observers)
-				observers.RemoveAll (o => ReferenceEquals (o, observer));
-		}
-
-		public void RemoveObservers (IEnumerable<NSObject> keys)
-		{
-			foreach (var k in keys)
-				RemoveObserver (k);
-		}
-
-		public void PostNotification (NSNotification notification)
-		{
+			var notification = new NSNotification (aName, anObject);
 			Observer [] matching;
 			lock (observers)
-				matching = observers.Where (o => (o.Name == null || o.Name == notification.Name)
-					&& (o.Sender == null || ReferenceEquals (o.Sender, notification.Object))).ToArray ();
+				matching = observers.Where (o => o.Name == null || o.Name == aName).ToArray ();
 			foreach (var o in matching)
 				o.Handler (notification);
 		}
-
-		public void PostNotificationName (string aName, NSObject anObject) =>
-			PostNotification (new NSNotification (aName, anObject, null));
-
-		public void PostNotificationName (string aName, NSObject anObject, NSDictionary aUserInfo) =>
-			PostNotification (new NSNotification (aName, anObject, aUserInfo));
 	}
 }

@@ -10,17 +10,14 @@ namespace Foundation
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface)]
 	public sealed class RegisterAttribute : Attribute
 	{
-		public RegisterAttribute () { }
 		public RegisterAttribute (string name) { Name = name; }
-		public RegisterAttribute (string name, bool isWrapper) { Name = name; IsWrapper = isWrapper; }
+		public RegisterAttribute (string name, bool isWrapper) { Name = name; }
 		public string Name { get; set; }
-		public bool IsWrapper { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field)]
 	public class ExportAttribute : Attribute
 	{
-		public ExportAttribute () { }
 		public ExportAttribute (string selector) { Selector = selector; }
 		public ExportAttribute (string selector, ArgumentSemantic semantic) { Selector = selector; ArgumentSemantic = semantic; }
 		public string Selector { get; set; }
@@ -30,7 +27,6 @@ namespace Foundation
 	[AttributeUsage (AttributeTargets.All)]
 	public sealed class PreserveAttribute : Attribute
 	{
-		public PreserveAttribute () { }
 		public PreserveAttribute (Type type) { }
 		public bool AllMembers;
 	}
@@ -48,20 +44,11 @@ namespace Foundation
 			Handle = (IntPtr) System.Threading.Interlocked.Increment (ref lastHandle);
 		}
 
-		public NSObject (IntPtr handle)
-		{
-			Handle = handle;
-		}
+		public IntPtr Handle { get; }
 
-		public IntPtr Handle { get; protected set; }
-
-		public virtual IntPtr ClassHandle => IntPtr.Zero;
-
-		public bool IsDisposed { get; private set; }
+		public bool IsDisposed { get; protected set; }
 
 		public virtual string Description => ToString ();
-
-		public virtual string DebugDescription => Description;
 
 		public virtual void SetValueForKey (NSObject value, NSString key)
 		{
@@ -104,25 +91,13 @@ namespace Foundation
 
 		public void BeginInvokeOnMainThread (Action action) => MainLoop.Post (action);
 
-		public static void InvokeInBackground (Action action) => System.Threading.Tasks.Task.Run (action);
-
-		public virtual NSObject Copy () => (NSObject) MemberwiseClone ();
-
-		public virtual NSObject MutableCopy () => Copy ();
-
 		public static NSObject FromObject (object obj)
 		{
 			switch (obj) {
-			case null: return null;
 			case NSObject o: return o;
 			case string s: return new NSString (s);
-			case bool b: return NSNumber.FromBoolean (b);
-			case int i: return NSNumber.FromInt32 (i);
-			case long l: return NSNumber.FromInt64 (l);
-			case float f: return NSNumber.FromFloat (f);
-			case double d: return NSNumber.FromDouble (d);
-			case nfloat nf: return NSNumber.FromNFloat (nf);
-			case DateTime dt: return (NSDate) dt;
+			case int i: return new NSNumber (i);
+			case double d: return new NSNumber (d);
 			default: return null;
 			}
 		}

@@ -1,7 +1,6 @@
 // Stands in for Xamarin.iOS' Foundation value objects (NSString, NSNumber, NSData, NSUrl, NSError,
 // NSRange, NSIndexPath) on a plain .NET host.
 using System;
-using System.IO;
 
 namespace Foundation
 {
@@ -9,16 +8,12 @@ namespace Foundation
 	{
 		readonly string value;
 
-		public NSString () : this (string.Empty) { }
-
 		public NSString (string str)
 		{
 			if (str == null)
 				throw new ArgumentNullException (nameof (str));
 			value = str;
 		}
-
-		public static readonly NSString Empty = new NSString (string.Empty);
 
 		public nint Length => value.Length;
 
@@ -37,59 +32,26 @@ namespace Foundation
 		public int CompareTo (NSString other) => string.CompareOrdinal (value, other?.value);
 
 		public override string ToString () => value;
-
-		public static string FromHandle (IntPtr handle) => null;
 	}
 
 	public class NSNumber : NSObject, IComparable<NSNumber>
 	{
-		readonly object value;
+		readonly double value;
 
-		NSNumber (object value) { this.value = value; }
+		public NSNumber (int value) { this.value = value; }
+		public NSNumber (double value) { this.value = value; }
 
-		public NSNumber (int value) : this ((object) value) { }
-		public NSNumber (long value) : this ((object) value) { }
-		public NSNumber (nint value) : this ((object) (long) value) { }
-		public NSNumber (float value) : this ((object) value) { }
-		public NSNumber (double value) : this ((object) value) { }
-		public NSNumber (nfloat value) : this ((object) (double) value) { }
-		public NSNumber (bool value) : this ((object) value) { }
+		public int Int32Value => (int) value;
+		public uint UInt32Value => (uint) value;
+		public double DoubleValue => value;
 
-		public static NSNumber FromInt32 (int value) => new NSNumber (value);
-		public static NSNumber FromInt64 (long value) => new NSNumber (value);
-		public static NSNumber FromNInt (nint value) => new NSNumber (value);
-		public static NSNumber FromFloat (float value) => new NSNumber (value);
-		public static NSNumber FromDouble (double value) => new NSNumber (value);
-		public static NSNumber FromNFloat (nfloat value) => new NSNumber (value);
-		public static NSNumber FromBoolean (bool value) => new NSNumber (value);
+		public int CompareTo (NSNumber other) => value.CompareTo (other.value);
 
-		public int Int32Value => Convert.ToInt32 (value);
-		public long Int64Value => Convert.ToInt64 (value);
-		public uint UInt32Value => Convert.ToUInt32 (value);
-		public nint NIntValue => (nint) Convert.ToInt64 (value);
-		public float FloatValue => Convert.ToSingle (value);
-		public double DoubleValue => Convert.ToDouble (value);
-		public nfloat NFloatValue => (nfloat) Convert.ToDouble (value);
-		public bool BoolValue => Convert.ToBoolean (value);
+		public override bool Equals (object obj) => obj is NSNumber other && other.value == value;
 
-		public static implicit operator NSNumber (int value) => new NSNumber (value);
-		public static implicit operator NSNumber (long value) => new NSNumber (value);
-		public static implicit operator NSNumber (float value) => new NSNumber (value);
-		public static implicit operator NSNumber (double value) => new NSNumber (value);
-		public static implicit operator NSNumber (bool value) => new NSNumber (value);
-		public static explicit operator int (NSNumber source) => source.Int32Value;
-		public static explicit operator long (NSNumber source) => source.Int64Value;
-		public static explicit operator float (NSNumber source) => source.FloatValue;
-		public static explicit operator double (NSNumber source) => source.DoubleValue;
-		public static explicit operator bool (NSNumber source) => source.BoolValue;
+		public override int GetHashCode () => value.GetHashCode ();
 
-		public int CompareTo (NSNumber other) => DoubleValue.CompareTo (other.DoubleValue);
-
-		public override bool Equals (object obj) => obj is NSNumber other && other.DoubleValue == DoubleValue;
-
-		public override int GetHashCode () => DoubleValue.GetHashCode ();
-
-		public override string ToString () => value is bool b ? (b ? "1" : "0") : Convert.ToString (value, System.Globalization.CultureInfo.InvariantCulture);
+		public override string ToString () => value.ToString (System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	public enum NSDataBase64EncodingOptions : ulong
@@ -109,24 +71,9 @@ namespace Foundation
 
 		public static NSData FromArray (byte [] buffer) => new NSData ((byte []) buffer.Clone ());
 
-		public static NSData FromString (string s) => new NSData (System.Text.Encoding.UTF8.GetBytes (s));
-
-		public static NSData FromFile (string path) => File.Exists (path) ? new NSData (File.ReadAllBytes (path)) : null;
-
-		public static NSData FromUrl (NSUrl url) => url != null && url.IsFileUrl ? FromFile (url.Path) : null;
-
-		public static NSData FromStream (Stream stream)
-		{
-			var ms = new MemoryStream ();
-			stream.CopyTo (ms);
-			return new NSData (ms.ToArray ());
-		}
-
 		public nuint Length => (nuint) bytes.Length;
 
 		public byte [] ToArray () => (byte []) bytes.Clone ();
-
-		public Stream AsStream () => new MemoryStream (bytes, false);
 
 		public string GetBase64EncodedString (NSDataBase64EncodingOptions options)
 		{
@@ -146,14 +93,6 @@ namespace Foundation
 			}
 			return sb.ToString ();
 		}
-
-		public bool Save (string file, bool auxiliaryFile)
-		{
-			File.WriteAllBytes (file, bytes);
-			return true;
-		}
-
-		public override string ToString () => System.Text.Encoding.UTF8.GetString (bytes);
 	}
 
 	public class NSUrl : NSObject
@@ -162,40 +101,17 @@ namespace Foundation
 
 		public NSUrl (string urlString)
 		{
-			if (urlString == null)
-				throw new ArgumentNullException (nameof (urlString));
-			text = urlString;
+			text = urlString ?? throw new ArgumentNullException (nameof (urlString));
 		}
 
 		public NSUrl (string path, bool isDir) : this (new Uri (System.IO.Path.GetFullPath (path) + (isDir && !path.EndsWith ("/") ? "/" : "")).AbsoluteUri) { }
 
-		public static NSUrl FromString (string s) => Uri.TryCreate (s, UriKind.RelativeOrAbsolute, out _) ? new NSUrl (s) : null;
-
 		public static NSUrl FromFilename (string url) => new NSUrl (url, false);
-
-		public static NSUrl CreateFileUrl (string path, bool isDir, NSUrl relativeToUrl) => new NSUrl (path, isDir);
-
-		Uri Uri => Uri.TryCreate (text, UriKind.Absolute, out var u) ? u : null;
 
 		public string AbsoluteString => text;
 
-		public NSUrl AbsoluteUrl => this;
-
-		public string Scheme => Uri?.Scheme;
-
-		public string Host => Uri?.Host;
-
-		public string Path => Uri == null ? text : Uri.UnescapeDataString (Uri.AbsolutePath);
-
-		public string LastPathComponent => System.IO.Path.GetFileName (this.Path.TrimEnd ('/'));
-
-		public string PathExtension => System.IO.Path.GetExtension (this.Path).TrimStart ('.');
-
-		public string Query => Uri?.Query.TrimStart ('?');
-
-		public bool IsFileUrl => Scheme == "file";
-
-		public NSUrl Append (string pathComponent, bool isDirectory) => new NSUrl (text.TrimEnd ('/') + "/" + Uri.EscapeDataString (pathComponent) + (isDirectory ? "/" : ""));
+		// The unescaped path of an absolute url; the whole text otherwise.
+		public string Path => Uri.TryCreate (text, UriKind.Absolute, out var u) ? Uri.UnescapeDataString (u.AbsolutePath) : text;
 
 		public override bool Equals (object obj) => obj is NSUrl other && other.text == text;
 
@@ -206,8 +122,6 @@ namespace Foundation
 
 	public class NSError : NSObject
 	{
-		public NSError () : this (new NSString ("NSCocoaErrorDomain"), 0) { }
-
 		public NSError (NSString domain, nint code) : this (domain, code, null) { }
 
 		public NSError (NSString domain, nint code, NSDictionary userInfo)
@@ -216,10 +130,6 @@ namespace Foundation
 			Code = code;
 			UserInfo = userInfo ?? new NSDictionary ();
 		}
-
-		public static NSError FromDomain (NSString domain, nint code) => new NSError (domain, code);
-
-		public static NSError FromDomain (NSString domain, nint code, NSDictionary userInfo) => new NSError (domain, code, userInfo);
 
 		public string Domain { get; }
 
@@ -231,8 +141,6 @@ namespace Foundation
 
 		public string LocalizedDescription =>
 			UserInfo [LocalizedDescriptionKey]?.ToString () ?? $"The operation couldn’t be completed. ({Domain} error {Code}.)";
-
-		public string LocalizedFailureReason => UserInfo [new NSString ("NSLocalizedFailureReason")]?.ToString ();
 
 		public override string Description => $"Error Domain={Domain} Code={Code} \"{LocalizedDescription}\"";
 
@@ -250,37 +158,27 @@ namespace Foundation
 			Length = len;
 		}
 
-		public static readonly nint NotFound = nint.MaxValue;
-
 		public override string ToString () => $"[Location={Location},Length={Length}]";
 	}
 
 	public class NSIndexPath : NSObject
 	{
-		readonly nint [] indexes;
+		NSIndexPath (nint row, nint section)
+		{
+			Row = row;
+			Section = section;
+		}
 
-		NSIndexPath (nint [] indexes) { this.indexes = indexes; }
+		public static NSIndexPath FromRowSection (nint row, nint section) => new NSIndexPath (row, section);
 
-		public static NSIndexPath FromIndex (nuint index) => new NSIndexPath (new nint [] { (nint) index });
+		public nint Section { get; }
 
-		public static NSIndexPath FromRowSection (nint row, nint section) => new NSIndexPath (new nint [] { section, row });
+		public nint Row { get; }
 
-		public static NSIndexPath FromItemSection (nint item, nint section) => FromRowSection (item, section);
-
-		public nint Length => indexes.Length;
-
-		public nint Section => indexes.Length > 0 ? indexes [0] : NSRange.NotFound;
-
-		public nint Row => indexes.Length > 1 ? indexes [1] : NSRange.NotFound;
-
-		public nint Item => Row;
-
-		public nuint IndexAtPosition (nint position) => (nuint) indexes [position];
-
-		public override bool Equals (object obj) => obj is NSIndexPath other && System.Linq.Enumerable.SequenceEqual (other.indexes, indexes);
+		public override bool Equals (object obj) => obj is NSIndexPath other && other.Row == Row && other.Section == Section;
 
 		public override int GetHashCode () => (int) Section * 397 ^ (int) Row;
 
-		public override string ToString () => "{" + string.Join (", ", indexes) + "}";
+		public override string ToString () => $"{{{Section}, {Row}}}";
 	}
 }

@@ -1,18 +1,10 @@
-// Stands in for Xamarin.iOS' MapKit.MKMapItem on a plain .NET host: a map item for a placemark.
-using CoreLocation;
+// Stands in for Xamarin.iOS' MapKit namespace on a plain .NET host (imported by the project, no
+// member called yet).
 using Foundation;
 
 namespace MapKit
 {
 	public class MKMapItem : NSObject
 	{
-		public MKMapItem (CLPlacemark placemark)
-		{
-			Placemark = placemark;
-		}
-
-		public CLPlacemark Placemark { get; }
-
-		public string Name { get; set; }
 	}
 }

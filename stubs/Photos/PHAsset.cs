@@ -1,10 +1,10 @@
-// Stands in for Xamarin.iOS' Photos.PHAsset on a plain .NET host.
+// Stands in for Xamarin.iOS' Photos namespace on a plain .NET host (imported by the project, no
+// member called).
 using Foundation;
 
 namespace Photos
 {
 	public class PHAsset : NSObject
 	{
-		public string LocalIdentifier { get; } = System.Guid.NewGuid ().ToString ().ToUpperInvariant ();
 	}
 }
