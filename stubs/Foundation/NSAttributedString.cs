@@ -11,10 +11,6 @@ namespace Foundation
 	public enum NSStringDrawingOptions : ulong
 	{
 		UsesLineFragmentOrigin = 1,
-		UsesFontLeading = 2,
-		OneShot = 8,
-		DisableScreenFontSubstitution = 4,
-		UsesDeviceMetrics = 8,
 		TruncatesLastVisibleLine = 32,
 	}
 
@@ -38,54 +34,42 @@ namespace Foundation
 
 		public NSAttributedString (string str, UIStringAttributes attributes) : this (str, attributes?.Dictionary) { }
 
-		public NSAttributedString (string str, UIFont font = null, UIColor foregroundColor = null, UIColor backgroundColor = null)
-			: this (str, Attributes (font, foregroundColor, backgroundColor)) { }
+		public NSAttributedString (string str, UIFont font = null, UIColor foregroundColor = null)
+			: this (str, Attributes (font, foregroundColor)) { }
 
 		public NSAttributedString (NSAttributedString other) : this (other.text)
 		{
 			runs.AddRange (other.runs);
 		}
 
-		static NSDictionary Attributes (UIFont font, UIColor foregroundColor, UIColor backgroundColor)
+		static NSDictionary Attributes (UIFont font, UIColor foregroundColor)
 		{
 			var d = new NSMutableDictionary ();
 			if (font != null)
 				d [FontAttributeName] = font;
 			if (foregroundColor != null)
 				d [ForegroundColorAttributeName] = foregroundColor;
-			if (backgroundColor != null)
-				d [BackgroundColorAttributeName] = backgroundColor;
 			return d;
 		}
 
-		internal static readonly NSString FontAttributeName = new NSString ("NSFont");
-		internal static readonly NSString ForegroundColorAttributeName = new NSString ("NSColor");
-		internal static readonly NSString BackgroundColorAttributeName = new NSString ("NSBackgroundColor");
+		static readonly NSString FontAttributeName = new NSString ("NSFont");
+		static readonly NSString ForegroundColorAttributeName = new NSString ("NSColor");
 
 		public nint Length => text.Length;
-
-		public string Value => text;
 
 		public override string ToString () => text;
 	}
 
 	public class NSMutableAttributedString : NSAttributedString
 	{
-		public NSMutableAttributedString () : base (string.Empty) { }
-
 		public NSMutableAttributedString (string str) : base (str) { }
 
 		public NSMutableAttributedString (string str, NSDictionary attributes) : base (str, attributes) { }
 
 		public NSMutableAttributedString (string str, UIStringAttributes attributes) : base (str, attributes) { }
 
-		public NSMutableAttributedString (string str, UIFont font = null, UIColor foregroundColor = null, UIColor backgroundColor = null)
-			: base (str, font, foregroundColor, backgroundColor) { }
-
 		public NSMutableAttributedString (NSAttributedString other) : base (other) { }
 
-		public void AddAttributes (NSDictionary attrs, NSRange range) => runs.Add ((range, attrs));
-
-		public void AddAttributes (UIStringAttributes attrs, NSRange range) => AddAttributes (attrs.Dictionary, range);
+		public void AddAttributes (UIStringAttributes attrs, NSRange range) => runs.Add ((range, attrs.Dictionary));
 	}
 }
