@@ -6,20 +6,12 @@ namespace Xamarin.Forms.Platform.iOS
 {
 	public class FormsApplicationDelegate : UIApplicationDelegate
 	{
-		UIWindow _window;
-
-		public override UIWindow Window
-		{
-			get => _window;
-			set => _window = value;
-		}
-
 		protected void LoadApplication(Application application)
 		{
 			Application.Current = application;
-			_window = new UIWindow(UIScreen.MainScreen.Bounds);
-			_window.RootViewController = application.MainPage.CreateViewController();
-			_window.MakeKeyAndVisible();
+			Window = new UIWindow(UIScreen.MainScreen.Bounds);
+			Window.RootViewController = application.MainPage.CreateViewController();
+			Window.MakeKeyAndVisible();
 		}
 	}
 }

@@ -208,16 +208,6 @@ namespace Xamarin.Forms.Platform.iOS
 		}
 	}
 
-	public class SwitchRenderer : ViewRenderer<Switch, UISwitch>
-	{
-		protected override void OnElementChanged(ElementChangedEventArgs<Switch> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UISwitch());
-			base.OnElementChanged(e);
-		}
-	}
-
 	public class SliderRenderer : ViewRenderer<Slider, UISlider>
 	{
 		protected override void OnElementChanged(ElementChangedEventArgs<Slider> e)
