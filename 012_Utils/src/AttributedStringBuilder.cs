@@ -3,7 +3,6 @@ using UIKit;
 using LordeZo.XF.Controls;
 using Xamarin.Forms.Platform.iOS;
 using Utils.XF;
-using LordeZo.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Utils;

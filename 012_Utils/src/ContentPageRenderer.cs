@@ -5,7 +5,6 @@ using Foundation;
 using LordeZo.XF.Controls;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using CoreGraphics;
-using LordeZo.Services;
 
 namespace Utils
 {

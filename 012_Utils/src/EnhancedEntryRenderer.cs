@@ -6,7 +6,6 @@ using Foundation;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using LordeZo.XF.Controls;
 using LordeZo;
-using LordeZo.Services;
 
 namespace Utils
 {

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using CoreGraphics;
 using UIKit;
 using Utils.XF.Views;
-using Utils.Standard.Extensions;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;

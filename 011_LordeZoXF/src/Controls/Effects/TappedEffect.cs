@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using LordeZo.XF.Controls.Services;
 using Xamarin.Forms;
 
 namespace LordeZo.XF.Controls.Effects
