@@ -13,10 +13,6 @@ using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.iOS;
-using Allano;
-using Allano.Services;
-using Allano.Settings;
-using Allano.ViewModels;
 using Utils;
 using Utils.Helpers;
 using Utils.Standard.Helpers;
@@ -80,9 +76,16 @@ namespace allano.iOS.Common
             _overrideMappings = overrideMappings;
         }
 
+        /// <summary>
+        /// True once the launch has loaded the main page.
+        /// </summary>
+        public bool IsInitialized { get; private set; }
+
         public override bool FinishedLaunching (UIApplication app, NSDictionary options)
         {
+            XFApplicationDelegate.Current = this;
             Forms.Init ();
+            InitializerService.XamarinInitialized = true;
 
             // One container for the whole app: the registrations of the iOS utilities, calendar
             // and reminders join the program's own overrides.
@@ -97,6 +100,7 @@ namespace allano.iOS.Common
             SetupChangesDialog ();
             RequestAccess ();
             LoadMainPage ();
+            IsInitialized = true;
 
             return base.FinishedLaunching (app, options);
         }

@@ -12,7 +12,6 @@ using Reminders.Standard.XF.Pages.TasksByList;
 using System.Threading.Tasks;
 using static Xamarin.Forms.Application;
 using Reminders.PCL;
-using Reminders.Standard.Repositories;
 using Autofac;
 
 namespace Reminders.XF
@@ -82,6 +81,15 @@ namespace Reminders.XF
 			}
 
 			UpdateEventInfo(false);
+		}
+
+		/// <summary>
+		/// Shows the bound list's title; highlighted draws it bold.
+		/// </summary>
+		private void UpdateEventInfo(bool highlighted)
+		{
+			if (_titleLayout != null && BindingContext is ReminderListEventModel model)
+				_titleLayout.Children.Add(new Label { Text = model.Title, FontAttributes = highlighted ? FontAttributes.Bold : FontAttributes.None });
 		}
 
 		/// <summary>
