@@ -14,6 +14,7 @@ using LordeZo.XF.Fluent;
 using LordeZo.Bindings;
 using Reminders.PCL;
 using Calendar.Standard;
+using Reminders.Standard;
 using Reminders.Standard.XF.Pages;
 
 namespace Reminders.XF

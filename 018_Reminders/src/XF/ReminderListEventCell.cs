@@ -12,6 +12,7 @@ using Reminders.Standard.XF.Pages.TasksByList;
 using System.Threading.Tasks;
 using static Xamarin.Forms.Application;
 using Reminders.PCL;
+using Reminders.Standard.Repositories;
 using Autofac;
 
 namespace Reminders.XF

@@ -128,70 +128,58 @@ namespace Reminders.Standard.XF.Pages
 		public EditTaskPageModel(
 			ITaskEventRepository taskEventRepository, 
 			ICalendarHelper calendarHelper,
-			IMapper mapper,
-			IReminderRepository reminderRepository) : base()
+			IMapper mapper) : base()
 		{
-			_reminderRepository = reminderRepository;
 			_taskEventRepository = taskEventRepository;
 			_calendarHelper = calendarHelper;
 			_mapper = mapper;
 		}
 
-		IReminderRepository _reminderRepository;
+		TaskEvent _task;
 
 		/// <summary>
-		/// Loads the stored reminder and copies its fields onto this model.
+		/// Loads the stored task and maps it onto this model.
 		/// </summary>
 		public async System.Threading.Tasks.Task LoadAsync(string id)
 		{
-			var reminder = await _reminderRepository.FetchAsync(id);
-			if (reminder != null)
+			_task = await _taskEventRepository.FetchAsync(id);
+			if (_task != null)
 			{
-				Id = id;
-				Title = reminder.Title;
-				ListId = reminder.CalendarId;
-				Completed = reminder.Completed;
-				CompletedDate = reminder.CompletedDate;
-				HasDueDate = reminder.Due.HasValue;
-				DueDate = reminder.Due ?? DateTime.Now;
-				Priority = (Reminders.PCL.ReminderPriority)reminder.Priority;
+				_mapper.Map(_task, this);
+				HasDueDate = _task.DueDate.HasValue;
 			}
 		}
 
 		public void LoadTasksAlerts(string id)
 		{
 			alerts.Clear();
-			if (!string.IsNullOrEmpty(id))
-				alerts.AddRange(_reminderRepository.FetchAlerts(id));
+			if (_task != null && _task.IdString == id)
+				alerts.AddRange(_mapper.Map<List<AlertModel>>(_task.Reminders));
 		}
 
 		public void LoadRepeatRules()
 		{
 			repeatRules.Clear();
-			if (!string.IsNullOrEmpty(Id))
-				repeatRules.AddRange(_reminderRepository.FetchRepeatRules(Id));
+			if (_task != null)
+				repeatRules.AddRange(_mapper.Map<List<RepeatRuleModel>>(_task.Repeats));
 		}
 
 		/// <summary>
-		/// Saves this model as a reminder in its list; an empty title is not saved.
+		/// Writes this model onto the loaded task (or a new one in the list) and saves it; an
+		/// empty title is not saved.
 		/// </summary>
 		public Func<System.Threading.Tasks.Task<bool>> Save => () =>
 		{
 			if (string.IsNullOrWhiteSpace(Title))
 				return System.Threading.Tasks.Task.FromResult(false);
-			var reminder = new ReminderEvent
-			{
-				Id = Id,
-				CalendarId = ListId,
-				Title = Title,
-				Completed = Completed,
-				CompletedDate = CompletedDate,
-				Due = HasDueDate ? DueDate : (DateTime?)null,
-				Priority = (int)Priority,
-				Alerts = new System.Collections.ObjectModel.ObservableCollection<AlertModel>(alerts),
-				RepeatRules = new System.Collections.ObjectModel.ObservableCollection<RepeatRuleModel>(repeatRules)
-			};
-			Id = _reminderRepository.Save(reminder);
+			var task = _mapper.Map(this, _task ?? new TaskEvent());
+			task.IdString = Id;
+			task.CalendarIdentifier = ListId;
+			task.DueDate = HasDueDate ? DueDate : (DateTime?)null;
+			task.CompletionDate = Completed ? CompletedDate : (DateTime?)null;
+			task.IsCompleted = Completed;
+			task.Reminders = _mapper.Map<List<CalendarEventAlarm>>(alerts);
+			_taskEventRepository.Save(task);
 			return System.Threading.Tasks.Task.FromResult(true);
 		};
 

@@ -13,6 +13,7 @@ using Calendar.XF.DayOverview;
 using Reminders.Standard.XF;
 using Reminders.Standard.XF.Pages.TasksByList;
 using Reminders.XF;
+using Reminders.Standard.Repositories;
 using LordeZo;
 using LordeZo.XF;
 using LordeZo.XF.Fluent;

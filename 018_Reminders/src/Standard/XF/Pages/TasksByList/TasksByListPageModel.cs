@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Utils;
 using Utils.Standard;
+using Reminders.Standard.Repositories;
 using Calendar.Standard.Domain;
 using LordeZo.ViewModels;
 using LordeZo;
