@@ -8,5 +8,19 @@ namespace LordeZo.Helpers
         protected override void ColorModeChanged()
         {
         }
+
+        protected override ColorMode Default() => ColorMode.LightMode;
+
+        /// <summary>
+        /// Auto follows the theme the device asks for.
+        /// </summary>
+        public override T If<T>(T light, T dark)
+        {
+            if (ColorMode == ColorMode.DarkMode)
+                return dark;
+            if (ColorMode == ColorMode.Auto && Xamarin.Forms.Application.Current?.RequestedTheme == Xamarin.Forms.OSAppTheme.Dark)
+                return dark;
+            return light;
+        }
     }
 }

@@ -3,7 +3,6 @@ using CoreGraphics;
 using Foundation;
 using UIKit;
 using Utils.XF;
-using static Utils.Constants;
 using Convert = System.Convert;
 
 namespace Utils

@@ -5,7 +5,6 @@ using CoreGraphics;
 using Foundation;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
-using static Utils.Constants;
 
 namespace Utils
 {

@@ -4,7 +4,6 @@ using CoreGraphics;
 using UIKit;
 using Xamarin.Forms.Platform.iOS;
 using Utils.XF;
-using static Utils.Constants;
 
 namespace Utils
 {

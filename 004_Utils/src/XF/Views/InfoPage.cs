@@ -13,7 +13,7 @@ namespace Utils.XF.Views
 
 		string Message { set; }
 
-		void AddAttribution(ResourceManager t);
+		void AddAttribution(System.Resources.ResourceManager t);
 
 		void AddButton(string text, double fontScale, Action action);
 	}
@@ -48,7 +48,7 @@ namespace Utils.XF.Views
 			set => _message.Text = value;
 		}
 
-		public void AddAttribution(ResourceManager t)
+		public void AddAttribution(System.Resources.ResourceManager t)
 		{
 			_stack.Children.Add(new Label { Text = t.GetString("Attribution"), FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)) });
 		}

@@ -2,6 +2,13 @@ using System;
 
 namespace Utils.Locking.Interfaces
 {
+    /// <summary>
+    /// Makes smart locks.
+    /// </summary>
+    public interface ISmartLockFactory
+    {
+    }
+
     public interface ISmartLock
     {
         /// <summary>
