@@ -1,7 +1,6 @@
 using System;
 using CoreGraphics;
 using UIKit;
-using Calendar.Standard.Action;
 
 namespace Calendar
 {

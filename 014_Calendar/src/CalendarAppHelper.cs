@@ -1,12 +1,6 @@
 using LordeZo;
-using AppStore;
-using Calendar.CalendarApp;
 using Calendar.Standard.Domain;
-using Calendar.Standard.Extensions;
 using Calendar.Standard.Helpers;
-using Calendar.Standard.Resources;
-using Calendar.Standard.Safety;
-using Contacts.Standard;
 using Contacts;
 using allano.Translations;
 using Foundation;
@@ -16,7 +10,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using UIKit;
-using Utils.Extensions;
 using Utils;
 using System.Timers;
 
@@ -40,7 +33,7 @@ namespace Calendar
 				var json = "";
 				// With no app group folder or an empty path, nothing is written and any earlier
 				// file stays as it was.
-				if (Directories.AppGroup != null && !url.Path.IsNullOrEmpty())
+				if (Directories.AppGroup != null && !string.IsNullOrEmpty(url.Path))
 				{
 					try
 					{
@@ -93,5 +86,13 @@ namespace Calendar
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static void DisplayInfo() { }
+
+		/// <summary>
+		/// Rewrites the app-group copy of today's events so the widgets read current answers.
+		/// </summary>
+		public void RefreshCachedResponses()
+		{
+			SaveToAppGroup();
+		}
 	}
 }

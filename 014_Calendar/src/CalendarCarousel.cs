@@ -5,11 +5,7 @@ using UIKit;
 using Foundation;
 using Utils;
 using AddressBook;
-using LordeZo.Counter;
-using Calendar.Standard.Helpers;
-using Utils.Extensions;
 using Reminder;
-using Calendar.CalendarApp;
 
 namespace Calendar
 {
@@ -40,5 +36,12 @@ namespace Calendar
 		public UIView HeaderView { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get;}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected virtual void DateSet() { }
+		/// <summary>
+		/// Marks the carousel for redrawing; force is used by subclasses that cache their layout.
+		/// </summary>
+		public virtual void LayoutSubviews(bool force)
+		{
+			SetNeedsDisplay();
+		}
 	}
 }

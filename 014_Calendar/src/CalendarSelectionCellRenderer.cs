@@ -2,7 +2,6 @@ using CoreGraphics;
 using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
-using static Calendar.CalendarSelectionCell;
 
 namespace Calendar
 {

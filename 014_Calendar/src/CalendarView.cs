@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using LordeZo;
 using Autofac;
-using Calendar.Builder;
-using Calendar.Domain;
 using Calendar.Standard.Domain;
-using Calendar.Standard.Events;
 using Calendar.Standard.Repositories;
 using CoreGraphics;
 using Foundation;

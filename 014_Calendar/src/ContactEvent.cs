@@ -1,6 +1,5 @@
 using Utils;
 using LordeZo;
-using Utils.Extensions;
 using Contacts;
 
 namespace Calendar

@@ -1,4 +1,5 @@
 using Calendar.Day;
+using Utils;
 using Utils.iOS;
 using Utils.XF;
 

@@ -6,8 +6,6 @@ using Utils;
 using CoreGraphics;
 using UIKit;
 using Calendar;
-using Utils.Extensions;
-using Calendar.Standard.Extensions;
 
 namespace Calendar
 {

@@ -1,11 +1,9 @@
 using LordeZo;
 using LordeZo.XF;
-using Calendar.Standard.Extensions;
 using CoreGraphics;
 using Foundation;
 using UIKit;
 using Utils;
-using Utils.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using NativeColor = UIKit.UIColor;

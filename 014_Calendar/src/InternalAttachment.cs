@@ -1,8 +1,6 @@
 using LordeZo;
-using Calendar.Standard.Safety;
 using Foundation;
 using Utils;
-using Utils.Safety;
 using UIKit;
 
 namespace Calendar

@@ -5,7 +5,6 @@ using UIKit;
 using Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
-using static Calendar.Settings;
 
 namespace Calendar
 {

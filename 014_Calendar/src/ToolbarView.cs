@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Foundation;
 using UIKit;
 using CoreGraphics;
-using Calendar.Standard.Action;
 using Xamarin.Forms;
 
 namespace Calendar

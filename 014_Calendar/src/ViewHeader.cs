@@ -1,7 +1,6 @@
 using CoreGraphics;
 using UIKit;
 
-using static Calendar.Color;
 
 namespace Calendar
 {

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LordeZo.Base.Interfaces;
-using Calendar.Domain;
 using Calendar.Repositories;
-using Calendar.Standard.Service;
-using Calendar.Standard.Services.Domain;
 using CoreGraphics;
 using Foundation;
 using UIKit;

@@ -1,15 +1,8 @@
-using Calendar.Model;
-using Calendar.Standard.Helpers;
 using Contacts;
 using Foundation;
 using UIKit;
 using Utils;
-using Utils.Extensions;
 using Xamarin.Forms;
-using static Calendar.Color;
-using static Calendar.Settings;
-using static Utils.App;
-using static Utils.StringValues;
 
 namespace Calendar
 {
@@ -19,5 +12,13 @@ namespace Calendar
 	public class iOSCalendarRowHelper : CalendarRowHelper, IiOSCalendarRowHelper
 	{
 		ICalendarHelper _calendarHelper;
+
+		/// <summary>
+		/// The event's title as the row shows it.
+		/// </summary>
+		public NSMutableAttributedString GetDisplayString(CalendarRowModel model, IEvent ev)
+		{
+			return new NSMutableAttributedString(ev.Title ?? "");
+		}
 	}
 }
