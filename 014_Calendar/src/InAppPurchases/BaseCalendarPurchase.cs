@@ -10,7 +10,7 @@ namespace Calendar.InAppPurchases
 	/// </summary>
 	public abstract class BaseCalendarPurchase : IInAppPurchase
 	{
-		public abstract string Id { get; }
+		public virtual string Id { get; }
 
 		public virtual string MinimumVersion { get; set; }
 

@@ -2,49 +2,6 @@ using System;
 
 namespace Calendar.Standard.ViewModels
 {
-	public enum EventRecurrence
-	{
-		Hourly,
-		Daily,
-		Weekly,
-		Monthly,
-		Yearly
-	}
-
-	public enum RecurrenceFrequency
-	{
-		Daily,
-		Weekly,
-		Monthly,
-		Yearly
-	}
-
-	/// <summary>
-	/// How a repeat is shown and chosen on screen. The presets are shared instances, so a rule
-	/// equal to a preset can be recognised by reference.
-	/// </summary>
-	public class RepeatRule
-	{
-		public static readonly RepeatRule Daily = new RepeatRule (EventRecurrence.Daily) { Frequency = RecurrenceFrequency.Daily };
-		public static readonly RepeatRule Weekly = new RepeatRule (EventRecurrence.Weekly) { Frequency = RecurrenceFrequency.Weekly };
-		public static readonly RepeatRule Monthly = new RepeatRule (EventRecurrence.Monthly) { Frequency = RecurrenceFrequency.Monthly };
-		public static readonly RepeatRule Yearly = new RepeatRule (EventRecurrence.Yearly) { Frequency = RecurrenceFrequency.Yearly };
-		public static readonly RepeatRule WeekDays = new RepeatRule (EventRecurrence.Weekly) { Frequency = RecurrenceFrequency.Weekly, WorkWeekOnly = true };
-
-		public RepeatRule (EventRecurrence recurrence)
-		{
-			Recurrence = recurrence;
-		}
-
-		public EventRecurrence Recurrence { get; }
-
-		public RecurrenceFrequency Frequency { get; set; }
-
-		public int Interval { get; set; } = 1;
-
-		public bool WorkWeekOnly { get; set; }
-	}
-
 	/// <summary>
 	/// A day of the week in a repeat as the screens show it.
 	/// </summary>
