@@ -19,7 +19,7 @@ using Utils.XF.Pages;
 
 namespace Reminders.Standard.XF.Pages
 {
-	public partial class EditTaskPage : BaseRowPage, IEditTaskPage
+	public partial class EditTaskPage : BaseRowPage, IEditTaskPage, IEditTaskDetailsPage
 	{		
 		StackLayout _alertStack;
 		StackLayout _repeatStack;
@@ -238,6 +238,15 @@ namespace Reminders.Standard.XF.Pages
 			Content = table; 
 		}
 
+		/// <summary>
+		/// The list a new task goes into; setting it starts a new task due today in that list.
+		/// </summary>
+		public string Subject
+		{
+			get => _model.ListId;
+			set => Add(value, DateTime.Today);
+		}
+
 		// handles editing an existing task
 		public void Edit(string id)
 		{
@@ -253,12 +262,11 @@ namespace Reminders.Standard.XF.Pages
 
 		void SelectDueDate()
 		{
-			TaskPickerPage page = _containerHelper.GetInstance<TaskPickerPage>(); 
+			TaskDueDatePage page = _containerHelper.GetInstance<TaskDueDatePage>(); 
 			// Whatever date and all-day flag the picker returns also reload alerts and repeat
 			// rules through SelectDueDate.
 			page.SelectedAction = (date, allDay) => SelectDueDate(date, allDay);
-			page.SetDate(_model.DueDate);
-			page.AllDay = _model.AllDay;
+			page.SetDate(_model.DueDate, _model.AllDay);
 			_pageHelper.PushAsync(page);
 		}
 

@@ -146,6 +146,10 @@ namespace Reminders.Standard.XF.Pages
 			if (_task != null)
 			{
 				_mapper.Map(_task, this);
+				Id = id;
+				ListId = _task.CalendarIdentifier;
+				AllDay = _task.IsAllDay;
+				CompletedDate = _task.CompletionDate ?? DateTime.Now;
 				HasDueDate = _task.DueDate.HasValue;
 			}
 		}

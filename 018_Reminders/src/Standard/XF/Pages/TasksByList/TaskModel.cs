@@ -34,6 +34,12 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			}
 		}
 
+		/// <summary>
+		/// Title of the list the task belongs to; the caller fills it in after mapping.
+		/// </summary>
+		private string _taskList;
+		public string TaskList { get => _taskList; set => SetField(ref _taskList, value); }
+
 		private string _title;
 		public string Title { get => _title; set => SetField(ref _title, value); }
 
