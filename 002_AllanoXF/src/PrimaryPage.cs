@@ -9,8 +9,6 @@ using Calendar.Standard.XF.Views;
 using Autofac;
 using Reminders.Standard;
 using Reminders.Standard.XF;
-using Allano.XF.Setup;
-using Allano.Standard;
 using Utils.XF.Ads;
 
 namespace Allano.XF

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Allano.Standard.TranslationSystem;
+using allano.Translations.Resx;
 using Utils;
 using Xamarin.Forms;
 
@@ -10,7 +10,7 @@ namespace Allano.XF
         /// <summary>
         /// Texts of the popups, looked up by name.
         /// </summary>
-        readonly Translation t = new Translation();
+        readonly System.Resources.ResourceManager t = AppResources.ResourceManager;
 
         public string BusyText { get; set; }
 

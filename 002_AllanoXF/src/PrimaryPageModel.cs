@@ -59,7 +59,7 @@ namespace Allano.XF
             _inAppPurchaseService = inAppPurchaseService;
             _log = log;
             _rewardedAd = rewardedAd;
-            _log?.Debug("Primary model constructed");
+            _log?.D("Primary model constructed");
 
             // Only ColorMode changes re-apply the toolbar colours. Other property notifications
             // from the helper are ignored.
@@ -227,7 +227,7 @@ namespace Allano.XF
 
             _loadingTryBeforeYouBuyAd = false;
 
-            var popupHighlightPage = new PopupHighlightPage(view);
+            var popupHighlightPage = new PopupHighlightPage(view.Bounds);
 
             popupHighlightPage.ShowPopupPage(true);
         }
@@ -262,7 +262,7 @@ namespace Allano.XF
 
                 var purchaseText = t.GetString("Purchase");
 
-                _log?.Debug("Info Button Loaded");
+                _log?.D("Info Button Loaded");
 
                 if (Device.RuntimePlatform == Device.Android)
                     infoPage.AddAttribution(t);
@@ -300,7 +300,7 @@ namespace Allano.XF
 
             var purchaseText = t.GetString("Purchase");
 
-            _log?.Debug("Info Button Loaded");
+            _log?.D("Info Button Loaded");
 
             if (Device.RuntimePlatform == Device.Android)
                 popupButtonPage.AddAttribution(t);
