@@ -17,6 +17,7 @@ namespace allano.iOS.Common {
 	public partial class OnboardingPageModel : BaseViewModel, IOnboardingPageModel {
 		private Action _onCompleted;
 		private bool   _requestReminders;
+		private int    _stage;
 
 		private Utils.ILog            _log;
 		private ICalendarHelper       _calendarHelper;
@@ -49,7 +50,7 @@ namespace allano.iOS.Common {
 		public ICommand OpenSettingsCommand { get; }
 		public ICommand NextCommand { get; }
 		public ICommand OpenMainPageCommand { get; }
-		public int Stage { get => base.Stage; set => base.Stage = value; }
+		public int Stage { get => _stage; set => DoPropertyChanged( ref _stage, value ); }
 
 		public bool RequestReminders { get => _requestReminders; set => _requestReminders = value; }
 
