@@ -17,11 +17,11 @@ namespace allano.iOS.Common.Wrappers
 
         public YearViewWrapper()
         {
-            var v = new YearView();
+            var v = new YearView(DateTime.Today);
             _yearView = v;
-            Content = v;
+            Content = v.ToView();
             // A zero-sized header gives callers a non-null HeaderView that takes no space.
-            HeaderView = new View {HeightRequest = 0, WidthRequest = 0};
+            HeaderView = new ContentView {HeightRequest = 0, WidthRequest = 0};
         }
 
         public View HeaderView { get; private set; }
