@@ -1,5 +1,3 @@
-using LordeZo.XF.Controls.iOS;
-using LordeZo.XF.Controls.iOS.Formatters;
 using allano.iOS.Common;
 using InAppPurchase;
 using myCalPRO.iOS.InAppPurchases;

@@ -1,16 +1,13 @@
-using LordeZo.XF.Controls.iOS.Formatters;
 using Autofac;
 using Calendar.CalendarService;
 using Foundation;
 using myCalPRO.iOS.InAppPurchases;
 using System;
 using Utils;
-using LordeZo.XF.Controls.iOS.Utils;
 
 using Utils.Standard;
 using Reminders.iOS.InAppPurchase;
 using Calendar.InAppPurchases;
-using Reminders.InAppPurchase;
 
 namespace myCalPRO.iOS
 {

@@ -19,7 +19,7 @@ namespace myCalPRO.iOS
         /// <summary>
         /// Explicit interface setter that forwards the price into the base class property.
         /// </summary>
-        string IInAppPurchase.LocalizedPrice { set => LocalizedPrice = value; }
+        string IInAppPurchase.LocalizedPrice { get => LocalizedPrice; set => LocalizedPrice = value; }
 
         public string UsageURL => Website.Help.Reminders;
 

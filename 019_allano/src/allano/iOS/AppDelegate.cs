@@ -1,10 +1,6 @@
 using LordeZo;
-using LordeZo.Effects;
-using LordeZo.Messaging;
-using LordeZo.Utils;
 using allano.iOS.Common;
 using Foundation;
-using Reminders.Workers;
 using System.Runtime.CompilerServices;
 using UIKit;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Autofac;
-using LordeZo.Controls.Timeline;
 using Foundation;
 using Utils;
 

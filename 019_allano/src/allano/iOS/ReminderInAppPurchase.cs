@@ -27,7 +27,7 @@ namespace allano.iOS
         /// <summary>
         /// The price setter discards its value, so no localized price is stored here.
         /// </summary>
-        string IInAppPurchase.LocalizedPrice { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        string IInAppPurchase.LocalizedPrice { [MethodImpl(MethodImplOptions.NoInlining)] get => LocalizedPrice; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
         /// <summary>
         /// Never invokes completed, so a caller waiting on that callback does not continue.
         /// </summary>
