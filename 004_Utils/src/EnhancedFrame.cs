@@ -24,7 +24,7 @@ namespace Utils
 		/// <summary>
 		/// Always returns an empty rectangle.
 		/// </summary>
-		public Rect AbsolutePosition => new Rect();
+		public Rect AbsolutePosition => new Rect(0, 0, 0, 0);
 		bool _formattedMenuItems;
 
 		public bool FormattedMenuItems

@@ -40,5 +40,10 @@ namespace Utils
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             void WriteLine(object line);
+
+            /// <summary>
+            /// Records an analytics event with its values.
+            /// </summary>
+            void Analytics(string name, System.Collections.Generic.Dictionary<string, string> values = null);
         }
     }

@@ -36,7 +36,16 @@ namespace Utils
         {
             set
             {
+                _internalLog = value;
             }
+        }
+
+        /// <summary>
+        /// "Type.Method(args)" of the method that called the caller.
+        /// </summary>
+        public static string GetIn(params object[] args)
+        {
+            return _internalLog?.GetCallingMethodInfo(2, args);
         }
 
         static LogLevel _LogLevel;

@@ -9,15 +9,15 @@ namespace Utils
     /// </summary>
     public class PopupMenuItem : IMenuItem
     {
-        public string Name { private get; set; }
-        public string SubCaption { private get; set; }
-        public bool Bold { private get; set; }
-        public bool DismissMenu { private get; set; }
-        public RGBA Color { private get; set; }
+        public string Name { get; set; }
+        public string SubCaption { get; set; }
+        public bool Bold { get; set; }
+        public bool DismissMenu { get; set; }
+        public RGBA Color { get; set; }
 
-        public Action BeforeTapAction { private get; set; }
-        public Action TapAction { private get; set; }
-        public Action BeforeLongTapAction { private get; set; }
-        public Action LongTapAction { private get; set; }
+        public Action BeforeTapAction { get; set; }
+        public Action TapAction { get; set; }
+        public Action BeforeLongTapAction { get; set; }
+        public Action LongTapAction { get; set; }
     }
 }

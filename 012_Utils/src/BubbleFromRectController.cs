@@ -47,6 +47,14 @@ namespace Utils
 		{
 		}
 
+		/// <summary>
+		/// Shows the bubble by the selected rectangle, from the controller menus are shown from.
+		/// </summary>
+		public void ShowInView(CGRect selectedRect, CGRect navigationBarFrame)
+		{
+			Dialogue.PresentingVC?.PresentViewController(this, true, null);
+		}
+
 		public void AddSubView(UIView view)
 		{
 		}

@@ -33,7 +33,7 @@ namespace Utils
                 var connected = await billing.ConnectAsync();
                 if (!connected)
                 {
-                    _analyticsHelper.TrackUsage("IAP Result - No connection", null);
+                    _analyticsHelper.TrackEvent("IAP Result - No connection", null);
                     return false;
                 }
                 var alreadyPurchased = all.Where(_ =>
@@ -49,23 +49,23 @@ namespace Utils
                             continue;
                         else
                         {
-                            _analyticsHelper.TrackUsage("IAP Result - Purchased", null);
+                            _analyticsHelper.TrackEvent("IAP Result - Purchased", null);
                             return true;
                         }
                     }
                 }
-                _analyticsHelper.TrackUsage("IAP Result - Not found such", null);
+                _analyticsHelper.TrackEvent("IAP Result - Not found such", null);
             }
             catch (InAppBillingPurchaseException pEx)
             {
-                _analyticsHelper.TrackUsage("IAP Result - InAppBillingPurchaseException", new System.Collections.Generic.Dictionary<string, string>
+                _analyticsHelper.TrackEvent("IAP Result - InAppBillingPurchaseException", new System.Collections.Generic.Dictionary<string, string>
                 {
                     { "PurchaseError", pEx.PurchaseError.ToString()},
                 });
             }
             catch (Exception ex)
             {
-                _analyticsHelper.TrackUsage("IAP Result - Exception", new System.Collections.Generic.Dictionary<string, string>
+                _analyticsHelper.TrackEvent("IAP Result - Exception", new System.Collections.Generic.Dictionary<string, string>
                 {
                     { "Message", ex.Message},
                     { "Source", ex.Source},
@@ -129,7 +129,7 @@ namespace Utils
                 var connected = await billing.ConnectAsync();
                 if (!connected)
                 {
-                    _analyticsHelper.TrackUsage("IAP Result - No connection", null);
+                    _analyticsHelper.TrackEvent("IAP Result - No connection", null);
                     return PurchaseResult.FailedToConnect;
                 }
 
@@ -151,7 +151,7 @@ namespace Utils
                     var all = Products;
                     if (all.Where(_ => _.Purchased).Count() == all.Count())
                     {
-                        _analyticsHelper.TrackUsage("IAP Result - All Purchases finished", null);
+                        _analyticsHelper.TrackEvent("IAP Result - All Purchases finished", null);
                     }
 
                     return PurchaseResult.Succeeded;
@@ -159,14 +159,14 @@ namespace Utils
             }
             catch (InAppBillingPurchaseException pEx)
             {
-                _analyticsHelper.TrackUsage("IAP Result - InAppBillingPurchaseException", new System.Collections.Generic.Dictionary<string, string>
+                _analyticsHelper.TrackEvent("IAP Result - InAppBillingPurchaseException", new System.Collections.Generic.Dictionary<string, string>
                 {
                     { "PurchaseError", pEx.PurchaseError.ToString()},
                 });
             }
             catch (Exception ex)
             {
-                _analyticsHelper.TrackUsage("IAP Result - Exception", new System.Collections.Generic.Dictionary<string, string>
+                _analyticsHelper.TrackEvent("IAP Result - Exception", new System.Collections.Generic.Dictionary<string, string>
                 {
                     { "Message", ex.Message},
                     { "Source", ex.Source},

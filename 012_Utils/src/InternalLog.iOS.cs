@@ -18,6 +18,11 @@ namespace Utils
 
 		public bool FileExists(string fileName) => File.Exists(fileName);
 
+		public void Analytics(string name, System.Collections.Generic.Dictionary<string, string> values = null)
+		{
+			WriteLine(values == null ? $"Analytics: {name}" : $"Analytics: {name} {string.Join(", ", values)}");
+		}
+
 		public int GetHandleCount() => System.Diagnostics.Process.GetCurrentProcess().HandleCount;
 
 		public string FileReadAllText(string filename) => File.ReadAllText(filename);

@@ -46,7 +46,7 @@ namespace Utils
 			foreach (var item in menuItems)
 			{
 				var r1 = new NSString(item.Name);
-				var r2 = r1.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Font });
+				var r2 = r1.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Bold ? _boldFont : _font });
 				len = len >= r2.Width + horizontalSpace ? len : (float)(r2.Width + horizontalSpace);
 			}
 
@@ -59,9 +59,9 @@ namespace Utils
 				UITapGestureRecognizer gesture = new UITapGestureRecognizer(((recognizer) =>
 				{
 					Dialogue.Dismiss();
-					item.OnClicked?.Invoke();
+					item.TapAction?.Invoke();
 				}));
-				var titleString = new NSAttributedString(item.Name, foregroundColor: fontColor, font: item.Font);
+				var titleString = new NSAttributedString(item.Name, foregroundColor: fontColor, font: item.Bold ? _boldFont : _font);
 				using (UIButton button = new UIButton(new CGRect(12.5F, y, len, rowHeight)))
 				{
 					button.SetAttributedTitle(titleString, UIControlState.Normal);
@@ -84,7 +84,7 @@ namespace Utils
 			foreach (var item in menuItems)
 			{
 				var r1 = new NSString(item.Name);
-				var r2 = r1.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Font });
+				var r2 = r1.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Bold ? _boldFont : _font });
 				len = len >= r2.Width + horizontalSpace ? len : (float)(r2.Width + horizontalSpace);
 			}
 
@@ -97,9 +97,9 @@ namespace Utils
 				UITapGestureRecognizer gesture = new UITapGestureRecognizer(((recognizer) =>
 				{
 					Dialogue.Dismiss();
-					item.OnClicked?.Invoke();
+					item.TapAction?.Invoke();
 				}));
-				var titleString = new NSAttributedString(item.Name, foregroundColor: fontColor, font: item.Font);
+				var titleString = new NSAttributedString(item.Name, foregroundColor: fontColor, font: item.Bold ? _boldFont : _font);
 				UIButton button = new UIButton(new CGRect(12.5F, y, len, rowHeight));
 				button.SetAttributedTitle(titleString, UIControlState.Normal);
 				button.UserInteractionEnabled = true;

@@ -74,7 +74,7 @@ namespace Utils
 
             catch (Exception ex)
             {
-                Log.Error(ex, "My Handled Exception");
+                Log.Exception(ex, "My Handled Exception");
             }
         }
 

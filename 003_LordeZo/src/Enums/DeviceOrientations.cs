@@ -7,6 +7,9 @@ namespace LordeZo.Enums
 	{
 		Undefined,
 		Landscape,
-		Portrait
+		Portrait,
+		PortraitUpsideDown,
+		LandscapeLeft,
+		LandscapeRight
 	}
 }

@@ -13,6 +13,17 @@ using System.Runtime.CompilerServices;
 
 namespace LordeZo.XF.Fluent.Helpers
 {
+    /// <summary>
+    /// Reads colours written as text: a hex value ("#FF8800") or a colour name ("Red").
+    /// </summary>
+    public static class StringHelper
+    {
+        public static Color ConvertToColor (string value)
+        {
+            return (Color)new ColorTypeConverter ().ConvertFromInvariantString (value);
+        }
+    }
+
     public static class PageHelper
     {
         /// <summary>
@@ -706,7 +717,7 @@ namespace LordeZo.XF.Fluent.Extensions
         {
             // Binds the span text to the named property of the binding context. This does the same
             // as the text binding method below.
-            view.SetBinding (Span.TextProperty, new Binding (name, converter: converter));
+            view.SetBinding (Span.TextProperty, new Xamarin.Forms.Binding (name, converter: converter));
             return view;
         }
 
@@ -723,7 +734,7 @@ namespace LordeZo.XF.Fluent.Extensions
         {
             // Same target and binding as the binding method above; calling both leaves only the
             // second binding in place.
-            view.SetBinding (Span.TextProperty, new Binding (name, converter: converter));
+            view.SetBinding (Span.TextProperty, new Xamarin.Forms.Binding (name, converter: converter));
             return view;
         }
     }

@@ -17,6 +17,16 @@ namespace Utils.Locking
 		private readonly IStackTraceDetail _stackTraceDetail;
 		private readonly ILogWrapper _log;
 		private const int WARN_TIMEOUT_MS = 2000;
+		private readonly bool _logWaits = true;
+
+		/// <summary>
+		/// A lock with its own monitor, stack tracer and log; logWaits says whether waiting for the lock is logged.
+		/// </summary>
+		public SmartLock(bool logWaits) : this(new Utils.Threading.Monitor(), new StackTraceDetail(), new LogWrapper(new StackTraceDetail()))
+		{
+			_logWaits = logWaits;
+		}
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public SmartLock(IMonitor monitor, IStackTraceDetail stackTraceDetail, ILogWrapper log)
 		{
@@ -32,11 +42,11 @@ namespace Utils.Locking
 		{
 			if (!Monitor.TryEnter (_lock, WARN_TIMEOUT_MS)) {
 				var message = string.Format ("{0}Waiting for lock in thread {1}", Environment.NewLine, Thread.CurrentThread.ManagedThreadId);
-				_log.I (message);
+				if (_logWaits) _log.I (message);
 				if (!Monitor.TryEnter (_lock, WARN_TIMEOUT_MS)) {
 					foreach (var st in _stackTraces) {
 						message = string.Format ("{0}Waiting stack trace:{0}{1} ", Environment.NewLine, string.Join (Environment.NewLine, st));
-						_log.I (message);
+						if (_logWaits) _log.I (message);
 					}
 					Monitor.Enter (_lock);
 				}

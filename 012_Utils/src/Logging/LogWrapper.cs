@@ -21,13 +21,13 @@ namespace Utils.Logging
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public void I (object obj, params object [] arg)
         {
-			DebugLogger.InfoMethod(obj, arg);
+			Log.MI(obj, arg);
         }
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public void D (object obj, params object [] arg)
         {
-			DebugLogger.DebugMethod(obj, arg);
+			Log.MD(obj, arg);
         }
 
 		/// <summary>
@@ -36,25 +36,25 @@ namespace Utils.Logging
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public void DM (object obj = null, params object [] arg)
 		{
-			DebugLogger.DebugMethod (obj, arg);
+			Log.MD(obj, arg);
 		}
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
         public void E (object obj, params object [] arg)
         {
-			DebugLogger.ErrorMethod(obj, arg);
+			Log.ME(obj, arg);
         }
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
         public void W(object obj, params object [] arg)
         {
-			DebugLogger.WarnMethod(obj, arg);
+			Log.MW(obj, arg);
         }
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public void A (object obj, params object [] arg)
         {
-			DebugLogger.AlertMethod(obj, arg);
+			Log.MA(obj, arg);
         }
 
 		[MethodImpl (MethodImplOptions.NoInlining)]

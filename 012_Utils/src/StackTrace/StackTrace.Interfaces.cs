@@ -9,5 +9,9 @@ namespace Utils.StackTrace
         /// </summary>
         string GetCallingMethod(int skip = 0);
         List<string> GetStackTrace(int skip = 0);
+        /// <summary>
+        /// At most count frames, starting skip frames above the caller.
+        /// </summary>
+        List<string> GetStackTrace(int skip, int count);
     }
 }

@@ -21,6 +21,12 @@ namespace Utils.StackTrace
 			return $"{method?.DeclaringType?.Name}.{method?.Name}";
 		}
 
+		public System.Collections.Generic.List<string> GetStackTrace (int skip, int count)
+		{
+			var lines = GetStackTrace (skip + 1);
+			return lines.GetRange (0, System.Math.Min (count, lines.Count));
+		}
+
 		public System.Collections.Generic.List<string> GetStackTrace (int skip = 0)
 		{
 			var lines = new System.Collections.Generic.List<string> ();

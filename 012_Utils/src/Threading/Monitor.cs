@@ -14,6 +14,14 @@ namespace Utils.Threading
 			System.Threading.Monitor.Exit (lockObject);
 		}
 
+		/// <summary>
+		/// Writes the stack trace of the thread taking a lock to the debug output.
+		/// </summary>
+		public void WriteStackTrace (System.Collections.Generic.List<string> stackTrace, int threadId)
+		{
+			System.Diagnostics.Debug.WriteLine ($"Thread {threadId} locks at:{System.Environment.NewLine}{string.Join (System.Environment.NewLine, stackTrace)}");
+		}
+
 		public bool TryEnter (object lockObject, int millisecondsToWait)
 		{
 			return System.Threading.Monitor.TryEnter (lockObject, millisecondsToWait);

@@ -33,6 +33,15 @@ namespace Utils.XF.Helpers
 		{
 		}
 
+		/// <summary>
+		/// Shows the colour behind the current main page.
+		/// </summary>
+		void InvokeBackgroundColorUpdate(RGBA color)
+		{
+			if (Xamarin.Forms.Application.Current?.MainPage != null)
+				Xamarin.Forms.Application.Current.MainPage.BackgroundColor = color.ToXFColor();
+		}
+
 		public void SetPage(Page page)
 		{
 		    Xamarin.Forms.Application.Current.MainPage = page;

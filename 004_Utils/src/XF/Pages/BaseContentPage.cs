@@ -20,7 +20,7 @@ namespace Utils.XF.Pages
 		public void UseSafeArea(bool useSafeArea)
 		{
 			// Platform-specific setting; only iOS is affected.
-			On<iOS>().SetUseSafeArea(useSafeArea);
+			On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(useSafeArea);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Resources;
 using Xamarin.Forms;
 
@@ -37,7 +38,7 @@ namespace Utils.XF.Views
 		public InfoPage()
 		{
 			var title = new Label { FontAttributes = FontAttributes.Bold, HorizontalTextAlignment = TextAlignment.Center };
-			title.SetBinding(Label.TextProperty, new Binding(nameof(Title), source: this));
+			title.SetBinding(Label.TextProperty, new Xamarin.Forms.Binding(nameof(Title), source: this));
 			_stack.Children.Add(title);
 			_stack.Children.Add(_message);
 			Content = new ScrollView { Content = _stack };

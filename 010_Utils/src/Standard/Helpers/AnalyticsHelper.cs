@@ -19,7 +19,7 @@ namespace Utils.Standard.Helpers
         private void Track(string name, Dictionary<string, string> values = null)
         {
             if(values is not null)
-                _internalLog.Analytics(name, new Dictionary<string, string?>(values));
+                _internalLog.Analytics(name, new Dictionary<string, string>(values));
             else
                 _internalLog.Analytics(name);
         }

@@ -8,5 +8,6 @@ namespace Utils.Threading.Interfaces
         bool TryEnter(object lockObject, int millisecondsToWait);
 
         void Exit(object lockObject);
+        void WriteStackTrace(System.Collections.Generic.List<string> stackTrace, int threadId);
     }
 }

@@ -19,6 +19,26 @@ namespace Utils.iOS.Extensions
             view.Frame = frame;
         }
 
+		/// <summary>
+		/// Puts the left edge at x.
+		/// </summary>
+		public static void AlignLeft(this UIView view, float left)
+		{
+			var frame = view.Frame;
+			frame.X = left;
+			view.Frame = frame;
+		}
+
+		/// <summary>
+		/// Puts the right edge at right, keeping the left edge.
+		/// </summary>
+		public static void AlignRight(this UIView view, float right)
+		{
+			var frame = view.Frame;
+			frame.Width = right - frame.X;
+			view.Frame = frame;
+		}
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
         public static void AlignBottom(this UIView view, float top)
         {
