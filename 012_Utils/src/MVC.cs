@@ -6,10 +6,10 @@ using Xamarin.Forms.Platform.iOS;
 namespace Utils
 {
     /// <summary>
-    /// Returns the view to show for the given page index.
+    /// Sets e.Page to the view to show for page e.NewPage, sized to bounds.
     /// </summary>
-    public delegate UIView AddPageEventHandler(object sender, CGRect bounds, int page);
-    public delegate void ReloadPageEventHandler(object sender, UIView view, int page);
+    public delegate void AddPageEventHandler(PageEventArgs e, CGRect bounds);
+    public delegate void ReloadPageEventHandler(PageEventArgs e);
 
 
     /// <summary>

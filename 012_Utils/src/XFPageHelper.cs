@@ -39,13 +39,13 @@ namespace Utils
                 if ((largeTitleDisplay == true) && (Xamarin.Forms.Application.Current.RequestedTheme != OSAppTheme.Dark))
                 {
                     #pragma warning disable CA1416
-                    Utils.XF.iOS.NavigationPage.SetLargeTitleDisplay(navigationPage, true);
+                    Xamarin.Forms.PlatformConfiguration.iOSSpecific.NavigationPage.SetPrefersLargeTitles(navigationPage, true);
                     #pragma warning restore CA1416
                 }
 
                 if (fullScreen == true)
                 {
-                    Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.SetModalPresentationStyle(navigationPage,
+                    Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.SetModalPresentationStyle(navigationPage.On<Xamarin.Forms.PlatformConfiguration.iOS>(),
                         Xamarin.Forms.PlatformConfiguration.iOSSpecific.UIModalPresentationStyle.FullScreen);
                 }
 

@@ -8,6 +8,7 @@ using CoreGraphics;
 
 using Resource = Utils.Standard;
 using Utils.XF.Views;
+using Utils.XF.Pages;
 using System.Runtime.CompilerServices;
 
 namespace Utils.Renderers
