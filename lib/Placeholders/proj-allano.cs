@@ -31,3 +31,49 @@ namespace LordeZo.XF
         public static void SetDefaultStyles() { }
     }
 }
+
+namespace Utils
+{
+    // Placeholder of the Service locator program A (007) calls; proj-utils owns it.
+    public static class Service
+    {
+        public static T Resolve<T>() => Utils.Standard.Container.DI.Resolve<T>();
+
+        public static global::Calendar.CalendarService.CalendarFeatures Calendar { get; } = new global::Calendar.CalendarService.CalendarFeatures();
+
+        public static void PromptForPermission(IInAppPurchase purchase, Action completed) { }
+    }
+
+    // Placeholders of purchase-service members the programs call; proj-utils owns the interface.
+    public static class InAppPurchaseServicePlaceholders
+    {
+        public static void Register(this IInAppPurchaseService service, Type purchase) => service.Add((IInAppPurchase)Activator.CreateInstance(purchase));
+
+        public static System.Threading.Tasks.Task LoadProductsAsync(this IInAppPurchaseService service) => service.FetchPrices();
+
+        public static System.Threading.Tasks.Task RegisterPurchase(this IInAppPurchaseService service, params IInAppPurchase[] purchases)
+        {
+            foreach (var purchase in purchases)
+                service.Add(purchase);
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+    }
+}
+
+namespace Calendar.CalendarService
+{
+    // Placeholder of the calendar feature registry behind Service.Calendar; proj-calendar/proj-utils own it.
+    public class CalendarFeatures
+    {
+        public void RegisterFeature<TFeature>() { }
+    }
+}
+
+namespace LordeZo.iOS.Dependancies
+{
+    // Placeholder of the company registrations program A runs; proj-utils owns it.
+    public class Company
+    {
+        public void Register() { }
+    }
+}
