@@ -1,4 +1,5 @@
 using allano.iOS.Common;
+using allano.Translations;
 using Foundation;
 using System.Collections.Generic;
 using UIKit;

@@ -60,15 +60,6 @@ namespace Utils
     }
 }
 
-namespace Calendar.CalendarService
-{
-    // Placeholder of the calendar feature registry behind Service.Calendar; proj-calendar/proj-utils own it.
-    public class CalendarFeatures
-    {
-        public void RegisterFeature<TFeature>() { }
-    }
-}
-
 namespace LordeZo.iOS.Dependancies
 {
     // Placeholder of the company registrations program A runs; proj-utils owns it.
