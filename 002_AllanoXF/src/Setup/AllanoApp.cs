@@ -25,6 +25,7 @@ namespace Allano
             builder.RegisterType<PrimaryPageModel>().As<IPrimaryPageModel>().SingleInstance();
             builder.RegisterType<PrimaryPage>().AsSelf();
             builder.RegisterType<BannerAdvertControl>().AsSelf();
+            builder.RegisterType<BannerAd>().As<IBannerAd>().SingleInstance();
             builder.RegisterType<Calendar.CalendarAppHelper>().AsImplementedInterfaces().SingleInstance();
             builder.RegisterType<ApplicationHelper>().AsImplementedInterfaces().SingleInstance();
             builder.RegisterType<AnalyticsHelper>().AsImplementedInterfaces().SingleInstance();
