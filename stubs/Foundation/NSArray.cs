@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' Foundation collections (NSArray, NSMutableArray, NSDictionary,
-// NSMutableDictionary) on a plain .NET host: plain managed lists and dictionaries.
+// NSMutableDictionary, NSSet) on a plain .NET host: plain managed lists and dictionaries.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +30,10 @@ namespace Foundation
 	public class NSMutableArray : NSArray
 	{
 		public void Add (NSObject obj) => items.Add (obj);
+	}
+
+	public class NSSet : NSObject
+	{
 	}
 
 	public class NSDictionary : NSObject, IEnumerable<KeyValuePair<NSObject, NSObject>>
@@ -74,6 +78,8 @@ namespace Foundation
 			get => base [key];
 			set => dict [key] = value;
 		}
+
+		public bool Remove (NSObject key) => dict.Remove (key);
 
 		public override void SetValueForKey (NSObject value, NSString key)
 		{

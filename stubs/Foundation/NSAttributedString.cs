@@ -57,6 +57,8 @@ namespace Foundation
 
 		public nint Length => text.Length;
 
+		public string Value => text;
+
 		public override string ToString () => text;
 	}
 

@@ -9,15 +9,18 @@ namespace Foundation
 {
 	public class NSNotification : NSObject
 	{
-		internal NSNotification (string name, NSObject obj)
+		internal NSNotification (string name, NSObject obj, NSDictionary userInfo)
 		{
 			Name = name;
 			Object = obj;
+			UserInfo = userInfo;
 		}
 
 		public string Name { get; }
 
 		public NSObject Object { get; }
+
+		public NSDictionary UserInfo { get; }
 	}
 
 	public class NSNotificationCenter : NSObject
@@ -41,9 +44,11 @@ namespace Foundation
 			return o;
 		}
 
-		public void PostNotificationName (string aName, NSObject anObject)
+		public void PostNotificationName (string aName, NSObject anObject) => PostNotificationName (aName, anObject, null);
+
+		public void PostNotificationName (string aName, NSObject anObject, NSDictionary aUserInfo)
 		{
-			var notification = new NSNotification (aName, anObject);
+			var notification = new NSNotification (aName, anObject, aUserInfo);
 			Observer [] matching;
 			lock (observers)
 				matching = observers.Where (o => o.Name == null || o.Name == aName).ToArray ();

@@ -87,6 +87,8 @@ namespace Foundation
 
 		public bool Equals (NSObject obj) => Equals ((object) obj);
 
+		public virtual NSObject Copy () => (NSObject) MemberwiseClone ();
+
 		public void InvokeOnMainThread (Action action) => action ();
 
 		public void BeginInvokeOnMainThread (Action action) => MainLoop.Post (action);

@@ -43,6 +43,8 @@ namespace Foundation
 
 		public int Int32Value => (int) value;
 		public uint UInt32Value => (uint) value;
+		public long Int64Value => (long) value;
+		public float FloatValue => (float) value;
 		public double DoubleValue => value;
 
 		public int CompareTo (NSNumber other) => value.CompareTo (other.value);
