@@ -14,6 +14,7 @@ namespace UIKit
     {
         internal static UIResponder firstResponder;
         public virtual UIResponder NextResponder => null;
+        public UIResponder Next => NextResponder;
         public virtual bool CanBecomeFirstResponder => true;
         public virtual bool IsFirstResponder => firstResponder == this;
         public virtual bool BecomeFirstResponder() { firstResponder = this; return true; }
@@ -305,6 +306,45 @@ namespace UIKit
         }
     }
 
+    public class UISwitch : UIControl
+    {
+        public UISwitch() { }
+        public UISwitch(CGRect frame) : base(frame) { }
+        public virtual bool On { get; set; }
+        public virtual UIColor OnTintColor { get; set; }
+        public virtual UIColor ThumbTintColor { get; set; }
+        public virtual void SetState(bool newState, bool animated) => On = newState;
+
+        /// A user's flip: the state changes and ValueChanged fires.
+        public void Toggle()
+        {
+            On = !On;
+            SendActionForControlEvents(UIControlEvent.ValueChanged);
+        }
+    }
+
+    public class UISlider : UIControl
+    {
+        float value;
+        public UISlider() { }
+        public UISlider(CGRect frame) : base(frame) { }
+        public virtual float MinValue { get; set; }
+        public virtual float MaxValue { get; set; } = 1;
+        public virtual float Value { get => value; set => this.value = Math.Max(MinValue, Math.Min(MaxValue, value)); }
+        public virtual bool Continuous { get; set; } = true;
+        public virtual UIColor MinimumTrackTintColor { get; set; }
+        public virtual UIColor MaximumTrackTintColor { get; set; }
+        public virtual UIColor ThumbTintColor { get; set; }
+        public virtual void SetValue(float value, bool animated) => Value = value;
+
+        /// A user's drag of the thumb: the value changes and ValueChanged fires.
+        public void Slide(float value)
+        {
+            Value = value;
+            SendActionForControlEvents(UIControlEvent.ValueChanged);
+        }
+    }
+
     [Flags]
     public enum UIControlEvent : ulong { TouchDown = 1, TouchDownRepeat = 2, TouchDragInside = 4, TouchDragOutside = 8, TouchDragEnter = 16, TouchDragExit = 32, TouchUpInside = 64, TouchUpOutside = 128, TouchCancel = 256, ValueChanged = 4096, PrimaryActionTriggered = 8192, EditingDidBegin = 65536, EditingChanged = 131072, EditingDidEnd = 262144, EditingDidEndOnExit = 524288 }
 
@@ -374,6 +414,9 @@ namespace UIKit
         public virtual bool Enabled { get; set; } = true;
         public virtual nfloat PreferredMaxLayoutWidth { get; set; }
         public override CGSize SizeThatFits(CGSize size) => string.IsNullOrEmpty(Text) ? new CGSize(0, 0) : new NSString(Text).StringSize(Font);
+        /// Draws the text in the rectangle: nothing is painted on this host.
+        public virtual void DrawText(CGRect rect) { }
+        public virtual CGRect TextRectForBounds(CGRect bounds, nint numberOfLines) => new CGRect(bounds.X, bounds.Y, SizeThatFits(bounds.Size).Width, SizeThatFits(bounds.Size).Height);
     }
 
     public class UIImageView : UIView
@@ -504,6 +547,20 @@ namespace UIKit
         public override bool ResignFirstResponder() { var was = IsFirstResponder; base.ResignFirstResponder(); if (was) Ended?.Invoke(this, EventArgs.Empty); return true; }
     }
 
+    public class UITextPosition : NSObject
+    {
+        public UITextPosition(int offset) { Offset = offset; }
+        public int Offset { get; }
+    }
+
+    public class UITextRange : NSObject
+    {
+        public UITextRange(UITextPosition start, UITextPosition end) { Start = start; End = end; }
+        public UITextPosition Start { get; }
+        public UITextPosition End { get; }
+        public bool IsEmpty => Start.Offset == End.Offset;
+    }
+
     public class UITextViewDelegate : NSObject
     {
         public virtual bool ShouldBeginEditing(UITextView textView) => true;
@@ -537,6 +594,10 @@ namespace UIKit
         public virtual UITextAutocapitalizationType AutocapitalizationType { get; set; }
         public virtual UITextAutocorrectionType AutocorrectionType { get; set; }
         public virtual UITextViewDelegate Delegate { get; set; }
+        public virtual UITextRange SelectedTextRange { get; set; }
+        public UITextPosition BeginningOfDocument => new UITextPosition(0);
+        public UITextPosition EndOfDocument => new UITextPosition(text.Length);
+        public UITextRange GetTextRange(UITextPosition fromPosition, UITextPosition toPosition) => new UITextRange(fromPosition, toPosition);
         public event EventHandler Changed;
         public event EventHandler Started;
         public event EventHandler Ended;
