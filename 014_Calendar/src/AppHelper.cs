@@ -48,7 +48,7 @@ namespace Calendar
 						Id = e.EventIdentifier,
 						Text = e.Title,
 						AllDay = e.AllDay,
-						Cancelled = e.Status == EventKit.EKEventStatus.Cancelled,
+						Cancelled = e.Status == EventKit.EKEventStatus.Canceled,
 						Color = e.Calendar?.CGColor == null ? Xamarin.Forms.Color.Default : Xamarin.Forms.Color.FromRgba (e.Calendar.CGColor.Components [0], e.Calendar.CGColor.Components [1], e.Calendar.CGColor.Components [2], e.Calendar.CGColor.Components.Length > 3 ? e.Calendar.CGColor.Components [3] : 1)
 					}).ToList ();
 			});

@@ -15,4 +15,18 @@ namespace Calendar
 	public class MultilineEditorView : Editor
 	{
 	}
+
+	/// <summary>
+	/// Editor that can be switched to read-only through IsEditable (editable by default).
+	/// </summary>
+	public class ExtendedEditor : Editor
+	{
+		public static readonly BindableProperty IsEditableProperty =
+			BindableProperty.Create (nameof (IsEditable), typeof (bool), typeof (ExtendedEditor), true);
+
+		public bool IsEditable {
+			get => (bool)GetValue (IsEditableProperty);
+			set => SetValue (IsEditableProperty, value);
+		}
+	}
 }

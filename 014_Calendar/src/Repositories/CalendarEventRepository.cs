@@ -64,10 +64,10 @@ namespace Calendar.Repositories
 			var eventGroups  = events.GroupBy(x => (int) (uint) x.GetHashCode());
 			var arr            = eventGroups.Select((evs, index) => Task.Factory.StartNew(() =>
 				GetByDateRangeParallel(from, to, predicate, start, end, tmpId, evs, index))).ToArray();
-			this._log.Info($"CalendarEventRepository.GetByDateRange.LoadedEvents:{arr.Count()}");
+			this._log.I($"CalendarEventRepository.GetByDateRange.LoadedEvents:{arr.Count()}");
 			var calendarEventsWrapper = await Task.WhenAll(arr);
 			var calendarEvents = calendarEventsWrapper.SelectMany(x => x).ToList();
-			this._log.Info($"CalendarEventRepository.GetByDateRange.CalendarEvents:{calendarEventsWrapper.Length}");
+			this._log.I($"CalendarEventRepository.GetByDateRange.CalendarEvents:{calendarEventsWrapper.Length}");
 			var toReturn = calendarEvents.Where(x =>
 			{
 				if (excludeList == null)
@@ -76,7 +76,7 @@ namespace Calendar.Repositories
 				return !excludeList.Any(e => x.Id.Contains(e));
 			});
 
-			this._log.Info($"CalendarEventRepository.GetByDateRange.ToReturn:{toReturn.Count()}");
+			this._log.I($"CalendarEventRepository.GetByDateRange.ToReturn:{toReturn.Count()}");
 			Finished($"CalendarEventRepository.GetByDateRange:{from}-{to}");
 
 			return toReturn.ToList();
@@ -107,11 +107,11 @@ namespace Calendar.Repositories
 				}
 				catch (NullReferenceException e)
 				{
-					this._log.Warn(e.Message);
+					this._log.W(e.Message);
 				}
 				catch (Exception e)
 				{
-					this._log.Error($"{e.Message}: {e.StackTrace})");
+					this._log.E($"{e.Message}: {e.StackTrace})");
 				}
 			}
 
