@@ -9,7 +9,6 @@ using EventKit;
 using allano.Resx;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static Utils.Utils;
 
 #endregion
 

@@ -20,7 +20,6 @@ using static Extensions.CalendarEventRepeatRuleExtensions;
 using static Extensions.EKCalendarExtensions;
 using static Extensions.NSDateExtensions;
 using static Extensions.TaskEventExtensions;
-using static Utils.Utils;
 
 #endregion
 

@@ -68,3 +68,9 @@ namespace LordeZo.iOS.Dependancies
         public void Register() { }
     }
 }
+
+namespace Utils
+{
+    // Placeholder of the address book service type BaseAppDelegate keeps a field of (012 registers it); proj-utils owns it.
+    public interface IAddressBook { }
+}
