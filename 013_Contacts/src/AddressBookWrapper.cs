@@ -13,7 +13,7 @@ namespace Contacts
    /// Exposes the address book's authorization state and forwards changes made outside the app to a
    /// single callback.
    /// </summary>
-   public class AddressBookWrapper : IAddressBookWrapper
+   public class AddressBookWrapper : IAddressBookWrapper, IAddressBook
    {
       private ILogWrapper _log;
       private Action _addressBookChanged;

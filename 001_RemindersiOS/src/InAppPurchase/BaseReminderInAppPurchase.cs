@@ -1,6 +1,5 @@
 using Autofac;
 using Calendar.InAppPurchases;
-using Allano.Standard.TranslationSystem;
 using Foundation;
 using Reminders.XF;
 using StoreKit;

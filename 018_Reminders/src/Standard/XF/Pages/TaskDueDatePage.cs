@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using LordeZo;
 using LordeZo.XF;
 using LordeZo.XF.Fluent;
-using LordeZo.Bindings;
 using Utils;
 
 namespace Reminders.Standard.XF.Pages

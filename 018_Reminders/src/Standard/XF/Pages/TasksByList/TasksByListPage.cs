@@ -18,8 +18,6 @@ using LordeZo;
 using LordeZo.XF;
 using LordeZo.XF.Fluent;
 using LordeZo.Helpers;
-using LordeZo.Bindings;
-using LordeZo.AutoMapper;
 using AutoMapper;
 using Utils.Standard;
 using Reminders.PCL;
