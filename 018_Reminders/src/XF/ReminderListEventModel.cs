@@ -37,6 +37,7 @@ namespace Reminders.XF
 
         public string Title
         {
+            get { return _title; }
             set { _title = value; OnPropertyChanged(this); }
         }
 

@@ -1,3 +1,4 @@
+using LordeZo;
 using LordeZo.Helpers;
 using LordeZo.XF.Controls;
 using LordeZo.XF.Pages;

@@ -25,7 +25,7 @@ namespace Reminders.Standard.XF.Pages
 
 		void Build()
 		{
-			SetBinding(IsBusyProperty, nameof(_model.IsBusy));
+			this.SetBinding(IsBusyProperty, nameof(_model.IsBusy));
 			Content = new DateSpinnerCell("Completed Date".Translate(),
 					Setting.Create((DateTime? d) => _model.Date = d ?? DateTime.Now, () => _model.Date))
 				{ 

@@ -1,6 +1,7 @@
 using Calendar.Standard;
 using Xamarin.Forms;
 using Calendar.Standard.Domain;
+using Calendar.Standard.ViewModels;
 using LordeZo.ViewModels;
 using System;
 using LordeZo.XF;
@@ -8,7 +9,7 @@ using LordeZo;
 
 namespace Reminders.Standard.XF.Pages.TasksByList
 {
-	public class TaskModel : BaseViewModel
+	public class TaskModel : BaseEventModel
 	{
 		private string _id;
 		public string Id { get => _id; set => SetField(ref _id, value); }
@@ -39,6 +40,12 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		/// </summary>
 		private string _taskList;
 		public string TaskList { get => _taskList; set => SetField(ref _taskList, value); }
+
+		private int _subTaskCount;
+		public int SubTaskCount { get => _subTaskCount; set => SetField(ref _subTaskCount, value); }
+
+		private int _completedSubTaskCount;
+		public int CompletedSubTaskCount { get => _completedSubTaskCount; set => SetField(ref _completedSubTaskCount, value); }
 
 		private string _title;
 		public string Title { get => _title; set => SetField(ref _title, value); }
