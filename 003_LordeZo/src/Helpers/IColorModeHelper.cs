@@ -6,7 +6,7 @@ namespace LordeZo.Helpers
 	/// <summary>
 	/// Access to the current light/dark mode, plus picking a value by that mode.
 	/// </summary>
-	public interface IColorModeHelper
+	public interface IColorModeHelper : System.ComponentModel.INotifyPropertyChanged
 	{
 		ColorMode ColorMode
 		{

@@ -11,6 +11,17 @@ namespace LordeZo.ViewModels
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
+		bool _isBusy;
+
+		/// <summary>
+		/// True while the model is loading or saving.
+		/// </summary>
+		public bool IsBusy
+		{
+			get => _isBusy;
+			set => DoPropertyChanged(ref _isBusy, value);
+		}
+
 		ConcurrentDictionary<string, object> _values = new ConcurrentDictionary<string, object>();
 
 		/// <summary>

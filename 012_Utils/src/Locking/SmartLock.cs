@@ -60,6 +60,23 @@ namespace Utils.Locking
 			}
 		}
 
+		public void WaitFor (Action action, int millisecondsTimeout, Action<Exception> failed)
+		{
+			if (!System.Threading.Monitor.TryEnter (_lock, millisecondsTimeout)) {
+				failed (new TimeoutException (string.Format ("Lock not got within {0} ms", millisecondsTimeout)));
+				return;
+			}
+
+			Enter ();
+			try {
+				action ();
+			} catch (Exception ex) {
+				failed (ex);
+			} finally {
+				Exit ();
+			}
+		}
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		void Enter ()
 		{

@@ -15,5 +15,9 @@ namespace Utils.Locking.Interfaces
         /// Runs the action while the lock is held.
         /// </summary>
         void Lock(Action action);
+        /// <summary>
+        /// Runs action once the lock is got within millisecondsTimeout; a timeout or a failure of action goes to failed.
+        /// </summary>
+        void WaitFor(Action action, int millisecondsTimeout, Action<Exception> failed);
     }
 }
