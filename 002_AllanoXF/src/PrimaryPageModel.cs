@@ -4,10 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using LordeZo;
 using LordeZo.Helpers;
-using LordeZo.NamedArgs;
 using LordeZo.XF.Controls;
 using LordeZo.XF.Controls.Helpers;
-using LordeZo.XF.Controls.ViewModels;
 using Autofac;
 using Calendar;
 using Calendar.Standard;
@@ -26,7 +24,6 @@ using Utils.Standard.ViewModels;
 using Utils.XF;
 using Utils.XF.Ads;
 using Utils.XF.Helpers;
-using Utils.XF.Models;
 using Utils.XF.Services;
 using Utils.XF.Views;
 using Xamarin.Forms;
@@ -62,7 +59,7 @@ namespace Allano.XF
             _inAppPurchaseService = inAppPurchaseService;
             _log = log;
             _rewardedAd = rewardedAd;
-            _log?.Debug("Primary model constructed");
+            _log?.D("Primary model constructed");
 
             // Only ColorMode changes re-apply the toolbar colours. Other property notifications
             // from the helper are ignored.
@@ -84,6 +81,8 @@ namespace Allano.XF
 
         public LightDarkMode ColorMode
         {
+            // The page follows the helper's mode; Auto reads as light.
+            get => _colorModeHelper.ColorMode == LordeZo.Helpers.ColorMode.DarkMode ? LightDarkMode.DarkMode : LightDarkMode.LightMode;
             set
             {
                 // don't need any action
@@ -96,9 +95,9 @@ namespace Allano.XF
 
         public List<ToolbarItem> ToolbarItems { get; }
 
-        public Action<Calendar.Standard.XF.Views.ICalendarView> SetBody { set { _setBody = value; } }
+        public Action<Calendar.Standard.XF.Views.ICalendarView> SetBody { get { return _setBody; } set { _setBody = value; } }
 
-        public INavigation Navigation { set { _navigation = value; } }
+        public INavigation Navigation { get { return _navigation; } set { _navigation = value; } }
 
         public ILog Log { set { _assignedLog = value; } }
 
@@ -107,6 +106,35 @@ namespace Allano.XF
         public string TryBeforeYouBuyTitle { get; }
 
         public string TryBeforeYouBuySubtitle { get; }
+
+        public Task InfoPageAsync(bool inAppPurchases = false)
+        {
+            ShowInfoPage(null);
+            return Task.CompletedTask;
+        }
+
+        public Task TryBeforeYouBuy()
+        {
+            _loadingTryBeforeYouBuyAd = true;
+            ShowTryBeforeYouBuyInfo();
+            return Task.CompletedTask;
+        }
+
+        public Task AddEventPageAsync()
+        {
+            OpenDay(DateTime.Now);
+            return Task.CompletedTask;
+        }
+
+        public Task AddTaskPageAsync()
+        {
+            return Task.CompletedTask;
+        }
+
+        public Task CheckAppUpdateAvailableAsync()
+        {
+            return Task.CompletedTask;
+        }
 
         void StartTimeChangedThread()
         {
@@ -199,7 +227,7 @@ namespace Allano.XF
 
             _loadingTryBeforeYouBuyAd = false;
 
-            var popupHighlightPage = new PopupHighlightPage(view);
+            var popupHighlightPage = new PopupHighlightPage(view.Bounds);
 
             popupHighlightPage.ShowPopupPage(true);
         }
@@ -234,7 +262,7 @@ namespace Allano.XF
 
                 var purchaseText = t.GetString("Purchase");
 
-                _log?.Debug("Info Button Loaded");
+                _log?.D("Info Button Loaded");
 
                 if (Device.RuntimePlatform == Device.Android)
                     infoPage.AddAttribution(t);
@@ -272,7 +300,7 @@ namespace Allano.XF
 
             var purchaseText = t.GetString("Purchase");
 
-            _log?.Debug("Info Button Loaded");
+            _log?.D("Info Button Loaded");
 
             if (Device.RuntimePlatform == Device.Android)
                 popupButtonPage.AddAttribution(t);

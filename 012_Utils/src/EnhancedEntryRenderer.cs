@@ -6,7 +6,6 @@ using Foundation;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using LordeZo.XF.Controls;
 using LordeZo;
-using LordeZo.Services;
 
 namespace Utils
 {
@@ -15,7 +14,7 @@ namespace Utils
 		/// <summary>
 		/// Applies native setup when the Forms Entry is attached or replaced.
 		/// </summary>
-		protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Entry> e)
 		{
 		}
 	}

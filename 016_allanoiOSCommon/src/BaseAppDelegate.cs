@@ -13,10 +13,6 @@ using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.iOS;
-using Allano;
-using Allano.Services;
-using Allano.Settings;
-using Allano.ViewModels;
 using Utils;
 using Utils.Helpers;
 using Utils.Standard.Helpers;
@@ -49,6 +45,7 @@ namespace allano.iOS.Common
         /// and can be set before one exists.
         /// </summary>
         static bool _requestReminders;
+        Action<ContainerBuilder> _overrideMappings;
 
         /// <summary>
         /// Subclasses supply their own App Center secret; the base getter has no value of its own.
@@ -76,6 +73,36 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BaseAppDelegate (Action<ContainerBuilder> overrideMappings = null)
         {
+            _overrideMappings = overrideMappings;
+        }
+
+        /// <summary>
+        /// True once the launch has loaded the main page.
+        /// </summary>
+        public bool IsInitialized { get; private set; }
+
+        public override bool FinishedLaunching (UIApplication app, NSDictionary options)
+        {
+            XFApplicationDelegate.Current = this;
+            Forms.Init ();
+            InitializerService.XamarinInitialized = true;
+
+            // One container for the whole app: the registrations of the iOS utilities, calendar
+            // and reminders join the program's own overrides.
+            CommonRegister.Run (builder => {
+                Utils.Register.Run (builder);
+                Calendar.Register.Run (builder);
+                Reminders.Register.Run (builder);
+                _overrideMappings?.Invoke (builder);
+            }, PlatformMappings.Run);
+
+            InstallSettings ();
+            SetupChangesDialog ();
+            RequestAccess ();
+            LoadMainPage ();
+            IsInitialized = true;
+
+            return base.FinishedLaunching (app, options);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -110,6 +137,8 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void LoadMainPage ()
         {
+            _app = new App (false, _requestReminders);
+            LoadApplication (_app);
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ namespace allano.iOS.Common {
 	public partial class OnboardingPageModel : BaseViewModel, IOnboardingPageModel {
 		private Action _onCompleted;
 		private bool   _requestReminders;
+		private int    _stage;
 
 		private Utils.ILog            _log;
 		private ICalendarHelper       _calendarHelper;
@@ -43,15 +44,15 @@ namespace allano.iOS.Common {
 			                                          } );
 		}
 
-		public Action OnCompleted { set => _onCompleted = value; }
+		public Action OnCompleted { get => _onCompleted; set => _onCompleted = value; }
 
 		public ICommand StartCommand { get; }
 		public ICommand OpenSettingsCommand { get; }
 		public ICommand NextCommand { get; }
 		public ICommand OpenMainPageCommand { get; }
-		public int Stage { set => base.Stage = value; }
+		public int Stage { get => _stage; set => DoPropertyChanged( ref _stage, value ); }
 
-		public bool RequestReminders { set => _requestReminders = value; }
+		public bool RequestReminders { get => _requestReminders; set => _requestReminders = value; }
 
 		/// <summary>
 		/// async void: the caller cannot await or observe failures, and the access result is

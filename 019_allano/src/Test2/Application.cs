@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using LordeZo;
 using allano.iOS;
 using allano.Workers;
-using allano.iOS.Common;
-using Messaging;
 using ObjCRuntime;
 using UIKit;
 

@@ -1,10 +1,6 @@
 using LordeZo;
-using LordeZo.Effects;
-using LordeZo.Messaging;
-using LordeZo.Utils;
 using allano.iOS.Common;
 using Foundation;
-using Reminders.Workers;
 using System.Runtime.CompilerServices;
 using UIKit;
 
@@ -16,6 +12,15 @@ namespace allano.iOS
     [Foundation.Register("AppDelegate")]
     public class AppDelegate : BaseAppDelegate
     {
+        /// <summary>
+        /// The program's own registrations join the container built at launch.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void InstallSettings()
+        {
+            Register.Run();
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void SetupChangesDialog()
         {

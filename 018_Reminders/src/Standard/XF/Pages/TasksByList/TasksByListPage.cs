@@ -113,6 +113,11 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			};
 		}
 
+		public System.Threading.Tasks.Task LoadAsync(string id, DateTime date)
+		{
+			return _model.LoadAsync(id, date);
+		}
+
 		void Build()
 		{
 			Title = "";
