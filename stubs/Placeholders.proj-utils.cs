@@ -1,5 +1,5 @@
 // Placeholders of proj-utils for stand-in members that stubs-services owns (StoreKit review request,
-// Plugin.InAppBilling product info); the owner's versions replace them.
+// Plugin.InAppBilling product info, CoreGraphics blend mode); the owner's versions replace them.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -26,5 +26,19 @@ namespace Plugin.InAppBilling
 	{
 		public static Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync(this IInAppBilling billing, ItemType itemType, params string[] productIds)
 			=> Task.FromResult(Enumerable.Empty<InAppBillingProduct>());
+	}
+}
+
+namespace CoreGraphics
+{
+	public enum CGBlendMode
+	{
+		Normal,
+		SourceIn
+	}
+
+	public static class CGContextBlendPlaceholder
+	{
+		public static void SetBlendMode(this CGContext context, CGBlendMode mode) { }
 	}
 }
