@@ -1,5 +1,5 @@
-// Placeholders of proj-utils for stand-in members that stubs-services owns (StoreKit review request,
-// Plugin.InAppBilling product info, CoreGraphics blend mode); the owner's versions replace them.
+// Placeholders of proj-utils for stand-in members that other helpers own: StoreKit review request and
+// Plugin.InAppBilling product info (stubs-services), CoreGraphics blend mode (stubs-foundation); the owners' versions replace them.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
