@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' Foundation collections (NSArray, NSMutableArray, NSDictionary,
-// NSMutableDictionary, NSSet) on a plain .NET host: plain managed lists and dictionaries.
+// NSMutableDictionary) on a plain .NET host: plain managed lists and dictionaries.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ namespace Foundation
 		internal readonly List<NSObject> items = new List<NSObject> ();
 
 		public nuint Count => (nuint) items.Count;
-
-		public T GetItem<T> (nuint index) where T : class => items [(int) index] as T;
 
 		public IEnumerator<NSObject> GetEnumerator () => items.GetEnumerator ();
 
@@ -30,10 +28,6 @@ namespace Foundation
 	public class NSMutableArray : NSArray
 	{
 		public void Add (NSObject obj) => items.Add (obj);
-	}
-
-	public class NSSet : NSObject
-	{
 	}
 
 	public class NSDictionary : NSObject, IEnumerable<KeyValuePair<NSObject, NSObject>>
@@ -78,8 +72,6 @@ namespace Foundation
 			get => base [key];
 			set => dict [key] = value;
 		}
-
-		public bool Remove (NSObject key) => dict.Remove (key);
 
 		public override void SetValueForKey (NSObject value, NSString key)
 		{

@@ -57,8 +57,6 @@ namespace Foundation
 
 		public nint Length => text.Length;
 
-		public string Value => text;
-
 		public override string ToString () => text;
 	}
 

@@ -9,18 +9,15 @@ namespace Foundation
 {
 	public class NSNotification : NSObject
 	{
-		internal NSNotification (string name, NSObject obj, NSDictionary userInfo)
+		internal NSNotification (string name, NSObject obj)
 		{
 			Name = name;
 			Object = obj;
-			UserInfo = userInfo;
 		}
 
 		public string Name { get; }
 
 		public NSObject Object { get; }
-
-		public NSDictionary UserInfo { get; }
 	}
 
 	public class NSNotificationCenter : NSObject
@@ -44,11 +41,9 @@ namespace Foundation
 			return o;
 		}
 
-		public void PostNotificationName (string aName, NSObject anObject) => PostNotificationName (aName, anObject, null);
-
-		public void PostNotificationName (string aName, NSObject anObject, NSDictionary aUserInfo)
+		public void PostNotificationName (string aName, NSObject anObject)
 		{
-			var notification = new NSNotification (aName, anObject, aUserInfo);
+			var notification = new NSNotification (aName, anObject);
 			Observer [] matching;
 			lock (observers)
 				matching = observers.Where (o => o.Name == null || o.Name == aName).ToArray ();

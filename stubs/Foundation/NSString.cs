@@ -4,7 +4,7 @@ using System;
 
 namespace Foundation
 {
-	public partial class NSString : NSObject, IComparable<NSString>
+	public partial class NSString : NSObject
 	{
 		readonly string value;
 
@@ -29,12 +29,10 @@ namespace Foundation
 
 		public override int GetHashCode () => value.GetHashCode ();
 
-		public int CompareTo (NSString other) => string.CompareOrdinal (value, other?.value);
-
 		public override string ToString () => value;
 	}
 
-	public class NSNumber : NSObject, IComparable<NSNumber>
+	public class NSNumber : NSObject
 	{
 		readonly double value;
 
@@ -43,11 +41,6 @@ namespace Foundation
 
 		public int Int32Value => (int) value;
 		public uint UInt32Value => (uint) value;
-		public long Int64Value => (long) value;
-		public float FloatValue => (float) value;
-		public double DoubleValue => value;
-
-		public int CompareTo (NSNumber other) => value.CompareTo (other.value);
 
 		public override bool Equals (object obj) => obj is NSNumber other && other.value == value;
 
