@@ -28,6 +28,7 @@ namespace UIKit
         public nint ApplicationIconBadgeNumber { get; set; }
         public bool StatusBarHidden { get; private set; }
         public UIStatusBarStyle StatusBarStyle { get; private set; }
+        public UIApplicationState ApplicationState { get; private set; } = UIApplicationState.Inactive;
 
         internal void AddWindow(UIWindow w) { if (!windows.Contains(w)) windows.Add(w); }
 
@@ -62,10 +63,30 @@ namespace UIKit
             var appDelegate = (UIApplicationDelegate)Activator.CreateInstance(delegateClass);
             app.Delegate = appDelegate;
             appDelegate.FinishedLaunching(app, null);
+            app.ApplicationState = UIApplicationState.Active;
             appDelegate.OnActivated(app);
             MainLoop.RunUntilIdle();
         }
+
+        /// The user leaves the app: it goes to the background and the delegate is told.
+        public void EnterBackground()
+        {
+            ApplicationState = UIApplicationState.Background;
+            Delegate?.DidEnterBackground(this);
+            MainLoop.RunUntilIdle();
+        }
+
+        /// The user comes back: the delegate is told, then the app is active again.
+        public void EnterForeground()
+        {
+            Delegate?.WillEnterForeground(this);
+            ApplicationState = UIApplicationState.Active;
+            Delegate?.OnActivated(this);
+            MainLoop.RunUntilIdle();
+        }
     }
+
+    public enum UIApplicationState { Active, Inactive, Background }
 
     public class UIApplicationDelegate : NSObject
     {

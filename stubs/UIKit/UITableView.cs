@@ -186,6 +186,7 @@ namespace UIKit
         public UILongPressGestureRecognizer() { }
         public UILongPressGestureRecognizer(Action<UILongPressGestureRecognizer> action) { SetHandler(() => action(this)); }
         public UILongPressGestureRecognizer(NSObject target, ObjCRuntime.Selector action) : base(target, action) { }
+        public double MinimumPressDuration { get; set; } = 0.5;
     }
 
     [Flags]

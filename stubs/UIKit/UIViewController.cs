@@ -188,6 +188,7 @@ namespace UIKit
         public UIImagePickerMediaPickedEventArgs(NSDictionary info) { Info = info; }
         public NSDictionary Info { get; }
         public UIImage OriginalImage => Info?[UIImagePickerController.OriginalImage] as UIImage;
+        public NSUrl ImageUrl => Info?[UIImagePickerController.ImageUrl] as NSUrl;
     }
 
     public class UIImagePickerController : UINavigationController
