@@ -36,6 +36,23 @@ namespace Calendar
 		public UIView HeaderView { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get;}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected virtual void DateSet() { }
+		protected DateTime _date;
+		protected CalendarCarousel(DateTime date)
+		{
+			_date = date;
+		}
+		/// <summary>
+		/// The date shown; setting it moves the carousel there.
+		/// </summary>
+		public DateTime Date
+		{
+			get => _date;
+			set
+			{
+				_date = value;
+				DateSet();
+			}
+		}
 		/// <summary>
 		/// Marks the carousel for redrawing; force is used by subclasses that cache their layout.
 		/// </summary>

@@ -40,9 +40,17 @@ namespace Extensions
 		{
 			if (components == null)
 				return null;
-			var local = new DateTime ((int)Math.Max (1, (long)components.Year), (int)Math.Max (1, (long)components.Month), (int)Math.Max (1, (long)components.Day),
-				(int)Math.Max (0, (long)components.Hour), (int)Math.Max (0, (long)components.Minute), (int)Math.Max (0, (long)components.Second), DateTimeKind.Local);
+			var local = new DateTime (Part (components.Year, 1), Part (components.Month, 1), Part (components.Day, 1),
+				Part (components.Hour, 0), Part (components.Minute, 0), Part (components.Second, 0), DateTimeKind.Local);
 			return local.ToUniversalTime ();
+		}
+
+		/// <summary>
+		/// A component's value, or the given least value when the component is undefined.
+		/// </summary>
+		static int Part (nint value, int least)
+		{
+			return value == NSDateComponents.Undefined || value < least ? least : (int)value;
 		}
 
 		public static NSDateComponents ToCalendarComponents (this DateTime? date)

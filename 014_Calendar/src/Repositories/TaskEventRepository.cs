@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using LordeZo;
 using AutoMapper;
 using Calendar.Standard.Domain;
 using Calendar.Standard.Repositories;
+using Reminders.Standard;
+using Reminders.Standard.Repositories;
+using Reminders.Standard.XF.Pages.TasksByList;
 using EventKit;
 using Log = Utils.Log;
 using Utils;
@@ -45,11 +49,54 @@ namespace Calendar.Repositories
 		{
 			reminders.RemoveAll(x =>
 				x.Title != ReminderService.TITLE && x.DueDateComponents != null &&
-				x.DueDateComponents.Date.LocalDateTime > to);
+				((DateTime) x.DueDateComponents.Date).ToLocalTime() > to);
 		}
 
 		public void Save()
 		{
+		}
+
+		/// <summary>
+		/// The tasks of the query's list, as list rows.
+		/// </summary>
+		public async Task<IEnumerable<TaskModel>> FetchTaskList(TasksByListQueryModel query)
+		{
+			var store = SharedEventStore.Store;
+			var calendar = store.GetCalendar(query.CalendarId);
+			if (calendar == null)
+				return new List<TaskModel>();
+			var reminders = await store.FetchRemindersAsync(store.PredicateForReminders(new[] { calendar })) ?? new EKReminder[0];
+			return reminders.Select(r => _mapper.Map<TaskModel>(_mapper.Map<TaskEvent>(r))).ToList();
+		}
+
+		public Task<TaskEvent> FetchAsync(string id)
+		{
+			var reminder = SharedEventStore.Store.GetCalendarItem(id) as EKReminder;
+			return Task.FromResult(reminder == null ? null : _mapper.Map<TaskEvent>(reminder));
+		}
+
+		/// <summary>
+		/// Writes the task to its reminder, creating the reminder in the task's list (or the
+		/// default list) when it does not exist yet.
+		/// </summary>
+		public void Save(TaskEvent task)
+		{
+			var store = SharedEventStore.Store;
+			var reminder = (task.IdString == null ? null : store.GetCalendarItem(task.IdString) as EKReminder) ?? EKReminder.Create(store);
+			if (reminder.Calendar == null)
+				reminder.Calendar = (task.CalendarIdString == null ? null : store.GetCalendar(task.CalendarIdString)) ?? store.DefaultCalendarForNewReminders;
+			_mapper.Map(task, reminder);
+			if (!store.SaveReminder(reminder, true, out var error))
+				_log.E(error?.LocalizedDescription);
+			task.IdString = reminder.CalendarItemIdentifier;
+		}
+
+		public void Delete(TaskEvent task)
+		{
+			var store = SharedEventStore.Store;
+			if (task.IdString != null && store.GetCalendarItem(task.IdString) is EKReminder reminder)
+				if (!store.RemoveReminder(reminder, true, out var error))
+					_log.E(error?.LocalizedDescription);
 		}
 	}
 }

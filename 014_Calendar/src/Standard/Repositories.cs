@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Calendar.Standard.Constants;
 using Calendar.Standard.Domain;
 using Reminders.Standard;
 using Reminders.Standard.Repositories;
@@ -23,6 +24,18 @@ namespace Calendar.Standard.Repositories
 		Task<List<CalendarEvent>> GetByDateRange (DateTime from, DateTime to, List<string> excludeList = null);
 
 		Task<List<CalendarEventAttachment>> GetAttachments (string id);
+	}
+
+	/// <summary>
+	/// Events made from the contacts' birthdays and other yearly dates.
+	/// </summary>
+	public interface IContactEventRepository
+	{
+		Task<List<CalendarEvent>> GetEvents (DateTime controllerDate, Service service);
+
+		Task<List<CalendarEvent>> GetBirthdays (DateTime controllerDate, Service service);
+
+		Person Person (Person person);
 	}
 
 	/// <summary>
