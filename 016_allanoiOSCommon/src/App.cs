@@ -24,8 +24,8 @@ namespace allano.iOS.Common
         Repository Repository { get; } = new Repository ();
 
         /// <summary>
-        /// The constructor body is empty, so both flags have no effect here and no main page is set
-        /// until PushMainPage runs.
+        /// Both flags have no effect here; the constructor sets the styles, registers the command
+        /// pages and sets the main page through PushMainPage.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public App (bool splash = false, bool requestReminders = false)
