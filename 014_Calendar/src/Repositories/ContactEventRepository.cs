@@ -93,7 +93,7 @@ namespace Calendar.Repositories
         /// anniversaries, then the "Other" label, then the birthday label. The service argument is
         /// not used.
         /// </summary>
-        public async Task<List<CalendarEvent>> GetEvents(DateTime controllerDate, Service service)
+        public async Task<List<CalendarEvent>> GetEvents(DateTime controllerDate, Calendar.Standard.Constants.Service service)
         {
             var result = new List<CalendarEvent>();
             LoadContacts();
@@ -155,7 +155,7 @@ namespace Calendar.Repositories
         /// Uses the contact's main birthday field rather than the dated entries. The service
         /// argument is not used.
         /// </summary>
-        public async Task<List<CalendarEvent>> GetBirthdays(DateTime controllerDate, Service service)
+        public async Task<List<CalendarEvent>> GetBirthdays(DateTime controllerDate, Calendar.Standard.Constants.Service service)
         {
             var result = new List<CalendarEvent>();
             LoadContacts();
