@@ -43,4 +43,35 @@ namespace Calendar.Standard.XF.Pages
 			Content = list;
 		}
 	}
+
+	/// <summary>
+	/// Edits one alert. Save hands the alert to Saved, Delete hands it to Deleted; either closes
+	/// the page.
+	/// </summary>
+	public class AlertPage : ContentPage
+	{
+		AlertModel _model = new AlertModel ();
+
+		public Action<AlertModel> Saved { get; set; }
+
+		public Action<AlertModel> Deleted { get; set; }
+
+		public AlertPage ()
+		{
+			ToolbarItems.Add (new ToolbarItem { Text = "Save", Command = new Command (() => Close (Saved)) });
+			ToolbarItems.Add (new ToolbarItem { Text = "Delete", Command = new Command (() => Close (Deleted)) });
+		}
+
+		public void SetModel (AlertModel model)
+		{
+			_model = model;
+			BindingContext = model;
+		}
+
+		void Close (Action<AlertModel> done)
+		{
+			done?.Invoke (_model);
+			Navigation.PopAsync ();
+		}
+	}
 }
