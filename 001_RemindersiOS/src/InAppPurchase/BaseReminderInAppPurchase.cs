@@ -5,6 +5,7 @@ using Reminders.XF;
 using StoreKit;
 using System;
 using System.Runtime.CompilerServices;
+using TinyIoC;
 using UIKit;
 using Utils;
 using Utils.Standard;
