@@ -22,7 +22,7 @@ namespace Reminders.iOS.InAppPurchase
     bool _purchase;
 
     [MethodImpl ( MethodImplOptions.NoInlining )]
-    public void RequestPermission ( Action completed )
+    public override void RequestPermission ( Action completed )
     {
       // The purchase flow runs first; OS access is requested only through the callback given here.
       InAppPurchaseUtils.RequestPermission ( "ReminderInAppPurchase", "ReminderInAppPurchaseProductId",
@@ -63,17 +63,17 @@ namespace Reminders.iOS.InAppPurchase
       get { return AppLib.Translation.GetString ( "ReminderInAppPurchaseProductId" ); }
     }
 
-    public string Title
+    public override string Title
     {
       [MethodImpl ( MethodImplOptions.NoInlining )]
       get { return AppLib.Translation.GetString ( "ReminderInAppPurchase" ); }
     }
-    public string Description 
+    public override string Description 
     {
       [MethodImpl ( MethodImplOptions.NoInlining )]
       get { return AppLib.Translation.GetString ( "ReminderInAppPurchaseDescription" ); }
     }
-    public string Image 
+    public override string Image 
     {
       [MethodImpl ( MethodImplOptions.NoInlining )]
       get { return "Reminders.png"; }
@@ -82,11 +82,13 @@ namespace Reminders.iOS.InAppPurchase
     /// <summary>
     /// Write-only; the value is stored but has no getter here.
     /// </summary>
-    public string LocalizedPrice {
+    public override string LocalizedPrice {
+      get { return _localizedPrice; }
       [MethodImpl ( MethodImplOptions.NoInlining )]
       set { _localizedPrice = value; }
     }
-    public bool Purchased {
+    public override bool Purchased {
+      get { return _purchase; }
       [MethodImpl ( MethodImplOptions.NoInlining )]
       set { _purchase = value; }
     }
@@ -94,7 +96,7 @@ namespace Reminders.iOS.InAppPurchase
     /// <summary>
     /// Always true, so callers always run the permission step.
     /// </summary>
-    public bool RequiresPermission { [MethodImpl ( MethodImplOptions.NoInlining )] get { return true; } }
+    public override bool RequiresPermission { [MethodImpl ( MethodImplOptions.NoInlining )] get { return true; } }
     public bool HasPermission { [MethodImpl ( MethodImplOptions.NoInlining )] get; private set; }
   }
 }
