@@ -13,8 +13,6 @@ namespace Foundation
 
 		public nuint Count => (nuint) items.Count;
 
-		public T GetItem<T> (nuint index) where T : class => items [(int) index] as T;
-
 		public IEnumerator<NSObject> GetEnumerator () => items.GetEnumerator ();
 
 		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
