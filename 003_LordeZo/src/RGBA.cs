@@ -6,7 +6,7 @@ namespace LordeZo
 	/// <summary>
 	/// Colour as integer red, green and blue channels plus a floating-point alpha.
 	/// </summary>
-	public class RGBA
+	public partial class RGBA
 	{
 		#region Predefined styles
 		/// <summary>
@@ -168,6 +168,17 @@ namespace LordeZo
 		public RGBA WithAlpha(float a)
 		{
 			return new RGBA(r, g, b, a);
+		}
+
+		static readonly System.Random _random = new System.Random();
+
+		/// <summary>
+		/// An opaque colour with random channels.
+		/// </summary>
+		public static RGBA RandomColor()
+		{
+			lock (_random)
+				return new RGBA(_random.Next(256), _random.Next(256), _random.Next(256));
 		}
 	}
 }

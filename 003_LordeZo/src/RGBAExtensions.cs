@@ -5,6 +5,8 @@ namespace LordeZo
 	/// </summary>
 	public static class RGBAExtensions
 	{
+		public static Xamarin.Forms.Color ToColor(this RGBA color) => color.ToXFColor();
+
 		public static Xamarin.Forms.Color ToXFColor(this RGBA color)
 		{
 			return Xamarin.Forms.Color.FromRgba(color.R, color.G, color.B, (int)(color.A * 255));

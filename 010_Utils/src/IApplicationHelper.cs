@@ -174,5 +174,9 @@ namespace Utils
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Boolean CheckSystemVersion(int major, int minor);
+        /// <summary>
+        /// True while no network is reachable.
+        /// </summary>
+        Boolean Offline { get; }
     }
 }

@@ -338,6 +338,8 @@ namespace Utils
 		/// </summary>
 		public System.Threading.Tasks.Task<bool> CheckAppUpdateAvailableAsync() => System.Threading.Tasks.Task.FromResult(_updateAvailable ?? false);
 
+		public bool Offline => !System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+
 		public bool HasLinks(string text) => System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"(https?://|www\.)\S+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
 		public string EnglishLocaleDescription() => System.Globalization.CultureInfo.CurrentCulture.EnglishName;

@@ -8,5 +8,7 @@ namespace Utils.Standard.Container
     public class ContainerHelper : IContainerHelper
     {
         public T Resolve<T>() => DI.Resolve<T>();
+
+        public T GetInstance<T>() => DI.Resolve<T>();
     }
 }

@@ -9,5 +9,10 @@ namespace Utils.Standard.Container
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         T Resolve<T>();
+
+        /// <summary>
+        /// The same as Resolve.
+        /// </summary>
+        T GetInstance<T>();
     }
 }
