@@ -13,6 +13,9 @@ namespace Calendar
         {
             // A single shared iPermissions instance serves every IPermissions request.
             builder.RegisterInstance(new iPermissions()).As<IPermissions>().SingleInstance();
+            builder.RegisterType<iOSCalendarHelper>().As<ICalendarHelper>().SingleInstance();
+            builder.RegisterType<CalendarAppHelper>().As<ICalendarAppHelper>().SingleInstance();
+            builder.RegisterType<CalendarSettings>().As<Calendar.Standard.Contracts.ICalendarSettings>().SingleInstance();
         }
     }
 }

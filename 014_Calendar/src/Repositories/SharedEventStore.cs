@@ -13,6 +13,7 @@ namespace Calendar.Repositories
 
         public static void RecreateStore()
         {
+            Store = new EKEventStore();
         }
     }
 }
