@@ -247,6 +247,15 @@ namespace Reminders.Standard.XF.Pages
 			set => Add(value, DateTime.Today);
 		}
 
+		/// <summary>
+		/// Rebuilds the page from the model, for example after a load or a change of state.
+		/// </summary>
+		void SetupPage()
+		{
+			ToolbarItems.Clear();
+			Build();
+		}
+
 		// handles editing an existing task
 		public void Edit(string id)
 		{
