@@ -6,6 +6,7 @@ using Reminders.PCL;
 using Reminders.XF;
 using Reminders.iOS;
 using Calendar.iOS;
+using EventKit;
 using ObjCRuntime;
 using Foundation;
 using System.Runtime.CompilerServices;
@@ -44,6 +45,7 @@ namespace Reminders
       // The repository is a single instance, but it resolves its EKEventStore from the container
       // on every access.
       builder.RegisterType<ReminderRepository> ( ).As<IReminderRepository> ( ).SingleInstance ( );
+      builder.RegisterType<EKEventStore> ( ).AsSelf ( ).SingleInstance ( );
 
       // In app purchase
       builder.RegisterType<iOS.InAppPurchase.BaseReminderInAppPurchase> ( );
