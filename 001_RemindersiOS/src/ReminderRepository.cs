@@ -125,6 +125,14 @@ namespace Reminders.iOS
       done.Wait ( );
       return ( found ?? new EKReminder[0] ).Select ( ToModel ).ToList ( );
     }
+    /// <summary>
+    /// Open reminders due in the range, then those completed in it.
+    /// </summary>
+    List<ReminderEvent> FetchRange ( DateTime from, DateTime to, EKCalendar[] calendars )
+    {
+      return FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, calendars ) )
+        .Concat ( FetchNative ( _store.PredicateForCompleteReminders ( ( NSDate ) from, ( NSDate ) to, calendars ) ) ).ToList ( );
+    }
     EKCalendar[] Calendars ( IEnumerable<string> calendarIds )
     {
       return calendarIds?.Select ( id => _store.GetCalendar ( id ) ).Where ( c => c != null ).ToArray ( );
@@ -148,18 +156,17 @@ namespace Reminders.iOS
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public List<ReminderEvent> Fetch ( DateTime from, DateTime to )
     {
-      return FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, null ) );
+      return FetchRange ( from, to, null );
     }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public Task<List<Calendar.IEvent>> FetchAsync ( IEnumerable<string> calendarIds, DateTime from, DateTime to )
     {
-      return Task.Run ( ( ) => FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, Calendars ( calendarIds ) ) )
-        .Cast<Calendar.IEvent> ( ).ToList ( ) );
+      return Task.Run ( ( ) => FetchRange ( from, to, Calendars ( calendarIds ) ).Cast<Calendar.IEvent> ( ).ToList ( ) );
     }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public List<ReminderEvent> Fetch ( string calendarId, DateTime from, DateTime to )
     {
-      return FetchNative ( _store.PredicateForIncompleteReminders ( ( NSDate ) from, ( NSDate ) to, Calendars ( new[] { calendarId } ) ) );
+      return FetchRange ( from, to, Calendars ( new[] { calendarId } ) );
     }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public ReminderEvent Fetch ( string id )
