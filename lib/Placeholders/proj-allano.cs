@@ -69,8 +69,3 @@ namespace LordeZo.iOS.Dependancies
     }
 }
 
-namespace Utils
-{
-    // Placeholder of the address book service type BaseAppDelegate keeps a field of (012 registers it); proj-utils owns it.
-    public interface IAddressBook { }
-}
