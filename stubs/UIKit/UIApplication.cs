@@ -38,10 +38,11 @@ namespace UIKit
         /// No other application or web page can be opened from this host.
         public bool OpenUrl(NSUrl url) => false;
 
-        /// Finds the delegate class registered under the name (entry assembly first) and runs it.
+        /// Finds the delegate class registered under the name (the calling program's assembly first) and runs it.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Main(string[] args, string principalClassName, string delegateClassName)
         {
-            var assemblies = new[] { Assembly.GetEntryAssembly() }.Concat(AppDomain.CurrentDomain.GetAssemblies()).Where(a => a != null).Distinct();
+            var assemblies = new[] { Assembly.GetCallingAssembly() }.Concat(AppDomain.CurrentDomain.GetAssemblies()).Where(a => a != null).Distinct();
             foreach (var asm in assemblies)
             {
                 Type[] types;
