@@ -3,6 +3,7 @@ using LordeZo;
 using LordeZo.XF;
 using LordeZo.XF.Controls;
 using LordeZo.XF.Fluent;
+using LordeZo.XF.Fluent.Extensions;
 using LordeZo.XF.Controls.Helpers;
 using Calendar.Standard.XF.Setup;
 using Calendar.Standard.XF.Views;
@@ -162,7 +163,7 @@ namespace Allano.XF
                 advertControl.Padding = new Thickness(200.0);
                 advertControl.WidthRequest = 1000;
                 advertControl.HeightRequest = 80.0;
-                stack.WithOrientation(StackOrientation.Vertical)
+                stack.SetOrientation(StackOrientation.Vertical)
                     .Bind()
                     .Children.Add(
                         FluentLayout

@@ -251,10 +251,10 @@ namespace Allano.XF
                 return;
 
             BusyText = t.GetString("Allano; watched all ads message");
-            var inAppPurchases = _containerHelper.Resolve<IInAppPurchaseService>().InAppPurchases;
-            // Purchases count as unlocked when UnlockedAt is later than default(DateTime). A null
+            var inAppPurchases = _containerHelper.Resolve<IInAppPurchaseService>().Products;
+            // Purchases count as unlocked once purchased. A null
             // list makes the comparison null, which is not true, so the page is still built.
-            if (inAppPurchases?.All(i => i.UnlockedAt > default(DateTime)) != true)
+            if (inAppPurchases?.All(i => i.Purchased) != true)
             {
                 var infoPage = _containerHelper.Resolve<IInfoPage>();
                 infoPage.Title = t.GetString("Try before you buy title");
@@ -267,13 +267,13 @@ namespace Allano.XF
                 if (Device.RuntimePlatform == Device.Android)
                     infoPage.AddAttribution(t);
 
-                if (_inAppPurchaseService.InAppPurchases != null)
+                if (_inAppPurchaseService.Products != null)
                 {
-                    // Only purchases whose UnlockedAt is still default(DateTime) get a button.
+                    // Only purchases not yet purchased get a button.
                     // Each lambda captures its own loop variable, so every button buys its own
                     // item.
-                    foreach (var inAppPurchase in _inAppPurchaseService.InAppPurchases)
-                        if (inAppPurchase.UnlockedAt == new DateTime())
+                    foreach (var inAppPurchase in _inAppPurchaseService.Products)
+                        if (!inAppPurchase.Purchased)
                             infoPage.AddButton(purchaseText + " " + inAppPurchase.Description,
                                                BoundsRaw.Width * 0.0015,
                                                () => Purchase(inAppPurchase));
@@ -305,10 +305,10 @@ namespace Allano.XF
             if (Device.RuntimePlatform == Device.Android)
                 popupButtonPage.AddAttribution(t);
 
-            if (_inAppPurchaseService.InAppPurchases != null)
+            if (_inAppPurchaseService.Products != null)
             {
-                foreach (var inAppPurchase in _inAppPurchaseService.InAppPurchases)
-                    if (inAppPurchase.UnlockedAt == new DateTime())
+                foreach (var inAppPurchase in _inAppPurchaseService.Products)
+                    if (!inAppPurchase.Purchased)
                         popupButtonPage.AddButton(purchaseText + " " + inAppPurchase.Description,
                                                   BoundsRaw.Width * 0.0015,
                                                   () => Purchase(inAppPurchase));

@@ -40,6 +40,8 @@ namespace Utils
 
         string AppVersion { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
+        Boolean IsNewVersion { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
         string AppIdentifier { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         string CurrentPage { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }

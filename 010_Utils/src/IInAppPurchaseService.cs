@@ -29,6 +29,27 @@ namespace Utils
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task FetchPrices();
+
+        /// <summary>
+        /// Adds a product of the given purchase type.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void Register(System.Type purchase);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task LoadProductsAsync();
+
+        /// <summary>
+        /// Adds the products, then fetches the prices of all.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task RegisterPurchase(params IInAppPurchase[] purchases);
+
+        /// <summary>
+        /// The localized price of the product, or null when there is no such product.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        string GetPrice(string id);
     }
 
     public enum PurchaseResult            

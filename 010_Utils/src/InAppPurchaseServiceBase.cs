@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 
@@ -27,5 +29,18 @@ namespace Utils
         public abstract Task<PurchaseResult> PurchaseProduct(string id);
 
         public abstract Task FetchPrices();
+
+        public void Register(Type purchase) => Add((IInAppPurchase)Activator.CreateInstance(purchase));
+
+        public Task LoadProductsAsync() => FetchPrices();
+
+        public Task RegisterPurchase(params IInAppPurchase[] purchases)
+        {
+            foreach (var purchase in purchases)
+                Add(purchase);
+            return FetchPrices();
+        }
+
+        public string GetPrice(string id) => _purchases.FirstOrDefault(_ => _.Id == id)?.LocalizedPrice;
     }
 }

@@ -57,7 +57,15 @@ namespace Utils
 			_analyticsHelper = analyticsHelper;
 			_appSettings = appSettings;
 			AppStartTime = DateTime.Now;
+			// A version seen for the first time is remembered, so only its first run counts as new.
+			IsNewVersion = !Xamarin.Essentials.Preferences.Get("Ran " + AppVersion, false);
+			Xamarin.Essentials.Preferences.Set("Ran " + AppVersion, true);
 		}
+
+		/// <summary>
+		/// True while the app runs a version for the first time on this device.
+		/// </summary>
+		public bool IsNewVersion { get; }
 
 		public bool AppUpdateAvailable { get; }
 		public void AppUpdate()

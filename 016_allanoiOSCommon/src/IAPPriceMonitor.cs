@@ -12,15 +12,15 @@ namespace allano.iOS.Common {
 		/// elsewhere.
 		/// </summary>
 		public static void SetupPriceChecks( IInAppPurchaseService service ) {
-			foreach ( var product in service.ProductPackages ) {
+			foreach ( var product in service.Products ) {
 				// Off the main thread each product gets its own queued update, so prices may be
 				// set after this method returns.
 				if ( Device.IsInvokeRequired ) {
-					Device.BeginInvokeOnMainThread( () => { product.Price = service.GetPrice( product.Id ); } );
+					Device.BeginInvokeOnMainThread( () => { product.LocalizedPrice = service.GetPrice( product.Id ); } );
 					continue;
 				}
 
-				product.Price = service.GetPrice( product.Id );
+				product.LocalizedPrice = service.GetPrice( product.Id );
 			}
 		}
 	}
