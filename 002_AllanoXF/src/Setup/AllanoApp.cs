@@ -32,6 +32,8 @@ namespace Allano
             builder.RegisterType<ContainerHelper>().AsImplementedInterfaces().SingleInstance();
             builder.RegisterType<InAppReviewService>().AsImplementedInterfaces().SingleInstance();
             builder.RegisterType<InAppPurchaseService>().As<IInAppPurchaseService>().SingleInstance();
+            builder.RegisterType<LordeZo.XF.Controls.Helpers.MessagingHelper>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<LordeZo.Helpers.ColorModeHelper>().AsImplementedInterfaces().SingleInstance();
 
             registrations(builder);
             // The caller's overrides come last, so they win over the registrations above.
