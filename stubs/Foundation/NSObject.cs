@@ -31,10 +31,8 @@ namespace Foundation
 		public bool AllMembers;
 	}
 
-	// Not IEquatable<NSObject>: AutoMapper 8 makes every one-type-argument Enumerable method generic over
-	// such an interface's argument, which fails on .NET 7+ for constrained ones (MaxInteger<T>).
 	[Register ("NSObject", true)]
-	public class NSObject : IDisposable
+	public class NSObject : IDisposable, IEquatable<NSObject>
 	{
 		static long lastHandle;
 
