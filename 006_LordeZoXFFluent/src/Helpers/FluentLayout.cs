@@ -130,6 +130,7 @@ namespace LordeZo.XF.Fluent
             where T : View
         {
             view.ClearValue (BindableObject.BindingContextProperty);
+            BindableObject.SetInheritedBindingContext (view, view.Parent?.BindingContext);
             return view;
         }
 
