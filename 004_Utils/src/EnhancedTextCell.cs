@@ -23,6 +23,12 @@ namespace Utils {
 		public static readonly BindableProperty ValueCaptionProperty = BindableProperty.Create("ValueCaption", typeof(string), typeof(EnhancedTextCell), "Default Value");
 		Action _invalidated;
 
+		public static readonly BindableProperty ImageSourceProperty = BindableProperty.Create("ImageSource", typeof(ImageSource), typeof(EnhancedTextCell), null);
+
+		public static readonly BindableProperty ActionIconUriProperty = BindableProperty.Create("ActionIconUri", typeof(Uri), typeof(EnhancedTextCell), null);
+
+		public static readonly BindableProperty IsReloadingProperty = BindableProperty.Create("IsReloading", typeof(bool), typeof(EnhancedTextCell), false);
+
 		#region Properties
 		public Action Invalidated {
 			set {
@@ -51,6 +57,20 @@ namespace Utils {
 			set {
 			}
 		}
+
+		public Uri ActionIconUri {
+			get => (Uri)GetValue(ActionIconUriProperty);
+			set => SetValue(ActionIconUriProperty, value);
+		}
+
+		public bool IsReloading {
+			get => (bool)GetValue(IsReloadingProperty);
+			set => SetValue(IsReloadingProperty, value);
+		}
+
+		public System.Windows.Input.ICommand ActionCommand { get; set; }
+
+		public int ActionBadge { get; set; }
 		#endregion
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,6 +2,8 @@ using LordeZo.Interfaces;
 using System.IO;
 using UIKit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LordeZo.Helpers.FileHelper))]
+
 namespace LordeZo.Helpers
 {
     public class FileHelper : IFileHelper

@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.Logger))]
 namespace Utils
 {
     using System;

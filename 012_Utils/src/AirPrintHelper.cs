@@ -5,6 +5,8 @@ using CoreGraphics;
 using LordeZo;
 using Utils.XF;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.AirPrintHelper))]
+
 namespace Utils
 {
 	public class AirPrintHelper : IAirPrintHelper, Utils.XF.Contracts.IPrintHelper

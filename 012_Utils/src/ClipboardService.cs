@@ -1,6 +1,8 @@
 using System;
 using UIKit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.ClipboardService))]
+
 namespace Utils
 {
 	public class ClipboardService : IClipboardService

@@ -15,9 +15,9 @@ namespace Utils
 
             // Only the library's own TableView subtype takes the configured background; plain
             // TableViews are left alone.
-            if (e.NewElement is Utils.XF.TableView)
+            if (e.NewElement is Utils.EnhancedTableView)
             {
-                (e.NewElement as Utils.XF.TableView).BackgroundColor = Configuration.Shared.TableBackgroundColour.ToXFColor();
+                (e.NewElement as Utils.EnhancedTableView).BackgroundColor = Configuration.Shared.TableBackgroundColour.ToXFColor();
             }
 
             #pragma warning restore CA1416

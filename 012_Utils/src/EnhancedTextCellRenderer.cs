@@ -67,7 +67,7 @@ namespace Utils
                             button.Button = nativeButton;
 
                             button.Text = null;
-                            button.TitleLabel.TextColor = (Configuration.Shared.TintColour as RGBA?).ToUIColor();
+                            button.TitleLabel.TextColor = Configuration.Shared.TintColour.ToUIColor();
                         });
                     });
                 }

@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using UIKit;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.HTTPHelper))]
+
 namespace Utils
 {
     public class HTTPHelper : IHTTPHelper

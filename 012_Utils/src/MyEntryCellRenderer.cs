@@ -17,7 +17,7 @@ namespace Utils
         {
             UIToolbar doneToolbar = new UIToolbar();
 
-            UIBarButtonItem done = new UIBarButtonItem(Utils.XF.Localized.Done, UIBarButtonItemStyle.Plain,
+            UIBarButtonItem done = new UIBarButtonItem(allano.Translations.Resx.AppResources.Done, UIBarButtonItemStyle.Plain,
                 (b, e) =>
                 {
                     textField.ResignFirstResponder();

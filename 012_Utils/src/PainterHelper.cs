@@ -3,6 +3,8 @@ using CoreGraphics;
 using Foundation;
 using UIKit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.PainterHelper))]
+
 namespace Utils
 {
     public class PainterHelper : IPainterHelper

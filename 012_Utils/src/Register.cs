@@ -16,7 +16,8 @@ using Utils.XF.TextToSpeech;
 using Utils.XF;
 using LordeZo.XF;
 using ImageIO;
-using Utilities = LordeZo.Utilities;
+using LordeZo.Interfaces;
+using Contacts;
 using Plugin.InAppBilling;
 
 namespace Utils

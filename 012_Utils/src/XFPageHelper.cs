@@ -5,6 +5,8 @@ using Utils.XF;
 using UIKit;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.XFPageHelper))]
+
 namespace Utils
 {
     public class XFPageHelper : IPageHelper

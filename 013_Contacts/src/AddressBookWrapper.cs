@@ -7,6 +7,8 @@ using Foundation;
 using Utils.Audit;
 using Utils.Logging;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Contacts.AddressBookWrapper))]
+
 namespace Contacts
 {
    /// <summary>
@@ -32,6 +34,10 @@ namespace Contacts
          set => this._addressBookChanged = value;
       }
 
+      public AddressBookWrapper() : this(new LogWrapper(new Utils.StackTrace.StackTraceDetail()))
+      {
+      }
+
       [MethodImpl(MethodImplOptions.NoInlining)]
       public AddressBookWrapper(ILogWrapper log)
       {
@@ -42,7 +48,7 @@ namespace Contacts
          // will never fire for this instance.
          if (error != null || addressBook == null)
          {
-            this._log.Warning("Unable to load list of contacts: " + error?.ToString());
+            this._log.W("Unable to load list of contacts: " + error?.ToString());
             return;
          }
          addressBook.ExternalChange += this.OnExternalChange;

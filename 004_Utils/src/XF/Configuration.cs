@@ -24,5 +24,11 @@ namespace Utils.XF
 		public RGBA UserDarkColourPressed { get; set; }
 
 		public RGBA UserDarkTextColor { get; set; }
+
+		public bool EnhancedCellFormatting { get; set; }
+
+		public bool EnhancedTableViewRenderer { get; set; }
+
+		public string[] ByoSubscriptionIdentifiers { get; set; }
 	}
 }

@@ -1,6 +1,8 @@
 using LordeZo.XF;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Utils.XF.Helpers.DeviceHelper))]
+
 namespace Utils.XF.Helpers
 {
 	/// <summary>

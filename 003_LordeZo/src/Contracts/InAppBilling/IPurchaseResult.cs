@@ -1,0 +1,9 @@
+namespace LordeZo.Contracts.InAppBilling
+{
+	/// <summary>
+	/// Answers what the user has bought.
+	/// </summary>
+	public interface IPurchaseResult
+	{
+	}
+}

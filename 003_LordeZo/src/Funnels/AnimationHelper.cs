@@ -1,0 +1,9 @@
+namespace LordeZo
+{
+	/// <summary>
+	/// Animation helper handed to AnimateFunnel.
+	/// </summary>
+	public class AnimationHelper
+	{
+	}
+}

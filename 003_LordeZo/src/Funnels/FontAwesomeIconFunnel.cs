@@ -1,0 +1,9 @@
+namespace LordeZo
+{
+	/// <summary>
+	/// Funnel for Font Awesome icons, registered at start-up.
+	/// </summary>
+	public class FontAwesomeIconFunnel
+	{
+	}
+}

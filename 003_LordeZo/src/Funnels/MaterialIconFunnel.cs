@@ -1,0 +1,9 @@
+namespace LordeZo
+{
+	/// <summary>
+	/// Funnel for Material Design icons, registered at start-up.
+	/// </summary>
+	public class MaterialIconFunnel
+	{
+	}
+}

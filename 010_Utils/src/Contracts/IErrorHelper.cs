@@ -1,0 +1,9 @@
+namespace Utils
+{
+    /// <summary>
+    /// Helper that handles errors; Register binds Ask1MatchDotComHelper to it.
+    /// </summary>
+    public interface IErrorHelper
+    {
+    }
+}

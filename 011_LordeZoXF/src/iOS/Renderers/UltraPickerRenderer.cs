@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+
+namespace LordeZo.XF.iOS.Renderers
+{
+	/// <summary>
+	/// Renderer of the Ultra picker.
+	/// </summary>
+	public class UltraPickerRenderer : PickerRenderer
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UIKit;
+
+namespace Utils
+{
+	/// <summary>
+	/// Native cell of an EnhancedTextCell.
+	/// </summary>
+	public class EnhancedTextiOSCell : UITableViewCell
+	{
+	}
+}
