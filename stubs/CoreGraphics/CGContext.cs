@@ -1,5 +1,5 @@
-// Stands in for Xamarin.iOS' CoreGraphics drawing types (CGContext, CGPath, CGColor and
-// CGPathDrawingMode) on a plain .NET host. Nothing is painted: drawing calls do nothing; a path
+// Stands in for Xamarin.iOS' CoreGraphics drawing types (CGContext, CGPath, CGColor,
+// CGPathDrawingMode and CGBlendMode) on a plain .NET host. Nothing is painted: drawing calls do nothing; a path
 // keeps its points and a colour its components.
 using System;
 using System.Collections.Generic;
@@ -62,6 +62,12 @@ namespace CoreGraphics
 		public void Dispose () { }
 	}
 
+	public enum CGBlendMode
+	{
+		Normal,
+		SourceIn
+	}
+
 	public class CGContext : IDisposable
 	{
 		static long lastHandle;
@@ -74,6 +80,8 @@ namespace CoreGraphics
 		public IntPtr Handle { get; }
 
 		public void SaveState () { }
+
+		public void SetBlendMode (CGBlendMode mode) { }
 
 		public void SetFillColor (CGColor color) { }
 

@@ -64,6 +64,14 @@ namespace Plugin.InAppBilling
 		public string PurchaseToken { get; set; }
 	}
 
+	public class InAppBillingProduct
+	{
+		public string ProductId { get; set; }
+		public string LocalizedPrice { get; set; }
+		public string CurrencyCode { get; set; }
+		public long MicrosPrice { get; set; }
+	}
+
 	public interface IInAppBilling
 	{
 		Task<bool> ConnectAsync ();
@@ -71,6 +79,7 @@ namespace Plugin.InAppBilling
 		Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync (ItemType itemType);
 		Task<InAppBillingPurchase> PurchaseAsync (string productId, ItemType itemType);
 		Task<bool> ConsumePurchaseAsync (string productId, string transactionIdentifier);
+		Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync (ItemType itemType, params string [] productIds);
 	}
 
 	public class InAppBillingImplementation : IInAppBilling
@@ -115,6 +124,10 @@ namespace Plugin.InAppBilling
 			lock (owned)
 				return Task.FromResult (owned.Remove (productId));
 		}
+
+		// No store is reachable here, so no product is on offer.
+		public Task<IEnumerable<InAppBillingProduct>> GetProductInfoAsync (ItemType itemType, params string [] productIds)
+			=> Task.FromResult (Enumerable.Empty<InAppBillingProduct> ());
 	}
 
 	public static class CrossInAppBilling
