@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LordeZo;
 using CoreGraphics;
 using UIKit;
@@ -37,9 +38,43 @@ namespace Calendar
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected virtual void DateSet() { }
 		protected DateTime _date;
+		protected AnimatableCollectionView _view;
+		protected UIScrollView _scroll;
+		/// <summary>
+		/// The pages keyed by their offset from the shown one.
+		/// </summary>
+		protected Dictionary<int, UIView> _pages;
+		protected bool _todayVisible;
+		/// <summary>
+		/// Told whenever the pages scroll.
+		/// </summary>
+		public EventHandler Scroll { get; set; }
+		protected DateTime Today => DateTime.Today;
+		/// <summary>
+		/// Creates one page of the carousel.
+		/// </summary>
+		protected abstract UIView CreatePage();
 		protected CalendarCarousel(DateTime date)
 		{
 			_date = date;
+			_view = new AnimatableCollectionView(CreatePage);
+			_scroll = _view.ScrollView;
+			_pages = _view.Pages;
+			_view.PageChanged += PageChanged;
+			_view.ReloadPage += ReloadPage;
+			_view.Scrolling += (s, e) =>
+			{
+				ViewScrolling(s, e);
+				Scroll?.Invoke(s, e);
+			};
+			AddSubview(_view);
+		}
+		/// <summary>
+		/// Today is shown as visible while the shown page holds it.
+		/// </summary>
+		protected void UpdateTodayVisibility(DateTime today)
+		{
+			_todayVisible = ContainsToday && today == DateTime.Today;
 		}
 		/// <summary>
 		/// The date shown; setting it moves the carousel there.
@@ -58,6 +93,8 @@ namespace Calendar
 		/// </summary>
 		public virtual void LayoutSubviews(bool force)
 		{
+			_view.Frame = Bounds;
+			_view.LayoutSubviews();
 			SetNeedsDisplay();
 		}
 	}

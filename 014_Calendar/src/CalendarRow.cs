@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using CoreGraphics;
 using Calendar.Standard;
 using Calendar.Model;
+using Calendar.Standard.Domain;
 using Contacts.Standard.Contracts;
 using EventKit;
 using allano.Translations;
@@ -38,7 +39,7 @@ namespace Calendar
         private ICalendarRowHelper helper = Xamarin.Forms.DependencyService.Get<ICalendarRowHelper>();
 
         private nfloat oldWidth = 0;
-        private IiOSApplicationHelper _appHelper = new iOSApplicationHelper();
+        private IiOSApplicationHelper _appHelper = Xamarin.Forms.DependencyService.Get<IiOSApplicationHelper>();
         private IEvent _highlightEvent;
         private IiOSCalendarRowHelper _nativeHelper = new iOSCalendarRowHelper();
 
@@ -356,6 +357,7 @@ namespace Calendar
             // Leaves a 4 pt margin when clipping.
             var width = ClipsToBounds ? Frame.Width - 4 : rect.Width;
 
+            _eventRects.Clear();
             foreach (var slot in _daySlots)
             {
                 foreach (var v in slot.Value)
@@ -397,6 +399,7 @@ namespace Calendar
                         rectEv);
 
                     attributeNSString.DrawString(rectEv);
+                    _eventRects[v.Value.Event] = rectEv;
                 }
             }
         }
@@ -405,7 +408,7 @@ namespace Calendar
         /// Traces a rounded outline with arcs at the corners and at the midpoints, then fills it. A
         /// square-ended left edge is moved to x = 0.
         /// </summary>
-        private void DrawRoundRect(CGContext context, BaseEvent ev, float lineWidth, bool leftEndSquare,
+        private void DrawRoundRect(CGContext context, IEvent ev, float lineWidth, bool leftEndSquare,
             bool rightEndSquare, float radius, UIColor color, CGRect rect)
         {
             var borderAlpha = color.ColorWithAlpha(1);

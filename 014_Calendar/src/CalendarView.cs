@@ -49,5 +49,7 @@ namespace Calendar
     public interface IiOSCalendarRowHelper
     {
         NSMutableAttributedString GetDisplayString(CalendarRowModel model, IEvent ev);
+
+        bool IsZombie(System.IntPtr handle);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LordeZo;
 using Calendar.Native;
 using Calendar.Standard.Domain;
@@ -17,6 +18,64 @@ namespace Calendar
 	{
 		private Action eventsUpdated;
 
+		/// <summary>
+		/// The events of one day: all-day and inactive ones in the list, timed ones by half day.
+		/// </summary>
+		public class DayEvents : List<IEvent>
+		{
+			public List<IEvent> Am { get; } = new List<IEvent>();
+
+			public List<IEvent> Pm { get; } = new List<IEvent>();
+		}
+
+		internal Dictionary<DateTime, DayEvents> days = new Dictionary<DateTime, DayEvents>();
+		// Each date of the row with the colour it was given (null when none).
+		internal Dictionary<DateTime, RGBA> dates = new Dictionary<DateTime, RGBA>();
+		internal Dictionary<DateTime, RGBA> colors = new Dictionary<DateTime, RGBA>();
+		internal Dictionary<DateTime, string> dateImages = new Dictionary<DateTime, string>();
+		internal bool monthBarColorSet;
+		internal DateTime today;
+		internal string bg = string.Empty;
+		internal UIImage forkInHandDayColorImage = UIImage.FromBundle("ForkInHandDayColor");
+		internal UIImage forkInHandArrowImage = UIImage.FromBundle("ForkInHandArrow");
+		protected UIView NumbersLayer = new UIView { Hidden = true };
+		protected UIView background = new UIView { Hidden = true };
+
+		/// <summary>
+		/// Widths of the year's columns, keyed by month 1 to 12.
+		/// </summary>
+		public Dictionary<int, float> ColWidths { get; set; }
+
+		/// <summary>
+		/// The dates of the row, From to To.
+		/// </summary>
+		public DateTime[] DateSet { get; private set; } = new DateTime[0];
+
+		/// <summary>
+		/// Width left over right of the last column.
+		/// </summary>
+		public float FillerWidth { get; set; }
+
+		public int ColumnCount { get; set; }
+
+		public bool ShowDayNames { get; set; }
+
+		public RowType RowType { get; set; }
+
+		public string EventRequestIdentifier { get; set; }
+
+		public UIColor BackColor { get => BackgroundColor; set => BackgroundColor = value; }
+
+		public float DayNamesHeight => ShowDayNames ? (float) Settings.YearViewDayFont.LineHeight : 0;
+
+		public float RowHeight => (float) Frame.Height;
+
+		public EventCalendarRow()
+		{
+			AddSubview(background);
+			AddSubview(NumbersLayer);
+		}
+
 		public DateTime From { get; private set; }
 
 		public DateTime To { get; private set; }
@@ -28,6 +87,61 @@ namespace Calendar
 			From = from;
 			To = to;
 			ConvertToDate(from);
+		}
+
+		/// <summary>
+		/// Fills the row's dates from the given day to To, each with an empty day of events.
+		/// </summary>
+		private void ConvertToDate(DateTime from)
+		{
+			DateSet = Enumerable.Range(0, (To.Date - from.Date).Days + 1).Select(i => from.Date.AddDays(i)).ToArray();
+			days = DateSet.ToDictionary(d => d, d => new DayEvents());
+			dates = DateSet.ToDictionary(d => d, d => colors.TryGetValue(d, out var c) ? c : null);
+		}
+
+		/// <summary>
+		/// Turns the column widths into left edges as parts of the frame width; what is left past
+		/// the last column is the filler. Redraw lays the row out again at once.
+		/// </summary>
+		public void SetColumnWidths(bool redraw)
+		{
+			var widths = new Dictionary<int, float>();
+			float left = 0;
+			foreach (var pair in ColWidths)
+			{
+				widths[pair.Key] = left / (float) Frame.Width;
+				left += pair.Value;
+			}
+			FillerWidth = (float) Frame.Width - left;
+			SetColumns(widths);
+			if (redraw)
+				ActualLayoutSubviews();
+		}
+
+		/// <summary>
+		/// The colour as #RRGGBB text.
+		/// </summary>
+		internal string GetTypeColor(KeyValuePair<DateTime, RGBA> pair)
+		{
+			return $"#{pair.Value.R:X2}{pair.Value.G:X2}{pair.Value.B:X2}";
+		}
+
+		/// <summary>
+		/// The row is framed by its year body, so layout only fits the layers to it.
+		/// </summary>
+		public override void LayoutSubviews()
+		{
+			ActualLayoutSubviews();
+		}
+
+		/// <summary>
+		/// Lays the background and numbers layers over the whole row and sorts the events again.
+		/// </summary>
+		private void ActualLayoutSubviews()
+		{
+			background.Frame   = Bounds;
+			NumbersLayer.Frame = Bounds;
+			SetupEvents();
 		}
 
 		public void Unsubscribe()
@@ -78,6 +192,26 @@ namespace Calendar
 			ActualLayoutSubviews();
 			background.SetNeedsDisplay();
 			NumbersLayer.SetNeedsDisplay();
+		}
+	}
+
+	/// <summary>
+	/// Kind of a calendar row.
+	/// </summary>
+	public enum RowType
+	{
+		DayOfMonth
+	}
+
+	public static class EventCalendarRowExtensions
+	{
+		/// <summary>
+		/// Gives the row the source row's events and the model, e.g. for a print copy.
+		/// </summary>
+		public static void EventCalendarRow(this EventCalendarRow row, EventCalendarRow source, CalendarRowModel model)
+		{
+			row.Model = model;
+			row.SetEvents(row.From, row.To, source.days.Values.SelectMany(d => d.Concat(d.Am).Concat(d.Pm)).ToList(), true);
 		}
 	}
 }

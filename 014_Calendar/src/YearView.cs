@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calendar.Repositories;
+using Calendar.Standard.Domain;
 using CoreGraphics;
 using Foundation;
 using UIKit;
@@ -16,13 +17,19 @@ namespace Calendar
     public class YearView : CalendarCarousel
     {
         private YearHeader _yearHeader;
+        private Action<DateTime> _yearSelected;
 
-        public override bool ContainsToday { get; }
+        public override bool ContainsToday => _date.Year == DateTime.Today.Year;
 
         public YearView(DateTime date) : base(date)
         {
             _yearHeader = new YearHeader();
             AddSubview(_yearHeader);
+        }
+
+        protected override UIView CreatePage()
+        {
+            return new YearBody();
         }
 
         public override void GotoCurrent()

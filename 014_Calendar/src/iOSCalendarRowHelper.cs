@@ -20,5 +20,13 @@ namespace Calendar
 		{
 			return new NSMutableAttributedString(ev.Title ?? "");
 		}
+
+		/// <summary>
+		/// A released native object has no handle left.
+		/// </summary>
+		public bool IsZombie(System.IntPtr handle)
+		{
+			return handle == System.IntPtr.Zero;
+		}
 	}
 }

@@ -5,6 +5,7 @@ namespace Calendar.Standard.Domain
 	/// </summary>
 	public static class Constants
 	{
+		public static bool IS_IOS14 => UIKit.UIDevice.CurrentDevice.CheckSystemVersion(14, 0);
 	}
 
 	/// <summary>
