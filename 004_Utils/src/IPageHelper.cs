@@ -19,4 +19,12 @@ namespace Utils
 
         Task PushModalAndWaitAsync(Page page, bool animated = true);
     }
+
+    /// <summary>
+    /// Gives the page helper to code that looks it up when it needs it.
+    /// </summary>
+    public interface IPageHelperFactory
+    {
+        IPageHelper Resolve();
+    }
 }

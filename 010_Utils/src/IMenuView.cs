@@ -9,5 +9,10 @@ namespace Utils
     {
             [MethodImpl(MethodImplOptions.NoInlining)]
             void AddItem(PopupMenuItem item);
+
+            /// <summary>
+            /// The entries added so far, as label, sub caption and action.
+            /// </summary>
+            MenuTrios Trios { get; }
         }
     }

@@ -25,6 +25,7 @@ namespace Utils
 		#region Public
 		public CGRect SelectedRect { set { _selectedRect = value; } }
 		public UIViewController Controller { set { _controller = value; } }
+		public MenuTrios Trios => new MenuTrios(this, menuItems ?? (menuItems = new List<PopupMenuItem>()));
 		#endregion
 
 		#region Constructors

@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -45,6 +46,32 @@ namespace LordeZo.ViewModels
 					_values[key] = value;
 				DoPropertyChanged(key);
 			}
+		}
+
+		/// <summary>
+		/// Sets the field and raises PropertyChanged when the value differs; true when it changed.
+		/// </summary>
+		public bool SetField<T>(ref T field, T value, [CallerMemberName]string caller = "")
+		{
+			if (EqualityComparer<T>.Default.Equals(field, value))
+				return false;
+			field = value;
+			DoPropertyChanged(caller);
+			return true;
+		}
+
+		/// <summary>
+		/// A value kept in the model under the property's name; the type's default until set.
+		/// </summary>
+		public T GetProperty<T>([CallerMemberName]string caller = "")
+		{
+			return _values.TryGetValue(caller, out var value) ? (T)value : default(T);
+		}
+
+		public void SetProperty<T>(T value, [CallerMemberName]string caller = "")
+		{
+			_values[caller] = value;
+			DoPropertyChanged(caller);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,6 +33,14 @@ namespace Utils.Standard
         }
 
         /// <summary>
+        /// Lets the items go when the owner is done with the list; no change events are raised.
+        /// </summary>
+        public void Dispose()
+        {
+            Items.Clear();
+        }
+
+        /// <summary>
         /// Adds the elements of the specified collection to the end of the ObservableCollection(Of T).
         /// </summary>
         public void AddRange(IEnumerable<T> collection, NotifyCollectionChangedAction notificationMode = NotifyCollectionChangedAction.Add)

@@ -25,7 +25,7 @@ namespace Calendar.Standard.ViewModels
 	/// <summary>
 	/// What a list row shows of an event.
 	/// </summary>
-	public class BaseEventModel
+	public class BaseEventModel : LordeZo.ViewModels.BaseViewModel
 	{
 		public string Title { get; set; }
 

@@ -37,6 +37,11 @@ namespace Utils
     public static class AppLib
     {
         public static IContainer Container => DI.Container;
+
+        /// <summary>
+        /// The app's texts looked up by name.
+        /// </summary>
+        public static Allano.Standard.TranslationSystem.Translation Translation { get; } = new Allano.Standard.TranslationSystem.Translation();
     }
 
     /// <summary>

@@ -52,8 +52,8 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 
 		public TasksByListPageModel(Calendar.Standard.Repositories.ITaskEventRepository taskEventRepository, Calendar.ICalendarHelper calendarHelper, IMapper mapper)
 		{
-			_logger = new GenericLog<TasksByListPageModel>();
-			_logger.LogDebug(new LoggerMethodDebug { MethodName = "init" });
+			_logger = new Logger();
+			_logger.D("init");
 
 			_taskEventRepository = taskEventRepository;
 			_calendarHelper = calendarHelper;

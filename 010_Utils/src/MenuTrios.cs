@@ -1,0 +1,45 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Utils
+{
+    /// <summary>
+    /// A menu entry seen as three values: label, sub caption and tap action.
+    /// </summary>
+    public class MenuTrio
+    {
+        readonly PopupMenuItem _item;
+
+        public MenuTrio(PopupMenuItem item) => _item = item;
+
+        public string Value1 { get => _item.Name; set => _item.Name = value; }
+        public string Value2 { get => _item.SubCaption; set => _item.SubCaption = value; }
+        public Action Value3 { get => _item.TapAction; set => _item.TapAction = value; }
+    }
+
+    /// <summary>
+    /// The entries of a menu as trios; adding a trio adds an entry to the menu.
+    /// </summary>
+    public class MenuTrios : IEnumerable<MenuTrio>
+    {
+        readonly IMenuView _menu;
+        readonly IList<PopupMenuItem> _items;
+
+        public MenuTrios(IMenuView menu, IList<PopupMenuItem> items)
+        {
+            _menu = menu;
+            _items = items;
+        }
+
+        public void Add(string value1, string value2, Action value3)
+        {
+            _menu.AddItem(new PopupMenuItem { Name = value1, SubCaption = value2, TapAction = value3, DismissMenu = true });
+        }
+
+        public IEnumerator<MenuTrio> GetEnumerator() => _items.Select(i => new MenuTrio(i)).ToList().GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
