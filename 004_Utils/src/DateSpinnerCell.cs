@@ -46,7 +46,59 @@ namespace Utils {
 			set {
 			}
 		}
+
+		/// <summary>
+		/// Time of day is picked too when set; otherwise the date only.
+		/// </summary>
+		public bool HasTime {
+			set => _dateSpinnerView.Mode = value ? DateSpinnerMode.DateTime : DateSpinnerMode.Date;
+		}
+
+		public int MinuteIncrement {
+			set => _dateSpinnerView.MinuteInterval = value;
+		}
+
+		/// <summary>
+		/// Given either, the cell shows a switch: turning it on writes true to ExplicitTrueSetting,
+		/// turning it off writes false to ExplicitFalseSetting. It starts as ExplicitTrueSetting reads.
+		/// </summary>
+		public Setting<bool> ExplicitTrueSetting {
+			set {
+				_explicitTrue = value;
+				_switch.IsToggled = value.Value;
+				_switch.IsVisible = true;
+			}
+		}
+
+		public Setting<bool> ExplicitFalseSetting {
+			set {
+				_explicitFalse = value;
+				_switch.IsVisible = true;
+			}
+		}
 		#endregion
+
+		Setting<bool> _explicitTrue;
+		Setting<bool> _explicitFalse;
+		readonly Switch _switch = new Switch { IsVisible = false };
+
+		/// <summary>
+		/// A titled cell whose spinner starts at the setting's date (now when it holds none) and
+		/// writes each change back to it.
+		/// </summary>
+		public DateSpinnerCell(string title, Setting<DateTime?> setting) {
+			_dateSpinnerView = new DateSpinnerView { SelectedDate = setting.Value ?? DateTime.Now, Mode = DateSpinnerMode.Date };
+			_dateSpinnerView.PropertyChanged += (s, e) => {
+				if (e.PropertyName == DateSpinnerView.SelectedDateProperty.PropertyName)
+					setting.Value = (DateTime)_dateSpinnerView.GetValue(DateSpinnerView.SelectedDateProperty);
+			};
+			_switch.Toggled += (s, e) => {
+				var target = e.Value ? _explicitTrue : _explicitFalse;
+				if (target != null)
+					target.Value = e.Value;
+			};
+			View = new StackLayout { Padding = new Thickness(15, 5), Children = { new StackLayout { Orientation = StackOrientation.Horizontal, Children = { new Label { Text = title, HorizontalOptions = LayoutOptions.StartAndExpand }, _switch } }, _dateSpinnerView } };
+		}
 
 		/// <summary>
 		/// Mode defaults to both date and time.

@@ -25,6 +25,13 @@ namespace Utils
 			_onPopped?.Invoke();
 		}
 
+		/// <summary>
+		/// An empty section, and a settings-style table with rows of their own heights.
+		/// </summary>
+		protected TableSection MakeSection() => new TableSection();
+
+		protected TableView MakeTable() => new TableView { Intent = TableIntent.Settings, HasUnevenRows = true };
+
 		protected override void OnAppearing()
 		{
 			base.OnAppearing();

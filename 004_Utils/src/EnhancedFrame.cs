@@ -60,9 +60,22 @@ namespace Utils
 		readonly Dictionary<FormattedString, Action> _longTapOptions;
 		public Dictionary<FormattedString, Action> LongTapOptions => _longTapOptions;
 
+		/// <summary>
+		/// Raised on a tap of the frame, and on a long press where the platform reports one.
+		/// </summary>
+		public event EventHandler TappedAsync;
+		public event EventHandler LongTapped;
+
 		public EnhancedFrame()
 			: base()
 		{
+			GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => TappedAsync?.Invoke(this, EventArgs.Empty)) });
+		}
+
+		public EnhancedFrame(View content)
+			: this()
+		{
+			Content = content;
 		}
 	}
 }

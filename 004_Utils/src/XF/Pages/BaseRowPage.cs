@@ -16,6 +16,11 @@ namespace Utils.XF.Pages
 		}
 
 		/// <summary>
+		/// A settings-style table with rows of their own heights.
+		/// </summary>
+		protected TableView MakeTable() => new TableView { Intent = TableIntent.Settings, HasUnevenRows = true };
+
+		/// <summary>
 		/// Shows a modal list of the values of T, minus excludeList, and writes the pick back into
 		/// ViewModel[binding]. With a blank binding the page opens with nothing preselected and no
 		/// selection callback.

@@ -32,7 +32,7 @@ namespace Reminders.Standard.XF.Pages
 					// Time is shown too, in 15 minute steps.
 					HasTime = true,
 					MinuteIncrement = 15
-				};
+				}.View;
 		}
 
 		public void SetDate(DateTime date)

@@ -1,0 +1,46 @@
+using System;
+using Xamarin.Forms;
+
+namespace LordeZo.XF
+{
+	/// <summary>
+	/// Picks a due date, and a time of day unless AllDay is set. A picked date is reported through
+	/// DateSelected; a picked time through DateSelectedEnhanced, with the date and time joined.
+	/// </summary>
+	public class WellerelDatePicker : ContentView
+	{
+		public static readonly BindableProperty DueDateProperty = BindableProperty.Create(nameof(DueDate), typeof(DateTime), typeof(WellerelDatePicker), DateTime.Today,
+			propertyChanged: (b, o, n) => ((WellerelDatePicker)b).Show((DateTime)n));
+		public static readonly BindableProperty AllDayProperty = BindableProperty.Create(nameof(AllDay), typeof(bool), typeof(WellerelDatePicker), false,
+			propertyChanged: (b, o, n) => ((WellerelDatePicker)b)._time.IsVisible = !(bool)n);
+
+		readonly DatePicker _date = new DatePicker();
+		readonly TimePicker _time = new TimePicker();
+
+		public DateTime DueDate { get => (DateTime)GetValue(DueDateProperty); set => SetValue(DueDateProperty, value); }
+
+		public bool AllDay { get => (bool)GetValue(AllDayProperty); set => SetValue(AllDayProperty, value); }
+
+		public Action<DateTime> DateSelectedEnhanced { get; set; }
+
+		public Action<DateChangedEventArgs> DateSelected { get; set; }
+
+		public WellerelDatePicker()
+		{
+			Show(DueDate);
+			_date.DateSelected += (s, e) => DateSelected?.Invoke(e);
+			_time.PropertyChanged += (s, e) =>
+			{
+				if (e.PropertyName == TimePicker.TimeProperty.PropertyName)
+					DateSelectedEnhanced?.Invoke(_date.Date + _time.Time);
+			};
+			Content = new StackLayout { Children = { _date, _time } };
+		}
+
+		void Show(DateTime date)
+		{
+			_date.Date = date.Date;
+			_time.Time = date.TimeOfDay;
+		}
+	}
+}
