@@ -18,6 +18,11 @@ namespace Utils
         Task PopAsync();
 
         Task PushModalAndWaitAsync(Page page, bool animated = true);
+
+        /// <summary>
+        /// The model of the app's main page, when it has one.
+        /// </summary>
+        IMainPageModel MainPageModel => Application.Current?.MainPage?.BindingContext as IMainPageModel;
     }
 
     /// <summary>

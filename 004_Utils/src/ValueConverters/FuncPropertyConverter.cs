@@ -18,6 +18,8 @@ namespace Utils.ValueConverters
 
 		public FuncPropertyConverter() { }
 
+		public FuncPropertyConverter(Func<P, T> func) => _func = func;
+
 		#endregion // Constructors
 
 		public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => _func((P)value);

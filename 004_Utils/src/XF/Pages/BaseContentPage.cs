@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
@@ -21,6 +22,36 @@ namespace Utils.XF.Pages
 		{
 			// Platform-specific setting; only iOS is affected.
 			On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(useSafeArea);
+		}
+
+		public static readonly BindableProperty StyleIdProperty = StyleIds.StyleIdProperty;
+
+		protected ILog _log { get; set; }
+
+		/// <summary>
+		/// The layout the page's views stack up in; made and set as the content on first use.
+		/// </summary>
+		public StackLayout FindContentView() => Content as StackLayout ?? (StackLayout)(Content = new StackLayout());
+
+		public IList<View> Children => FindContentView().Children;
+
+		/// <summary>
+		/// Bar colours the page wants from the navigation page holding it.
+		/// </summary>
+		public Color NavigationBarBackgroundColor { get; set; } = Color.Default;
+
+		public Color NavigationBarTextColor { get; set; } = Color.Default;
+
+		protected override void OnParentSet()
+		{
+			base.OnParentSet();
+			if (Parent is Xamarin.Forms.NavigationPage navigationPage)
+			{
+				if (NavigationBarBackgroundColor != Color.Default)
+					navigationPage.BarBackgroundColor = NavigationBarBackgroundColor;
+				if (NavigationBarTextColor != Color.Default)
+					navigationPage.BarTextColor = NavigationBarTextColor;
+			}
 		}
 	}
 }

@@ -165,7 +165,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 				if (args.NewItems.Count != (int)ReminderDetailPages.Count)
 					return;
 				var tabViewItem = (TabbedPage)Parent;
-				var taskTab = tabViewItem.GetPageByIndex((int)ReminderDetailPages.Tasks);
+				var taskTab = new TabbedPageTab(tabViewItem, tabViewItem.GetPageByIndex((int)ReminderDetailPages.Tasks));
 				// The click reloads the list and marks a pending refresh; the view then updates on
 				// Unfocused, after the tab animation has finished.
 				taskTab.Clicked += (s, e) => {
@@ -213,7 +213,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			var checkBoxImage = new Xamarin.Forms.Image();
 			// This image name mapping must stay the same as the one in CheckedTapped.
 			checkBoxImage.SetBinding(Xamarin.Forms.Image.SourceProperty, nameof(TaskModel.Completed),
-				converter: new FuncConverter<bool, string>((b) => b ? "checkbox_list.png" : "checkbox_list_inactive.png"));
+				converter: new Utils.ValueConverters.FuncPropertyConverter<bool, string>((b) => b ? "checkbox_list.png" : "checkbox_list_inactive.png"));
 			checkBoxImage.SetDynamicResource(StyleIdProperty, AppStyleSheet.CheckboxStyleId);
 
 			var stack = new StackLayout {
