@@ -18,6 +18,11 @@ namespace Utils.XF.Pages
 		/// <summary>
 		/// A settings-style table with rows of their own heights.
 		/// </summary>
+		/// <summary>
+		/// The section holding the page's link rows.
+		/// </summary>
+		public TableSection LinkSection { get; set; }
+
 		protected TableView MakeTable() => new TableView { Intent = TableIntent.Settings, HasUnevenRows = true };
 
 		/// <summary>

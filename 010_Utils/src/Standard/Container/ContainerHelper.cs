@@ -1,3 +1,4 @@
+using System;
 using Autofac;
 
 namespace Utils.Standard.Container
@@ -10,5 +11,12 @@ namespace Utils.Standard.Container
         public T Resolve<T>() => DI.Resolve<T>();
 
         public T GetInstance<T>() => DI.Resolve<T>();
+
+        public T GetInstance<T>(Action<T> setup)
+        {
+            var instance = DI.Resolve<T>();
+            setup(instance);
+            return instance;
+        }
     }
 }

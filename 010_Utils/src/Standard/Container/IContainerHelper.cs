@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 
 namespace Utils.Standard.Container
@@ -14,5 +15,10 @@ namespace Utils.Standard.Container
         /// The same as Resolve.
         /// </summary>
         T GetInstance<T>();
+
+        /// <summary>
+        /// Resolves T and lets setup prepare it before it is returned.
+        /// </summary>
+        T GetInstance<T>(Action<T> setup);
     }
 }

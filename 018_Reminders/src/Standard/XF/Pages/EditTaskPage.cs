@@ -57,7 +57,7 @@ namespace Reminders.Standard.XF.Pages
 											   };
 
 			// Title text is trimmed on every write, so surrounding spaces never reach the model.
-			Cell titleCellLayout = new EntryCell("Title".Translate(), 
+			Cell titleCellLayout = new Utils.XF.EntryCell("Title".Translate(), 
 											Setting.Create((string t) => _model.Title = t.Trim(), 
 															() => _model.Title),
 											new SettingsBinding.BindCommandData(ename: nameof(_model.TitleCapitalizeWord), 
