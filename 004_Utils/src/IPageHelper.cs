@@ -32,4 +32,12 @@ namespace Utils
     {
         IPageHelper Resolve();
     }
+
+    /// <summary>
+    /// Hands out the page helper registered in the start-up container.
+    /// </summary>
+    public class PageHelperFactory : IPageHelperFactory
+    {
+        public IPageHelper Resolve() => ContainerResolver.Resolve<IPageHelper>();
+    }
 }

@@ -42,7 +42,7 @@ namespace Contacts
          // will never fire for this instance.
          if (error != null || addressBook == null)
          {
-            this._log.Warning("Unable to load list of contacts: " + error?.ToString());
+            this._log.W("Unable to load list of contacts: " + error?.ToString());
             return;
          }
          addressBook.ExternalChange += this.OnExternalChange;

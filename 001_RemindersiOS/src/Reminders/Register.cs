@@ -49,6 +49,8 @@ namespace Reminders
 
       // In app purchase
       builder.RegisterType<iOS.InAppPurchase.BaseReminderInAppPurchase> ( );
+      // The purchase step looks the page helper up through this factory.
+      builder.RegisterType<Utils.PageHelperFactory> ( ).As<Utils.IPageHelperFactory> ( ).SingleInstance ( );
     }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public static void Run2 ( )
