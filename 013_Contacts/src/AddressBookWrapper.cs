@@ -7,6 +7,8 @@ using Foundation;
 using Utils.Audit;
 using Utils.Logging;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Contacts.AddressBookWrapper))]
+
 namespace Contacts
 {
    /// <summary>
@@ -30,6 +32,10 @@ namespace Contacts
          get => this._addressBookChanged;
          [MethodImpl(MethodImplOptions.NoInlining)]
          set => this._addressBookChanged = value;
+      }
+
+      public AddressBookWrapper() : this(new LogWrapper(new Utils.StackTrace.StackTraceDetail()))
+      {
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
