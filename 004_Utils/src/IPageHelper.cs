@@ -18,5 +18,26 @@ namespace Utils
         Task PopAsync();
 
         Task PushModalAndWaitAsync(Page page, bool animated = true);
+
+        /// <summary>
+        /// The model of the app's main page, when it has one.
+        /// </summary>
+        IMainPageModel MainPageModel => Application.Current?.MainPage?.BindingContext as IMainPageModel;
+    }
+
+    /// <summary>
+    /// Gives the page helper to code that looks it up when it needs it.
+    /// </summary>
+    public interface IPageHelperFactory
+    {
+        IPageHelper Resolve();
+    }
+
+    /// <summary>
+    /// Hands out the page helper registered in the start-up container.
+    /// </summary>
+    public class PageHelperFactory : IPageHelperFactory
+    {
+        public IPageHelper Resolve() => ContainerResolver.Resolve<IPageHelper>();
     }
 }
