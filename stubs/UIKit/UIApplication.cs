@@ -128,6 +128,7 @@ namespace UIKit
             UserInfo = userInfo ?? new NSDictionary();
         }
         public string ShortcutType { get; }
+        public string Type => ShortcutType;
         public string LocalizedTitle { get; }
         public UIApplicationShortcutIcon Icon { get; }
         public NSDictionary UserInfo { get; }

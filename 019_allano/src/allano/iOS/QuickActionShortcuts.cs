@@ -40,7 +40,7 @@ namespace allano.iOS
         {
             // Only ADD_TASK is handled; ADD_EVENT and unknown or null types fall through and are
             // dropped.
-            switch (_launchShortcutItem?.ShortcutType)
+            switch (_launchShortcutItem?.Type)
             {
                 case ADD_TASK:
                     AddTask();
