@@ -68,6 +68,8 @@ namespace Utils
 
 	public delegate void StepperEventHandler(object sender, StepperEventArgs e);
 
+	public delegate void PickerCellEventHandler<T>(object sender, T value);
+
 	public class SnapSliderEventArgs : System.EventArgs
 	{
 		public SnapSliderEventArgs(double value)

@@ -6,6 +6,8 @@ namespace Utils
 {
 	internal partial class SelectorCellGrid : Grid
 	{
+		int _rowCount;
+		int _columnCount;
 		float _fontSize = 0;
 		Action _onChanged;
 		public new Color SelectedColor { set; get; }
@@ -32,7 +34,7 @@ namespace Utils
 			Children.Clear();
 			RowDefinitions.Clear();
 			ColumnDefinitions.Clear();
-			this.SetBinding(Layout.BackgroundColorProperty, "BackgroundColor");
+			this.SetBinding(VisualElement.BackgroundColorProperty, "BackgroundColor");
 			_columnCount = 0;
 			_rowCount = 0;
 		}

@@ -112,7 +112,7 @@ namespace Utils
 			Children.Clear();
 			RowDefinitions.Clear();
 			ColumnDefinitions.Clear();
-			this.SetBinding(Layout.BackgroundColorProperty, "BackgroundColor");
+			this.SetBinding(VisualElement.BackgroundColorProperty, "BackgroundColor");
 			_columnCount = 0;
 			_rowCount = 0;
 
@@ -233,6 +233,15 @@ namespace Utils
 					_onChanged.Invoke();
 				}
 			}
+		}
+
+		/// <summary>
+		/// Shows a label as selected: the selected background and the selected text colour.
+		/// </summary>
+		void SelectLabel(Label label)
+		{
+			label.SetBinding(Label.BackgroundColorProperty, "Grid.SelectedColor");
+			label.TextColor = SelectedTextColor;
 		}
 
 		void SelectItem(object item)

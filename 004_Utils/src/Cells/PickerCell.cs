@@ -11,8 +11,9 @@ namespace Utils.Cells
 	{
 		#region			** Configuration **
 
-		public string Title { set => _title.SetText(value); }
-		public string Subtitle { set => _subtitle.SetText(value); }
+		readonly Label _title = new Label(), _subtitle = new Label();
+		public string Title { set => _title.Text = value; }
+		public string Subtitle { set => _subtitle.Text = value; }
 
 		#endregion		// Configuration
 
@@ -20,6 +21,7 @@ namespace Utils.Cells
 
 		public MyTextCell()
 		{
+			View = new StackLayout { Children = { _title, _subtitle } };
 		}
 
 		#endregion		// Constructor
@@ -54,6 +56,8 @@ namespace Utils.Cells
 
 		private Action _invalidated;
 		public Action Invalidated { set => _invalidated = value; }
+
+		protected override Page NextComponent => new PickerCellPage<T>(this);
 
 		#endregion			// Configurable State
 

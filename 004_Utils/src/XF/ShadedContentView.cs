@@ -18,6 +18,7 @@ namespace Utils.XF
 
 		public ShadedContentView() : base()
 		{
+			Background = _bg;
 		}
 
 		#endregion			// Lifecycle

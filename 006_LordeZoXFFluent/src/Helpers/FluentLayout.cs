@@ -66,6 +66,15 @@ namespace LordeZo.XF.Fluent
 
     public static class FluentLayoutExtensions
     {
+        /// <summary>
+        /// Runs action on the object and returns the object, so setters can be chained.
+        /// </summary>
+        public static T Do<T> (this T obj, System.Action<T> action)
+        {
+            action (obj);
+            return obj;
+        }
+
         public static Grid SetRow (this Grid grid, double height)
         {
             return grid.SetRow (new GridLength (height));

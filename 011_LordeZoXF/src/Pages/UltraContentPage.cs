@@ -61,3 +61,17 @@ namespace LordeZo.XF.Pages
 		}
 	}
 }
+
+namespace LordeZo.XF.Pages
+{
+	public static class UltraStackExtensions
+	{
+		/// <summary>
+		/// Appends a view to the page's stack, below the ones added before.
+		/// </summary>
+		public static void Add(this StackLayout stack, View view)
+		{
+			stack.Children.Add(view);
+		}
+	}
+}

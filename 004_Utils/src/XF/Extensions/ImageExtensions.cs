@@ -24,7 +24,7 @@ namespace Utils.XF.Extensions
         {
 			// The source is set by name through the converter, and the same image is returned for
 			// chaining.
-			d.Source(name, converter);
+			d.Source = (ImageSource)converter.Convert(name, typeof(ImageSource), null, System.Globalization.CultureInfo.CurrentUICulture);
 
 			return d;
         }

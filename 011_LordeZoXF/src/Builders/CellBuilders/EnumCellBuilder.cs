@@ -1,5 +1,4 @@
 using LordeZo.XF.Builders.BaseBuilders;
-using LordeZo.XF.Builders.BindingContextBuilders;
 using LordeZo.XF.Controls.UltraCells.UltraEnum;
 using Xamarin.Forms;
 

@@ -23,6 +23,7 @@ namespace Utils.XF.Views.ColumnStack
 
 		public int Columns
 		{
+			get => _columns;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -39,6 +40,7 @@ namespace Utils.XF.Views.ColumnStack
 
 		public int TappedColumn
 		{
+			get => _tappedColumn;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -55,12 +57,14 @@ namespace Utils.XF.Views.ColumnStack
 
 		public double ColumnSpacing
 		{
+			get => (double)GetValue(ColumnSpacingProperty);
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => SetValue(ColumnSpacingProperty, Math.Max(0, value));
 		}
 
 		public double RowSpacing
 		{
+			get => (double)GetValue(RowSpacingProperty);
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => SetValue(RowSpacingProperty, Math.Max(0, value));
 		}

@@ -45,7 +45,7 @@ namespace LordeZo.XF.Controls.UltraCells.UltraEnum
 			var separator = new SeparatorView();
 			var userListView = new ListView {
 				ItemTemplate = new DataTemplate(typeof(UltraEnumPageCell<T>)) { 
-					Bindings = { { TextCell.TextProperty, new Binding ("Caption") } }
+					Bindings = { { TextCell.TextProperty, new Xamarin.Forms.Binding ("Caption") } }
 				},
 				HasUnevenRows = false,
 				RowHeight = -1,

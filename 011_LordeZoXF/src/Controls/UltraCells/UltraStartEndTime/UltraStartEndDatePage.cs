@@ -2,8 +2,6 @@ using System;
 using Xamarin.Forms;
 using LordeZo.Base;
 using System.Collections.Generic;
-using LordeZo.Utilities;
-using LordeZo.XF.Base;
 using LordeZo.XF.Pages;
 
 namespace LordeZo.XF.Controls.UltraCells.UltraStartEndTime

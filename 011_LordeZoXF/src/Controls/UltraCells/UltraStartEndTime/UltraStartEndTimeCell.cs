@@ -3,9 +3,7 @@ using LordeZo.XF.Builders;
 using LordeZo.XF.Controls.UltraEnums;
 
 using Xamarin.Forms;
-using LordeZo.Utilities;
 using LordeZo.Controls.Extensions;
-using LordeZo.XF.Helpers;
 using LordeZo.XF.Controls.UltraCells.UltraStartEndTime;
 using LordeZo.XF.Pages;
 

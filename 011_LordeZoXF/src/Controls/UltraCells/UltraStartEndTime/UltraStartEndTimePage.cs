@@ -1,8 +1,6 @@
 using System;
 using Xamarin.Forms;
 using LordeZo.Base;
-using LordeZo.Utilities;
-using LordeZo.XF.Base;
 using LordeZo.XF.Pages;
 
 namespace LordeZo.XF.Controls.UltraCells.UltraStartEndTime
