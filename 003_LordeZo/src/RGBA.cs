@@ -163,6 +163,11 @@ namespace LordeZo
 		#endregion
 
 		/// <summary>
+		/// The alpha under its long name, 0 to 1.
+		/// </summary>
+		public float Alpha => _a;
+
+		/// <summary>
 		/// The same colour with another alpha.
 		/// </summary>
 		public RGBA WithAlpha(float a)

@@ -89,6 +89,8 @@ namespace LordeZo.ViewModels
 				DoPropertyChanged(name);
 		}
       
+		protected void OnPropertyChanged(string name) => DoPropertyChanged(name);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DoPropertyChanged([CallerMemberName]string caller = "")
 		{

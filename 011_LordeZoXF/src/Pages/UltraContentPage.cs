@@ -25,6 +25,15 @@ namespace LordeZo.XF.Pages
 
 		public StackLayout Stack { get; }
 
+		// New elements for pages written in the fluent style, one per use.
+		protected Label Label => new Label();
+		protected Slider Slider => new Slider();
+		protected BoxView BoxView => new BoxView();
+		protected Image Image => new Image();
+		protected CollectionView CollectionView => new CollectionView();
+		protected StackLayout WrapperLayout => new StackLayout();
+		protected View Space => new ContentView { VerticalOptions = LayoutOptions.FillAndExpand };
+
 		public IList<View> Children => Stack.Children;
 
 		public IMessagingCenter MessagingCenter => Xamarin.Forms.MessagingCenter.Instance;

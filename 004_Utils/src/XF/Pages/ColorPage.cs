@@ -20,6 +20,7 @@ namespace Utils.XF.Pages
 
         public RGBA SelectedColor
         {
+            get => _model.SelectedColor;
             set => _model.SelectedColor = value;
         }
 
@@ -82,7 +83,7 @@ namespace Utils.XF.Pages
                 .Spacing(11)
                 .Margin(12)
                 .Children(
-                    Color
+                    BoxView.Bindings(key: nameof(IColorPageModel.Color))
                         .Ratio(0.5)
                         .Height(64),
                     Label
@@ -97,7 +98,7 @@ namespace Utils.XF.Pages
                         .Margin(8, 0)
                         .Underline()
                         .TrackShow()
-                        .TintColor(Color.Named(UIColor.DarkText))
+                        .TintColor(Color.Black)
                         .Maximum(255)
                         .Minimum(0)
                         .Value(0)
@@ -114,7 +115,7 @@ namespace Utils.XF.Pages
                         .Margin(8, 0)
                         .Underline()
                         .TrackShow()
-                        .TintColor(Color.Named(UIColor.DarkText))
+                        .TintColor(Color.Black)
                         .Maximum(255)
                         .Minimum(0)
                         .Value(0)
@@ -131,7 +132,7 @@ namespace Utils.XF.Pages
                         .Margin(8, 0)
                         .Underline()
                         .TrackShow()
-                        .TintColor(Color.Named(UIColor.DarkText))
+                        .TintColor(Color.Black)
                         .Maximum(255)
                         .Minimum(0)
                         .Value(0)
@@ -152,7 +153,7 @@ namespace Utils.XF.Pages
                         .Margin(8, 0)
                         .Underline()
                         .TrackShow()
-                        .TintColor(Color.Named(UIColor.DarkText))
+                        .TintColor(Color.Black)
                         .Maximum(100)
                         .Minimum(0)
                         .Value(0)
@@ -162,7 +163,7 @@ namespace Utils.XF.Pages
                         )
                         .ShowElementCondition(x => ((RGBA)x[nameof(IColorPageModel.SelectedColor)]).Alpha >= 0),
                     Space,
-                    Stack
+                    new StackLayout()
                         .Orientation(StackOrientation.Horizontal)
                         .Spacing(11)
                         .Foreach(_model.ButtonCommands, x =>

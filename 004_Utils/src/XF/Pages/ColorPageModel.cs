@@ -7,13 +7,24 @@ namespace Utils.XF.Pages
     /// Every channel setter rebuilds Color from the other current channels, so changing one channel
     /// keeps the rest.
     /// </summary>
-    public class ColorPageModel : BaseViewModel, IColorPageModel
+    public class ColorPageModel : DialogViewModel, IColorPageModel
     {
         RGBA _selectedColor;
         bool _alphaEnabled;
+        RGBA _color;
+
+        /// <summary>
+        /// The colour being edited; a change also tells the channels changed.
+        /// </summary>
+        public RGBA Color
+        {
+            get => _color;
+            set => DoPropertyChanged(ref _color, value, nameof(Color), nameof(Red), nameof(Green), nameof(Blue), nameof(Alpha));
+        }
 
         public RGBA SelectedColor
         {
+            get => _selectedColor;
             set
             {
                 _selectedColor = value;
@@ -25,27 +36,27 @@ namespace Utils.XF.Pages
 
         public int Red
         {
-            get => Color.Red;
+            get => Color.R;
             set => Color = new RGBA(value, Green, Blue, Color.Alpha);
         }
 
         public int Green
         {
-            get => Color.Green;
+            get => Color.G;
             set => Color = new RGBA(Red, value, Blue, Color.Alpha);
         }
 
         public int Blue
         {
-            get => Color.Blue;
+            get => Color.B;
             set => Color = new RGBA(Red, Green, value, Color.Alpha);
         }
 
         public float Alpha
         {
-            get => Color.Alpha / 255f;
-            // Maps 0..1 back to a byte; for example 0.5 gives 127 because the cast truncates.
-            set => Color = new RGBA(Red, Green, Blue, (byte)(value * 255));
+            // Alpha runs from 0 to 1, as RGBA keeps it.
+            get => Color.Alpha;
+            set => Color = new RGBA(Red, Green, Blue, value);
         }
 
         public bool AlphaEnabled

@@ -1,11 +1,11 @@
 using LordeZo;
-using LordeZo.Hierarchical;
 using LordeZo.ViewModels;
-using LordeZo.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
+using System.Windows.Input;
+using Xamarin.Forms;
 
 namespace Utils.XF.Pages
 {
@@ -22,7 +22,7 @@ namespace Utils.XF.Pages
         public T Value
         {
             get => _value;
-            set => _value = value;
+            set { _value = value; Title = value.ToString(); }
         }
 
         public string Title
@@ -34,6 +34,11 @@ namespace Utils.XF.Pages
                 OnPropertyChanged(nameof(Title));
             }
         }
+
+        /// <summary>
+        /// Run with this item when its row is tapped.
+        /// </summary>
+        public ICommand OnClick { get; set; }
 
         public bool Selected
         {
@@ -49,7 +54,7 @@ namespace Utils.XF.Pages
     /// <summary>
     /// Items is an auto-property separate from _items; the selection and LoadItems work on _items.
     /// </summary>
-    public class EnumListViewPageModel<T> : BaseViewModel, IEnumListViewPageModel<T>
+    public class EnumListViewPageModel<T> : DialogViewModel, IEnumListViewPageModel<T>
         where T : Enum
     {
         T[] _excludeList;
@@ -62,8 +67,26 @@ namespace Utils.XF.Pages
 
 		public List<EnumItem<T>> Items { get; }
 
+        Action<EnumItem<T>> _itemSelected;
+
+        public Action<EnumItem<T>> ItemSelected { set => _itemSelected = value; }
+
+        /// <summary>
+        /// A tapped row: hands the item to ItemSelected.
+        /// </summary>
+        public ICommand ItemClicked { get; }
+
+        public EnumListViewPageModel()
+        {
+            ItemClicked = new Command<EnumItem<T>>(item => _itemSelected?.Invoke(item));
+            _items = new List<EnumItem<T>>();
+            Items = _items;
+            LoadItems();
+        }
+
         public T SelectedItem
         {
+            get => _items.Where(x => x.Selected).Select(x => x.Value).FirstOrDefault();
             set
             {
                 // Clears the old selection first so at most one row is ever marked.
@@ -86,7 +109,7 @@ namespace Utils.XF.Pages
             // AsOrdered keeps the enum declaration order despite the parallel query.
             var items = LordeZo.Helpers.XamarinHelper.EnumGetValues<T>(_excludeList).AsParallel().AsOrdered().ToArray();
             _items.Clear();
-            _items.AddRange(items.Select(value => new EnumItem<T> { Value = value }));
+            _items.AddRange(items.Select(value => new EnumItem<T> { Value = value, OnClick = ItemClicked }));
         }
 	}
 }

@@ -26,6 +26,7 @@ namespace Utils.XF.Pages
 
 		public T SelectedItem
 		{
+			get => _model.SelectedItem;
 			set => _model.SelectedItem = value;
 		}
 
