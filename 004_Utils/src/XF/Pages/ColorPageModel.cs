@@ -36,26 +36,26 @@ namespace Utils.XF.Pages
 
         public int Red
         {
-            get => Color.R;
+            get => Color?.R ?? 0;
             set => Color = new RGBA(value, Green, Blue, Color.Alpha);
         }
 
         public int Green
         {
-            get => Color.G;
+            get => Color?.G ?? 0;
             set => Color = new RGBA(Red, value, Blue, Color.Alpha);
         }
 
         public int Blue
         {
-            get => Color.B;
+            get => Color?.B ?? 0;
             set => Color = new RGBA(Red, Green, value, Color.Alpha);
         }
 
         public float Alpha
         {
             // Alpha runs from 0 to 1, as RGBA keeps it.
-            get => Color.Alpha;
+            get => Color?.Alpha ?? 0;
             set => Color = new RGBA(Red, Green, Blue, value);
         }
 
