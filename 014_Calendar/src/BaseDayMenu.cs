@@ -20,15 +20,21 @@ namespace Calendar
 			}
 		}
 
+		DateTime _date;
+
 		protected DateTime Date {
+			get => _date;
 			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set {
+				_date = value;
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public BaseDayMenu (UIViewController parentController, DateTime date)
 		{
+			ParentController = parentController;
+			Date = date;
 		}
 		/// <summary>
 		/// Overridden by the background copy and paste menus.

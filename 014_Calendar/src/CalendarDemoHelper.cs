@@ -1,5 +1,4 @@
 using LordeZo;
-using AppStore;
 using EventKit;
 using Contacts;
 using Foundation;
@@ -7,7 +6,6 @@ using Reminder.Standard;
 using allano.Translations;
 using UIKit;
 using Utils;
-using Utils.Extensions;
 using Xamarin.Forms;
 using static Calendar.Settings;
 using Calendar.Standard.Helpers;
@@ -18,7 +16,7 @@ namespace Calendar
 	/// <summary>
 	/// A calendar helper that adds state for demo data.
 	/// </summary>
-	public class CalendarDemoHelper : CalendarHelper, ICalendarHelper
+	public class CalendarDemoHelper : iOSCalendarHelper, ICalendarHelper
 	{
 		private ApplicationHelper _appHelper;
 		/// <summary>

@@ -1,12 +1,7 @@
-using static Calendar.Color;
 using Utils;
 using LordeZo;
 using UIKit;
 using static Calendar.Settings;
-using static Calendar.TranslationExtension;
-using static Calendar.StringValues;
-using Calendar.Standard.Services;
-using Utils.Formatters;
 using static Reminder.ReminderSettings.RepeatDefaultValues;
 
 namespace Calendar
