@@ -2,6 +2,7 @@ using System.Linq;
 using LordeZo.XF.Fluent;
 using Calendar.Domain.Firebase;
 using EventKit;
+using Extensions;
 using Foundation;
 using Xamarin.Forms;
 

@@ -23,6 +23,14 @@ namespace Extensions
 		}
 
 		/// <summary>
+		/// The date as local wall-clock time.
+		/// </summary>
+		public static DateTime FromNSDate (this NSDate date)
+		{
+			return ToDateTime (date, null);
+		}
+
+		/// <summary>
 		/// The moment as a UTC DateTime; null stays null. The zone only tells how the date was
 		/// written and does not move the moment.
 		/// </summary>
