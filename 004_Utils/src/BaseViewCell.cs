@@ -45,6 +45,12 @@ namespace Utils {
 		}
 		#endregion
 		#region Properties
+		/// <summary>
+		/// The cell's label and its input, where it has them; a cell with either highlights on tap.
+		/// </summary>
+		public View LabelView { get; set; }
+		public View InputView { get; set; }
+
 		public ViewCellSelectionStyle SelectionStyle {
 			set {
 			}

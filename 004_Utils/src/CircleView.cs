@@ -3,8 +3,13 @@ using Xamarin.Forms;
 
 namespace Utils
 {
-	public class CircleView : BoxView
+	public class CircleView : BoxView, ICircleView
 	{
+		/// <summary>
+		/// The element whose background colour outlines the circle; none draws no outline.
+		/// </summary>
+		public Element StrokeElement { get; set; }
+
 		/// <summary>
 		/// These bindable properties only carry values; nothing in this class reads them.
 		/// </summary>

@@ -66,6 +66,21 @@ namespace Utils
 		public event EventHandler TappedAsync;
 		public event EventHandler LongTapped;
 
+		/// <summary>
+		/// Run with CommandParameter when the native frame is tapped.
+		/// </summary>
+		public System.Windows.Input.ICommand Command { get; set; }
+		public object CommandParameter { get; set; }
+
+		/// <summary>
+		/// What the native frame runs on a long press: LongTapped, then OnLongTap.
+		/// </summary>
+		public Action LongTrigger => () =>
+		{
+			LongTapped?.Invoke(this, EventArgs.Empty);
+			((Action)GetValue(OnLongTapProperty))?.Invoke();
+		};
+
 		public EnhancedFrame()
 			: base()
 		{

@@ -34,6 +34,15 @@ namespace Utils
             set => OnPropertyChanged(nameof(TextColor));
         }
 
+        /// <summary>
+        /// The row picked in the first column; a change is announced so the native picker follows.
+        /// </summary>
+        public int SelectedIndex
+        {
+            get => _selectedIndex;
+            set { _selectedIndex = value; OnPropertyChanged(); }
+        }
+
         #endregion // Configuration
 
         #region			** Lifecycle **
@@ -72,6 +81,7 @@ namespace Utils
         private readonly List<Dictionary<int, string>> _spinners = new List<Dictionary<int, string>>();
         private readonly List<int> _selectedKeys = new List<int>();
         private Action _onSelectionChanged;
+        private int _selectedIndex = -1;
 
         #endregion			// Private State
 

@@ -93,6 +93,11 @@ namespace Utils
         {
         }
 
+        /// <summary>
+        /// An error found by the code itself (no exception), named by area and source.
+        /// </summary>
+        public static void Error(string area, string source, string message) => M(area, source, message);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void M(params object[] arg)
         {

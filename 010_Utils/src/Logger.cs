@@ -43,6 +43,11 @@ namespace Utils
         }
 
         /// <summary>
+        /// Logs an exception that was caught and let go, headed by where it came from.
+        /// </summary>
+        public static void acceptException(Exception ex) => Log.Exception(ex, ex.Source);
+
+        /// <summary>
         /// Notes the start time under a new Guid, for the matching I(guid) and End calls.
         /// </summary>
         public Guid Start(object obj = null)

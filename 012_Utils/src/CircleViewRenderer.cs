@@ -30,7 +30,7 @@ namespace Utils
 
                 // Assumes the width is same as height:
                 #pragma warning disable CA2000
-                UIView view = new CircleView(e.NewElement.Height / 2, e.NewElement.Color.ToRGBA(), stroke);
+                UIView view = new iOS.CircleView(e.NewElement.Height / 2, e.NewElement.Color.ToRGBA(), stroke);
                 #pragma warning restore CA2000
                 // A new CircleView is added on every element change, and earlier ones are not
                 // removed.

@@ -48,8 +48,7 @@ namespace Utils
 
             if(main == null)
             {
-                this._log.Warning("DateSpinnerRenderer", "DatePickerPropertyChanged", 
-                    "Attempted DatePickerValueChanged when Sender is null");
+                this._log.W("DateSpinnerRenderer.DatePickerPropertyChanged: Attempted DatePickerValueChanged when Sender is null");
                 return;
             }
 

@@ -31,7 +31,7 @@ namespace Utils
 						_menuView.AddItem(new MenuItem
 						{
 							FormattedName = new NSAttributedString(kv.Key.ToString()),
-							OnClicked = kv.Value
+							TapAction = kv.Value
 						});
 					}
 					else
@@ -39,15 +39,13 @@ namespace Utils
 						_menuView.AddItem(new MenuItem
 						{
 							Name = kv.Key.ToString(),
-							OnClicked = kv.Value
+							TapAction = kv.Value
 						});
 					}
 				}
 				_menuView.SetNeedsDisplay();
-				_controller = new BubbleFromRectController()
-				{
-					MenuView = _menuView,
-				};
+				_controller = new BubbleFromRectController(CGRect.Empty, _menuView.Frame.Size);
+				_controller.AddSubView(_menuView);
 				base.Show();
 			}
 			catch(Exception ex)

@@ -11,8 +11,8 @@ namespace Utils
 	{
 		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Frame> e)
 		{
-			if (EnhancedFrame.NativePosition != null)
-				EnhancedFrame.NativePosition.FetchNative = FetchNativePosition;
+			if (e.NewElement is EnhancedFrame frame)
+				frame.FetchNativePosition = FetchNativePosition;
 
 			base.OnElementChanged(e);
 

@@ -25,7 +25,7 @@ namespace Utils
 		public override void LayoutSubviews()
 		{
 			// Render the view from the top left corner (unlike other draw tasks, where we render from the centre)
-			var frame = this._renderer.Element.Frame;
+			var frame = this._renderer.Element.Bounds;
 			
 			foreach (var view in this._renderer.Element.LogicalChildren)
 			{

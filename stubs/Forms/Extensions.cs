@@ -1,5 +1,5 @@
 // Stands in for the conversion extensions of Xamarin.Forms.Platform.iOS (Forms colours, sizes and
-// views to their native counterparts) and its ImageLoaderSourceHandler.
+// views and toolbar items to their native counterparts) and its ImageLoaderSourceHandler.
 using System;
 using CoreGraphics;
 using UIKit;
@@ -17,6 +17,13 @@ namespace Xamarin.Forms.Platform.iOS
 	public static class SizeExtensions
 	{
 		public static CGSize ToSizeF(this Size size) => new CGSize(size.Width, size.Height);
+	}
+
+	public static class ToolbarItemExtensions
+	{
+		// A bar button with the item's text whose tap activates the item (its Clicked and Command).
+		public static UIBarButtonItem ToUIBarButtonItem(this ToolbarItem item, bool forceName = false)
+			=> new UIBarButtonItem(item.Text, UIBarButtonItemStyle.Plain, (s, e) => ((IMenuItemController)item).Activate()) { Enabled = item.IsEnabled };
 	}
 
 	public static class LayoutExtensions

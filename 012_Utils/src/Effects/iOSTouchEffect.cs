@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Utils.Effects;
+using Utils.XF.Effects;
 using Utils.Logging;
 using UIKit;
 

@@ -11,5 +11,12 @@ namespace Utils.XF.Effects
 		}
 
 		public string ActivityType { get; }
+
+		/// <summary>
+		/// Raised when the activity has been continued on another device.
+		/// </summary>
+		public event System.EventHandler Continued;
+
+		public void Continue() => Continued?.Invoke(this, System.EventArgs.Empty);
 	}
 }

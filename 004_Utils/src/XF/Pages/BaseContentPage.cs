@@ -42,6 +42,11 @@ namespace Utils.XF.Pages
 
 		public Color NavigationBarTextColor { get; set; } = Color.Default;
 
+		/// <summary>
+		/// Tint of the bar buttons the page's toolbar items become.
+		/// </summary>
+		public Color OtherButtonColor { get; set; } = Color.Default;
+
 		protected override void OnParentSet()
 		{
 			base.OnParentSet();

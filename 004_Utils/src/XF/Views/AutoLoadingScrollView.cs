@@ -66,6 +66,11 @@ namespace Utils.XF.Views
 			RemoveEarlierChildren();
 		}
 
+		/// <summary>
+		/// Asked by the platform when the scroll nears the end: loads the rows that follow.
+		/// </summary>
+		public void RequestNextPage() => ScrollingEnded();
+
 		#endregion		// Event Handling For AutoLoading
 
 		#region			** Configured Code **
