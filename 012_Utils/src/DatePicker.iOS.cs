@@ -62,12 +62,23 @@ namespace Utils
 			}
 		}
 
+		/// <summary>
+		/// The date the wheels show; in Date mode without its time.
+		/// </summary>
+		public DateTime Value
+		{
+			get
+			{
+				int hour = _clock24 ? _selectedHour : Utils.Converter.To24h(_selectedHour, (AMPM)_selectedAMPM);
+				return _mode == UIDatePickerMode.Date
+					? new DateTime(_selectedYear, _selectedMonth, _selectedDay)
+					: new DateTime(_selectedYear, _selectedMonth, _selectedDay, hour, _selectedMin * _minuteInterval, 0);
+			}
+		}
+
 		void SelectedTime()
 		{
-			int hour = _clock24 ? _selectedHour : Utils.Converter.To24h(_selectedHour, (AMPM)_selectedAMPM);
-			DateTime selectedDate = _mode == UIDatePickerMode.Date
-				? new DateTime(_selectedYear, _selectedMonth, _selectedDay)
-				: new DateTime(_selectedYear, _selectedMonth, _selectedDay, hour, _selectedMin * _minuteInterval, 0);
+			DateTime selectedDate = Value;
 
 			if (_dateChanged != null)
 				_dateChanged();
@@ -138,7 +149,7 @@ namespace Utils
 				}
 				else
 				{
-					LogHelper.Log(new Exception($"Unknown component selected: {component}"));
+					Logger.acceptException(new Exception($"Unknown component selected: {component}"));
 					return;
 				}
 
@@ -146,7 +157,7 @@ namespace Utils
 			}
 			catch (Exception ex)
 			{
-				LogHelper.Log(ex);
+				Logger.acceptException(ex);
 			}
 		}
 		#endregion
@@ -208,6 +219,26 @@ namespace Utils
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Shows the selector's date and hands each date picked on the wheels back to it.
+		/// </summary>
+		public DateSelector Selector
+		{
+			set
+			{
+				MinuteInterval = value.MinuteInterval;
+				Date = value.Date;
+				DateChanged = () => value.Select(Value);
+			}
+		}
+
+		public DateTime Value => _model.Value;
+
+		public void SetDate(DateTime date, bool animated)
+		{
+			Date = date;
 		}
 
 		#region Constructors

@@ -29,7 +29,7 @@ namespace Utils
                 if (Control == null)
                 {
                     // Date-only mode; the picker is created once and reused for later elements.
-                    var picker = new DatePickerView() { DatePicker = UIDatePickerMode.Date };
+                    var picker = new DatePickerView(false) { Mode = UIDatePickerMode.Date };
                     
                     var selector = new DateSelector(e.NewElement);
                     picker.Selector = selector;
@@ -64,7 +64,7 @@ namespace Utils
         private void DatePickerValueChanged()
         {
             var old = this.Control;
-            var result = new DatePickerView() { DatePicker = UIDatePickerMode.Date };
+            var result = new DatePickerView(false) { Mode = UIDatePickerMode.Date };
 
             var selector = new DateSelector(this.Element);
             result.Selector = selector;
