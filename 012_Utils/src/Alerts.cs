@@ -156,7 +156,7 @@ namespace Utils
 
             // With no non-anonymous mail address configured, only a plain OK is offered, and it
             // sends nothing.
-            if (Configuration.MailToNonAnonymous == null)
+            if (Utils.XF.Configuration.Shared.MailToNonAnonymous == null)
             {
                 Action<UIAlertAction> actionOk2 = _ => finishLoading();
 

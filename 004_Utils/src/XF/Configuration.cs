@@ -11,6 +11,11 @@ namespace Utils.XF
 
 		public string AppName { get; set; }
 
+		/// <summary>
+		/// Where crash logs are mailed; none means no log is offered for sending.
+		/// </summary>
+		public string MailToNonAnonymous { get; set; }
+
 		public LordeZo.Helpers.ColorMode ColorMode { get; set; }
 
 		public RGBA TintColour { get; set; }
