@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Utils.Logging;
 using Utils.XF.Views;
 using LordeZo;
-using Utils.Standard.Views;
 using LordeZo.XF.Controls;
 using Utils.Standard;
 using LordeZo.XF;
@@ -52,7 +51,7 @@ namespace Utils.Menu
 		/// </summary>
 		static Label _close { [MethodImpl (MethodImplOptions.NoInlining)] get; } = new Label {
 			BackgroundColor = Color.Transparent,
-			Text = "DISMISS".Translations(),
+			Text = "DISMISS".Translate(),
 			HorizontalOptions = LayoutOptions.CenterAndExpand,
 			VerticalOptions = LayoutOptions.Center,
 			TextColor = Color.FromHex("#38465C"),
@@ -92,7 +91,7 @@ namespace Utils.Menu
 			Spans = {
 				new Span {
 					BackgroundColor = Color.FromHex("#F7F7F0"),
-					Text = "NEW".Translations(),
+					Text = "NEW".Translate(),
 					ForegroundColor = Color.FromHex("#FFC700"),
 					FontAttributes = FontAttributes.Bold,
 					FontSize = 10
@@ -107,7 +106,7 @@ namespace Utils.Menu
 			Spans = {
 				new Span {
 					BackgroundColor = Color.FromHex("#F7F7F0"),
-					Text = "UPDATED".Translations(),
+					Text = "UPDATED".Translate(),
 					ForegroundColor = Color.FromHex("#2300E5"),
 					FontAttributes = FontAttributes.Bold,
 					FontSize = 10
@@ -122,7 +121,7 @@ namespace Utils.Menu
 			Spans = {
 				new Span {
 					BackgroundColor = Color.FromHex("#F7F7F0"),
-					Text = "FIXED".Translations(),
+					Text = "FIXED".Translate(),
 					ForegroundColor = Color.FromHex("#017F08"),
 					FontAttributes = FontAttributes.Bold,
 					FontSize = 10
@@ -202,7 +201,7 @@ namespace Utils.Menu
 		/// content before calling this.
 		/// </summary>
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public static void Show() => LordeZoPage.PushModalAsync(new GenericDialog(_title, 120,
+		public static void Show() => Application.Current.MainPage.Navigation.PushModalAsync(new GenericDialog(_title, 120,
 
 			       new ScrollView
 			       {
@@ -257,7 +256,7 @@ namespace Utils.Menu
 				// On failure the body keeps whatever was added before the error, plus this
 				// message; the dismiss label is not appended.
 				AddDetail ("Unable to fetch changes.");
-				DebugLogger.FirebaseLogException ("ChangesDialog.Show", exc.ToString (), "Error", exc);
+				Log.Exception (exc, "ChangesDialog.Show");
 			}
 		}
 
