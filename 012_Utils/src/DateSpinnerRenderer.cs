@@ -29,7 +29,7 @@ namespace Utils
                 if (Control == null)
                 {
                     // Date-only mode; the picker is created once and reused for later elements.
-                    var picker = new DatePickerView() { DatePicker = UIDatePickerMode.Date };
+                    var picker = new DatePickerView(false) { Mode = UIDatePickerMode.Date };
                     
                     var selector = new DateSelector(e.NewElement);
                     picker.Selector = selector;
@@ -48,8 +48,7 @@ namespace Utils
 
             if(main == null)
             {
-                this._log.Warning("DateSpinnerRenderer", "DatePickerPropertyChanged", 
-                    "Attempted DatePickerValueChanged when Sender is null");
+                this._log.W("DateSpinnerRenderer.DatePickerPropertyChanged: Attempted DatePickerValueChanged when Sender is null");
                 return;
             }
 
@@ -65,7 +64,7 @@ namespace Utils
         private void DatePickerValueChanged()
         {
             var old = this.Control;
-            var result = new DatePickerView() { DatePicker = UIDatePickerMode.Date };
+            var result = new DatePickerView(false) { Mode = UIDatePickerMode.Date };
 
             var selector = new DateSelector(this.Element);
             result.Selector = selector;
