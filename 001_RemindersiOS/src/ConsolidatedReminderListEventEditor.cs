@@ -25,7 +25,7 @@ namespace Reminders.iOS
       _listEv = ( ConsolidatedReminderListEvent ) evToEdit;
       // Uncompleted reminders are prefetched before the page is built so it can show them.
       _listEv.PrefetchUncompletedReminders ( );
-      _page = new ViewConsolidatedReminderListEvent ( _listEv );
+      _page = new ViewConsolidatedReminderListEvent ( _listEv.Date );
 
       IPageHelper pageHelper = AppLib.Container.Resolve<IPageHelperFactory> ( ).Resolve ( );
       pageHelper.SetPage ( _page );

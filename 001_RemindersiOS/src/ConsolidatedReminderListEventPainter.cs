@@ -24,6 +24,14 @@ namespace Reminders.iOS
     {
       _painterHelper = AppLib.Container.Resolve<IPainterHelper> ();
     }
+    /// <summary>
+    /// One row per reminder that Paint would show, and at least one row for the list itself.
+    /// </summary>
+    [MethodImpl ( MethodImplOptions.NoInlining )]
+    public int RowsRequired ( Calendar.EventPainterModel model, float width, Calendar.IEvent evToPaint )
+    {
+      return Math.Max ( 1, ( evToPaint.Populate ( ) as ReminderEvent[] )?.Length ?? 0 );
+    }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public void Paint ( CGContext ctx, Calendar.EventPainterModel model, CGRect rect, bool highlighted,
       Calendar.IEvent evToPaint, Dictionary<int, float> columnWidths, DateTime modelStart, int days )

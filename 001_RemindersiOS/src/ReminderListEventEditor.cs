@@ -72,7 +72,7 @@ namespace Reminders.iOS
     [MethodImpl ( MethodImplOptions.NoInlining )]
     void SaveEditedReminder ( ReminderEventModel reminder )
     {
-      _listEv.Configuration = new ReminderListEvent.Configuration ( reminder ).ToString ( );
+      _listEv.ConfigurationText = new ReminderListEvent.Configuration ( reminder ).ToString ( );
       _listEv.Store.Save ( _listEv );
     }
   }

@@ -11,6 +11,11 @@ namespace Utils
             void AddItem(PopupMenuItem item);
 
             /// <summary>
+            /// Removes every entry added so far.
+            /// </summary>
+            void Clear();
+
+            /// <summary>
             /// The entries added so far, as label, sub caption and action.
             /// </summary>
             MenuTrios Trios { get; }

@@ -122,6 +122,11 @@ namespace Utils
 
 			menuItems.Add(item);
 		}
+
+		public void Clear()
+		{
+			menuItems?.Clear();
+		}
 		#endregion
 
 		public override void Draw(CGRect rect)

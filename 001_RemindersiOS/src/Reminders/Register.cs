@@ -39,6 +39,7 @@ namespace Reminders
       // View pages are registered without a lifetime, so each resolve gives a fresh page.
       builder.RegisterType<ViewConsolidatedReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ViewReminderListEvent> ( ).AsSelf ( );
+      builder.RegisterType<ReminderListStore> ( ).AsSelf ( ).SingleInstance ( );
 
       // iOS
       builder.RegisterType<ReminderRequestManager> ( ).As<IReminderRequestManager> ( ).SingleInstance ( );

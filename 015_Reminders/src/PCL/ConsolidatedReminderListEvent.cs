@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Utils;
 using Calendar;
 using System.Runtime.CompilerServices;
@@ -43,6 +45,18 @@ namespace Reminders.PCL
             if (_reminders == null)
                 _reminders = new List<ReminderEvent>();
             _reminders.Add(reminder);
+        }
+
+        /// <summary>
+        /// Adds the open reminders of every list that this entry does not hold yet.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void PrefetchUncompletedReminders()
+        {
+            var reminders = DependencyContainer.Resolve<IReminderRepository>().Fetch(DateTime.MinValue, DateTime.MaxValue);
+            foreach (var reminder in reminders.Where(r => !r.Completed).ToList())
+                if (_reminders == null || !_reminders.Any(r => r.Id == reminder.Id))
+                    AddReminder(reminder);
         }
         #endregion
     }

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using Reminders.XF;
 using Utils;
 using Calendar;
 using System.Runtime.CompilerServices;
@@ -20,6 +23,23 @@ namespace Reminders.PCL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _reminders; }
         }
+
+        /// <summary>
+        /// The reminder list this entry stands for.
+        /// </summary>
+        public ReminderList Calendar { get; set; }
+
+        /// <summary>
+        /// The store the entry is saved to.
+        /// </summary>
+        public ReminderListStore Store { get; set; }
+
+        /// <summary>
+        /// How the entry shows its reminders, as the text of a Configuration.
+        /// </summary>
+        public string ConfigurationText { get; set; }
+
+        public bool Deleted { get; private set; }
         #endregion
 
         #region Constructors
@@ -48,6 +68,45 @@ namespace Reminders.PCL
                 _reminders = new List<ReminderEvent>();
             _reminders.Add(reminder);
         }
+
+        /// <summary>
+        /// Marks the entry deleted; saving it then removes it from its store.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetDeleted()
+        {
+            Deleted = true;
+        }
         #endregion
+
+        /// <summary>
+        /// How a list entry shows its reminders; written as text and read back from it.
+        /// </summary>
+        public class Configuration
+        {
+            public bool ShowTime { get; set; } = true;
+            public bool ShowImage { get; set; } = true;
+
+            public Configuration()
+            {
+            }
+
+            /// <summary>
+            /// The configuration held by the reminder's model; the defaults where it holds none.
+            /// </summary>
+            public Configuration(ReminderEventModel reminder)
+            {
+                var values = (reminder.Configuration ?? "").Split(';').Select(v => v.Split('=')).Where(v => v.Length == 2).ToDictionary(v => v[0], v => v[1]);
+                if (values.TryGetValue(nameof(ShowTime), out var showTime))
+                    ShowTime = bool.Parse(showTime);
+                if (values.TryGetValue(nameof(ShowImage), out var showImage))
+                    ShowImage = bool.Parse(showImage);
+            }
+
+            public override string ToString()
+            {
+                return $"{nameof(ShowTime)}={ShowTime};{nameof(ShowImage)}={ShowImage}";
+            }
+        }
     }
 }

@@ -21,6 +21,7 @@ namespace Reminders.PCL
         private IReminderRepository _repository;
         private IInAppPurchaseService _inAppService;
         private ICalendarHelper _calendarHelper;
+        private ReminderListStore _store;
         #endregion
 
         #region Constructors
@@ -33,6 +34,7 @@ namespace Reminders.PCL
             _repository = DependencyContainer.Resolve<IReminderRepository>();
             _inAppService = DependencyContainer.Resolve<IInAppPurchaseService>();
             _calendarHelper = DependencyContainer.Resolve<ICalendarHelper>();
+            _store = DependencyContainer.Resolve<ReminderListStore>();
         }
         #endregion
 
@@ -57,7 +59,8 @@ namespace Reminders.PCL
                     var title = calendar.Name ?? "Reminders".Translate();
                     // The list entry is appended after the reminders, so it always comes last in
                     // the result.
-                    bas.Add(new ReminderListEvent(calendarId) { Color = calendar.CGColor.ToRGBA(), Title = title, Completed = false, Date = date });
+                    bas.Add(new ReminderListEvent(calendarId) { Color = calendar.CGColor.ToRGBA(), Title = title, Completed = false, Date = date,
+                        Store = _store, Calendar = new ReminderList(calendarId, title, _store) });
 
                     return bas.Cast<IEvent>().ToList();
                 }

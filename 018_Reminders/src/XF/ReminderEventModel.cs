@@ -33,6 +33,7 @@ namespace Reminders.XF
         private int _priority; // 0..9
         private int _displayOrder;
         private DateTime _lastUpdated;
+        private string _configuration;
 
         #endregion
 
@@ -203,6 +204,15 @@ namespace Reminders.XF
         public DateTime LastUpdated
         {
             set { _lastUpdated = value; OnPropertyChanged(this); }
+        }
+
+        /// <summary>
+        /// How the reminder's list entry shows it, as the text of a list entry Configuration.
+        /// </summary>
+        public string Configuration
+        {
+            get { return _configuration; }
+            set { _configuration = value; OnPropertyChanged(this); }
         }
 
         #endregion
