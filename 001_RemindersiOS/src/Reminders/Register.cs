@@ -5,6 +5,7 @@ using Calendar.Standard;
 using Reminders.PCL;
 using Reminders.XF;
 using Reminders.iOS;
+using Reminders.Standard.XF.Pages;
 using Calendar.iOS;
 using EventKit;
 using ObjCRuntime;
@@ -40,6 +41,16 @@ namespace Reminders
       builder.RegisterType<ViewConsolidatedReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ViewReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ReminderListStore> ( ).AsSelf ( ).SingleInstance ( );
+
+      // Task pages and their models, resolved by the editor and by the edit page
+      builder.RegisterType<EditTaskPage> ( ).As<IEditTaskDetailsPage> ( );
+      builder.RegisterType<EditTaskPageModel> ( ).As<IEditTaskPageModel> ( );
+      builder.RegisterType<TaskDueDatePage> ( ).AsSelf ( );
+      builder.RegisterType<TaskDueDatePageModel> ( ).As<ITaskDueDatePageModel> ( );
+      builder.RegisterType<TaskCompletedDatePage> ( ).AsSelf ( );
+      builder.RegisterType<TaskCompletedDatePageModel> ( ).As<ITaskCompletedDatePageModel> ( );
+      builder.RegisterType<NotesPage> ( ).AsSelf ( );
+      builder.RegisterType<TaskListsPage> ( ).AsSelf ( );
 
       // iOS
       builder.RegisterType<ReminderRequestManager> ( ).As<IReminderRequestManager> ( ).SingleInstance ( );
