@@ -77,7 +77,7 @@ namespace Reminders.iOS
 
       // The row limit is applied in group order, and only then are the kept rows sorted by start
       // time.
-      ReminderEvent[] list = scheduled.Take ( maxCount ).OrderBy ( r => r.DateTimeSpan.Start.DateTime ).ToArray ();
+      ReminderEvent[] list = scheduled.Take ( maxCount ).OrderBy ( r => r.Due ?? r.Date ).ToArray ();
 
       int x = 0;
 

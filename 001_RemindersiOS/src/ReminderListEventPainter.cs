@@ -56,17 +56,17 @@ namespace Reminders.iOS
       ReminderEvent[] reminders = evToPaint.Populate ( ) as ReminderEvent[];
 
       // Open reminders win; only when all are completed are those without a due date dropped.
-      if ( reminders.Any ( r => !r.Native.Completed ) )
-        reminders = reminders.Where ( r => !r.Native.Completed ).ToArray ( );
-      else if ( reminders.Any ( r => r.Native.DueDate == null ) )
-        reminders = reminders.Where ( r => r.Native.DueDate != null ).ToArray ( );
+      if ( reminders.Any ( r => !r.Completed ) )
+        reminders = reminders.Where ( r => !r.Completed ).ToArray ( );
+      else if ( reminders.Any ( r => r.Due == null ) )
+        reminders = reminders.Where ( r => r.Due != null ).ToArray ( );
 
       // Rows that fit, less one; for example a height of 60 with leading 13.5 gives 60 / 15 = 4,
       // minus 1 leaves 3.
       int maxCount = ( int ) ( normalized.Size.Height / ( spacing + evToPaint.GetFont ( ev.Title.ToString ( ), model ).Leading ) ) - 1;
-      Func<ReminderEvent, bool> completedPredicate = r => r.Native.Completed;
-      Func<ReminderEvent, bool> overduePredicate = r => r.Native.Overdue;
-      Func<ReminderEvent, bool> notscheduledPredicate = r => !r.Native.Scheduled;
+      Func<ReminderEvent, bool> completedPredicate = r => r.Completed;
+      Func<ReminderEvent, bool> overduePredicate = r => r.Overdue;
+      Func<ReminderEvent, bool> notscheduledPredicate = r => !r.Scheduled;
 
       // Groups are concatenated in the order completed, overdue, unscheduled, then the rest; a
       // reminder matching several groups appears more than once.
@@ -77,7 +77,7 @@ namespace Reminders.iOS
 
       // The row limit is applied in group order, and only then are the kept rows sorted by start
       // time.
-      ReminderEvent[] list = scheduled.Take ( maxCount ).OrderBy ( r => r.DateTimeSpan.Start.DateTime ).ToArray ( );
+      ReminderEvent[] list = scheduled.Take ( maxCount ).OrderBy ( r => r.Due ?? r.Date ).ToArray ( );
 
       int x = 0;
 

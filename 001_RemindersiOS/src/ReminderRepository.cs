@@ -168,6 +168,10 @@ namespace Reminders.iOS
     {
       return FetchRange ( from, to, Calendars ( new[] { calendarId } ) );
     }
+    public List<ReminderEvent> FetchUncompleted ( )
+    {
+      return FetchNative ( _store.PredicateForIncompleteReminders ( null, null, null ) );
+    }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public ReminderEvent Fetch ( string id )
     {

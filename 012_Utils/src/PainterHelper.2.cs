@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CoreGraphics;
 using Foundation;
 using UIKit;
@@ -20,5 +21,6 @@ namespace Utils
     {
         void PaintString(CGContext ctx, CGRect rect, UIFont font, UIColor textColor, string text, bool wordWrap = true);
         void PaintRoundRect(CGContext ctx, LineStyle style, CGRect rect, float borderWidth, UIColor backgroundColor, UIColor borderColor, bool leftEndSquare, bool rightEndSquare, float radius);
+        void DrawEventIcon(CGContext ctx, string name, Dictionary<string, UIImage> cache, CGRect rect);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using LordeZo;
 using CoreGraphics;
 using Foundation;
@@ -136,6 +137,19 @@ namespace Utils
                 ctx.ClosePath();
                 ctx.DrawPath(CGPathDrawingMode.Stroke);
             }
+        }
+
+        /// <summary>
+        /// Draws the named icon into rect; each icon file is loaded once and kept in the cache.
+        /// </summary>
+        public void DrawEventIcon(CGContext ctx, string name, Dictionary<string, UIImage> cache, CGRect rect)
+        {
+            if (!cache.TryGetValue(name, out var image))
+                cache[name] = image = UIImage.FromBundle(name);
+
+            UIGraphics.PushContext(ctx);
+            image?.Draw(rect);
+            UIGraphics.PopContext();
         }
     }
 }

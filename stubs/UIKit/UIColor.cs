@@ -68,6 +68,8 @@ namespace UIKit
         public string Name { get; }
         public nfloat PointSize { get; }
         public nfloat LineHeight => (nfloat)((double)PointSize * 1.2);
+        /// UIKit's older name for the line height.
+        public nfloat Leading => LineHeight;
 
         public static UIFont SystemFontOfSize(nfloat size) => new UIFont(".SFUI-Regular", size);
         public static UIFont BoldSystemFontOfSize(nfloat size) => new UIFont(".SFUI-Bold", size);

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Utils;
@@ -26,6 +25,11 @@ namespace Reminders.PCL
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _reminders; }
         }
+
+        /// <summary>
+        /// When set, the entry leaves completed reminders out.
+        /// </summary>
+        public bool HideCompletedReminders { get; set; }
         #endregion
 
         #region Constructors
@@ -48,16 +52,35 @@ namespace Reminders.PCL
         }
 
         /// <summary>
+        /// The reminders of the merged lists, each carrying this entry's configuration for its
+        /// painter.
+        /// </summary>
+        public override object Populate()
+        {
+            var configuration = new Configuration();
+            var reminders = (_reminders ?? new List<ReminderEvent>()).ToArray();
+            foreach (var reminder in reminders)
+                reminder.Configuration = configuration;
+            return reminders;
+        }
+
+        /// <summary>
         /// Adds the open reminders of every list that this entry does not hold yet.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PrefetchUncompletedReminders()
         {
-            var reminders = DependencyContainer.Resolve<IReminderRepository>().Fetch(DateTime.MinValue, DateTime.MaxValue);
-            foreach (var reminder in reminders.Where(r => !r.Completed).ToList())
+            foreach (var reminder in DependencyContainer.Resolve<IReminderRepository>().FetchUncompleted())
                 if (_reminders == null || !_reminders.Any(r => r.Id == reminder.Id))
                     AddReminder(reminder);
         }
         #endregion
+
+        /// <summary>
+        /// How the merged entry shows its reminders.
+        /// </summary>
+        public class Configuration : ReminderListEvent.Configuration
+        {
+        }
     }
 }

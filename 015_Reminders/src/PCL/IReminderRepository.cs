@@ -28,6 +28,10 @@ namespace Reminders.PCL
         Task<List<IEvent>> FetchAsync(IEnumerable<string> calendarIds, DateTime from, DateTime to);
         [MethodImpl(MethodImplOptions.NoInlining)]
         List<ReminderEvent> Fetch(string calendarId, DateTime from, DateTime to);
+        /// <summary>
+        /// Open reminders of every list, with or without a due date.
+        /// </summary>
+        List<ReminderEvent> FetchUncompleted();
         [MethodImpl(MethodImplOptions.NoInlining)]
         ReminderEvent Fetch(string id);
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,6 +33,25 @@ namespace Reminders.PCL
         public int DisplayOrder { get { return _displayOrder; } [MethodImpl(MethodImplOptions.NoInlining)]set { _displayOrder = value; } }
 
         /// <summary>
+        /// How the list entry showing this reminder wants it drawn; set by the entry's Populate.
+        /// </summary>
+        public object Configuration { get; set; }
+
+        /// <summary>
+        /// Draws this reminder as a row of a list entry.
+        /// </summary>
+        public ReminderEventPainter Painter => new ReminderEventPainter(this);
+
+        /// <summary>
+        /// True when the reminder has a due date.
+        /// </summary>
+        public bool Scheduled
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return _due.HasValue; }
+        }
+
+        /// <summary>
         /// True only when a due time exists and is already past local now. A reminder due earlier
         /// today counts as both Overdue and DueToday.
         /// </summary>
@@ -68,6 +87,22 @@ namespace Reminders.PCL
         public ReminderEvent()
         {
 
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// The configuration when it is of type T, else null.
+        /// </summary>
+        public T GetConfiguration<T>() where T : class
+        {
+            return Configuration as T;
+        }
+
+        public void Paint(CoreGraphics.CGContext ctx, EventPainterModel model, CoreGraphics.CGRect rect, bool highlighted, bool singleLine,
+            bool showTime, bool showImage, bool hideCompleted, bool first)
+        {
+            Painter.Paint(ctx, model, rect, highlighted, singleLine, showTime, showImage, hideCompleted, first);
         }
         #endregion
     }

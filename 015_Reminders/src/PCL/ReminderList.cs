@@ -20,6 +20,11 @@ namespace Reminders.PCL
         public ReminderListStore Store { get; }
 
         /// <summary>
+        /// When set, the list's entries leave completed reminders out.
+        /// </summary>
+        public bool HideCompletedReminders { get; set; }
+
+        /// <summary>
         /// False once the list is gone from the device calendars.
         /// </summary>
         public bool Exists => DependencyContainer.Resolve<ICalendarHelper>().GetCalendar(Id) != null;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Reminders.XF;
@@ -70,6 +69,18 @@ namespace Reminders.PCL
         }
 
         /// <summary>
+        /// The list's reminders, each carrying this entry's configuration for its painter.
+        /// </summary>
+        public override object Populate()
+        {
+            var configuration = new Configuration(ConfigurationText);
+            var reminders = (_reminders ?? new List<ReminderEvent>()).ToArray();
+            foreach (var reminder in reminders)
+                reminder.Configuration = configuration;
+            return reminders;
+        }
+
+        /// <summary>
         /// Marks the entry deleted; saving it then removes it from its store.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,9 +105,16 @@ namespace Reminders.PCL
             /// <summary>
             /// The configuration held by the reminder's model; the defaults where it holds none.
             /// </summary>
-            public Configuration(ReminderEventModel reminder)
+            public Configuration(ReminderEventModel reminder) : this(reminder.Configuration)
             {
-                var values = (reminder.Configuration ?? "").Split(';').Select(v => v.Split('=')).Where(v => v.Length == 2).ToDictionary(v => v[0], v => v[1]);
+            }
+
+            /// <summary>
+            /// The configuration written in text by ToString; the defaults where it holds none.
+            /// </summary>
+            public Configuration(string text)
+            {
+                var values = (text ?? "").Split(';').Select(v => v.Split('=')).Where(v => v.Length == 2).ToDictionary(v => v[0], v => v[1]);
                 if (values.TryGetValue(nameof(ShowTime), out var showTime))
                     ShowTime = bool.Parse(showTime);
                 if (values.TryGetValue(nameof(ShowImage), out var showImage))

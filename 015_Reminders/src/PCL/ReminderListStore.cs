@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using Utils;
 
 namespace Reminders.PCL
@@ -19,8 +17,7 @@ namespace Reminders.PCL
         /// </summary>
         public void PrefetchAllUncompletedReminders()
         {
-            _uncompletedReminders = DependencyContainer.Resolve<IReminderRepository>().Fetch(DateTime.MinValue, DateTime.MaxValue)
-                .Where(r => !r.Completed).ToList();
+            _uncompletedReminders = DependencyContainer.Resolve<IReminderRepository>().FetchUncompleted();
         }
 
         /// <summary>
