@@ -16,6 +16,9 @@ namespace Calendar
             builder.RegisterType<iOSCalendarHelper>().As<ICalendarHelper>().SingleInstance();
             builder.RegisterType<CalendarAppHelper>().As<ICalendarAppHelper>().SingleInstance();
             builder.RegisterType<CalendarSettings>().As<Calendar.Standard.Contracts.ICalendarSettings>().SingleInstance();
+            // Pages the task edit page opens through the container.
+            builder.RegisterType<Calendar.Standard.XF.Pages.AlertPage>().AsSelf();
+            builder.RegisterType<Calendar.Standard.XF.Pages.RepeatRulePickerPage>().AsSelf();
         }
     }
 }
