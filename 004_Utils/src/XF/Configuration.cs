@@ -3,7 +3,8 @@ using LordeZo;
 namespace Utils.XF
 {
 	/// <summary>
-	/// The app's name, colour mode and theme colours, shared by the whole app; the app sets them at start-up.
+	/// The app's name, colour mode and theme colours, shared by the whole app. Nothing in the tree
+	/// sets them at start-up, so they stay unset until something does.
 	/// </summary>
 	public class Configuration
 	{

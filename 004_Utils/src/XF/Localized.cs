@@ -1,13 +1,16 @@
+using allano.Translations.Resx;
+
 namespace Utils.XF
 {
 	/// <summary>
-	/// Button texts shared by the alerts; each English text is its own translation key.
+	/// Button texts shared by the alerts; Ok and Cancel come from the translations, the other two
+	/// are their own translation keys.
 	/// </summary>
 	public static class Localized
 	{
-		public static string Ok => "Ok".Translate();
-		public static string Cancel => "Cancel".Translate();
-		public static string OkNonAnonymously => "OK, with my details".Translate();
+		public static string Ok => AppResources.Ok;
+		public static string Cancel => AppResources.Cancel;
+		public static string OkNonAnonymously => "Ok, Non-Anonymously".Translate();
 		public static string Anonymously => "Anonymously".Translate();
 	}
 }

@@ -153,17 +153,12 @@ namespace LordeZo.XF.Accessors
 
 		/// <summary>
 		/// Shows the element only while condition holds for the view model, asked again on every
-		/// change of the model. A condition over a value the model does not hold yet (null) leaves
-		/// the element as it is.
+		/// change of the model.
 		/// </summary>
 		public static T ShowElementCondition<T>(this T view, Func<BaseViewModel, bool> condition) where T : View
 		{
 			BaseViewModel model = null;
-			void Changed(object s, System.ComponentModel.PropertyChangedEventArgs e)
-			{
-				try { view.IsVisible = condition(model); }
-				catch (NullReferenceException) { }
-			}
+			void Changed(object s, System.ComponentModel.PropertyChangedEventArgs e) => view.IsVisible = condition(model);
 			view.BindingContextChanged += (s, e) =>
 			{
 				if (model != null)

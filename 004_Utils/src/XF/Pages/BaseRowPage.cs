@@ -16,13 +16,13 @@ namespace Utils.XF.Pages
 		}
 
 		/// <summary>
-		/// A settings-style table with rows of their own heights.
-		/// </summary>
-		/// <summary>
 		/// The section holding the page's link rows.
 		/// </summary>
 		public TableSection LinkSection { get; set; }
 
+		/// <summary>
+		/// A settings-style table with rows of their own heights.
+		/// </summary>
 		protected TableView MakeTable() => new TableView { Intent = TableIntent.Settings, HasUnevenRows = true };
 
 		/// <summary>

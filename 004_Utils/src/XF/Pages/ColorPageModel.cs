@@ -36,26 +36,26 @@ namespace Utils.XF.Pages
 
         public int Red
         {
-            get => Color?.R ?? 0;
+            get => Color.R;
             set => Color = new RGBA(value, Green, Blue, Color.Alpha);
         }
 
         public int Green
         {
-            get => Color?.G ?? 0;
+            get => Color.G;
             set => Color = new RGBA(Red, value, Blue, Color.Alpha);
         }
 
         public int Blue
         {
-            get => Color?.B ?? 0;
+            get => Color.B;
             set => Color = new RGBA(Red, Green, value, Color.Alpha);
         }
 
         public float Alpha
         {
             // Alpha runs from 0 to 1, as RGBA keeps it.
-            get => Color?.Alpha ?? 0;
+            get => Color.Alpha;
             set => Color = new RGBA(Red, Green, Blue, value);
         }
 
