@@ -6,7 +6,7 @@ using System.Linq;
 namespace Utils
 {
     /// <summary>
-    /// A menu entry seen as three values: label, sub caption and tap action.
+    /// A menu entry seen as its values: label and sub caption.
     /// </summary>
     public class MenuTrio
     {
@@ -15,8 +15,7 @@ namespace Utils
         public MenuTrio(PopupMenuItem item) => _item = item;
 
         public string Value1 { get => _item.Name; set => _item.Name = value; }
-        public string Value2 { get => _item.SubCaption; set => _item.SubCaption = value; }
-        public Action Value3 { get => _item.TapAction; set => _item.TapAction = value; }
+        public string Value2 => _item.SubCaption;
     }
 
     /// <summary>

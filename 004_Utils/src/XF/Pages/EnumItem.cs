@@ -52,7 +52,7 @@ namespace Utils.XF.Pages
     }
 
     /// <summary>
-    /// Items is an auto-property separate from _items; the selection and LoadItems work on _items.
+    /// Items is the list _items, which the selection and LoadItems work on.
     /// </summary>
     public class EnumListViewPageModel<T> : DialogViewModel, IEnumListViewPageModel<T>
         where T : Enum
