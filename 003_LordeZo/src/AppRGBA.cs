@@ -1,8 +1,9 @@
 namespace LordeZo
 {
 	/// <summary>
-	/// The app's palette: the theme colours set at start-up (Utils.XF.Configuration) and the status
-	/// colours of list rows, each built new like the RGBA presets.
+	/// The app's palette: the theme colours of Utils.XF.Configuration (unset until something sets
+	/// them) and the status colours of list rows, built from the RGBA presets. The tree gives no
+	/// alpha for the "WithAlpha" colours, so they take half; light grey is the web's LightGray.
 	/// </summary>
 	public static class AppRGBA
 	{
@@ -12,9 +13,9 @@ namespace LordeZo
 		public static RGBA Black => RGBA.Black;
 		public static RGBA Red => RGBA.Red;
 		public static RGBA Yellow => RGBA.Yellow;
-		public static RGBA RedWithAlpha => new RGBA(255, 0, 0, 0.5f);
-		public static RGBA GreenWithAlpha => new RGBA(0, 255, 0, 0.5f);
+		public static RGBA RedWithAlpha => RGBA.Red.WithAlpha(0.5f);
+		public static RGBA GreenWithAlpha => RGBA.Green.WithAlpha(0.5f);
 		public static RGBA LightGreyWithAlpha => new RGBA(211, 211, 211, 0.5f);
-		public static RGBA ClearWithAlpha0 => new RGBA(0, 0, 0, 0);
+		public static RGBA ClearWithAlpha0 => RGBA.Transparent;
 	}
 }

@@ -138,13 +138,6 @@ namespace Utils.XF.Views
 			ShowPopup(Height - _highlightRect.Bottom, _highlightRect.Y > Height / 2);
 		}
 
-		/// <summary>
-		/// Highlights the view's area.
-		/// </summary>
-		public PopupHighlightPage(View view) : this(view.Bounds)
-		{
-		}
-
 		public void ShowPopupPage(bool animated)
 		{
 			Application.Current.MainPage.Navigation.PushModalAsync(this, animated);
