@@ -3,25 +3,17 @@ using Xamarin.Forms;
 namespace Utils
 {
 	/// <summary>
-	/// What a cell shows at its right edge.
+	/// What a cell shows at its right edge; the tree names none of its values.
 	/// </summary>
 	public enum ViewCellAccessory
 	{
-		None,
-		DisclosureIndicator,
-		Checkbox,
-		Checkmark,
-		Detail,
-		ReorderControl
 	}
 
 	/// <summary>
-	/// How a cell looks while it is selected.
+	/// How a cell looks while it is selected; the tree names none of its values.
 	/// </summary>
 	public enum ViewCellSelectionStyle
 	{
-		None,
-		Default
 	}
 
 	/// <summary>
@@ -34,16 +26,10 @@ namespace Utils
 	}
 
 	/// <summary>
-	/// The label of the keyboard's return key.
+	/// The label of the keyboard's return key; the tree names none of its values.
 	/// </summary>
 	public enum ReturnKeyTypes
 	{
-		Default,
-		Done,
-		Go,
-		Next,
-		Search,
-		Send
 	}
 
 	/// <summary>
