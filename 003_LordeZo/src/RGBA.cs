@@ -126,8 +126,7 @@ namespace LordeZo
 
 		#region Properties
 		/// <summary>
-		/// The channel properties are write-only, so a colour's values cannot be read back through
-		/// them.
+		/// The channel properties read and write the colour's values.
 		/// </summary>
 		public int R
 		{

@@ -11,13 +11,13 @@ namespace Utils
     {
         RGBA BackgroundColor { set; }
 
-        void SetPage(Page page);
+        void SetPage(Page page) => Application.Current.MainPage = page;
 
-        Task PushAsync(Page page);
+        Task PushAsync(Page page) => Application.Current.MainPage.Navigation.PushAsync(page);
 
-        Task PopAsync();
+        Task PopAsync() => Application.Current.MainPage.Navigation.PopAsync();
 
-        Task PushModalAndWaitAsync(Page page, bool animated = true);
+        Task PushModalAndWaitAsync(Page page, bool animated = true) => Application.Current.MainPage.Navigation.PushModalAsync(page, animated);
 
         /// <summary>
         /// The model of the app's main page, when it has one.

@@ -4,20 +4,20 @@ using System;
 namespace Utils
 {
     /// <summary>
-    /// Holds the text, styling and tap callbacks of one popup menu entry. Every property is
-    /// write-only, so values are set by initializers and read only inside this class.
+    /// Holds the text, styling and tap callbacks of one popup menu entry. The menu reads back the
+    /// name, sub caption, bold and tap action; the other properties are write-only.
     /// </summary>
     public class PopupMenuItem : IMenuItem
     {
         public string Name { get; set; }
         public string SubCaption { get; set; }
         public bool Bold { get; set; }
-        public bool DismissMenu { get; set; }
-        public RGBA Color { get; set; }
+        public bool DismissMenu { private get; set; }
+        public RGBA Color { private get; set; }
 
-        public Action BeforeTapAction { get; set; }
+        public Action BeforeTapAction { private get; set; }
         public Action TapAction { get; set; }
-        public Action BeforeLongTapAction { get; set; }
-        public Action LongTapAction { get; set; }
+        public Action BeforeLongTapAction { private get; set; }
+        public Action LongTapAction { private get; set; }
     }
 }

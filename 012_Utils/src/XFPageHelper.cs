@@ -113,16 +113,5 @@ namespace Utils
             }
         }
         private readonly ResourceDictionary _resources = new ResourceDictionary();
-
-        public void SetPage(Page page)
-        {
-            Xamarin.Forms.Application.Current.MainPage = page;
-        }
-
-        public Task PushAsync(Page page) => Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(page);
-
-        public Task PopAsync() => Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync();
-
-        public Task PushModalAndWaitAsync(Page page, bool animated = true) => Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(page, animated);
     }
 }

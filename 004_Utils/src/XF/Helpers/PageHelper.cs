@@ -1,4 +1,3 @@
-using System.Threading.Tasks;
 using LordeZo;
 using LordeZo.XF;
 using Xamarin.Forms;
@@ -41,16 +40,5 @@ namespace Utils.XF.Helpers
 			if (Xamarin.Forms.Application.Current?.MainPage != null)
 				Xamarin.Forms.Application.Current.MainPage.BackgroundColor = color.ToXFColor();
 		}
-
-		public void SetPage(Page page)
-		{
-		    Xamarin.Forms.Application.Current.MainPage = page;
-		}
-
-		public Task PushAsync(Page page) => Xamarin.Forms.Application.Current.MainPage.Navigation.PushAsync(page);
-
-		public Task PopAsync() => Xamarin.Forms.Application.Current.MainPage.Navigation.PopAsync();
-
-		public Task PushModalAndWaitAsync(Page page, bool animated = true) => Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(page, animated);
 	}
 }
