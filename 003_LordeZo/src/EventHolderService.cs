@@ -1,14 +1,11 @@
-using System.Collections.Generic;
-
 namespace LordeZo
 {
 	/// <summary>
-	/// Keeps the objects that want loaded events handed to them; one instance for the app.
+	/// Hands loaded events to the objects that want them; one instance for the app. Nothing in the
+	/// tree subscribes, so no subscriber list is kept.
 	/// </summary>
 	public class EventHolderService
 	{
-		readonly HashSet<object> _subscribers = new HashSet<object>();
-
 		public static EventHolderService Instance { get; } = new EventHolderService();
 
 		/// <summary>
@@ -16,8 +13,6 @@ namespace LordeZo
 		/// </summary>
 		public void UnsubscribeEvent(object subscriber)
 		{
-			lock (_subscribers)
-				_subscribers.Remove(subscriber);
 		}
 	}
 }

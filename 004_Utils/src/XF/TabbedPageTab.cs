@@ -14,7 +14,6 @@ namespace Utils.XF
 
 		public TabbedPageTab(TabbedPage tabs, Page page)
 		{
-			Page = page;
 			var current = tabs.CurrentPage == page;
 			tabs.CurrentPageChanged += (s, e) =>
 			{
@@ -25,8 +24,6 @@ namespace Utils.XF
 				current = tabs.CurrentPage == page;
 			};
 		}
-
-		public Page Page { get; }
 	}
 
 	public static class RelativeLayoutExtensions

@@ -25,7 +25,7 @@ namespace LordeZo.Controls.Extensions
 		}
 
 		/// <summary>
-		/// Today, Tomorrow or Yesterday, else the long date, followed by the time in timeFormat
+		/// Today, Tomorrow or Yesterday (as AsRelativeDate gives them), else the long date, followed by the time in timeFormat
 		/// when one is given. Within the hour around now, minutesText (its X replaced by the
 		/// minutes from now) is used instead when given.
 		/// </summary>
@@ -35,14 +35,7 @@ namespace LordeZo.Controls.Extensions
 			if (minutesText != null && Math.Abs(minutes) < 60)
 				return minutesText.Replace("X", ((int)Math.Round(minutes)).ToString());
 
-			string day;
-			switch ((value.Date - DateTime.Today).Days)
-			{
-				case 0: day = "Today"; break;
-				case 1: day = "Tomorrow"; break;
-				case -1: day = "Yesterday"; break;
-				default: day = value.ToString("D"); break;
-			}
+			var day = Math.Abs((value.Date - DateTime.Today).Days) <= 1 ? value.AsRelativeDate() : value.ToString("D");
 			return timeFormat == null ? day : day + " " + value.ToString(timeFormat);
 		}
 	}

@@ -22,7 +22,7 @@ namespace Utils.XF.Ads
 	/// </summary>
 	public class BannerAd : IBannerAd
 	{
-		public bool Visible { get; set; }
+		public bool Visible { get; }
 	}
 
 	/// <summary>
