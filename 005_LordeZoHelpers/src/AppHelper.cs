@@ -8,14 +8,17 @@ namespace LordeZo.Helpers
     public class AppHelper : IAppHelper
     {
         /// <summary>
+        /// True when the text holds a web address (http://, https:// or www.).
+        /// </summary>
+        public bool StringContainsLinks(string text)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(text, @"(https?://|www\.)\S+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>
         /// Choose to HIDE the status bar or SHOW it
         /// </summary>
         /// <param name="hide">If set to <c>true</c> hide.</param>
-        public bool StringContainsLinks(string text)
-        {
-            return System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"(https?://|www\.)\S+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-        }
-
         public void HideStatusBar(bool hide)
         {
             // The slide animation applies both when hiding and when showing.

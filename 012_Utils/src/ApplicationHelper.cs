@@ -348,7 +348,7 @@ namespace Utils
 
 		public bool Offline => !System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
 
-		public bool HasLinks(string text) => System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"(https?://|www\.)\S+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+		public bool HasLinks(string text) => new LordeZo.Helpers.AppHelper().StringContainsLinks(text);
 
 		public string EnglishLocaleDescription() => System.Globalization.CultureInfo.CurrentCulture.EnglishName;
 
