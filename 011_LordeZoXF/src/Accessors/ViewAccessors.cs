@@ -15,15 +15,6 @@ namespace LordeZo.XF.Accessors
 	/// </summary>
 	public static class ViewAccessors
 	{
-		/// <summary>
-		/// Style flags the renderers read: a line under the element, a visible slider track, a
-		/// drop shadow, and how content fits an element that is no image.
-		/// </summary>
-		public static readonly BindableProperty UnderlineProperty = BindableProperty.CreateAttached("Underline", typeof(bool), typeof(ViewAccessors), false);
-		public static readonly BindableProperty TrackShowProperty = BindableProperty.CreateAttached("TrackShow", typeof(bool), typeof(ViewAccessors), false);
-		public static readonly BindableProperty ShadowProperty = BindableProperty.CreateAttached("Shadow", typeof(bool), typeof(ViewAccessors), false);
-		public static readonly BindableProperty AspectProperty = BindableProperty.CreateAttached("Aspect", typeof(Aspect), typeof(ViewAccessors), Xamarin.Forms.Aspect.AspectFit);
-
 		public static void SetContent(this ContentPage page, View content) => page.Content = content;
 
 		public static T Orientation<T>(this T view, StackOrientation value) where T : StackLayout { view.Orientation = value; return view; }
@@ -58,14 +49,18 @@ namespace LordeZo.XF.Accessors
 		public static T Maximum<T>(this T view, double value) where T : Slider { view.Maximum = value; return view; }
 		public static T Minimum<T>(this T view, double value) where T : Slider { view.Minimum = value; return view; }
 		public static T Value<T>(this T view, double value) where T : Slider { view.Value = value; return view; }
-		public static T TrackShow<T>(this T view) where T : Slider { view.SetValue(TrackShowProperty, true); return view; }
+		/// <summary>
+		/// Style marks for a renderer: a visible slider track, a line under the element, a drop
+		/// shadow, how content fits. No renderer in the tree draws them, so they leave the element as it is.
+		/// </summary>
+		public static T TrackShow<T>(this T view) where T : Slider => view;
 
 		public static T Color<T>(this T view, Color value) where T : BoxView { view.Color = value; return view; }
 		public static T CornerRadius<T>(this T view, double value) where T : BoxView { view.CornerRadius = value; return view; }
 
-		public static T Underline<T>(this T view) where T : View { view.SetValue(UnderlineProperty, true); return view; }
-		public static T Shadow<T>(this T view) where T : View { view.SetValue(ShadowProperty, true); return view; }
-		public static T Aspect<T>(this T view, Aspect value) where T : View { view.SetValue(view is Image ? Image.AspectProperty : AspectProperty, value); return view; }
+		public static T Underline<T>(this T view) where T : View => view;
+		public static T Shadow<T>(this T view) where T : View => view;
+		public static T Aspect<T>(this T view, Aspect value) where T : View => view;
 
 		public static T Children<T>(this T layout, params View[] children) where T : Layout<View>
 		{
