@@ -1,22 +1,20 @@
 namespace Utils.XF.Effects
 {
 	/// <summary>
-	/// A continuity (Handoff) activity of the given activity type.
+	/// A continuity (Handoff) activity of the given activity type. Nothing in the tree reads the
+	/// type back or waits for the activity to be continued.
 	/// </summary>
 	public class ContinuityActivity
 	{
 		public ContinuityActivity(string activityType)
 		{
-			ActivityType = activityType;
 		}
 
-		public string ActivityType { get; }
-
 		/// <summary>
-		/// Raised when the activity has been continued on another device.
+		/// The activity has been continued on another device.
 		/// </summary>
-		public event System.EventHandler Continued;
-
-		public void Continue() => Continued?.Invoke(this, System.EventArgs.Empty);
+		public void Continue()
+		{
+		}
 	}
 }

@@ -5,11 +5,9 @@ namespace Utils.XF.Effects
 {
 	public enum TouchActionType
 	{
-		Entered,
 		Pressed,
 		Moved,
 		Released,
-		Exited,
 		Cancelled
 	}
 
