@@ -18,8 +18,7 @@ namespace Utils
             UIDevice device = UIDevice.CurrentDevice;
             string message;
 
-            // iPad and iPhone get different wording, since the path to the setting is described
-            // per device.
+            // iPad and iPhone each ask for their own wording; the translations give one for both.
             if (device.UserInterfaceIdiom == UIUserInterfaceIdiom.Pad)
             {
                 message = Localized.CalendarAccessDeniedeIPadEnable(name);
