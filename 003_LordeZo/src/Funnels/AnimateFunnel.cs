@@ -1,15 +1,13 @@
 namespace LordeZo
 {
 	/// <summary>
-	/// Funnel for animations, run through the AnimationHelper it is given.
+	/// Funnel for animations, given the AnimationHelper at start-up; nothing in the tree runs one
+	/// through it.
 	/// </summary>
 	public class AnimateFunnel
 	{
-		readonly AnimationHelper _animationHelper;
-
 		public AnimateFunnel(AnimationHelper animationHelper)
 		{
-			_animationHelper = animationHelper;
 		}
 	}
 }

@@ -3,15 +3,13 @@ using LordeZo.Contracts.InAppBilling;
 namespace LordeZo.InAppBilling
 {
 	/// <summary>
-	/// The app's purchase results, taken from the purchase service it wraps.
+	/// The app's purchase results over the purchase service it wraps; nothing in the tree asks it
+	/// for one.
 	/// </summary>
 	public class InAppBilling : IPurchaseResult
 	{
-		readonly IPurchase _purchase;
-
 		public InAppBilling(IPurchase purchase)
 		{
-			_purchase = purchase;
 		}
 	}
 }
