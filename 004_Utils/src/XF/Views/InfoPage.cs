@@ -71,16 +71,14 @@ namespace Utils.XF.Views
 	}
 
 	/// <summary>
-	/// An info page shown as a popup pointing at a view.
+	/// An info page shown as a popup pointing at a view; it shows as a modal page, so the view and
+	/// PointerPosition are not read.
 	/// </summary>
 	public class PopupButtonPage : InfoPage
 	{
 		public PopupButtonPage(View view)
 		{
-			View = view;
 		}
-
-		public View View { get; }
 
 		public PointerPosition PointerPosition { get; set; }
 
