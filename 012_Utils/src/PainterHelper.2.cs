@@ -21,6 +21,10 @@ namespace Utils
     {
         void PaintString(CGContext ctx, CGRect rect, UIFont font, UIColor textColor, string text, bool wordWrap = true);
         void PaintRoundRect(CGContext ctx, LineStyle style, CGRect rect, float borderWidth, UIColor backgroundColor, UIColor borderColor, bool leftEndSquare, bool rightEndSquare, float radius);
+        /// <summary>
+        /// Returns the rectangle that was painted, so callers can lay out around it.
+        /// </summary>
+        CGRect PaintCircledText(CGContext ctx, CGPoint location, float borderWidth, UIFont font, UIColor backgroundColor, UIColor borderColor, UIColor textColor, string text);
         void DrawEventIcon(CGContext ctx, string name, Dictionary<string, UIImage> cache, CGRect rect);
     }
 }

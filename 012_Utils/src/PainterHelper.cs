@@ -140,6 +140,22 @@ namespace Utils
         }
 
         /// <summary>
+        /// Paints the text in a circle centred on location, just large enough to hold it.
+        /// </summary>
+        public CGRect PaintCircledText(CGContext ctx, CGPoint location, float borderWidth, UIFont font,
+            UIKit.UIColor backgroundColor, UIKit.UIColor borderColor, UIKit.UIColor textColor, string text)
+        {
+            var attributes = new UIStringAttributes { ForegroundColor = textColor, Font = font };
+            var size = new NSString(text).GetSizeUsingAttributes(attributes);
+            var diameter = (float)System.Math.Max(size.Width, size.Height) + 2 * borderWidth;
+            var rect = new CGRect(location.X - diameter / 2, location.Y - diameter / 2, diameter, diameter);
+
+            PaintRoundRect(ctx, LineStyle.Solid, rect, borderWidth, backgroundColor, borderColor, false, false, diameter / 2);
+            new NSString(text).DrawString(new CGRect(rect.X + (diameter - size.Width) / 2, rect.Y + (diameter - size.Height) / 2, size.Width, size.Height), attributes);
+            return rect;
+        }
+
+        /// <summary>
         /// Draws the named icon into rect; each icon file is loaded once and kept in the cache.
         /// </summary>
         public void DrawEventIcon(CGContext ctx, string name, Dictionary<string, UIImage> cache, CGRect rect)
