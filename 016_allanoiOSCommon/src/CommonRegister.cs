@@ -28,7 +28,7 @@ namespace allano.iOS.Common
 
             // The built mapper is handed to MapperResolver so code outside the container can reach
             // it.
-            MapperHelperSetup.Run (fs => { fs.AddProfile<ViewModelMappings> (); platformMappings?.Invoke (fs); }, mapper => { MapperResolver.SetMapper (mapper); });
+            MapperHelperSetup.Run (fs => { fs.AddProfile<ViewModelMappings> (); Mappings.Register (fs); platformMappings?.Invoke (fs); }, mapper => { MapperResolver.SetMapper (mapper); });
 
             // Database and preference registrations are added on top of the caller's overrides
             // when the container is built.

@@ -17,16 +17,13 @@ using Xamarin.Forms;
 namespace allano.iOS.Common
 {
     /// <summary>
-    /// Builds the single static AutoMapper configuration; Register must run before any Mapper.Map
-    /// call in the app.
+    /// Declares the app's view-model maps on the configuration of the shared mapper that
+    /// CommonRegister builds at start-up.
     /// </summary>
     public static class Mappings
     {
-        public static void Register()
+        public static void Register(IMapperConfigurationExpression cfg)
         {
-            // Mapper.Initialize replaces any earlier static configuration, so every map the app
-            // needs has to be declared in this one block.
-            Mapper.Initialize(cfg =>
             {
                 // Subtask lists are reduced to counts for the list rows; TaskList is ignored here
                 // and has to be filled in by the caller after mapping.
@@ -361,6 +358,9 @@ namespace allano.iOS.Common
                         h.ReferencedDateTime != null ? h.ReferencedDateTime.Value.ToString("HH:mm") : ""))
                     .ForMember(x => x.Title, e => e.MapFrom(h => h.Title));
 
+                // The Include below names this map; AutoMapper wants it declared.
+                cfg.CreateMap<ListViewSettings, ContactEventModel>();
+
                 cfg.CreateMap<ListViewSettings, EventModel>()
                     .Include<ListViewSettings, ContactEventModel>();
                 
@@ -393,10 +393,7 @@ namespace allano.iOS.Common
                     .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
                 cfg.CreateMap<MonthViewSettings, BaseEventModel>()
                     .ForMember(x => x.StartDate, e => e.Ignore());
-            });
-            // Validates every map here, so an unmapped destination member fails at startup rather
-            // than when that map is first used.
-            Mapper.AssertConfigurationIsValid();
+            }
         }
     }
 }
