@@ -80,7 +80,7 @@ namespace Reminders.iOS.InAppPurchase
     }
 
     /// <summary>
-    /// Write-only; the value is stored but has no getter here.
+    /// The store's price text, kept as given.
     /// </summary>
     public override string LocalizedPrice {
       get { return _localizedPrice; }

@@ -32,21 +32,11 @@ namespace Calendar.InAppPurchases
 
 		public virtual bool Purchased { get; set; }
 
-		/// <summary>
-		/// Owned once purchased, or while a reward from a watched ad lasts.
-		/// </summary>
-		public bool Owned => Purchased || RewardActive;
+		public bool Owned => Purchased;
 
 		public virtual bool Enabled => Owned;
 
 		public virtual DateTime? RewardStartTime { get; set; }
-
-		/// <summary>
-		/// How long a reward from a watched ad unlocks the product.
-		/// </summary>
-		protected virtual TimeSpan RewardDuration => TimeSpan.FromHours (24);
-
-		bool RewardActive => RewardedAd && RewardStartTime.HasValue && DateTime.UtcNow - RewardStartTime.Value < RewardDuration;
 
 		public virtual bool RequiresPermission => !Owned;
 

@@ -20,8 +20,6 @@ namespace Calendar.Standard.Domain
 	{
 		public AnniversaryEvent (CNContact person, CNLabeledValue<NSDateComponents> date, DateTime day, ContactType type = ContactType.Anniversary)
 		{
-			Contact = person;
-			ContactType = type;
 			CalendarEventType = CalendarEventType.Contact;
 			IdString = person.Identifier + ":" + date?.Identifier + ":" + day.ToString ("yyyyMMdd");
 			Id = IdString;
@@ -29,21 +27,7 @@ namespace Calendar.Standard.Domain
 			StartDate = day.Date;
 			EndDate = day.Date.AddDays (1);
 			IsAllDay = true;
-			HasYear = date?.Value != null && date.Value.Year != NSDateComponents.Undefined;
-			if (HasYear)
-				Years = day.Year - (int)date.Value.Year;
 		}
-
-		public CNContact Contact { get; }
-
-		public ContactType ContactType { get; }
-
-		/// <summary>
-		/// Whether the date has a year, so the number of years can be shown.
-		/// </summary>
-		public bool HasYear { get; protected set; }
-
-		public int Years { get; protected set; }
 	}
 
 	/// <summary>
@@ -61,9 +45,6 @@ namespace Calendar.Standard.Domain
 		{
 			IdString = person.Identifier + ":birthday:" + day.ToString ("yyyyMMdd");
 			Id = IdString;
-			HasYear = hasYear;
-			if (hasYear)
-				Years = day.Year - (int)person.Birthday.Year;
 		}
 	}
 }

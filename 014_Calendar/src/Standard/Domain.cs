@@ -74,8 +74,6 @@ namespace Calendar.Standard.Domain
 
 		public string Location { get; set; }
 
-		public List<CalendarEventAttachment> Attachments { get; set; } = new List<CalendarEventAttachment> ();
-
 		public List<CalendarEventAlarm> Reminders { get; set; } = new List<CalendarEventAlarm> ();
 
 		public List<CalendarEventRepeatRule> Repeats { get; set; } = new List<CalendarEventRepeatRule> ();
