@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Calendar.Repositories;
+using Extensions;
+using LordeZo;
 using Foundation;
 using UIKit;
 
@@ -49,7 +51,7 @@ namespace Calendar
 						Text = e.Title,
 						AllDay = e.AllDay,
 						Cancelled = e.Status == EventKit.EKEventStatus.Canceled,
-						Color = e.Calendar?.CGColor == null ? Xamarin.Forms.Color.Default : Xamarin.Forms.Color.FromRgba (e.Calendar.CGColor.Components [0], e.Calendar.CGColor.Components [1], e.Calendar.CGColor.Components [2], e.Calendar.CGColor.Components.Length > 3 ? e.Calendar.CGColor.Components [3] : 1)
+						Color = e.Calendar?.CGColor == null ? Xamarin.Forms.Color.Default : e.Calendar.CGColor.ToColor ().ToXFColor ()
 					}).ToList ();
 			});
 		}
