@@ -36,6 +36,9 @@ namespace allano.iOS.Common
                 // example to clone it before editing.
                 cfg.CreateMap<TaskModel, TaskModel>();
 
+                // The list page hands its rows back to the repository as tasks.
+                cfg.CreateMap<TaskModel, TaskEvent>();
+
                 cfg.CreateMap<Calendar.Standard.Domain.Calendar, CalendarModel>();
 
                 cfg.CreateMap<TotalReminderEventModel, TotalReminderEventModel>();
