@@ -12,47 +12,24 @@ namespace System
 		public nfloat (double value) { v = value; }
 
 		public static readonly nfloat MaxValue = (nfloat) double.MaxValue;
-		public static readonly nfloat MinValue = (nfloat) double.MinValue;
 
-		public static implicit operator nfloat (sbyte value) => new nfloat ((double) value);
-		public static implicit operator nfloat (byte value) => new nfloat ((double) value);
-		public static implicit operator nfloat (short value) => new nfloat ((double) value);
-		public static implicit operator nfloat (ushort value) => new nfloat ((double) value);
-		public static implicit operator nfloat (char value) => new nfloat ((double) value);
 		public static implicit operator nfloat (int value) => new nfloat ((double) value);
-		public static implicit operator nfloat (uint value) => new nfloat ((double) value);
 		public static implicit operator nfloat (long value) => new nfloat ((double) value);
-		public static implicit operator nfloat (ulong value) => new nfloat ((double) value);
 		public static implicit operator nfloat (float value) => new nfloat ((double) value);
 		public static explicit operator nfloat (double value) => new nfloat (value);
-		public static explicit operator nfloat (decimal value) => new nfloat ((double) value);
 
 		public static implicit operator double (nfloat value) => value.v;
 		public static explicit operator float (nfloat value) => (float) value.v;
-		public static explicit operator decimal (nfloat value) => (decimal) value.v;
-		public static explicit operator sbyte (nfloat value) => (sbyte) value.v;
-		public static explicit operator byte (nfloat value) => (byte) value.v;
-		public static explicit operator short (nfloat value) => (short) value.v;
-		public static explicit operator ushort (nfloat value) => (ushort) value.v;
-		public static explicit operator char (nfloat value) => (char) value.v;
 		public static explicit operator int (nfloat value) => (int) value.v;
-		public static explicit operator uint (nfloat value) => (uint) value.v;
 		public static explicit operator long (nfloat value) => (long) value.v;
-		public static explicit operator ulong (nfloat value) => (ulong) value.v;
 		public static explicit operator nint (nfloat value) => (nint) value.v;
-		public static explicit operator nuint (nfloat value) => (nuint) value.v;
 		public static implicit operator nfloat (nint value) => new nfloat ((double) value);
-		public static implicit operator nfloat (nuint value) => new nfloat ((double) value);
 
-		public static nfloat operator + (nfloat v1) => v1;
 		public static nfloat operator - (nfloat v1) => new nfloat (-v1.v);
-		public static nfloat operator ++ (nfloat v1) => new nfloat (v1.v + 1);
-		public static nfloat operator -- (nfloat v1) => new nfloat (v1.v - 1);
 		public static nfloat operator + (nfloat l, nfloat r) => new nfloat (l.v + r.v);
 		public static nfloat operator - (nfloat l, nfloat r) => new nfloat (l.v - r.v);
 		public static nfloat operator * (nfloat l, nfloat r) => new nfloat (l.v * r.v);
 		public static nfloat operator / (nfloat l, nfloat r) => new nfloat (l.v / r.v);
-		public static nfloat operator % (nfloat l, nfloat r) => new nfloat (l.v % r.v);
 		public static bool operator == (nfloat l, nfloat r) => l.v == r.v;
 		public static bool operator != (nfloat l, nfloat r) => l.v != r.v;
 		public static bool operator < (nfloat l, nfloat r) => l.v < r.v;
@@ -73,8 +50,6 @@ namespace System
 		public override bool Equals (object obj) => obj is nfloat other && v.Equals (other.v);
 		public override int GetHashCode () => v.GetHashCode ();
 		public override string ToString () => v.ToString ();
-		public string ToString (string format) => v.ToString (format);
-		public string ToString (IFormatProvider provider) => v.ToString (provider);
 		public string ToString (string format, IFormatProvider provider) => v.ToString (format, provider);
 	}
 }

@@ -1,46 +1,26 @@
-// Stands in for Xamarin.iOS' Foundation collections (NSArray, NSMutableArray, NSDictionary,
-// NSMutableDictionary) on a plain .NET host: plain managed lists and dictionaries.
+// Stands in for Xamarin.iOS' Foundation collections (NSArray, NSDictionary, NSMutableDictionary) on
+// a plain .NET host: the dictionaries are plain managed dictionaries.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Foundation
 {
-	public class NSArray : NSObject, IEnumerable<NSObject>
+	public class NSArray : NSObject
 	{
-		internal readonly List<NSObject> items = new List<NSObject> ();
-
-		public nuint Count => (nuint) items.Count;
-
-		public IEnumerator<NSObject> GetEnumerator () => items.GetEnumerator ();
-
-		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
 	}
 
-	public sealed class NSArray<TKey> : NSArray, IEnumerable<TKey> where TKey : class
+	public sealed class NSArray<TKey> : NSArray where TKey : class
 	{
-		public new IEnumerator<TKey> GetEnumerator () => items.Cast<TKey> ().GetEnumerator ();
-
-		IEnumerator<TKey> IEnumerable<TKey>.GetEnumerator () => GetEnumerator ();
 	}
 
-	public class NSMutableArray : NSArray
-	{
-		public void Add (NSObject obj) => items.Add (obj);
-	}
-
-	public class NSDictionary : NSObject, IEnumerable<KeyValuePair<NSObject, NSObject>>
+	public class NSDictionary : NSObject
 	{
 		internal readonly Dictionary<NSObject, NSObject> dict = new Dictionary<NSObject, NSObject> ();
 
 		public NSDictionary () { }
 
 		public NSDictionary (NSObject key, NSObject value) { dict [key] = value; }
-
-		public nuint Count => (nuint) dict.Count;
-
-		public NSObject [] Keys => dict.Keys.ToArray ();
 
 		public NSObject [] Values => dict.Values.ToArray ();
 
@@ -58,12 +38,6 @@ namespace Foundation
 			get => this [(NSObject) new NSString (key)];
 			set => this [(NSObject) new NSString (key)] = value;
 		}
-
-		public bool ContainsKey (NSObject key) => key != null && dict.ContainsKey (key);
-
-		public IEnumerator<KeyValuePair<NSObject, NSObject>> GetEnumerator () => dict.GetEnumerator ();
-
-		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
 	}
 
 	public class NSMutableDictionary : NSDictionary

@@ -2,15 +2,12 @@
 // NSTimeZone) on a plain .NET host. NSDate counts seconds since 2001-01-01 00:00:00 UTC; calendars
 // work out components in their time zone with the Gregorian calendar.
 using System;
-using System.Linq;
 
 namespace Foundation
 {
 	public class NSDate : NSObject
 	{
 		internal static readonly DateTime ReferenceDate = new DateTime (2001, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-
-		public NSDate () : this ((DateTime.UtcNow - ReferenceDate).TotalSeconds) { }
 
 		NSDate (double seconds)
 		{
@@ -19,11 +16,7 @@ namespace Foundation
 
 		public double SecondsSinceReferenceDate { get; }
 
-		public static NSDate Now => new NSDate ();
-
 		public static NSDate FromTimeIntervalSinceReferenceDate (double secs) => new NSDate (secs);
-
-		public NSDate AddSeconds (double seconds) => new NSDate (SecondsSinceReferenceDate + seconds);
 
 		// A local or unspecified DateTime is read as local time; the result is a UTC DateTime.
 		public static explicit operator NSDate (DateTime dt)
@@ -41,12 +34,6 @@ namespace Foundation
 				return DateTime.MaxValue;
 			return ReferenceDate.AddTicks ((long) Math.Round (secs * TimeSpan.TicksPerSecond));
 		}
-
-		public override bool Equals (object obj) => obj is NSDate other && other.SecondsSinceReferenceDate == SecondsSinceReferenceDate;
-
-		public override int GetHashCode () => SecondsSinceReferenceDate.GetHashCode ();
-
-		public override string ToString () => ((DateTime) this).ToString ("yyyy-MM-dd HH:mm:ss") + " +0000";
 	}
 
 	[Flags]
@@ -93,7 +80,7 @@ namespace Foundation
 		DateTime ToWallClock (NSDate date)
 		{
 			var utc = (DateTime) date;
-			return DateTime.SpecifyKind (utc.AddSeconds (TimeZone.SecondsFromGMT (date)), DateTimeKind.Unspecified);
+			return DateTime.SpecifyKind (utc.AddSeconds (TimeZone.GetSecondsFromGMT (date)), DateTimeKind.Unspecified);
 		}
 
 		public NSDateComponents Components (NSCalendarUnit unitFlags, NSDate fromDate)
@@ -143,43 +130,9 @@ namespace Foundation
 			Info = info;
 		}
 
-		static TimeZoneInfo Find (string name)
-		{
-			if (string.IsNullOrEmpty (name))
-				return null;
-			if (TimeZoneInfo.TryFindSystemTimeZoneById (name, out var info))
-				return info;
-			if (name == TimeZoneInfo.Local.StandardName || name == TimeZoneInfo.Local.DaylightName)
-				return TimeZoneInfo.Local;
-			return TimeZoneInfo.GetSystemTimeZones ().FirstOrDefault (z => z.StandardName == name || z.DaylightName == name);
-		}
+		// The host's local time zone.
+		public static NSTimeZone DefaultTimeZone => new NSTimeZone (TimeZoneInfo.Local);
 
-		// Null when no time zone bears the name.
-		public static NSTimeZone FromName (string tzName)
-		{
-			var info = Find (tzName);
-			return info == null ? null : new NSTimeZone (info);
-		}
-
-		static NSTimeZone defaultTimeZone;
-
-		public static NSTimeZone DefaultTimeZone {
-			get => defaultTimeZone ?? LocalTimeZone;
-			set => defaultTimeZone = value;
-		}
-
-		public static NSTimeZone LocalTimeZone => new NSTimeZone (TimeZoneInfo.Local);
-
-		public string Name => Info.Id;
-
-		public nint GetSecondsFromGMT (NSDate date) => SecondsFromGMT (date);
-
-		public nint SecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
-
-		public override bool Equals (object obj) => obj is NSTimeZone other && other.Info.Id == Info.Id;
-
-		public override int GetHashCode () => Info.Id.GetHashCode ();
-
-		public override string ToString () => Name;
+		public nint GetSecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
 	}
 }

@@ -19,9 +19,8 @@ namespace Foundation
 	public class ExportAttribute : Attribute
 	{
 		public ExportAttribute (string selector) { Selector = selector; }
-		public ExportAttribute (string selector, ArgumentSemantic semantic) { Selector = selector; ArgumentSemantic = semantic; }
-		public string Selector { get; set; }
-		public ArgumentSemantic ArgumentSemantic { get; set; }
+		public ExportAttribute (string selector, ArgumentSemantic semantic) { Selector = selector; }
+		public string Selector { get; }
 	}
 
 	[AttributeUsage (AttributeTargets.All)]
@@ -31,8 +30,7 @@ namespace Foundation
 		public bool AllMembers;
 	}
 
-	[Register ("NSObject", true)]
-	public class NSObject : IDisposable, IEquatable<NSObject>
+	public class NSObject : IDisposable
 	{
 		static long lastHandle;
 
@@ -45,8 +43,6 @@ namespace Foundation
 		}
 
 		public IntPtr Handle { get; }
-
-		public bool IsDisposed { get; protected set; }
 
 		public virtual string Description => ToString ();
 
@@ -61,9 +57,6 @@ namespace Foundation
 		{
 			if (kvc != null && kvc.TryGetValue (key.ToString (), out var value))
 				return value;
-			var prop = GetType ().GetProperty (key.ToString (), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-			if (prop != null && prop.CanRead && prop.GetIndexParameters ().Length == 0)
-				return FromObject (prop.GetValue (this));
 			return null;
 		}
 
@@ -85,34 +78,13 @@ namespace Foundation
 
 		public virtual bool IsEqual (NSObject anObject) => Equals (anObject);
 
-		public bool Equals (NSObject obj) => Equals ((object) obj);
-
 		public virtual NSObject Copy () => (NSObject) MemberwiseClone ();
 
 		public void InvokeOnMainThread (Action action) => action ();
 
 		public void BeginInvokeOnMainThread (Action action) => MainLoop.Post (action);
 
-		public static NSObject FromObject (object obj)
-		{
-			switch (obj) {
-			case NSObject o: return o;
-			case string s: return new NSString (s);
-			case int i: return new NSNumber (i);
-			case double d: return new NSNumber (d);
-			default: return null;
-			}
-		}
-
-		public void Dispose ()
-		{
-			Dispose (true);
-			GC.SuppressFinalize (this);
-		}
-
-		protected virtual void Dispose (bool disposing)
-		{
-			IsDisposed = true;
-		}
+		// No native object to release here.
+		public void Dispose () { }
 	}
 }

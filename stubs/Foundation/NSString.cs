@@ -34,60 +34,25 @@ namespace Foundation
 
 	public class NSNumber : NSObject
 	{
-		readonly double value;
+		readonly int value;
 
 		public NSNumber (int value) { this.value = value; }
-		public NSNumber (double value) { this.value = value; }
 
-		public int Int32Value => (int) value;
+		public int Int32Value => value;
 		public uint UInt32Value => (uint) value;
-
-		public override bool Equals (object obj) => obj is NSNumber other && other.value == value;
-
-		public override int GetHashCode () => value.GetHashCode ();
-
-		public override string ToString () => value.ToString (System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	public enum NSDataBase64EncodingOptions : ulong
 	{
 		None = 0,
-		SixtyFourCharacterLineLength = 1,
-		SeventySixCharacterLineLength = 2,
-		EndLineWithCarriageReturn = 16,
-		EndLineWithLineFeed = 32,
 	}
 
+	// Nothing in the build makes data: the project only passes it on.
 	public class NSData : NSObject
 	{
-		readonly byte [] bytes;
+		readonly byte [] bytes = new byte [0];
 
-		NSData (byte [] bytes) { this.bytes = bytes; }
-
-		public static NSData FromArray (byte [] buffer) => new NSData ((byte []) buffer.Clone ());
-
-		public nuint Length => (nuint) bytes.Length;
-
-		public byte [] ToArray () => (byte []) bytes.Clone ();
-
-		public string GetBase64EncodedString (NSDataBase64EncodingOptions options)
-		{
-			var text = Convert.ToBase64String (bytes);
-			int line = options.HasFlag (NSDataBase64EncodingOptions.SixtyFourCharacterLineLength) ? 64
-				: options.HasFlag (NSDataBase64EncodingOptions.SeventySixCharacterLineLength) ? 76 : 0;
-			if (line == 0)
-				return text;
-			var cr = options.HasFlag (NSDataBase64EncodingOptions.EndLineWithCarriageReturn);
-			var lf = options.HasFlag (NSDataBase64EncodingOptions.EndLineWithLineFeed);
-			var end = cr && !lf ? "\r" : !cr && lf ? "\n" : "\r\n";
-			var sb = new System.Text.StringBuilder ();
-			for (int i = 0; i < text.Length; i += line) {
-				if (i > 0)
-					sb.Append (end);
-				sb.Append (text, i, Math.Min (line, text.Length - i));
-			}
-			return sb.ToString ();
-		}
+		public string GetBase64EncodedString (NSDataBase64EncodingOptions options) => Convert.ToBase64String (bytes);
 	}
 
 	public class NSUrl : NSObject
@@ -107,10 +72,6 @@ namespace Foundation
 
 		// The unescaped path of an absolute url; the whole text otherwise.
 		public string Path => Uri.TryCreate (text, UriKind.Absolute, out var u) ? Uri.UnescapeDataString (u.AbsolutePath) : text;
-
-		public override bool Equals (object obj) => obj is NSUrl other && other.text == text;
-
-		public override int GetHashCode () => text.GetHashCode ();
 
 		public override string ToString () => text;
 	}
@@ -152,8 +113,6 @@ namespace Foundation
 			Location = start;
 			Length = len;
 		}
-
-		public override string ToString () => $"[Location={Location},Length={Length}]";
 	}
 
 	public class NSIndexPath : NSObject
@@ -169,11 +128,5 @@ namespace Foundation
 		public nint Section { get; }
 
 		public nint Row { get; }
-
-		public override bool Equals (object obj) => obj is NSIndexPath other && other.Row == Row && other.Section == Section;
-
-		public override int GetHashCode () => (int) Section * 397 ^ (int) Row;
-
-		public override string ToString () => $"{{{Section}, {Row}}}";
 	}
 }

@@ -1,13 +1,8 @@
-// Stands in for Xamarin.iOS' MobileCoreServices.UTType on a plain .NET host: the uniform type
-// identifiers the project names.
-using Foundation;
-
+// Stands in for Xamarin.iOS' MobileCoreServices namespace on a plain .NET host (imported by the
+// project, no member called).
 namespace MobileCoreServices
 {
 	public static class UTType
 	{
-		public static NSString Movie { get; } = new NSString ("public.movie");
-		public static NSString Video { get; } = new NSString ("public.video");
-		public static NSString Audio { get; } = new NSString ("public.audio");
 	}
 }

@@ -8,11 +8,7 @@ namespace ObjCRuntime
 {
 	public enum ArgumentSemantic
 	{
-		Assign = 0,
-		Copy = 1,
-		Retain = 2,
 		Weak = 3,
-		Strong = Retain,
 	}
 
 	public class Selector
@@ -23,8 +19,6 @@ namespace ObjCRuntime
 		}
 
 		public string Name { get; }
-
-		public override string ToString () => Name;
 	}
 
 	[StructLayout (LayoutKind.Sequential)]

@@ -1,5 +1,5 @@
 // Stands in for UIKit's application object, its delegate, quick-action shortcut items, the device,
-// the screen and the keyboard notifications. UIApplication.Main creates the delegate, launches and
+// the screen and the keyboard event arguments. UIApplication.Main creates the delegate, launches and
 // activates it, then runs the queued main-thread work until none is left and returns.
 using System;
 using System.Collections.Generic;
@@ -26,14 +26,13 @@ namespace UIKit
         public UIWindow[] Windows => windows.ToArray();
         public UIApplicationShortcutItem[] ShortcutItems { get; set; } = new UIApplicationShortcutItem[0];
         public nint ApplicationIconBadgeNumber { get; set; }
-        public bool StatusBarHidden { get; private set; }
-        public UIStatusBarStyle StatusBarStyle { get; private set; }
         public UIApplicationState ApplicationState { get; private set; } = UIApplicationState.Inactive;
 
         internal void AddWindow(UIWindow w) { if (!windows.Contains(w)) windows.Add(w); }
 
-        public void SetStatusBarHidden(bool hidden, UIStatusBarAnimation animation) => StatusBarHidden = hidden;
-        public void SetStatusBarStyle(UIStatusBarStyle style, bool animated) => StatusBarStyle = style;
+        /// There is no status bar on this host: these do nothing.
+        public void SetStatusBarHidden(bool hidden, UIStatusBarAnimation animation) { }
+        public void SetStatusBarStyle(UIStatusBarStyle style, bool animated) { }
 
         /// No other application or web page can be opened from this host.
         public bool OpenUrl(NSUrl url) => false;
@@ -68,23 +67,6 @@ namespace UIKit
             appDelegate.OnActivated(app);
             MainLoop.RunUntilIdle();
         }
-
-        /// The user leaves the app: it goes to the background and the delegate is told.
-        public void EnterBackground()
-        {
-            ApplicationState = UIApplicationState.Background;
-            Delegate?.DidEnterBackground(this);
-            MainLoop.RunUntilIdle();
-        }
-
-        /// The user comes back: the delegate is told, then the app is active again.
-        public void EnterForeground()
-        {
-            Delegate?.WillEnterForeground(this);
-            ApplicationState = UIApplicationState.Active;
-            Delegate?.OnActivated(this);
-            MainLoop.RunUntilIdle();
-        }
     }
 
     public enum UIApplicationState { Active, Inactive, Background }
@@ -108,14 +90,13 @@ namespace UIKit
 
     public class UIUserNotificationSettings : NSObject { }
 
-    public enum UIApplicationShortcutIconType { Compose, Play, Pause, Add, Location, Search, Share, Prohibit, Contact, Home, MarkLocation, Favorite, Love, Cloud, Invitation, Confirmation, Mail, Message, Date, Time, CapturePhoto, CaptureVideo, Task, TaskCompleted, Alarm, Bookmark, Shuffle, Audio, Update }
+    public enum UIApplicationShortcutIconType { Date = 18, Task = 22 }
 
+    /// Nothing shows the icon here: it is handed on only.
     public class UIApplicationShortcutIcon : NSObject
     {
-        public UIApplicationShortcutIconType? Type { get; private set; }
-        public string ImageName { get; private set; }
-        public static UIApplicationShortcutIcon FromType(UIApplicationShortcutIconType type) => new UIApplicationShortcutIcon { Type = type };
-        public static UIApplicationShortcutIcon FromFile(string name) => new UIApplicationShortcutIcon { ImageName = name };
+        public static UIApplicationShortcutIcon FromType(UIApplicationShortcutIconType type) => new UIApplicationShortcutIcon();
+        public static UIApplicationShortcutIcon FromFile(string name) => new UIApplicationShortcutIcon();
     }
 
     public class UIApplicationShortcutItem : NSObject
@@ -123,75 +104,49 @@ namespace UIKit
         public UIApplicationShortcutItem(string type, string localizedTitle, string localizedSubtitle, UIApplicationShortcutIcon icon, NSDictionary userInfo)
         {
             ShortcutType = type;
-            LocalizedTitle = localizedTitle;
-            Icon = icon;
-            UserInfo = userInfo ?? new NSDictionary();
         }
         public string ShortcutType { get; }
         public string Type => ShortcutType;
-        public string LocalizedTitle { get; }
-        public UIApplicationShortcutIcon Icon { get; }
-        public NSDictionary UserInfo { get; }
     }
 
-    public enum UIStatusBarAnimation { None, Fade, Slide }
-    public enum UIStatusBarStyle { Default, LightContent, BlackOpaque, DarkContent = 3 }
-    public enum UIUserInterfaceIdiom { Unspecified = -1, Phone, Pad }
-    public enum UIDeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-    public enum UIInterfaceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeRight = 3, LandscapeLeft = 4 }
-    public enum UIUserInterfaceStyle { Unspecified, Light, Dark }
+    public enum UIStatusBarAnimation { Slide = 2 }
+    public enum UIStatusBarStyle { Default, LightContent }
+    public enum UIUserInterfaceIdiom { Phone, Pad }
+    public enum UIDeviceOrientation { Portrait = 1, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+    public enum UIInterfaceOrientation { Portrait = 1, PortraitUpsideDown }
+    public enum UIUserInterfaceStyle { Light = 1, Dark }
 
     public class UIDevice : NSObject
     {
         static UIDevice current;
         public static UIDevice CurrentDevice => current ?? (current = new UIDevice());
 
-        public UIUserInterfaceIdiom UserInterfaceIdiom { get; set; } = UIUserInterfaceIdiom.Phone;
-        public UIDeviceOrientation Orientation { get; set; } = UIDeviceOrientation.Portrait;
-        public string SystemVersion { get; set; } = "14.0";
+        public UIUserInterfaceIdiom UserInterfaceIdiom => UIUserInterfaceIdiom.Phone;
+        public UIDeviceOrientation Orientation => UIDeviceOrientation.Portrait;
 
-        /// True when SystemVersion is at least major.minor.
-        public bool CheckSystemVersion(int major, int minor)
+        /// The version of the operating system the host runs on (NSProcessInfo's).
+        public string SystemVersion
         {
-            var v = Version.Parse(SystemVersion.Contains('.') ? SystemVersion : SystemVersion + ".0");
-            return v.Major > major || (v.Major == major && v.Minor >= minor);
+            get
+            {
+                var v = NSProcessInfo.ProcessInfo.OperatingSystemVersion;
+                return v.Major + "." + v.Minor;
+            }
         }
+
+        public bool CheckSystemVersion(int major, int minor) =>
+            NSProcessInfo.ProcessInfo.IsOperatingSystemAtLeastVersion(new NSOperatingSystemVersion(major, minor, 0));
     }
 
     public class UIScreen : NSObject
     {
         static UIScreen main;
         public static UIScreen MainScreen => main ?? (main = new UIScreen());
-        public CGRect Bounds { get; set; } = new CGRect(0, 0, 375, 812);
-        public nfloat Scale { get; set; } = 2;
+        public CGRect Bounds => new CGRect(0, 0, 375, 812);
+        public nfloat Scale => 2;
     }
 
     public class UIKeyboardEventArgs : EventArgs
     {
-        public UIKeyboardEventArgs(NSNotification notification) { Notification = notification; FrameEnd = UIKeyboard.postingFrame; }
-        public NSNotification Notification { get; }
-        public CGRect FrameEnd { get; }
-    }
-
-    /// The on-screen keyboard's notification, posted through the default notification centre.
-    public static class UIKeyboard
-    {
-        public static readonly NSString DidShowNotification = new NSString("UIKeyboardDidShowNotification");
-
-        [ThreadStatic] internal static CGRect postingFrame;
-
-        /// The keyboard has come up with the given frame: DidShow observers are told.
-        public static void PostDidShow(CGRect frameEnd)
-        {
-            postingFrame = frameEnd;
-            try { NSNotificationCenter.DefaultCenter.PostNotificationName(DidShowNotification.ToString(), null); }
-            finally { postingFrame = CGRect.Empty; }
-        }
-
-        public static class Notifications
-        {
-            public static NSObject ObserveDidShow(EventHandler<UIKeyboardEventArgs> handler) =>
-                NSNotificationCenter.DefaultCenter.AddObserver(DidShowNotification, n => handler(null, new UIKeyboardEventArgs(n)));
-        }
     }
 }
