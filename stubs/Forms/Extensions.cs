@@ -21,9 +21,9 @@ namespace Xamarin.Forms.Platform.iOS
 
 	public static class ToolbarItemExtensions
 	{
-		// A bar button with the item's text whose tap activates the item (its Clicked and Command).
+		// A bar button with the item's text; its handler activates the item (its Clicked and Command).
 		public static UIBarButtonItem ToUIBarButtonItem(this ToolbarItem item, bool forceName = false)
-			=> new UIBarButtonItem(item.Text, UIBarButtonItemStyle.Plain, (s, e) => ((IMenuItemController)item).Activate()) { Enabled = item.IsEnabled };
+			=> new UIBarButtonItem(item.Text, UIBarButtonItemStyle.Plain, (s, e) => ((IMenuItemController)item).Activate());
 	}
 
 	public static class LayoutExtensions

@@ -134,8 +134,8 @@ namespace Xamarin.Forms.Platform.iOS
 
 		public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
 		{
-			var renderer = Platform.GetRenderer(view);
-			return renderer == null ? new SizeRequest(Size.Zero) : renderer.GetDesiredSize(widthConstraint, heightConstraint);
+			var frame = Platform.GetRenderer(view)?.NativeView.Frame;
+			return new SizeRequest(frame == null ? Size.Zero : new Size(frame.Value.Width, frame.Value.Height));
 		}
 	}
 

@@ -2,6 +2,7 @@
 // the page-to-controller extension: renderers are created for a shown page and its children, using
 // the renderer an [assembly: ExportRenderer] names, or a plain one.
 using System;
+using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using UIKit;
 using Xamarin.Forms.Internals;
@@ -36,6 +37,34 @@ namespace Xamarin.Forms.Platform.iOS
 			Renderers.Remove(element);
 			if (value != null)
 				Renderers.Add(element, value);
+		}
+
+		// Moves a renderer from its old element to the new one: the renderer lookup, the
+		// property-change handler and the effects follow the element.
+		internal static void MoveRenderer(IVisualElementRenderer renderer, VisualElement oldElement, VisualElement element,
+			PropertyChangedEventHandler propertyChanged, IEffectControlProvider effects)
+		{
+			if (oldElement != null)
+			{
+				oldElement.PropertyChanged -= propertyChanged;
+				SetRenderer(oldElement, null);
+			}
+			if (element != null)
+			{
+				SetRenderer(element, renderer);
+				element.PropertyChanged += propertyChanged;
+				if (effects != null)
+					((IElementController)element).EffectControlProvider = effects;
+			}
+		}
+
+		internal static void RegisterEffect(Effect effect, UIView container, UIView control)
+		{
+			if (effect is PlatformEffect platformEffect)
+			{
+				platformEffect.SetContainer(container);
+				platformEffect.SetControl(control);
+			}
 		}
 
 		public static IVisualElementRenderer CreateRenderer(VisualElement element)

@@ -8,15 +8,12 @@ using UIKit;
 
 namespace Xamarin.Forms.Platform.iOS
 {
-	public interface IVisualElementRenderer : IDisposable, IRegisterable
+	public interface IVisualElementRenderer : IRegisterable
 	{
 		VisualElement Element { get; }
 		UIView NativeView { get; }
 		UIViewController ViewController { get; }
-		event EventHandler<VisualElementChangedEventArgs> ElementChanged;
-		SizeRequest GetDesiredSize(double widthConstraint, double heightConstraint);
 		void SetElement(VisualElement element);
-		void SetElementSize(Size size);
 	}
 
 	public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
@@ -55,26 +52,11 @@ namespace Xamarin.Forms.Platform.iOS
 
 		public virtual UIViewController ViewController => null;
 
-		public event EventHandler<VisualElementChangedEventArgs> ElementChanged;
-
-		public virtual SizeRequest GetDesiredSize(double widthConstraint, double heightConstraint)
-			=> new SizeRequest(new Size(Frame.Width, Frame.Height));
-
 		public void SetElement(TElement element)
 		{
 			var oldElement = Element;
-			if (oldElement != null)
-			{
-				oldElement.PropertyChanged -= OnElementPropertyChanged;
-				Platform.SetRenderer(oldElement, null);
-			}
 			Element = element;
-			if (element != null)
-			{
-				Platform.SetRenderer(element, this);
-				element.PropertyChanged += OnElementPropertyChanged;
-				((IElementController)element).EffectControlProvider = this;
-			}
+			Platform.MoveRenderer(this, oldElement, element, OnElementPropertyChanged, this);
 			OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
 			if (element != null)
 				Platform.AddChildRenderers(this);
@@ -82,24 +64,16 @@ namespace Xamarin.Forms.Platform.iOS
 
 		void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
 
-		public virtual void SetElementSize(Size size)
-			=> Element.Layout(new Rectangle(Element.X, Element.Y, size.Width, size.Height));
-
 		protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)
-			=> ElementChanged?.Invoke(this, new VisualElementChangedEventArgs(e.OldElement, e.NewElement));
+		{
+		}
 
 		protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 		}
 
 		void IEffectControlProvider.RegisterEffect(Effect effect)
-		{
-			if (effect is PlatformEffect platformEffect)
-			{
-				platformEffect.SetContainer(this);
-				platformEffect.SetControl(this is IControlHolder holder ? holder.NativeControl : this);
-			}
-		}
+			=> Platform.RegisterEffect(effect, this, this is IControlHolder holder ? holder.NativeControl : this);
 	}
 
 	interface IControlHolder

@@ -117,16 +117,5 @@ namespace Foundation
 
 	public class NSIndexPath : NSObject
 	{
-		NSIndexPath (nint row, nint section)
-		{
-			Row = row;
-			Section = section;
-		}
-
-		public static NSIndexPath FromRowSection (nint row, nint section) => new NSIndexPath (row, section);
-
-		public nint Section { get; }
-
-		public nint Row { get; }
 	}
 }

@@ -1,6 +1,6 @@
 // Stands in for UIKit's responder chain, views, windows and simple controls: plain objects holding
-// frames, bounds, subviews, superview and properties. Nothing is rendered; LayoutIfNeeded and
-// DisplayIfNeeded run LayoutSubviews and Draw(CGRect) when they were asked for, drawing nothing.
+// frames, bounds, subviews, superview and properties. Nothing is rendered; LayoutIfNeeded runs
+// LayoutSubviews when a layout was asked for.
 using System;
 using System.Collections.Generic;
 using Foundation;
@@ -22,11 +22,10 @@ namespace UIKit
     public struct UIEdgeInsets
     {
         public nfloat Top, Left, Bottom, Right;
-        public UIEdgeInsets(nfloat top, nfloat left, nfloat bottom, nfloat right) { Top = top; Left = left; Bottom = bottom; Right = right; }
         public static readonly UIEdgeInsets Zero;
     }
 
-    public class UIView : UIResponder, IEnumerable<UIView>
+    public class UIView : UIResponder
     {
         readonly List<UIView> subviews = new List<UIView>();
         readonly List<UIGestureRecognizer> gestureRecognizers = new List<UIGestureRecognizer>();
@@ -43,7 +42,7 @@ namespace UIKit
             {
                 var resized = (double)value.Width != (double)frame.Width || (double)value.Height != (double)frame.Height;
                 frame = value;
-                if (resized) { SetNeedsLayout(); SetNeedsDisplay(); }
+                if (resized) SetNeedsLayout();
             }
         }
         public virtual CGRect Bounds
@@ -51,33 +50,23 @@ namespace UIKit
             get => new CGRect(0, 0, frame.Width, frame.Height);
             set => Frame = new CGRect(frame.X, frame.Y, value.Width, value.Height);
         }
-        public virtual CGPoint Center
-        {
-            get => new CGPoint((double)frame.X + (double)frame.Width / 2, (double)frame.Y + (double)frame.Height / 2);
-            set => frame = new CGRect((double)value.X - (double)frame.Width / 2, (double)value.Y - (double)frame.Height / 2, (double)frame.Width, (double)frame.Height);
-        }
 
         public UIView Superview { get; private set; }
         public UIView[] Subviews => subviews.ToArray();
-        public virtual UIWindow Window => this as UIWindow ?? Superview?.Window;
         internal UIViewController ViewController { get; set; }
         public override UIResponder NextResponder => (UIResponder)ViewController ?? Superview;
 
         public virtual UIColor BackgroundColor { get; set; }
         public virtual UIColor TintColor { get; set; }
-        public virtual nfloat Alpha { get; set; } = 1;
         public virtual bool Hidden { get; set; }
         public virtual bool ClipsToBounds { get; set; }
         public virtual bool UserInteractionEnabled { get; set; } = true;
         public virtual bool MultipleTouchEnabled { get; set; }
         public virtual nint Tag { get; set; }
         public virtual CALayer Layer => layer ?? (layer = new CALayer());
-        public UIGestureRecognizer[] GestureRecognizers => gestureRecognizers.ToArray();
 
         /// True while a layout has been asked for and not done yet.
-        public bool NeedsLayout { get; private set; } = true;
-        /// True while a redraw has been asked for and not done yet.
-        public bool NeedsDisplay { get; private set; } = true;
+        bool needsLayout = true;
 
         public virtual void AddSubview(UIView view)
         {
@@ -104,39 +93,26 @@ namespace UIKit
             if (gestureRecognizers.Remove(gestureRecognizer)) gestureRecognizer.View = null;
         }
 
-        public virtual void SetNeedsDisplay() => NeedsDisplay = true;
-        public virtual void SetNeedsDisplayInRect(CGRect rect) => NeedsDisplay = true;
-        public virtual void SetNeedsLayout() => NeedsLayout = true;
+        /// Nothing is drawn here: a redraw is never due.
+        public virtual void SetNeedsDisplay() { }
+        public virtual void SetNeedsDisplayInRect(CGRect rect) { }
+        public virtual void SetNeedsLayout() => needsLayout = true;
         public virtual void LayoutSubviews() { }
         public virtual void Draw(CGRect rect) { }
 
         /// Lays out this view when asked for, then its subviews, as the next screen update would.
         public virtual void LayoutIfNeeded()
         {
-            if (NeedsLayout)
+            if (needsLayout)
             {
-                NeedsLayout = false;
+                needsLayout = false;
                 LayoutSubviews();
             }
             foreach (var v in Subviews) v.LayoutIfNeeded();
         }
 
-        /// Runs Draw on the bounds of every visible view whose redraw was asked for, as the next screen update would.
-        public void DisplayIfNeeded()
-        {
-            if (Hidden) return;
-            if (NeedsDisplay)
-            {
-                NeedsDisplay = false;
-                UIGraphics.PushContext(new CGContext());
-                try { Draw(Bounds); } finally { UIGraphics.PopContext(); }
-            }
-            foreach (var v in Subviews) v.DisplayIfNeeded();
-        }
-
         public virtual CGSize SizeThatFits(CGSize size) => Bounds.Size;
         public virtual void SizeToFit() { var s = SizeThatFits(Bounds.Size); Frame = new CGRect(frame.X, frame.Y, s.Width, s.Height); }
-        public virtual bool EndEditing(bool force) => true;
 
         CGPoint OriginInWindow()
         {
@@ -157,6 +133,7 @@ namespace UIKit
             if (toView is UIScrollView sv) { b = new CGPoint((double)b.X - (double)sv.ContentOffset.X, (double)b.Y - (double)sv.ContentOffset.Y); }
             return new CGRect((double)rect.X + (double)a.X - (double)b.X, (double)rect.Y + (double)a.Y - (double)b.Y, (double)rect.Width, (double)rect.Height);
         }
+
         public virtual CGPoint ConvertPointToView(CGPoint point, UIView toView)
         {
             var r = ConvertRectToView(new CGRect(point.X, point.Y, 0, 0), toView);
@@ -164,11 +141,7 @@ namespace UIKit
         }
 
         public static void PerformWithoutAnimation(Action actionsWithoutAnimation) => actionsWithoutAnimation();
-        public static void Animate(double duration, Action animation) => animation();
         public static void Animate(double duration, Action animation, Action completion) { animation(); completion?.Invoke(); }
-
-        public IEnumerator<UIView> GetEnumerator() => ((IEnumerable<UIView>)Subviews).GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class UIWindow : UIView
@@ -205,57 +178,30 @@ namespace UIKit
         public UIControl() { }
         public UIControl(CGRect frame) : base(frame) { }
         public virtual bool Enabled { get; set; } = true;
-        public virtual bool Selected { get; set; }
         public event EventHandler TouchUpInside;
-        public event EventHandler ValueChanged;
-
-        /// Raises the event a user's touch or change of this kind would raise.
-        public void SendActionForControlEvents(UIControlEvent events)
-        {
-            if (events.HasFlag(UIControlEvent.TouchUpInside)) TouchUpInside?.Invoke(this, EventArgs.Empty);
-            if (events.HasFlag(UIControlEvent.ValueChanged)) ValueChanged?.Invoke(this, EventArgs.Empty);
-        }
     }
 
-    [Flags]
-    public enum UIControlEvent : ulong { TouchUpInside = 64, ValueChanged = 4096 }
-
-    [Flags]
-    public enum UIControlState : ulong { Normal = 0, Highlighted = 1, Disabled = 2, Selected = 4 }
+    public enum UIControlState : ulong { Normal = 0 }
 
     public class UISwitch : UIControl
     {
-        public virtual bool On { get; set; }
-        public virtual void SetState(bool newState, bool animated) => On = newState;
     }
 
     public class UISlider : UIControl
     {
-        float value;
-        public virtual float MinValue { get; set; }
-        public virtual float MaxValue { get; set; } = 1;
-        public virtual float Value { get => value; set => this.value = Math.Max(MinValue, Math.Min(MaxValue, value)); }
     }
 
+    /// The title label shows the normal state's title; nothing else is drawn.
     public class UIButton : UIControl
     {
-        readonly Dictionary<UIControlState, string> titles = new Dictionary<UIControlState, string>();
-        readonly Dictionary<UIControlState, NSAttributedString> attributedTitles = new Dictionary<UIControlState, NSAttributedString>();
-        readonly Dictionary<UIControlState, UIImage> backgroundImages = new Dictionary<UIControlState, UIImage>();
-
         public UIButton() { }
         public UIButton(CGRect frame) : base(frame) { }
 
         public UILabel TitleLabel { get; } = new UILabel();
 
-        static T For<T>(Dictionary<UIControlState, T> d, UIControlState s) => d.TryGetValue(s, out var v) ? v : d.TryGetValue(UIControlState.Normal, out v) ? v : default(T);
-
-        public void SetTitle(string title, UIControlState forState) { titles[forState] = title; if (forState == UIControlState.Normal) TitleLabel.Text = title; }
-        public string Title(UIControlState state) => For(titles, state);
-        public void SetAttributedTitle(NSAttributedString title, UIControlState state) { attributedTitles[state] = title; if (state == UIControlState.Normal) TitleLabel.AttributedText = title; }
-        public NSAttributedString GetAttributedTitle(UIControlState state) => For(attributedTitles, state);
-        public void SetBackgroundImage(UIImage image, UIControlState forState) => backgroundImages[forState] = image;
-        public UIImage BackgroundImageForState(UIControlState state) => For(backgroundImages, state);
+        public void SetTitle(string title, UIControlState forState) { if (forState == UIControlState.Normal) TitleLabel.Text = title; }
+        public void SetAttributedTitle(NSAttributedString title, UIControlState state) { if (state == UIControlState.Normal) TitleLabel.AttributedText = title; }
+        public void SetBackgroundImage(UIImage image, UIControlState forState) { }
     }
 
     public enum UITextAlignment { Left, Center, Right, Justified, Natural }
@@ -271,19 +217,12 @@ namespace UIKit
         public virtual NSAttributedString AttributedText { get => attributedText ?? (text == null ? null : new NSAttributedString(text)); set { attributedText = value; text = null; } }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
         public virtual UIColor TextColor { get; set; } = UIColor.Black;
-        public virtual UITextAlignment TextAlignment { get; set; }
-        public virtual UILineBreakMode LineBreakMode { get; set; } = UILineBreakMode.TailTruncation;
-        public virtual nint Lines { get; set; } = 1;
-        public override CGSize SizeThatFits(CGSize size) => string.IsNullOrEmpty(Text) ? new CGSize(0, 0) : new NSString(Text).StringSize(Font);
         /// Draws the text in the rectangle: nothing is painted on this host.
         public virtual void DrawText(CGRect rect) { }
     }
 
     public class UIImageView : UIView
     {
-        public UIImageView() { }
-        public UIImageView(UIImage image) { Image = image; }
-        public virtual UIImage Image { get; set; }
     }
 
     public class UIScrollView : UIView
@@ -301,15 +240,8 @@ namespace UIKit
             set { base.Bounds = value; contentOffset = new CGPoint(value.X, value.Y); }
         }
         public event EventHandler Scrolled;
+        /// Nothing scrolls by itself here: no deceleration ever ends.
         public event EventHandler DecelerationEnded;
-        public virtual void SetContentOffset(CGPoint contentOffset, bool animated) => ContentOffset = contentOffset;
-
-        /// A user's swipe that comes to rest at the given offset: Scrolled, then DecelerationEnded.
-        public void Swipe(CGPoint offset)
-        {
-            ContentOffset = offset;
-            DecelerationEnded?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     public class UITextField : UIControl
@@ -317,23 +249,11 @@ namespace UIKit
         public UITextField() { }
         public UITextField(CGRect frame) : base(frame) { }
         public virtual string Text { get; set; }
-        public virtual string Placeholder { get; set; }
-        public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
-        public virtual UIColor TextColor { get; set; }
         public virtual UIView InputAccessoryView { get; set; }
-    }
-
-    public class UITextPosition : NSObject
-    {
-        public UITextPosition(int offset) { Offset = offset; }
-        public int Offset { get; }
     }
 
     public class UITextRange : NSObject
     {
-        public UITextRange(UITextPosition start, UITextPosition end) { Start = start; End = end; }
-        public UITextPosition Start { get; }
-        public UITextPosition End { get; }
     }
 
     public class UITextViewDelegate : NSObject
@@ -347,55 +267,23 @@ namespace UIKit
         public UITextView() { }
         public UITextView(CGRect frame) : base(frame) { }
         public virtual string Text { get => text; set => text = value ?? ""; }
-        public virtual NSAttributedString AttributedText { get => new NSAttributedString(text); set => text = value?.ToString() ?? ""; }
-        public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(12);
-        public virtual UIColor TextColor { get; set; }
-        public virtual UITextAlignment TextAlignment { get; set; }
         public virtual bool Editable { get; set; } = true;
         public virtual UITextRange SelectedTextRange { get; set; }
-        public virtual UIView InputAccessoryView { get; set; }
         public virtual UITextViewDelegate Delegate { get; set; }
-        public event EventHandler Changed;
-
-        /// Types text at the end as a user would: the delegate and Changed are told.
-        public void InsertText(string text)
-        {
-            this.text += text;
-            SelectedTextRange = new UITextRange(new UITextPosition(this.text.Length), new UITextPosition(this.text.Length));
-            Delegate?.Changed(this);
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
     }
 
-    public enum UIBarButtonItemStyle { Plain, Bordered, Done }
-    public enum UIBarButtonSystemItem { Done, Cancel, Edit, Save, Add, FlexibleSpace }
+    public enum UIBarButtonItemStyle { Plain }
 
+    /// Nothing is shown here, so no bar button can be tapped: an item is handed on only.
     public class UIBarButtonItem : NSObject
     {
-        readonly EventHandler handler;
-        public UIBarButtonItem(string title, UIBarButtonItemStyle style, EventHandler handler) { Title = title; Style = style; this.handler = handler; }
-        public UIBarButtonItem(UIImage image, UIBarButtonItemStyle style, EventHandler handler) { Image = image; Style = style; this.handler = handler; }
-        public UIBarButtonItem(UIBarButtonSystemItem systemItem, EventHandler handler) { SystemItem = systemItem; this.handler = handler; }
-        public UIBarButtonItem(UIBarButtonSystemItem systemItem) { SystemItem = systemItem; }
-        public string Title { get; set; }
-        public UIImage Image { get; set; }
-        public UIBarButtonItemStyle Style { get; set; }
-        public UIBarButtonSystemItem? SystemItem { get; }
+        public UIBarButtonItem(string title, UIBarButtonItemStyle style, EventHandler handler) { }
         public bool Enabled { get; set; } = true;
-
-        /// A user's tap: the handler runs.
-        public void Tap()
-        {
-            if (Enabled) handler?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     public class UIToolbar : UIView
     {
-        public UIToolbar() { }
-        public UIToolbar(CGRect frame) : base(frame) { }
-        public virtual UIBarButtonItem[] Items { get; set; } = new UIBarButtonItem[0];
-        public virtual void SetItems(UIBarButtonItem[] items, bool animated) => Items = items ?? new UIBarButtonItem[0];
+        public virtual void SetItems(UIBarButtonItem[] items, bool animated) { }
         public override CGSize SizeThatFits(CGSize size) => new CGSize((double)size.Width, 44);
     }
 }
