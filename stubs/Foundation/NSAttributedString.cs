@@ -35,25 +35,12 @@ namespace Foundation
 		public NSAttributedString (string str, UIStringAttributes attributes) : this (str, attributes?.Dictionary) { }
 
 		public NSAttributedString (string str, UIFont font = null, UIColor foregroundColor = null)
-			: this (str, Attributes (font, foregroundColor)) { }
+			: this (str, new UIStringAttributes { Font = font, ForegroundColor = foregroundColor }) { }
 
 		public NSAttributedString (NSAttributedString other) : this (other.text)
 		{
 			runs.AddRange (other.runs);
 		}
-
-		static NSDictionary Attributes (UIFont font, UIColor foregroundColor)
-		{
-			var d = new NSMutableDictionary ();
-			if (font != null)
-				d [FontAttributeName] = font;
-			if (foregroundColor != null)
-				d [ForegroundColorAttributeName] = foregroundColor;
-			return d;
-		}
-
-		static readonly NSString FontAttributeName = new NSString ("NSFont");
-		static readonly NSString ForegroundColorAttributeName = new NSString ("NSColor");
 
 		public nint Length => text.Length;
 

@@ -21,7 +21,6 @@ namespace UIKit
         public static UIColor FromRGB(nfloat red, nfloat green, nfloat blue) => new UIColor(red, green, blue, 1);
         public static UIColor FromRGB(int red, int green, int blue) => new UIColor(red / 255.0, green / 255.0, blue / 255.0, 1.0);
         public static UIColor FromRGBA(nfloat red, nfloat green, nfloat blue, nfloat alpha) => new UIColor(red, green, blue, alpha);
-        public static UIColor FromRGBA(int red, int green, int blue, int alpha) => new UIColor(red / 255.0, green / 255.0, blue / 255.0, alpha / 255.0);
         public static UIColor FromWhiteAlpha(nfloat white, nfloat alpha) => new UIColor(white, white, white, alpha);
 
         /// Hue, saturation and brightness (each 0..1) turned into RGB.
@@ -41,51 +40,37 @@ namespace UIKit
             }
         }
 
-        public void GetRGBA(out nfloat red, out nfloat green, out nfloat blue, out nfloat alpha)
-        {
-            red = (nfloat)r; green = (nfloat)g; blue = (nfloat)b; alpha = (nfloat)a;
-        }
-
         public UIColor ColorWithAlpha(nfloat alpha) => new UIColor(r, g, b, (double)alpha);
         public CGColor CGColor => new CGColor((nfloat)r, (nfloat)g, (nfloat)b, (nfloat)a);
 
         public override bool IsEqual(NSObject other) => Equals(other);
         public override bool Equals(object obj) => obj is UIColor c && c.r == r && c.g == g && c.b == b && c.a == a;
         public override int GetHashCode() => (r, g, b, a).GetHashCode();
-        public override string ToString() => $"UIColor(R={r:0.###}, G={g:0.###}, B={b:0.###}, A={a:0.###})";
 
         public static UIColor Black => new UIColor(0.0, 0.0, 0.0, 1.0);
         public static UIColor White => new UIColor(1.0, 1.0, 1.0, 1.0);
         public static UIColor Orange => new UIColor(1.0, 0.5, 0.0, 1.0);
         public static UIColor Clear => new UIColor(0.0, 0.0, 0.0, 0.0);
-        public static UIColor DarkText => new UIColor(0.0, 0.0, 0.0, 1.0);
     }
 
+    /// A font of a size; nothing is drawn, so regular and bold differ in name only.
     public class UIFont : NSObject
     {
-        UIFont(string name, nfloat size) { Name = name; PointSize = size; }
+        UIFont(nfloat size) { PointSize = size; }
 
-        public string Name { get; }
         public nfloat PointSize { get; }
         public nfloat LineHeight => (nfloat)((double)PointSize * 1.2);
         /// UIKit's older name for the line height.
         public nfloat Leading => LineHeight;
 
-        public static UIFont SystemFontOfSize(nfloat size) => new UIFont(".SFUI-Regular", size);
-        public static UIFont BoldSystemFontOfSize(nfloat size) => new UIFont(".SFUI-Bold", size);
-        /// The named font; null for no name, as UIKit answers for a font it does not have.
-        public static UIFont FromName(string name, nfloat size) => string.IsNullOrEmpty(name) ? null : new UIFont(name, size);
-
-        public override bool Equals(object obj) => obj is UIFont f && f.Name == Name && (double)f.PointSize == (double)PointSize;
-        public override int GetHashCode() => (Name, (double)PointSize).GetHashCode();
-        public override string ToString() => $"{Name} {(double)PointSize}pt";
+        public static UIFont SystemFontOfSize(nfloat size) => new UIFont(size);
+        public static UIFont BoldSystemFontOfSize(nfloat size) => new UIFont(size);
     }
 
     public class UIImage : NSObject
     {
-        UIImage(string name, CGSize size) { Name = name; Size = size; }
+        UIImage(CGSize size) { Size = size; }
 
-        public string Name { get; }
         public CGSize Size { get; }
 
         /// An image file from the app's folder; null when it is not there, as UIKit answers for a missing resource.
@@ -100,13 +85,13 @@ namespace UIKit
             var bytes = new byte[24];
             int read;
             using (var f = System.IO.File.OpenRead(path)) read = f.Read(bytes, 0, 24);
-            if (read < 24 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') return new UIImage(filename, new CGSize(0, 0));
+            if (read < 24 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') return new UIImage(new CGSize(0, 0));
             int w = (bytes[16] << 24) | (bytes[17] << 16) | (bytes[18] << 8) | bytes[19];
             int h = (bytes[20] << 24) | (bytes[21] << 16) | (bytes[22] << 8) | bytes[23];
-            return new UIImage(filename, new CGSize(w, h));
+            return new UIImage(new CGSize(w, h));
         }
 
-        internal static UIImage OfSize(CGSize size) => new UIImage(null, size);
+        internal static UIImage OfSize(CGSize size) => new UIImage(size);
 
         public void Draw(CGRect rect) { }
         public void DrawInRect(CGRect rect) { }
@@ -138,45 +123,28 @@ namespace UIKit
         }
     }
 
-    /// Attribute names; each is an NSString, so a key goes wherever a dictionary key goes.
-    public class UIStringAttributeKey : NSString
-    {
-        UIStringAttributeKey(string name) : base(name) { }
-        public static readonly UIStringAttributeKey Font = new UIStringAttributeKey("NSFont");
-        public static readonly UIStringAttributeKey ForegroundColor = new UIStringAttributeKey("NSColor");
-        public static readonly UIStringAttributeKey BackgroundColor = new UIStringAttributeKey("NSBackgroundColor");
-        public static readonly UIStringAttributeKey StrokeColor = new UIStringAttributeKey("NSStrokeColor");
-        public static readonly UIStringAttributeKey StrokeWidth = new UIStringAttributeKey("NSStrokeWidth");
-        public static readonly UIStringAttributeKey Ligature = new UIStringAttributeKey("NSLigature");
-        public static readonly UIStringAttributeKey KerningAdjustment = new UIStringAttributeKey("NSKern");
-        public static readonly UIStringAttributeKey TextEffect = new UIStringAttributeKey("NSTextEffect");
-        public static readonly UIStringAttributeKey BaselineOffset = new UIStringAttributeKey("NSBaselineOffset");
-        public static readonly UIStringAttributeKey Link = new UIStringAttributeKey("NSLink");
-        public static readonly UIStringAttributeKey ParagraphStyle = new UIStringAttributeKey("NSParagraphStyle");
-        public static readonly UIStringAttributeKey UnderlineStyle = new UIStringAttributeKey("NSUnderline");
-        public static readonly UIStringAttributeKey UnderlineColor = new UIStringAttributeKey("NSUnderlineColor");
-        public static readonly UIStringAttributeKey StrikethroughStyle = new UIStringAttributeKey("NSStrikethrough");
-        public static readonly UIStringAttributeKey StrikethroughColor = new UIStringAttributeKey("NSStrikethroughColor");
-    }
-
-    [Flags]
-    public enum NSUnderlineStyle : long { None = 0, Single = 1, Thick = 2, Double = 9 }
+    public enum NSUnderlineStyle : long { Single = 1 }
 
     /// Text attributes kept in a dictionary under UIKit's attribute names.
     public class UIStringAttributes
     {
+        static readonly NSString FontKey = new NSString("NSFont");
+        static readonly NSString ForegroundColorKey = new NSString("NSColor");
+        static readonly NSString ParagraphStyleKey = new NSString("NSParagraphStyle");
+        static readonly NSString UnderlineStyleKey = new NSString("NSUnderline");
+        static readonly NSString StrikethroughStyleKey = new NSString("NSStrikethrough");
+
         public NSMutableDictionary Dictionary { get; } = new NSMutableDictionary();
 
         T Get<T>(NSString key) where T : NSObject => Dictionary[key] as T;
         void Set(NSString key, NSObject value) => Dictionary.SetValueForKey(value, key);
-        NSUnderlineStyle? GetStyle(NSString key) => Dictionary[key] is NSNumber n ? (NSUnderlineStyle?)n.Int32Value : null;
         void SetStyle(NSString key, NSUnderlineStyle? value) => Set(key, value.HasValue ? new NSNumber((int)value.Value) : null);
 
-        public UIFont Font { get => Get<UIFont>(UIStringAttributeKey.Font); set => Set(UIStringAttributeKey.Font, value); }
-        public UIColor ForegroundColor { get => Get<UIColor>(UIStringAttributeKey.ForegroundColor); set => Set(UIStringAttributeKey.ForegroundColor, value); }
-        public NSParagraphStyle ParagraphStyle { get => Get<NSParagraphStyle>(UIStringAttributeKey.ParagraphStyle); set => Set(UIStringAttributeKey.ParagraphStyle, value); }
-        public NSUnderlineStyle? UnderlineStyle { get => GetStyle(UIStringAttributeKey.UnderlineStyle); set => SetStyle(UIStringAttributeKey.UnderlineStyle, value); }
-        public NSUnderlineStyle? StrikethroughStyle { get => GetStyle(UIStringAttributeKey.StrikethroughStyle); set => SetStyle(UIStringAttributeKey.StrikethroughStyle, value); }
+        public UIFont Font { get => Get<UIFont>(FontKey); set => Set(FontKey, value); }
+        public UIColor ForegroundColor { get => Get<UIColor>(ForegroundColorKey); set => Set(ForegroundColorKey, value); }
+        public NSParagraphStyle ParagraphStyle { get => Get<NSParagraphStyle>(ParagraphStyleKey); set => Set(ParagraphStyleKey, value); }
+        public NSUnderlineStyle? UnderlineStyle { set => SetStyle(UnderlineStyleKey, value); }
+        public NSUnderlineStyle? StrikethroughStyle { set => SetStyle(StrikethroughStyleKey, value); }
     }
 
     public class NSParagraphStyle : NSObject
@@ -189,34 +157,12 @@ namespace UIKit
 
     public class NSStringDrawingContext : NSObject { }
 
-    /// The general pasteboard, kept in memory: the last string or image copied.
+    /// The general pasteboard, kept in memory: the last string copied.
     public class UIPasteboard : NSObject
     {
         static UIPasteboard general;
         public static UIPasteboard General => general ?? (general = new UIPasteboard());
 
-        object content;
-        public string String { get => content as string; set => content = value; }
-        public UIImage Image { get => content as UIImage; set => content = value; }
-    }
-
-    public class UIMenuItem : NSObject
-    {
-        public UIMenuItem(string title, ObjCRuntime.Selector action) { Title = title; Action = action; }
-        public string Title { get; }
-        public ObjCRuntime.Selector Action { get; }
-    }
-
-    /// The edit menu: it records its items, where it points and whether it is shown.
-    public class UIMenuController : NSObject
-    {
-        static UIMenuController shared;
-        public static UIMenuController SharedMenuController => shared ?? (shared = new UIMenuController());
-        public UIMenuItem[] MenuItems { get; set; }
-        public bool MenuVisible { get; private set; }
-        public CGRect TargetRect { get; private set; }
-        public UIView TargetView { get; private set; }
-        public void SetTargetRect(CGRect targetRect, UIView targetView) { TargetRect = targetRect; TargetView = targetView; }
-        public void SetMenuVisible(bool visible, bool animated) => MenuVisible = visible;
+        public string String { get; set; }
     }
 }
