@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' EventKit enumerations (entity types, spans, authorization, event
-// status and availability, recurrence frequency, calendar, source and participant kinds).
+// status and availability, recurrence frequency, calendar and source kinds).
 namespace EventKit
 {
 	public enum EKEntityType
@@ -85,15 +85,4 @@ namespace EventKit
 		Birthdays
 	}
 
-	public enum EKParticipantStatus
-	{
-		Unknown,
-		Pending,
-		Accepted,
-		Declined,
-		Tentative,
-		Delegated,
-		Completed,
-		InProcess
-	}
 }

@@ -12,8 +12,6 @@ namespace EventKit
 {
 	public delegate void EKEventStoreRequestAccessCompletionHandler (bool granted, NSError error);
 
-	public delegate void EKEventSearchCallback (EKEvent theEvent, ref bool stop);
-
 	// What a predicate of this store selects: events in a time range, or reminders (all, incomplete
 	// due in a range, or completed in a range), each limited to some calendars.
 	internal sealed class EKStorePredicate : NSPredicate
@@ -28,22 +26,18 @@ namespace EventKit
 	public class EKEventStore : NSObject
 	{
 		static readonly object gate = new object ();
-		static readonly List<EKSource> sources = new List<EKSource> ();
 		static readonly List<EKCalendar> calendars = new List<EKCalendar> ();
 		static readonly List<EKEvent> events = new List<EKEvent> ();
 		static readonly List<EKReminder> reminders = new List<EKReminder> ();
-		static EKCalendar defaultEvents, defaultReminders;
+		static EKCalendar defaultReminders;
 		static int colorCount;
 
 		readonly List<Action> pending = new List<Action> ();
 
-		public static NSString ChangedNotification { get; } = new NSString ("EKEventStoreChangedNotification");
-
 		static EKEventStore ()
 		{
 			var local = new EKSource ("Default", EKSourceType.Local);
-			sources.Add (local);
-			defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = NextColor () };
+			var defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = NextColor () };
 			defaultReminders = new EKCalendar (EKEntityType.Reminder) { Title = "Reminders", Source = local, CGColor = NextColor () };
 			calendars.Add (defaultEvents);
 			calendars.Add (defaultReminders);
@@ -77,14 +71,6 @@ namespace EventKit
 			return Task.FromResult (Tuple.Create (true, (NSError) null));
 		}
 
-		public EKSource [] Sources {
-			get { lock (gate) return sources.ToArray (); }
-		}
-
-		public EKCalendar DefaultCalendarForNewEvents {
-			get { lock (gate) return defaultEvents; }
-		}
-
 		public EKCalendar DefaultCalendarForNewReminders {
 			get { lock (gate) return defaultReminders; }
 		}
@@ -106,12 +92,6 @@ namespace EventKit
 			lock (gate)
 				return events.Cast<EKCalendarItem> ().Concat (reminders)
 					.FirstOrDefault (i => i.CalendarItemIdentifier == identifier)?.CopyItem ();
-		}
-
-		public EKEvent EventFromIdentifier (string identifier)
-		{
-			lock (gate)
-				return (EKEvent) events.FirstOrDefault (e => e.EventIdentifier == identifier || e.CalendarItemIdentifier == identifier)?.CopyItem ();
 		}
 
 		public NSPredicate PredicateForEvents (NSDate startDate, NSDate endDate, EKCalendar [] calendars)
@@ -149,16 +129,6 @@ namespace EventKit
 					found.AddRange (Occurrences (ev, from, to));
 			}
 			return found.OrderBy (e => Time (e.StartDate)).ToArray ();
-		}
-
-		public void EnumerateEvents (NSPredicate predicate, EKEventSearchCallback block)
-		{
-			var stop = false;
-			foreach (var ev in EventsMatching (predicate)) {
-				block (ev, ref stop);
-				if (stop)
-					break;
-			}
 		}
 
 		// The completion gets the matching reminders; it runs before this returns.
@@ -286,34 +256,6 @@ namespace EventKit
 			});
 		}
 
-		// Removing a calendar removes what is in it; a removed default is replaced by the next
-		// calendar of its kind.
-		public bool RemoveCalendar (EKCalendar calendar, bool commit, out NSError error)
-		{
-			error = null;
-			lock (gate) {
-				if (calendar == null || !calendars.Contains (calendar)) {
-					error = Error (1, "The calendar does not belong to this store.");
-					return false;
-				}
-			}
-			return Apply (commit, () => {
-				calendars.Remove (calendar);
-				events.RemoveAll (e => e.Calendar == calendar);
-				reminders.RemoveAll (r => r.Calendar == calendar);
-				if (defaultEvents == calendar)
-					defaultEvents = calendars.FirstOrDefault (c => Holds (c, EKEntityType.Event));
-				if (defaultReminders == calendar)
-					defaultReminders = calendars.FirstOrDefault (c => Holds (c, EKEntityType.Reminder));
-			});
-		}
-
-		public bool Commit (out NSError error)
-		{
-			error = null;
-			return Apply (true, null);
-		}
-
 		public void Reset ()
 		{
 			lock (pending)
@@ -324,19 +266,14 @@ namespace EventKit
 		{
 			List<Action> toRun;
 			lock (pending) {
-				if (change != null)
-					pending.Add (change);
+				pending.Add (change);
 				if (!commit)
 					return true;
 				toRun = pending.ToList ();
 				pending.Clear ();
 			}
-			if (toRun.Count == 0)
-				return true;
 			lock (gate)
 				toRun.ForEach (a => a ());
-			// As on the device, observers hear of the change on the main loop.
-			MainLoop.Post (() => NSNotificationCenter.DefaultCenter.PostNotificationName (ChangedNotification, this));
 			return true;
 		}
 

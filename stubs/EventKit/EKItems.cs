@@ -30,11 +30,9 @@ namespace EventKit
 		// Null when there are none, as EventKit reports it.
 		public EKAlarm [] Alarms { get; set; }
 		public EKRecurrenceRule [] RecurrenceRules { get; set; }
-		public EKParticipant [] Attendees { get; internal set; }
 
 		public bool HasAlarms => Alarms != null && Alarms.Length > 0;
 		public bool HasRecurrenceRules => RecurrenceRules != null && RecurrenceRules.Length > 0;
-		public bool HasAttendees => Attendees != null && Attendees.Length > 0;
 		public bool HasNotes => !string.IsNullOrEmpty (Notes);
 
 		public void AddAlarm (EKAlarm alarm) => Alarms = Added (Alarms, alarm);
@@ -44,17 +42,6 @@ namespace EventKit
 
 		// The reminders code keeps a value as a URL under a key of its own.
 		public void SetUrl (NSString key, NSUrl url) => SetValueForKey (url, key);
-
-		// The attendee list and the URL may be written by key-value coding too.
-		public override void SetValueForKey (NSObject value, NSString key)
-		{
-			if (key?.ToString () == "attendees" && value is IEnumerable<NSObject> list)
-				Attendees = list.OfType<EKParticipant> ().ToArray ();
-			else if (key?.ToString () == "URL" || key?.ToString () == "url")
-				Url = value as NSUrl;
-			else
-				base.SetValueForKey (value, key);
-		}
 
 		static T [] Added<T> (T [] list, T item) => (list ?? new T [0]).Append (item).ToArray ();
 
@@ -71,15 +58,12 @@ namespace EventKit
 			var copy = (EKCalendarItem) MemberwiseClone ();
 			copy.Alarms = Alarms?.ToArray ();
 			copy.RecurrenceRules = RecurrenceRules?.ToArray ();
-			copy.Attendees = Attendees?.ToArray ();
 			return copy;
 		}
 	}
 
 	public class EKEvent : EKCalendarItem
 	{
-		public static EKEvent FromStore (EKEventStore eventStore) => new EKEvent ();
-
 		public bool AllDay { get; set; }
 		public NSDate StartDate { get; set; }
 		public NSDate EndDate { get; set; }
@@ -87,7 +71,6 @@ namespace EventKit
 		public string EventIdentifier { get; internal set; }
 		public EKEventAvailability Availability { get; set; } = EKEventAvailability.Busy;
 		public EKEventStatus Status { get; set; }
-		public EKParticipant Organizer { get; internal set; }
 
 		// For a copy that stands for a later occurrence of a repeating event: how far it lies from
 		// the stored series start.
@@ -133,12 +116,10 @@ namespace EventKit
 	{
 		internal EKSource (string title, EKSourceType type)
 		{
-			SourceIdentifier = Guid.NewGuid ().ToString ().ToUpperInvariant ();
 			Title = title;
 			SourceType = type;
 		}
 
-		public string SourceIdentifier { get; }
 		public string Title { get; }
 		public EKSourceType SourceType { get; }
 	}
@@ -181,8 +162,6 @@ namespace EventKit
 
 	public class EKAlarm : NSObject
 	{
-		public static EKAlarm FromDate (NSDate date) => new EKAlarm { AbsoluteDate = date };
-
 		// Seconds from the item's start; negative fires before it.
 		public static EKAlarm FromTimeInterval (double offsetSeconds) => new EKAlarm { RelativeOffset = offsetSeconds };
 
@@ -198,20 +177,14 @@ namespace EventKit
 
 	public class EKStructuredLocation : NSObject
 	{
-		public static EKStructuredLocation FromTitle (string title) => new EKStructuredLocation { Title = title };
-
 		public string Title { get; set; }
-		public double Radius { get; set; }
 	}
 
 	public class EKParticipant : NSObject
 	{
 		internal EKParticipant () { }
 
-		public NSUrl Url { get; internal set; }
 		public string Name { get; internal set; }
-		public EKParticipantStatus ParticipantStatus { get; internal set; }
-		public bool IsCurrentUser { get; internal set; }
 	}
 
 	public class EKRecurrenceEnd : NSObject
@@ -262,9 +235,6 @@ namespace EventKit
 			DaysOfTheWeek = days;
 			DaysOfTheMonth = monthDays;
 			MonthsOfTheYear = months;
-			WeeksOfTheYear = weeksOfTheYear;
-			DaysOfTheYear = daysOfTheYear;
-			SetPositions = setPositions;
 			RecurrenceEnd = end;
 		}
 
@@ -274,9 +244,5 @@ namespace EventKit
 		public EKRecurrenceDayOfWeek [] DaysOfTheWeek { get; }
 		public NSNumber [] DaysOfTheMonth { get; }
 		public NSNumber [] MonthsOfTheYear { get; }
-		public NSNumber [] WeeksOfTheYear { get; }
-		public NSNumber [] DaysOfTheYear { get; }
-		public NSNumber [] SetPositions { get; }
-		public string CalendarIdentifier => "gregorian";
 	}
 }
