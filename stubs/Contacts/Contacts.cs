@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' Contacts framework (CNContactStore, CNContact, CNMutableContact,
-// CNSaveRequest, CNContactFetchRequest, CNLabeledValue, CNPhoneNumber, keys and labels): an
+// CNSaveRequest, CNContactFetchRequest, CNLabeledValue, keys and labels): an
 // in-memory contact database shared by every store in the process, empty at start, filled through
 // ExecuteSaveRequest. Access is always granted.
 using System;
@@ -16,10 +16,7 @@ namespace Contacts
 
 	public enum CNAuthorizationStatus
 	{
-		NotDetermined,
-		Restricted,
-		Denied,
-		Authorized
+		Authorized = 3
 	}
 
 	public delegate void CNContactStoreListContactsHandler (CNContact contact, ref bool stop);
@@ -60,16 +57,6 @@ namespace Contacts
 		public ValueType Value { get; }
 	}
 
-	public class CNPhoneNumber : NSObject
-	{
-		public CNPhoneNumber (string stringValue)
-		{
-			StringValue = stringValue;
-		}
-
-		public string StringValue { get; }
-	}
-
 	public class CNContact : NSObject
 	{
 		public string Identifier { get; internal set; } = Guid.NewGuid ().ToString ().ToUpperInvariant ();
@@ -79,11 +66,6 @@ namespace Contacts
 		public string JobTitle { get; internal set; } = "";
 		public NSDateComponents Birthday { get; internal set; }
 		public CNLabeledValue<NSDateComponents> [] Dates { get; internal set; } = new CNLabeledValue<NSDateComponents> [0];
-		public CNLabeledValue<NSString> [] EmailAddresses { get; internal set; } = new CNLabeledValue<NSString> [0];
-		public CNLabeledValue<CNPhoneNumber> [] PhoneNumbers { get; internal set; } = new CNLabeledValue<CNPhoneNumber> [0];
-		public CNLabeledValue<NSString> [] UrlAddresses { get; internal set; } = new CNLabeledValue<NSString> [0];
-		public NSData ImageData { get; internal set; }
-		public NSData ThumbnailImageData { get; internal set; }
 
 		// The number the address book knows the contact by, given when it is saved.
 		internal int RecordId = -1;
@@ -98,11 +80,6 @@ namespace Contacts
 			copy.OrganizationName = OrganizationName;
 			copy.Birthday = Birthday;
 			copy.Dates = Dates?.ToArray ();
-			copy.EmailAddresses = EmailAddresses?.ToArray ();
-			copy.PhoneNumbers = PhoneNumbers?.ToArray ();
-			copy.UrlAddresses = UrlAddresses?.ToArray ();
-			copy.ImageData = ImageData;
-			copy.ThumbnailImageData = ThumbnailImageData;
 			return copy;
 		}
 	}
@@ -115,21 +92,14 @@ namespace Contacts
 		public new string JobTitle { get => base.JobTitle; set => base.JobTitle = value; }
 		public new NSDateComponents Birthday { get => base.Birthday; set => base.Birthday = value; }
 		public new CNLabeledValue<NSDateComponents> [] Dates { get => base.Dates; set => base.Dates = value; }
-		public new CNLabeledValue<NSString> [] EmailAddresses { get => base.EmailAddresses; set => base.EmailAddresses = value; }
-		public new CNLabeledValue<CNPhoneNumber> [] PhoneNumbers { get => base.PhoneNumbers; set => base.PhoneNumbers = value; }
-		public new CNLabeledValue<NSString> [] UrlAddresses { get => base.UrlAddresses; set => base.UrlAddresses = value; }
-		public new NSData ImageData { get => base.ImageData; set => base.ImageData = value; }
-		public new NSData ThumbnailImageData { get => base.ThumbnailImageData; set => base.ThumbnailImageData = value; }
 	}
 
 	public class CNContactFetchRequest : NSObject
 	{
+		// Every contact comes back whole, whatever keys are named.
 		public CNContactFetchRequest (params NSString [] keysToFetch)
 		{
-			KeysToFetch = keysToFetch;
 		}
-
-		public NSString [] KeysToFetch { get; }
 	}
 
 	public class CNSaveRequest : NSObject
@@ -153,17 +123,8 @@ namespace Contacts
 		internal static readonly List<CNContact> Stored = new List<CNContact> ();
 		static int lastRecordId;
 
-		// Raised after a save changed the contacts, with the object that saved, so the address
-		// books can tell their observers of changes made elsewhere.
-		internal static event Action<object> Changed;
-
-		internal static void Save (object origin, IEnumerable<Action<List<CNContact>>> changes)
-		{
-			lock (Stored)
-				foreach (var change in changes)
-					change (Stored);
-			Changed?.Invoke (origin);
-		}
+		// Raised after a save changed the contacts, so the address books can tell their observers.
+		internal static event Action Changed;
 
 		internal static int NextRecordId () => System.Threading.Interlocked.Increment (ref lastRecordId);
 
@@ -177,7 +138,10 @@ namespace Contacts
 		public bool ExecuteSaveRequest (CNSaveRequest saveRequest, out NSError error)
 		{
 			error = null;
-			Save (this, saveRequest.Changes);
+			lock (Stored)
+				foreach (var change in saveRequest.Changes)
+					change (Stored);
+			Changed?.Invoke ();
 			return true;
 		}
 

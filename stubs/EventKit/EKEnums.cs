@@ -17,10 +17,7 @@ namespace EventKit
 
 	public enum EKAuthorizationStatus
 	{
-		NotDetermined,
-		Restricted,
-		Denied,
-		Authorized
+		Authorized = 3
 	}
 
 	public enum EKSpan
