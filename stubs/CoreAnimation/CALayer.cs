@@ -31,14 +31,8 @@ namespace CoreAnimation
 
 		public CGSize ShadowOffset { get; set; } = new CGSize (0, -3);
 
-		public bool Hidden { get; set; }
-
-		public bool NeedsDisplay { get; private set; }
-
-		public void SetNeedsDisplay () => NeedsDisplay = true;
-
-		// Nothing is painted; the layer counts as drawn.
-		public void RenderInContext (CGContext ctx) => NeedsDisplay = false;
+		// Nothing is painted.
+		public void RenderInContext (CGContext ctx) { }
 	}
 
 	public class CAGradientLayer : CALayer

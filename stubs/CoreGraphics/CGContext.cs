@@ -9,10 +9,8 @@ namespace CoreGraphics
 	public enum CGPathDrawingMode
 	{
 		Fill,
-		EOFill,
-		Stroke,
+		Stroke = 2,
 		FillStroke,
-		EOFillStroke,
 	}
 
 	public class CGColor : IDisposable

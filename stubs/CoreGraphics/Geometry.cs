@@ -9,8 +9,6 @@ namespace CoreGraphics
 		public nfloat X;
 		public nfloat Y;
 
-		public static readonly CGPoint Empty;
-
 		public CGPoint (nfloat x, nfloat y) { X = x; Y = y; }
 		public CGPoint (double x, double y) { X = (nfloat) x; Y = (nfloat) y; }
 		public CGPoint (float x, float y) { X = x; Y = y; }
@@ -89,8 +87,6 @@ namespace CoreGraphics
 		public nfloat GetMaxY () => height < 0 ? y : y + height;
 
 		public bool Contains (CGPoint pt) => pt.X >= GetMinX () && pt.X < GetMaxX () && pt.Y >= GetMinY () && pt.Y < GetMaxY ();
-
-		public CGRect Inset (nfloat dx, nfloat dy) => new CGRect (x + dx, y + dy, width - 2 * dx, height - 2 * dy);
 
 		public static bool operator == (CGRect l, CGRect r) => l.x == r.x && l.y == r.y && l.width == r.width && l.height == r.height;
 		public static bool operator != (CGRect l, CGRect r) => !(l == r);

@@ -1,15 +1,9 @@
-// Stands in for the Microsoft.AppCenter packages (AppCenter, Analytics, Crashes): nothing is sent
-// anywhere, every call does nothing.
-using System;
-using System.Collections.Generic;
-
+// Stands in for the Microsoft.AppCenter packages (AppCenter, Analytics, Crashes): the project imports
+// their namespaces but calls no member here, so nothing is sent anywhere.
 namespace Microsoft.AppCenter
 {
 	public static class AppCenter
 	{
-		public static void Start (string appSecret, params Type [] services)
-		{
-		}
 	}
 }
 
@@ -17,9 +11,6 @@ namespace Microsoft.AppCenter.Analytics
 {
 	public class Analytics
 	{
-		public static void TrackEvent (string name, IDictionary<string, string> properties = null)
-		{
-		}
 	}
 }
 
@@ -27,8 +18,5 @@ namespace Microsoft.AppCenter.Crashes
 {
 	public class Crashes
 	{
-		public static void TrackError (Exception exception, IDictionary<string, string> properties = null)
-		{
-		}
 	}
 }

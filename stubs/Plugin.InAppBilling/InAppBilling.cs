@@ -10,39 +10,18 @@ namespace Plugin.InAppBilling
 {
 	public enum ItemType
 	{
-		InAppPurchase,
-		Subscription
+		InAppPurchase
 	}
 
 	public enum PurchaseState
 	{
-		Purchased,
-		Canceled,
-		Refunded,
-		Purchasing,
-		Failed,
-		Restored,
-		Deferred,
-		PaymentPending,
-		Unknown
+		Purchased
 	}
 
 	public enum PurchaseError
 	{
-		BillingUnavailable,
-		DeveloperError,
-		ItemUnavailable,
-		GeneralError,
-		UserCancelled,
-		AppStoreUnavailable,
-		PaymentNotAllowed,
-		PaymentInvalid,
-		InvalidProduct,
-		ProductRequestFailed,
-		RestoreFailed,
-		ServiceUnavailable,
-		AlreadyOwned,
-		NotOwned
+		PaymentNotAllowed = 6,
+		AlreadyOwned = 12
 	}
 
 	public class InAppBillingPurchaseException : Exception
@@ -57,9 +36,7 @@ namespace Plugin.InAppBilling
 
 	public class InAppBillingPurchase
 	{
-		public string Id { get; set; }
 		public string ProductId { get; set; }
-		public DateTime TransactionDateUtc { get; set; }
 		public PurchaseState State { get; set; }
 		public string PurchaseToken { get; set; }
 	}
@@ -90,9 +67,7 @@ namespace Plugin.InAppBilling
 		{
 			lock (owned)
 				owned [productId] = new InAppBillingPurchase {
-					Id = Guid.NewGuid ().ToString (),
 					ProductId = productId,
-					TransactionDateUtc = DateTime.UtcNow,
 					State = PurchaseState.Purchased,
 					PurchaseToken = Guid.NewGuid ().ToString ()
 				};

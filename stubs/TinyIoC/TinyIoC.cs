@@ -1,6 +1,6 @@
-// Stands in for the TinyIoC container: a small working one. Register an instance, a type, or a
-// type as an interface; Resolve gives the registered instance, builds a registered (or any
-// concrete) type through its widest constructor whose parameters it can resolve.
+// Stands in for the TinyIoC container: a small working one. Register an instance; Resolve gives the
+// registered instance, or builds a concrete type through its widest constructor whose parameters
+// it can resolve.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,43 +16,29 @@ namespace TinyIoC
 
 	public class TinyIoCContainer
 	{
-		readonly Dictionary<Type, Func<object>> registrations = new Dictionary<Type, Func<object>> ();
+		readonly Dictionary<Type, object> registrations = new Dictionary<Type, object> ();
 
 		public static TinyIoCContainer Current { get; } = new TinyIoCContainer ();
 
 		public void Register<RegisterType> (RegisterType instance) where RegisterType : class
 		{
 			lock (registrations)
-				registrations [typeof (RegisterType)] = () => instance;
-		}
-
-		public void Register<RegisterType> () where RegisterType : class => Register<RegisterType, RegisterType> ();
-
-		public void Register<RegisterType, RegisterImplementation> ()
-			where RegisterType : class
-			where RegisterImplementation : class, RegisterType
-		{
-			// One shared instance per registration, made on first use.
-			object made = null;
-			lock (registrations)
-				registrations [typeof (RegisterType)] = () => made ?? (made = Build (typeof (RegisterImplementation)));
+				registrations [typeof (RegisterType)] = instance;
 		}
 
 		public ResolveType Resolve<ResolveType> () where ResolveType : class => (ResolveType) Resolve (typeof (ResolveType));
 
-		public object Resolve (Type resolveType)
+		object Resolve (Type resolveType)
 		{
-			Func<object> make;
+			object registered;
 			lock (registrations)
-				registrations.TryGetValue (resolveType, out make);
-			if (make != null)
-				return make ();
+				registrations.TryGetValue (resolveType, out registered);
+			if (registered != null)
+				return registered;
 			if (resolveType.IsAbstract || resolveType.IsInterface)
 				throw new TinyIoCResolutionException (resolveType);
 			return Build (resolveType);
 		}
-
-		public bool CanResolve<ResolveType> () where ResolveType : class => CanResolve (typeof (ResolveType), new HashSet<Type> ());
 
 		// Types already on the way are not looked at again, so a constructor cycle counts as unresolvable.
 		bool CanResolve (Type type, HashSet<Type> seen)
