@@ -88,6 +88,8 @@ namespace CoreGraphics
 
 		public bool Contains (CGPoint pt) => pt.X >= GetMinX () && pt.X < GetMaxX () && pt.Y >= GetMinY () && pt.Y < GetMaxY ();
 
+		public CGRect Inset (nfloat dx, nfloat dy) => new CGRect (x + dx, y + dy, width - 2 * dx, height - 2 * dy);
+
 		public static bool operator == (CGRect l, CGRect r) => l.x == r.x && l.y == r.y && l.width == r.width && l.height == r.height;
 		public static bool operator != (CGRect l, CGRect r) => !(l == r);
 
