@@ -26,13 +26,11 @@ namespace Foundation
 			text = str ?? throw new ArgumentNullException (nameof (str));
 		}
 
-		public NSAttributedString (string str, NSDictionary attributes) : this (str)
+		public NSAttributedString (string str, UIStringAttributes attributes) : this (str)
 		{
 			if (attributes != null)
-				runs.Add ((new NSRange (0, text.Length), attributes));
+				runs.Add ((new NSRange (0, text.Length), attributes.Dictionary));
 		}
-
-		public NSAttributedString (string str, UIStringAttributes attributes) : this (str, attributes?.Dictionary) { }
 
 		public NSAttributedString (string str, UIFont font = null, UIColor foregroundColor = null)
 			: this (str, new UIStringAttributes { Font = font, ForegroundColor = foregroundColor }) { }
@@ -50,10 +48,6 @@ namespace Foundation
 	public class NSMutableAttributedString : NSAttributedString
 	{
 		public NSMutableAttributedString (string str) : base (str) { }
-
-		public NSMutableAttributedString (string str, NSDictionary attributes) : base (str, attributes) { }
-
-		public NSMutableAttributedString (string str, UIStringAttributes attributes) : base (str, attributes) { }
 
 		public NSMutableAttributedString (NSAttributedString other) : base (other) { }
 

@@ -2,6 +2,7 @@
 // (measuring and drawing text) on a plain .NET host. Nothing is painted; sizes are worked out from
 // the font: each character advances 0.55 of the point size, each line takes the font's line height.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using CoreGraphics;
 using UIKit;
@@ -10,27 +11,27 @@ namespace Foundation
 {
 	static class TextMeasure
 	{
-		const double DefaultPointSize = 12;
-
+		// Text with no font is measured in the 12 point system font.
 		public static CGSize Measure (string text, UIFont font)
 		{
-			double pointSize = font == null ? DefaultPointSize : (double) font.PointSize;
-			double lineHeight = font == null ? DefaultPointSize * 1.2 : (double) font.LineHeight;
+			font = font ?? UIFont.SystemFontOfSize (12);
+			double pointSize = (double) font.PointSize;
+			double lineHeight = (double) font.LineHeight;
 			var lines = (text ?? string.Empty).Split ('\n');
 			var widest = lines.Max (l => l.Length);
 			return new CGSize (Math.Ceiling (widest * pointSize * 0.55), Math.Ceiling (lines.Length * lineHeight));
 		}
 
 		// The largest font among the attribute values, whatever key holds it.
-		public static UIFont FontOf (NSDictionary attributes) =>
-			attributes?.Values.OfType<UIFont> ().OrderByDescending (f => (double) f.PointSize).FirstOrDefault ();
+		public static UIFont FontOf (IEnumerable<NSObject> attributeValues) =>
+			attributeValues?.OfType<UIFont> ().OrderByDescending (f => (double) f.PointSize).FirstOrDefault ();
 	}
 
 	public partial class NSString
 	{
 		public CGSize StringSize (UIFont font) => TextMeasure.Measure (value, font);
 
-		public CGSize GetSizeUsingAttributes (UIStringAttributes attributes) => TextMeasure.Measure (value, TextMeasure.FontOf (attributes?.Dictionary));
+		public CGSize GetSizeUsingAttributes (UIStringAttributes attributes) => TextMeasure.Measure (value, TextMeasure.FontOf (attributes?.Dictionary.Values));
 
 		public CGSize DrawString (CGRect rect, UIStringAttributes attributes) => GetSizeUsingAttributes (attributes);
 
@@ -40,8 +41,7 @@ namespace Foundation
 
 	public partial class NSAttributedString
 	{
-		public CGSize Size => TextMeasure.Measure (text, runs.Select (r => TextMeasure.FontOf (r.Attributes)).Where (f => f != null)
-			.OrderByDescending (f => (double) f.PointSize).FirstOrDefault ());
+		public CGSize Size => TextMeasure.Measure (text, TextMeasure.FontOf (runs.SelectMany (r => r.Attributes.Values)));
 
 		public void DrawString (CGPoint point) { }
 
