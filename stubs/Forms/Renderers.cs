@@ -87,6 +87,16 @@ namespace Xamarin.Forms.Platform.iOS
 
 		UIView IControlHolder.NativeControl => Control;
 
+		// The native control a stock renderer shows; none for a renderer that sets its own.
+		protected virtual TNativeView CreateNativeControl() => null;
+
+		protected override void OnElementChanged(ElementChangedEventArgs<TView> e)
+		{
+			if (e.NewElement != null && Control == null && CreateNativeControl() is TNativeView control)
+				SetNativeControl(control);
+			base.OnElementChanged(e);
+		}
+
 		protected void SetNativeControl(TNativeView uiview)
 		{
 			Control?.RemoveFromSuperview();
@@ -101,15 +111,13 @@ namespace Xamarin.Forms.Platform.iOS
 
 	public class LabelRenderer : ViewRenderer<Label, UILabel>
 	{
+		protected override UILabel CreateNativeControl() => new UILabel();
+
 		protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
 		{
-			if (e.NewElement != null)
-			{
-				if (Control == null)
-					SetNativeControl(new UILabel());
-				Control.Text = e.NewElement.Text;
-			}
 			base.OnElementChanged(e);
+			if (e.NewElement != null)
+				Control.Text = e.NewElement.Text;
 		}
 
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -122,15 +130,13 @@ namespace Xamarin.Forms.Platform.iOS
 
 	public class EntryRenderer : ViewRenderer<Entry, UITextField>
 	{
+		protected override UITextField CreateNativeControl() => new UITextField();
+
 		protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
 		{
-			if (e.NewElement != null)
-			{
-				if (Control == null)
-					SetNativeControl(new UITextField());
-				Control.Text = e.NewElement.Text;
-			}
 			base.OnElementChanged(e);
+			if (e.NewElement != null)
+				Control.Text = e.NewElement.Text;
 		}
 
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -143,15 +149,13 @@ namespace Xamarin.Forms.Platform.iOS
 
 	public class EditorRenderer : ViewRenderer<Editor, UITextView>
 	{
+		protected override UITextView CreateNativeControl() => new UITextView();
+
 		protected override void OnElementChanged(ElementChangedEventArgs<Editor> e)
 		{
-			if (e.NewElement != null)
-			{
-				if (Control == null)
-					SetNativeControl(new UITextView());
-				Control.Text = e.NewElement.Text;
-			}
 			base.OnElementChanged(e);
+			if (e.NewElement != null)
+				Control.Text = e.NewElement.Text;
 		}
 
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -164,72 +168,37 @@ namespace Xamarin.Forms.Platform.iOS
 
 	public class ImageRenderer : ViewRenderer<Image, UIImageView>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<Image> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UIImageView());
-			base.OnElementChanged(e);
-		}
+		protected override UIImageView CreateNativeControl() => new UIImageView();
 	}
 
 	public class ButtonRenderer : ViewRenderer<Button, UIButton>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UIButton());
-			base.OnElementChanged(e);
-		}
+		protected override UIButton CreateNativeControl() => new UIButton();
 	}
 
 	public class SliderRenderer : ViewRenderer<Slider, UISlider>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<Slider> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UISlider());
-			base.OnElementChanged(e);
-		}
+		protected override UISlider CreateNativeControl() => new UISlider();
 	}
 
 	public class PickerRenderer : ViewRenderer<Picker, UITextField>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UITextField());
-			base.OnElementChanged(e);
-		}
+		protected override UITextField CreateNativeControl() => new UITextField();
 	}
 
 	public class DatePickerRenderer : ViewRenderer<DatePicker, UITextField>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UITextField());
-			base.OnElementChanged(e);
-		}
+		protected override UITextField CreateNativeControl() => new UITextField();
 	}
 
 	public class ListViewRenderer : ViewRenderer<ListView, UITableView>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UITableView());
-			base.OnElementChanged(e);
-		}
+		protected override UITableView CreateNativeControl() => new UITableView();
 	}
 
 	public class TableViewRenderer : ViewRenderer<TableView, UITableView>
 	{
-		protected override void OnElementChanged(ElementChangedEventArgs<TableView> e)
-		{
-			if (e.NewElement != null && Control == null)
-				SetNativeControl(new UITableView());
-			base.OnElementChanged(e);
-		}
+		protected override UITableView CreateNativeControl() => new UITableView();
 	}
 
 	public class BoxRenderer : VisualElementRenderer<BoxView>
