@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' EventKit enumerations (entity types, spans, authorization, event
-// status and availability, recurrence frequency, calendar and source kinds).
+// status, recurrence frequency, calendar and source kinds).
 namespace EventKit
 {
 	public enum EKEntityType
@@ -26,21 +26,10 @@ namespace EventKit
 		FutureEvents
 	}
 
-	public enum EKEventAvailability
-	{
-		NotSupported = -1,
-		Busy,
-		Free,
-		Tentative,
-		Unavailable
-	}
-
 	public enum EKEventStatus
 	{
 		None,
-		Confirmed,
-		Tentative,
-		Canceled
+		Canceled = 3
 	}
 
 	public enum EKRecurrenceFrequency
@@ -53,8 +42,7 @@ namespace EventKit
 
 	public enum EKDay
 	{
-		NotSet,
-		Sunday,
+		Sunday = 1,
 		Monday,
 		Tuesday,
 		Wednesday,

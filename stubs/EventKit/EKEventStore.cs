@@ -30,33 +30,21 @@ namespace EventKit
 		static readonly List<EKEvent> events = new List<EKEvent> ();
 		static readonly List<EKReminder> reminders = new List<EKReminder> ();
 		static EKCalendar defaultReminders;
-		static int colorCount;
 
 		readonly List<Action> pending = new List<Action> ();
 
+		// The default calendars' titles and colours are this stand-in's own choice.
 		static EKEventStore ()
 		{
 			var local = new EKSource ("Default", EKSourceType.Local);
-			var defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = NextColor () };
-			defaultReminders = new EKCalendar (EKEntityType.Reminder) { Title = "Reminders", Source = local, CGColor = NextColor () };
+			var defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = new CGColor (0.10f, 0.55f, 0.95f, 1f) };
+			defaultReminders = new EKCalendar (EKEntityType.Reminder) { Title = "Reminders", Source = local, CGColor = new CGColor (0.95f, 0.25f, 0.25f, 1f) };
 			calendars.Add (defaultEvents);
 			calendars.Add (defaultReminders);
 		}
 
 		public EKEventStore ()
 		{
-		}
-
-		// The system colour cycle for new calendars.
-		internal static CGColor NextColor ()
-		{
-			var palette = new [] {
-				new [] { 0.10f, 0.55f, 0.95f }, new [] { 0.95f, 0.25f, 0.25f }, new [] { 0.30f, 0.80f, 0.35f },
-				new [] { 1.00f, 0.60f, 0.00f }, new [] { 0.65f, 0.35f, 0.85f }, new [] { 1.00f, 0.80f, 0.00f },
-				new [] { 0.60f, 0.45f, 0.30f }
-			};
-			var c = palette [colorCount++ % palette.Length];
-			return new CGColor (c [0], c [1], c [2], 1f);
 		}
 
 		public static EKAuthorizationStatus GetAuthorizationStatus (EKEntityType entityType) => EKAuthorizationStatus.Authorized;
@@ -237,23 +225,6 @@ namespace EventKit
 				}
 			}
 			return Apply (commit, () => reminders.RemoveAll (r => r.CalendarItemIdentifier == id));
-		}
-
-		public bool SaveCalendar (EKCalendar calendar, bool commit, out NSError error)
-		{
-			error = null;
-			if (calendar == null)
-				error = Error (1, "No calendar given.");
-			else if (calendar.Source == null)
-				error = Error (14, "The calendar has no source.");
-			else if (calendar.Immutable)
-				error = Error (6, "The calendar is read only.");
-			if (error != null)
-				return false;
-			return Apply (commit, () => {
-				if (!calendars.Contains (calendar))
-					calendars.Add (calendar);
-			});
 		}
 
 		public void Reset ()

@@ -69,7 +69,6 @@ namespace EventKit
 		public NSDate EndDate { get; set; }
 		public NSDate OccurrenceDate { get; internal set; }
 		public string EventIdentifier { get; internal set; }
-		public EKEventAvailability Availability { get; set; } = EKEventAvailability.Busy;
 		public EKEventStatus Status { get; set; }
 
 		// For a copy that stands for a later occurrence of a repeating event: how far it lies from
@@ -132,19 +131,12 @@ namespace EventKit
 			AllowedEntityTypes = entityType == EKEntityType.Event ? EKEntityMask.Event : EKEntityMask.Reminder;
 		}
 
-		// A new calendar, not stored until SaveCalendar; it gets a colour as the system gives one.
-		public static EKCalendar Create (EKEntityType entityType, EKEventStore eventStore)
-		{
-			return new EKCalendar (entityType) { CGColor = EKEventStore.NextColor () };
-		}
-
 		public string CalendarIdentifier { get; }
 		public string Title { get; set; }
 		public EKSource Source { get; set; }
 		public CGColor CGColor { get; set; }
 		public EKEntityMask AllowedEntityTypes { get; }
 		public bool AllowsContentModifications { get; internal set; } = true;
-		public bool Immutable { get; internal set; }
 
 		public EKCalendarType Type {
 			get {
