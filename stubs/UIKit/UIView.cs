@@ -147,7 +147,6 @@ namespace UIKit
     public class UIWindow : UIView
     {
         UIViewController root;
-        public UIWindow() { }
         public UIWindow(CGRect frame) : base(frame) { }
 
         public virtual UIViewController RootViewController
@@ -212,7 +211,6 @@ namespace UIKit
         string text;
         NSAttributedString attributedText;
         public UILabel() { }
-        public UILabel(CGRect frame) : base(frame) { }
         public virtual string Text { get => text ?? attributedText?.ToString(); set { text = value; attributedText = null; } }
         public virtual NSAttributedString AttributedText { get => attributedText ?? (text == null ? null : new NSAttributedString(text)); set { attributedText = value; text = null; } }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
@@ -229,7 +227,6 @@ namespace UIKit
     {
         CGPoint contentOffset;
         public UIScrollView() { }
-        public UIScrollView(CGRect frame) : base(frame) { }
         public virtual CGSize ContentSize { get; set; }
         public virtual CGPoint ContentOffset { get => contentOffset; set { contentOffset = value; Scrolled?.Invoke(this, EventArgs.Empty); } }
         public virtual bool PagingEnabled { get; set; }
@@ -247,7 +244,6 @@ namespace UIKit
     public class UITextField : UIControl
     {
         public UITextField() { }
-        public UITextField(CGRect frame) : base(frame) { }
         public virtual string Text { get; set; }
         public virtual UIView InputAccessoryView { get; set; }
     }
@@ -265,7 +261,6 @@ namespace UIKit
     {
         string text = "";
         public UITextView() { }
-        public UITextView(CGRect frame) : base(frame) { }
         public virtual string Text { get => text; set => text = value ?? ""; }
         public virtual bool Editable { get; set; } = true;
         public virtual UITextRange SelectedTextRange { get; set; }
