@@ -25,7 +25,6 @@ namespace CoreGraphics
 		// Red, green, blue and alpha, each 0..1.
 		public nfloat [] Components => (nfloat []) components.Clone ();
 
-		public nfloat Alpha => components [3];
 
 		public static bool operator == (CGColor c1, CGColor c2) => Equals (c1, c2);
 

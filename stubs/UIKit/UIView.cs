@@ -254,7 +254,6 @@ namespace UIKit
 
     public class UITextViewDelegate : NSObject
     {
-        public virtual void Changed(UITextView textView) { }
     }
 
     public class UITextView : UIScrollView

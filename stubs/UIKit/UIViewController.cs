@@ -87,7 +87,6 @@ namespace UIKit
 
     public class UINavigationBar : UIView
     {
-        public UINavigationBar() : base(new CGRect(0, 0, (double)UIScreen.MainScreen.Bounds.Width, 44)) { }
     }
 
     public class UINavigationController : UIViewController
