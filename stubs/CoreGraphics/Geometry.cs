@@ -77,7 +77,6 @@ namespace CoreGraphics
 		public CGPoint Location { get => new CGPoint (x, y); set { x = value.X; y = value.Y; } }
 		public CGSize Size { get => new CGSize (width, height); set { width = value.Width; height = value.Height; } }
 
-		public bool IsEmpty => width <= 0 || height <= 0;
 
 		public nfloat GetMinX () => width < 0 ? x + width : x;
 		public nfloat GetMidX () => x + width / 2;

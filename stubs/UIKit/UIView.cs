@@ -263,7 +263,6 @@ namespace UIKit
         public virtual string Text { get => text; set => text = value ?? ""; }
         public virtual bool Editable { get; set; } = true;
         public virtual UITextRange SelectedTextRange { get; set; }
-        public virtual UITextViewDelegate Delegate { get; set; }
     }
 
     public enum UIBarButtonItemStyle { Plain }
