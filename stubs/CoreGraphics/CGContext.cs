@@ -1,8 +1,7 @@
 // Stands in for Xamarin.iOS' CoreGraphics drawing types (CGContext, CGPath, CGColor,
-// CGPathDrawingMode and CGBlendMode) on a plain .NET host. Nothing is painted: drawing calls do nothing; a path
-// keeps its points and a colour its components.
+// CGPathDrawingMode and CGBlendMode) on a plain .NET host. Nothing is painted: drawing and path
+// calls do nothing; a colour keeps its components.
 using System;
-using System.Collections.Generic;
 
 namespace CoreGraphics
 {
@@ -39,22 +38,11 @@ namespace CoreGraphics
 
 	public class CGPath : IDisposable
 	{
-		// Points of the path in order; a rounded rect keeps its corners, subpaths are not told apart.
-		readonly List<CGPoint> points = new List<CGPoint> ();
+		public static CGPath FromRoundedRect (CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight) => new CGPath ();
 
-		public static CGPath FromRoundedRect (CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight)
-		{
-			var path = new CGPath ();
-			path.points.Add (new CGPoint (rectangle.GetMinX (), rectangle.GetMinY ()));
-			path.points.Add (new CGPoint (rectangle.GetMaxX (), rectangle.GetMinY ()));
-			path.points.Add (new CGPoint (rectangle.GetMaxX (), rectangle.GetMaxY ()));
-			path.points.Add (new CGPoint (rectangle.GetMinX (), rectangle.GetMaxY ()));
-			return path;
-		}
+		public void MoveToPoint (nfloat x, nfloat y) { }
 
-		public void MoveToPoint (nfloat x, nfloat y) => points.Add (new CGPoint (x, y));
-
-		public void AddLineToPoint (nfloat x, nfloat y) => points.Add (new CGPoint (x, y));
+		public void AddLineToPoint (nfloat x, nfloat y) { }
 
 		public void Dispose () { }
 	}
