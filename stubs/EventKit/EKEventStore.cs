@@ -332,7 +332,7 @@ namespace EventKit
 
 		static IEnumerable<DateTime> Repeats (EKRecurrenceRule rule, DateTime start, DateTime to)
 		{
-			var step = (int) Math.Max (1, (long) rule.Interval);
+			var step = (int) rule.Interval;
 			var local = start.ToLocalTime ();
 			var days = rule.Frequency == EKRecurrenceFrequency.Weekly && rule.DaysOfTheWeek?.Length > 0
 				? rule.DaysOfTheWeek.Select (d => (int) d.DayOfTheWeek - 1).Where (d => d >= 0).ToList ()

@@ -11,8 +11,6 @@ namespace Foundation
 
 		public static void Post (Action a)
 		{
-			if (a == null)
-				return;
 			lock (gate)
 				queue.Enqueue (a);
 		}
@@ -30,6 +28,5 @@ namespace Foundation
 				next ();
 			}
 		}
-
 	}
 }

@@ -23,7 +23,7 @@ namespace Foundation
 
 		public NSAttributedString (string str)
 		{
-			text = str ?? throw new ArgumentNullException (nameof (str));
+			text = str;
 		}
 
 		public NSAttributedString (string str, UIStringAttributes attributes) : this (str)

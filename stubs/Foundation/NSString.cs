@@ -10,8 +10,6 @@ namespace Foundation
 
 		public NSString (string str)
 		{
-			if (str == null)
-				throw new ArgumentNullException (nameof (str));
 			value = str;
 		}
 
@@ -61,7 +59,7 @@ namespace Foundation
 
 		public NSUrl (string urlString)
 		{
-			text = urlString ?? throw new ArgumentNullException (nameof (urlString));
+			text = urlString;
 		}
 
 		public NSUrl (string path, bool isDir) : this (new Uri (System.IO.Path.GetFullPath (path) + (isDir && !path.EndsWith ("/") ? "/" : "")).AbsoluteUri) { }

@@ -44,9 +44,7 @@ namespace UIKit
             var assemblies = new[] { Assembly.GetCallingAssembly() }.Concat(AppDomain.CurrentDomain.GetAssemblies()).Where(a => a != null).Distinct();
             foreach (var asm in assemblies)
             {
-                Type[] types;
-                try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                var type = types.FirstOrDefault(t => typeof(UIApplicationDelegate).IsAssignableFrom(t)
+                var type = asm.GetTypes().FirstOrDefault(t => typeof(UIApplicationDelegate).IsAssignableFrom(t)
                     && t.GetCustomAttributes(typeof(RegisterAttribute), false).Cast<RegisterAttribute>().Any(r => r.Name == delegateClassName));
                 if (type != null)
                 {

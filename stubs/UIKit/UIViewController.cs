@@ -53,7 +53,6 @@ namespace UIKit
         /// presented one appears, and the completion runs.
         public virtual void PresentViewController(UIViewController viewControllerToPresent, bool animated, Action completionHandler)
         {
-            if (viewControllerToPresent == null) throw new ArgumentNullException(nameof(viewControllerToPresent));
             if (PresentedViewController != null || viewControllerToPresent.PresentingViewController != null)
                 return; // UIKit refuses a presentation while one is shown, and logs a warning.
             PresentedViewController = viewControllerToPresent;
