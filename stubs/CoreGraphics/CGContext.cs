@@ -1,18 +1,15 @@
 // Stands in for Xamarin.iOS' CoreGraphics drawing types (CGContext, CGPath, CGColor,
-// CGPathDrawingMode and CGBlendMode) on a plain .NET host. Nothing is painted: drawing calls do nothing; a path
-// keeps its points and a colour its components.
+// CGPathDrawingMode and CGBlendMode) on a plain .NET host. Nothing is painted: drawing and path
+// calls do nothing; a colour keeps its components.
 using System;
-using System.Collections.Generic;
 
 namespace CoreGraphics
 {
 	public enum CGPathDrawingMode
 	{
 		Fill,
-		EOFill,
-		Stroke,
+		Stroke = 2,
 		FillStroke,
-		EOFillStroke,
 	}
 
 	public class CGColor : IDisposable
@@ -27,7 +24,6 @@ namespace CoreGraphics
 		// Red, green, blue and alpha, each 0..1.
 		public nfloat [] Components => (nfloat []) components.Clone ();
 
-		public nfloat Alpha => components [3];
 
 		public static bool operator == (CGColor c1, CGColor c2) => Equals (c1, c2);
 
@@ -42,22 +38,11 @@ namespace CoreGraphics
 
 	public class CGPath : IDisposable
 	{
-		// Points of the path in order; a rounded rect keeps its corners, subpaths are not told apart.
-		readonly List<CGPoint> points = new List<CGPoint> ();
+		public static CGPath FromRoundedRect (CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight) => new CGPath ();
 
-		public static CGPath FromRoundedRect (CGRect rectangle, nfloat cornerWidth, nfloat cornerHeight)
-		{
-			var path = new CGPath ();
-			path.points.Add (new CGPoint (rectangle.GetMinX (), rectangle.GetMinY ()));
-			path.points.Add (new CGPoint (rectangle.GetMaxX (), rectangle.GetMinY ()));
-			path.points.Add (new CGPoint (rectangle.GetMaxX (), rectangle.GetMaxY ()));
-			path.points.Add (new CGPoint (rectangle.GetMinX (), rectangle.GetMaxY ()));
-			return path;
-		}
+		public void MoveToPoint (nfloat x, nfloat y) { }
 
-		public void MoveToPoint (nfloat x, nfloat y) => points.Add (new CGPoint (x, y));
-
-		public void AddLineToPoint (nfloat x, nfloat y) => points.Add (new CGPoint (x, y));
+		public void AddLineToPoint (nfloat x, nfloat y) { }
 
 		public void Dispose () { }
 	}

@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' EventKit enumerations (entity types, spans, authorization, event
-// status and availability, recurrence frequency, calendar, source and participant kinds).
+// status, recurrence frequency, calendar and source kinds).
 namespace EventKit
 {
 	public enum EKEntityType
@@ -17,10 +17,7 @@ namespace EventKit
 
 	public enum EKAuthorizationStatus
 	{
-		NotDetermined,
-		Restricted,
-		Denied,
-		Authorized
+		Authorized = 3
 	}
 
 	public enum EKSpan
@@ -29,21 +26,10 @@ namespace EventKit
 		FutureEvents
 	}
 
-	public enum EKEventAvailability
-	{
-		NotSupported = -1,
-		Busy,
-		Free,
-		Tentative,
-		Unavailable
-	}
-
 	public enum EKEventStatus
 	{
 		None,
-		Confirmed,
-		Tentative,
-		Canceled
+		Canceled = 3
 	}
 
 	public enum EKRecurrenceFrequency
@@ -56,8 +42,7 @@ namespace EventKit
 
 	public enum EKDay
 	{
-		NotSet,
-		Sunday,
+		Sunday = 1,
 		Monday,
 		Tuesday,
 		Wednesday,
@@ -85,15 +70,4 @@ namespace EventKit
 		Birthdays
 	}
 
-	public enum EKParticipantStatus
-	{
-		Unknown,
-		Pending,
-		Accepted,
-		Declined,
-		Tentative,
-		Delegated,
-		Completed,
-		InProcess
-	}
 }

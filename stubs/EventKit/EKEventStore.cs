@@ -12,8 +12,6 @@ namespace EventKit
 {
 	public delegate void EKEventStoreRequestAccessCompletionHandler (bool granted, NSError error);
 
-	public delegate void EKEventSearchCallback (EKEvent theEvent, ref bool stop);
-
 	// What a predicate of this store selects: events in a time range, or reminders (all, incomplete
 	// due in a range, or completed in a range), each limited to some calendars.
 	internal sealed class EKStorePredicate : NSPredicate
@@ -28,41 +26,25 @@ namespace EventKit
 	public class EKEventStore : NSObject
 	{
 		static readonly object gate = new object ();
-		static readonly List<EKSource> sources = new List<EKSource> ();
 		static readonly List<EKCalendar> calendars = new List<EKCalendar> ();
 		static readonly List<EKEvent> events = new List<EKEvent> ();
 		static readonly List<EKReminder> reminders = new List<EKReminder> ();
-		static EKCalendar defaultEvents, defaultReminders;
-		static int colorCount;
+		static EKCalendar defaultReminders;
 
 		readonly List<Action> pending = new List<Action> ();
 
-		public static NSString ChangedNotification { get; } = new NSString ("EKEventStoreChangedNotification");
-
+		// The default calendars' titles and colours are this stand-in's own choice.
 		static EKEventStore ()
 		{
 			var local = new EKSource ("Default", EKSourceType.Local);
-			sources.Add (local);
-			defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = NextColor () };
-			defaultReminders = new EKCalendar (EKEntityType.Reminder) { Title = "Reminders", Source = local, CGColor = NextColor () };
+			var defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = new CGColor (0.10f, 0.55f, 0.95f, 1f) };
+			defaultReminders = new EKCalendar (EKEntityType.Reminder) { Title = "Reminders", Source = local, CGColor = new CGColor (0.95f, 0.25f, 0.25f, 1f) };
 			calendars.Add (defaultEvents);
 			calendars.Add (defaultReminders);
 		}
 
 		public EKEventStore ()
 		{
-		}
-
-		// The system colour cycle for new calendars.
-		internal static CGColor NextColor ()
-		{
-			var palette = new [] {
-				new [] { 0.10f, 0.55f, 0.95f }, new [] { 0.95f, 0.25f, 0.25f }, new [] { 0.30f, 0.80f, 0.35f },
-				new [] { 1.00f, 0.60f, 0.00f }, new [] { 0.65f, 0.35f, 0.85f }, new [] { 1.00f, 0.80f, 0.00f },
-				new [] { 0.60f, 0.45f, 0.30f }
-			};
-			var c = palette [colorCount++ % palette.Length];
-			return new CGColor (c [0], c [1], c [2], 1f);
 		}
 
 		public static EKAuthorizationStatus GetAuthorizationStatus (EKEntityType entityType) => EKAuthorizationStatus.Authorized;
@@ -75,14 +57,6 @@ namespace EventKit
 		public Task<Tuple<bool, NSError>> RequestAccessAsync (EKEntityType entityType)
 		{
 			return Task.FromResult (Tuple.Create (true, (NSError) null));
-		}
-
-		public EKSource [] Sources {
-			get { lock (gate) return sources.ToArray (); }
-		}
-
-		public EKCalendar DefaultCalendarForNewEvents {
-			get { lock (gate) return defaultEvents; }
 		}
 
 		public EKCalendar DefaultCalendarForNewReminders {
@@ -106,12 +80,6 @@ namespace EventKit
 			lock (gate)
 				return events.Cast<EKCalendarItem> ().Concat (reminders)
 					.FirstOrDefault (i => i.CalendarItemIdentifier == identifier)?.CopyItem ();
-		}
-
-		public EKEvent EventFromIdentifier (string identifier)
-		{
-			lock (gate)
-				return (EKEvent) events.FirstOrDefault (e => e.EventIdentifier == identifier || e.CalendarItemIdentifier == identifier)?.CopyItem ();
 		}
 
 		public NSPredicate PredicateForEvents (NSDate startDate, NSDate endDate, EKCalendar [] calendars)
@@ -149,16 +117,6 @@ namespace EventKit
 					found.AddRange (Occurrences (ev, from, to));
 			}
 			return found.OrderBy (e => Time (e.StartDate)).ToArray ();
-		}
-
-		public void EnumerateEvents (NSPredicate predicate, EKEventSearchCallback block)
-		{
-			var stop = false;
-			foreach (var ev in EventsMatching (predicate)) {
-				block (ev, ref stop);
-				if (stop)
-					break;
-			}
 		}
 
 		// The completion gets the matching reminders; it runs before this returns.
@@ -269,51 +227,6 @@ namespace EventKit
 			return Apply (commit, () => reminders.RemoveAll (r => r.CalendarItemIdentifier == id));
 		}
 
-		public bool SaveCalendar (EKCalendar calendar, bool commit, out NSError error)
-		{
-			error = null;
-			if (calendar == null)
-				error = Error (1, "No calendar given.");
-			else if (calendar.Source == null)
-				error = Error (14, "The calendar has no source.");
-			else if (calendar.Immutable)
-				error = Error (6, "The calendar is read only.");
-			if (error != null)
-				return false;
-			return Apply (commit, () => {
-				if (!calendars.Contains (calendar))
-					calendars.Add (calendar);
-			});
-		}
-
-		// Removing a calendar removes what is in it; a removed default is replaced by the next
-		// calendar of its kind.
-		public bool RemoveCalendar (EKCalendar calendar, bool commit, out NSError error)
-		{
-			error = null;
-			lock (gate) {
-				if (calendar == null || !calendars.Contains (calendar)) {
-					error = Error (1, "The calendar does not belong to this store.");
-					return false;
-				}
-			}
-			return Apply (commit, () => {
-				calendars.Remove (calendar);
-				events.RemoveAll (e => e.Calendar == calendar);
-				reminders.RemoveAll (r => r.Calendar == calendar);
-				if (defaultEvents == calendar)
-					defaultEvents = calendars.FirstOrDefault (c => Holds (c, EKEntityType.Event));
-				if (defaultReminders == calendar)
-					defaultReminders = calendars.FirstOrDefault (c => Holds (c, EKEntityType.Reminder));
-			});
-		}
-
-		public bool Commit (out NSError error)
-		{
-			error = null;
-			return Apply (true, null);
-		}
-
 		public void Reset ()
 		{
 			lock (pending)
@@ -324,19 +237,14 @@ namespace EventKit
 		{
 			List<Action> toRun;
 			lock (pending) {
-				if (change != null)
-					pending.Add (change);
+				pending.Add (change);
 				if (!commit)
 					return true;
 				toRun = pending.ToList ();
 				pending.Clear ();
 			}
-			if (toRun.Count == 0)
-				return true;
 			lock (gate)
 				toRun.ForEach (a => a ());
-			// As on the device, observers hear of the change on the main loop.
-			MainLoop.Post (() => NSNotificationCenter.DefaultCenter.PostNotificationName (ChangedNotification, this));
 			return true;
 		}
 
@@ -424,7 +332,7 @@ namespace EventKit
 
 		static IEnumerable<DateTime> Repeats (EKRecurrenceRule rule, DateTime start, DateTime to)
 		{
-			var step = (int) Math.Max (1, (long) rule.Interval);
+			var step = (int) rule.Interval;
 			var local = start.ToLocalTime ();
 			var days = rule.Frequency == EKRecurrenceFrequency.Weekly && rule.DaysOfTheWeek?.Length > 0
 				? rule.DaysOfTheWeek.Select (d => (int) d.DayOfTheWeek - 1).Where (d => d >= 0).ToList ()

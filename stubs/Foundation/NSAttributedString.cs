@@ -23,37 +23,22 @@ namespace Foundation
 
 		public NSAttributedString (string str)
 		{
-			text = str ?? throw new ArgumentNullException (nameof (str));
+			text = str;
 		}
 
-		public NSAttributedString (string str, NSDictionary attributes) : this (str)
+		public NSAttributedString (string str, UIStringAttributes attributes) : this (str)
 		{
 			if (attributes != null)
-				runs.Add ((new NSRange (0, text.Length), attributes));
+				runs.Add ((new NSRange (0, text.Length), attributes.Dictionary));
 		}
 
-		public NSAttributedString (string str, UIStringAttributes attributes) : this (str, attributes?.Dictionary) { }
-
 		public NSAttributedString (string str, UIFont font = null, UIColor foregroundColor = null)
-			: this (str, Attributes (font, foregroundColor)) { }
+			: this (str, new UIStringAttributes { Font = font, ForegroundColor = foregroundColor }) { }
 
 		public NSAttributedString (NSAttributedString other) : this (other.text)
 		{
 			runs.AddRange (other.runs);
 		}
-
-		static NSDictionary Attributes (UIFont font, UIColor foregroundColor)
-		{
-			var d = new NSMutableDictionary ();
-			if (font != null)
-				d [FontAttributeName] = font;
-			if (foregroundColor != null)
-				d [ForegroundColorAttributeName] = foregroundColor;
-			return d;
-		}
-
-		static readonly NSString FontAttributeName = new NSString ("NSFont");
-		static readonly NSString ForegroundColorAttributeName = new NSString ("NSColor");
 
 		public nint Length => text.Length;
 
@@ -63,10 +48,6 @@ namespace Foundation
 	public class NSMutableAttributedString : NSAttributedString
 	{
 		public NSMutableAttributedString (string str) : base (str) { }
-
-		public NSMutableAttributedString (string str, NSDictionary attributes) : base (str, attributes) { }
-
-		public NSMutableAttributedString (string str, UIStringAttributes attributes) : base (str, attributes) { }
 
 		public NSMutableAttributedString (NSAttributedString other) : base (other) { }
 
