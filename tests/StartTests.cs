@@ -16,7 +16,7 @@ namespace Tests
         /// <summary>
         /// Runs a program's own Main on the stand-ins and returns the page its window shows.
         /// </summary>
-        static NavigationPage Start(Type program)
+        internal static NavigationPage Start(Type program)
         {
             program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(null, new object[] { new string[0] });
