@@ -26,6 +26,8 @@ namespace myCalPRO.iOS
 
         protected override void InstallSettings()
         {
+            base.InstallSettings();
+
             // The program's own registrations join the container built at launch.
             Register.Run();
 

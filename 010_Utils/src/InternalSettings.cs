@@ -17,7 +17,7 @@ namespace Utils
 
         // static property for internalsettings
         static string _AppName;
-        public static string AppName { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static string AppName { get => _AppName; [MethodImpl(MethodImplOptions.NoInlining)] set { _AppName = value; } }
 
         static Guid _InstallGuid;
         /// <summary>
@@ -25,68 +25,69 @@ namespace Utils
         /// this class must not be assumed to round-trip through it.
         /// </summary>
         [JsonProperty]
-        public static Guid InstallGuid { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static Guid InstallGuid { get => _InstallGuid; [MethodImpl(MethodImplOptions.NoInlining)] set { _InstallGuid = value; } }
 
         /// <summary>
         /// The install date is held as a long, not a DateTime; its unit is not fixed here.
         /// </summary>
         static long _InstallDate;
         [JsonProperty]
-        public static long InstallDate { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static long InstallDate { get => _InstallDate; [MethodImpl(MethodImplOptions.NoInlining)] set { _InstallDate = value; } }
 
         static string _CurrentVersion;
         [JsonProperty]
-        public static string CurrentVersion { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static string CurrentVersion { get => _CurrentVersion; [MethodImpl(MethodImplOptions.NoInlining)] set { _CurrentVersion = value; } }
 
         static Dictionary<string, string> _inAppPurchases;
         /// <summary>
         /// Both key and value are strings; the meaning of the value is not set by the type.
         /// </summary>
         [JsonProperty]
-        public static Dictionary<string, string> InAppPurchases { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static Dictionary<string, string> InAppPurchases { get => _inAppPurchases; [MethodImpl(MethodImplOptions.NoInlining)] set { _inAppPurchases = value; } }
 
         static bool _fullscreenLandscape;
         [JsonProperty]
-        public static bool FullscreenLandscape { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static bool FullscreenLandscape { get => _fullscreenLandscape; [MethodImpl(MethodImplOptions.NoInlining)] set { _fullscreenLandscape = value; } }
 
         static bool _fullscreenPortrait;
         [JsonProperty]
-        public static bool FullscreenPortrait { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static bool FullscreenPortrait { get => _fullscreenPortrait; [MethodImpl(MethodImplOptions.NoInlining)] set { _fullscreenPortrait = value; } }
 
         /// <summary>
         /// Colour and size of toolbar icons are stored apart, so either can change alone.
         /// </summary>
         static ToolbarIconColor _ToolbarIconColor;
         [JsonProperty]
-        public static ToolbarIconColor ToolbarIconColor { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static ToolbarIconColor ToolbarIconColor { get => _ToolbarIconColor; [MethodImpl(MethodImplOptions.NoInlining)] set { _ToolbarIconColor = value; } }
 
         static ToolbarIconSize _ToolbarIconSize;
         [JsonProperty]
-        public static ToolbarIconSize ToolbarIconSize { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static ToolbarIconSize ToolbarIconSize { get => _ToolbarIconSize; [MethodImpl(MethodImplOptions.NoInlining)] set { _ToolbarIconSize = value; } }
 
         static RGBA _BackgroundColor;
         [JsonProperty]
         public static RGBA BackgroundColor
         {
+            get => _BackgroundColor;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _BackgroundColor = value; }
         }
 
         static bool _showContactDates;
         [JsonProperty]
-        public static bool ShowContactDates { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static bool ShowContactDates { get => _showContactDates; [MethodImpl(MethodImplOptions.NoInlining)] set { _showContactDates = value; } }
 
         static RGBA _contactDatesEventColor;
         [JsonProperty]
-        public static RGBA ContactDatesEventColor { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static RGBA ContactDatesEventColor { get => _contactDatesEventColor; [MethodImpl(MethodImplOptions.NoInlining)] set { _contactDatesEventColor = value; } }
 
         static ContactDateEventDisplay _contactDateEventDisplay;
         [JsonProperty]
-        public static ContactDateEventDisplay ContactDateEventDisplay { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static ContactDateEventDisplay ContactDateEventDisplay { get => _contactDateEventDisplay; [MethodImpl(MethodImplOptions.NoInlining)] set { _contactDateEventDisplay = value; } }
 
         static bool _showContactDateEventAge;
         [JsonProperty]
-        public static bool ShowContactDateEventAge { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static bool ShowContactDateEventAge { get => _showContactDateEventAge; [MethodImpl(MethodImplOptions.NoInlining)] set { _showContactDateEventAge = value; } }
 
         /// <summary>
         /// Get-only with no setter, so a deserialiser cannot assign it.
@@ -100,75 +101,75 @@ namespace Utils
         static bool _is24HourDaySpan;
 
         [JsonProperty]
-        public static bool Time24HourFormat { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static bool Time24HourFormat { get => _is24HourDaySpan; [MethodImpl(MethodImplOptions.NoInlining)] set { _is24HourDaySpan = value; } }
 
         /// <summary>
         /// Count of log lines to keep cached; a zero or negative value has no rule here.
         /// </summary>
         static int _logLineCache;
         [JsonProperty]
-        public static int LogLineCache { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static int LogLineCache { get => _logLineCache; [MethodImpl(MethodImplOptions.NoInlining)] set { _logLineCache = value; } }
 
         /// <summary>
         /// Has no backing field, unlike most of its neighbours.
         /// </summary>
         [JsonProperty]
-        public static PublicLogLevel LogLevel { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static PublicLogLevel LogLevel { get => (PublicLogLevel)Log.LogLevel; [MethodImpl(MethodImplOptions.NoInlining)] set { Log.LogLevel = (LogLevel)value; } }
 
         private static List<string> _recentEmailAddresses;
         [JsonProperty]
-        public static List<string> RecentEmailAddresses { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static List<string> RecentEmailAddresses { get => _recentEmailAddresses; [MethodImpl(MethodImplOptions.NoInlining)] set { _recentEmailAddresses = value; } }
 
         /// <summary>
         /// Both recent dictionaries map an id to a DateTime, likely the time of last use.
         /// </summary>
         private static Dictionary<string, DateTime> _recentCalendarIds;
         [JsonProperty]
-        public static Dictionary<string, DateTime> RecentCalendarIds { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static Dictionary<string, DateTime> RecentCalendarIds { get => _recentCalendarIds; [MethodImpl(MethodImplOptions.NoInlining)] set { _recentCalendarIds = value; } }
 
         private static Dictionary<string, DateTime> _recentTaskListIds;
         [JsonProperty]
-        public static Dictionary<string, DateTime> RecentTaskListIds { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static Dictionary<string, DateTime> RecentTaskListIds { get => _recentTaskListIds; [MethodImpl(MethodImplOptions.NoInlining)] set { _recentTaskListIds = value; } }
 
         private static ColorMode _colorMode;
         [JsonProperty]
-        public static ColorMode ColorMode { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static ColorMode ColorMode { get => _colorMode; [MethodImpl(MethodImplOptions.NoInlining)] set { _colorMode = value; } }
 
         /// <summary>
         /// Nullable, so "no account" can be told apart from an empty Guid.
         /// </summary>
         private static Guid? _TVShowAccountId;
         [JsonProperty]
-        public static Guid? TVShowAccountId { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static Guid? TVShowAccountId { get => _TVShowAccountId; [MethodImpl(MethodImplOptions.NoInlining)] set { _TVShowAccountId = value; } }
 
         private static string _TVShowSearchUrl;
         [JsonProperty]
-        public static string TVShowSearchUrl { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static string TVShowSearchUrl { get => _TVShowSearchUrl; [MethodImpl(MethodImplOptions.NoInlining)] set { _TVShowSearchUrl = value; } }
 
         private static DateTime _ReviewRequested;
         [JsonProperty]
-        public static DateTime ReviewRequested { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static DateTime ReviewRequested { get => _ReviewRequested; [MethodImpl(MethodImplOptions.NoInlining)] set { _ReviewRequested = value; } }
 
         private static DateTime _LastCrash;
         [JsonProperty]
-        public static DateTime LastCrash { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static DateTime LastCrash { get => _LastCrash; [MethodImpl(MethodImplOptions.NoInlining)] set { _LastCrash = value; } }
 
         /// <summary>
         /// Nullable, unlike ReviewRequested and LastCrash, so "never shown" needs no sentinel date.
         /// </summary>
         private static DateTime? _HappyDialog;
         [JsonProperty]
-        public static DateTime? HappyDialog { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static DateTime? HappyDialog { get => _HappyDialog; [MethodImpl(MethodImplOptions.NoInlining)] set { _HappyDialog = value; } }
 
         private static bool _canRequestReview;
         [JsonProperty]
-        public static bool CanRequestReview { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static bool CanRequestReview { get => _canRequestReview; [MethodImpl(MethodImplOptions.NoInlining)] set { _canRequestReview = value; } }
 
         /// <summary>
-        /// Starts as an empty list rather than null, though the setter does not write to it.
+        /// Starts as an empty list rather than null.
         /// </summary>
         private static List<IAPPrice> _iapPrices = new List<IAPPrice>();
         [JsonProperty]
-        public static List<IAPPrice> IAPPrices { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public static List<IAPPrice> IAPPrices { get => _iapPrices; [MethodImpl(MethodImplOptions.NoInlining)] set { _iapPrices = value; } }
     }
 }

@@ -51,8 +51,10 @@ namespace Utils
         static LogLevel _LogLevel;
         public static LogLevel LogLevel
         {
+            get => _LogLevel;
             set
             {
+                _LogLevel = value;
             }
         }
 

@@ -18,17 +18,19 @@ namespace Calendar
         private Utils.IApplicationHelper _applicationhelper;
 
         /// <summary>
-        /// Does not load settings on iOS
+        /// Reads the saved settings back.
         /// </summary>
         public static new void Setup()
         {
+            InternalCalendarSettings.Setup();
         }
 
         /// <summary>
-        /// Saving on iOS only refreshes the badge.
+        /// Stores the settings, then refreshes the badge.
         /// </summary>
         public new void Save()
         {
+            base.Save();
             SaveSettings();
         }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System.Xml.Serialization;
 using Contacts;
 using Foundation;
@@ -115,9 +118,23 @@ namespace allano.iOS.Common
         {
         }
 
+        /// <summary>
+        /// The app settings load and save the InternalSettings values (those marked JsonProperty)
+        /// as one JSON text in the preferences store; the saved values are read back at once.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual void InstallSettings ()
         {
+            var settings = Utils.Standard.Container.DI.Resolve<IAppSettings> ();
+            var properties = typeof (InternalSettings).GetProperties ().Where (p => p.CanWrite && p.IsDefined (typeof (JsonPropertyAttribute), false)).ToList ();
+            settings.SaveAction = () => Xamarin.Essentials.Preferences.Set (nameof (InternalSettings),
+                JsonConvert.SerializeObject (properties.ToDictionary (p => p.Name, p => p.GetValue (null))));
+            settings.LoadAction = () => {
+                var saved = JObject.Parse (Xamarin.Essentials.Preferences.Get (nameof (InternalSettings), "{}"));
+                foreach (var property in properties.Where (p => saved [p.Name] != null))
+                    property.SetValue (null, saved [property.Name].ToObject (property.PropertyType));
+            };
+            settings.Load ();
         }
 
         /// <summary>

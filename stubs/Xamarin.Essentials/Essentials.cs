@@ -19,6 +19,18 @@ namespace Xamarin.Essentials
 			lock (values)
 				return values.TryGetValue (key, out var v) && v is bool b ? b : defaultValue;
 		}
+
+		public static void Set (string key, string value)
+		{
+			lock (values)
+				values [key] = value;
+		}
+
+		public static string Get (string key, string defaultValue)
+		{
+			lock (values)
+				return values.TryGetValue (key, out var v) && v is string s ? s : defaultValue;
+		}
 	}
 
 	public static class AppInfo

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Calendar.Standard.Contracts;
+using Newtonsoft.Json;
+using Xamarin.Essentials;
 
 namespace Calendar.Standard
 {
@@ -15,7 +17,8 @@ namespace Calendar.Standard
 
 	/// <summary>
 	/// The calendar settings shared by every platform, with the event counts the badge uses.
-	/// Save raises Changed.
+	/// Save stores the settings in the preferences store and raises Changed; Setup reads them back
+	/// into the current set, as each new set does.
 	/// </summary>
 	public class InternalCalendarSettings : ICalendarSettings
 	{
@@ -24,6 +27,7 @@ namespace Calendar.Standard
 		public InternalCalendarSettings ()
 		{
 			_current = this;
+			Setup ();
 		}
 
 		/// <summary>
@@ -53,10 +57,12 @@ namespace Calendar.Standard
 
 		public static void Setup ()
 		{
+			JsonConvert.PopulateObject (Preferences.Get (nameof (InternalCalendarSettings), "{}"), Instance);
 		}
 
 		public void Save ()
 		{
+			Preferences.Set (nameof (InternalCalendarSettings), JsonConvert.SerializeObject (new { EarlierStartTime, EndsMidnight, BadgeMode, BadgeCountActiveEvents }));
 			Changed?.Invoke ();
 		}
 	}

@@ -18,6 +18,8 @@ namespace allano.iOS
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void InstallSettings()
         {
+            base.InstallSettings();
+
             Register.Run();
         }
 
