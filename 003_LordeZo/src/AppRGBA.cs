@@ -1,9 +1,9 @@
 namespace LordeZo
 {
 	/// <summary>
-	/// The app's palette: the theme colours of Utils.XF.Configuration (unset until something sets
-	/// them) and the status colours of list rows, built from the RGBA presets. The tree gives no
-	/// alpha for the "WithAlpha" colours, so they take half; light grey is the web's LightGray.
+	/// The app's palette: the theme colours of Utils.XF.Configuration (set at launch) and the
+	/// status colours of list rows, built from the RGBA presets. The tree gives no alpha for the
+	/// "WithAlpha" colours, so they take half; light grey is the web's LightGray.
 	/// </summary>
 	public static class AppRGBA
 	{

@@ -90,6 +90,16 @@ namespace allano.iOS.Common
             Forms.Init ();
             InitializerService.XamarinInitialized = true;
 
+            // The app's name and theme colours, set before the registrations and pages read them.
+            var configuration = Utils.XF.Configuration.Shared;
+            configuration.AppName = new LordeZo.Helpers.AppHelper ().Name;
+            configuration.UserAccentColour = LordeZo.RGBA.Blue;
+            configuration.TintColour = LordeZo.RGBA.Blue;
+            configuration.UserDarkColour = LordeZo.RGBA.DarkGrey;
+            configuration.UserDarkColourPressed = LordeZo.RGBA.Black;
+            configuration.UserDarkTextColor = LordeZo.RGBA.White;
+            configuration.TableBackgroundColour = LordeZo.RGBA.White;
+
             // One container for the whole app: the registrations of the iOS utilities, calendar
             // and reminders join the program's own overrides.
             CommonRegister.Run (builder => {

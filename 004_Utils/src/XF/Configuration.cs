@@ -3,8 +3,8 @@ using LordeZo;
 namespace Utils.XF
 {
 	/// <summary>
-	/// The app's name, colour mode and theme colours, shared by the whole app. Nothing in the tree
-	/// sets them at start-up, so they stay unset until something does.
+	/// The app's name, colour mode and theme colours, shared by the whole app; the launch sets the
+	/// name and colours, and the colour mode is the colour mode helper's.
 	/// </summary>
 	public class Configuration
 	{
