@@ -141,12 +141,14 @@ namespace Allano.XF
         }
 
         /// <summary>
-        /// Runs on every colour mode or settings change. Each call also increments _watchedAds and
-        /// recalculates size, so the counter tracks how often this path runs.
+        /// Runs on every colour mode or settings change: tells the page its ColorMode may differ.
+        /// Each call also increments _watchedAds and recalculates size, so the counter tracks how
+        /// often this path runs.
         /// </summary>
         public void CheckDarkMode()
         {
             SetToolbarColors();
+            DoPropertyChanged(nameof(ColorMode));
 
             _watchedAds++;
             UpdateSize();

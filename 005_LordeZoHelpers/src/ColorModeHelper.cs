@@ -3,10 +3,20 @@ namespace LordeZo.Helpers
     public class ColorModeHelper : BaseColorModeHelper
     {
         /// <summary>
-        /// Left empty, so a colour mode change has no effect here.
+        /// Starts in the mode the settings hold.
+        /// </summary>
+        public ColorModeHelper()
+        {
+            InternalColorMode = Utils.InternalSettings.ColorMode;
+        }
+
+        /// <summary>
+        /// The settings keep the new mode, so the next launch starts in it.
         /// </summary>
         protected override void ColorModeChanged()
         {
+            Utils.InternalSettings.ColorMode = ColorMode;
+            Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
         }
 
         protected override ColorMode Default() => ColorMode.LightMode;

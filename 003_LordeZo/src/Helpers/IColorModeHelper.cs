@@ -61,12 +61,20 @@ namespace LordeZo.Helpers
 			set { _currentMode = value; }
 		}
 
+		/// <summary>
+		/// A change runs the ColorModeChanged hook, then notifies ColorMode.
+		/// </summary>
 		public ColorMode ColorMode
 		{
 			get { return _currentMode; }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { _currentMode = value; }
+			set
+			{
+				_currentMode = value;
+				ColorModeChanged();
+				DoPropertyChanged();
+			}
 		}
 		#endregion
 	}

@@ -17,7 +17,11 @@ namespace Utils.XF
 		/// </summary>
 		public string MailToNonAnonymous { get; set; }
 
-		public LordeZo.Helpers.ColorMode ColorMode { get; set; }
+		public LordeZo.Helpers.ColorMode ColorMode
+		{
+			get => Utils.Standard.Container.DI.Resolve<LordeZo.Helpers.IColorModeHelper>().ColorMode;
+			set => Utils.Standard.Container.DI.Resolve<LordeZo.Helpers.IColorModeHelper>().ColorMode = value;
+		}
 
 		public RGBA TintColour { get; set; }
 
