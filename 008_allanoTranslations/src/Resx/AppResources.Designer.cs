@@ -29,6 +29,9 @@ namespace allano.Translations.Resx {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("allano.Translations.Resx.AppResources", typeof(AppResources).GetTypeInfo().Assembly);
+                    // Names are matched as the .resx compiler matches them, without regard to case,
+                    // so a lookup of "OK" finds "Ok".
+                    temp.IgnoreCase = true;
                     resourceMan = temp;
                 }
                 return resourceMan;
