@@ -1,4 +1,5 @@
 using System.Globalization;
+using allano.Translations.Resx;
 
 namespace allano.Translations
 {
@@ -6,15 +7,13 @@ namespace allano.Translations
     {
         /// <summary>
         /// Shared by every thread in the process, so setting the culture affects all callers at
-        /// once.
+        /// once: it is the culture the AppResources properties read in.
         /// </summary>
-        private static CultureInfo _currentCulture;
-
         public static CultureInfo CurrentCulture
         {
             set
             {
-                _currentCulture = value;
+                AppResources.Culture = value;
             }
         }
     }

@@ -1,13 +1,10 @@
 using System.Resources;
+using allano.Translations.Resx;
 
 namespace allano.Translations
 {
     public static class StringExtensions
     {
-        /// <summary>
-        /// Base name must match the embedded resource's namespace and folder path, or lookups fail
-        /// at runtime.
-        /// </summary>
-        private static ResourceManager _resourceManager = new ResourceManager("allano.Translations.Cultures.Labels", typeof(StringExtensions).Assembly);
+        private static ResourceManager _resourceManager = AppResources.ResourceManager;
     }
 }

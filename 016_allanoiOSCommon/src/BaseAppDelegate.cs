@@ -87,6 +87,7 @@ namespace allano.iOS.Common
         public override bool FinishedLaunching (UIApplication app, NSDictionary options)
         {
             XFApplicationDelegate.Current = this;
+            allano.Translations.ResourceHelper.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture;
             Forms.Init ();
             InitializerService.XamarinInitialized = true;
 
