@@ -105,7 +105,7 @@ namespace Utils
 
 		public string AppName
 		{
-			get;
+			get { return new LordeZo.Helpers.AppHelper().Name; }
 		}
 
 		public string InAppPurchases
@@ -114,7 +114,7 @@ namespace Utils
 		}
 
 
-		public string AppVersion { get; }
+		public string AppVersion => new LordeZo.Helpers.AppHelper().ShortVersion;
 
 		public string AppIdentifier
 		{
@@ -161,6 +161,11 @@ namespace Utils
 
 		public void NewTimer(int milliseconds, Action toRun)
 		{
+			Xamarin.Forms.Device.StartTimer(TimeSpan.FromMilliseconds(milliseconds), () =>
+			{
+				toRun();
+				return false;
+			});
 		}
 
 		public static void PresentViewController(UIViewController controller, bool animated, Action completionHandler)
@@ -189,15 +194,21 @@ namespace Utils
 
 		public void AuthorizeForAppBadge()
 		{
+			AuthorizeForAppBadge(null);
 		}
 
 		public void AuthorizeForAppBadge(Action<bool> completed)
 		{
+			UserNotifications.UNUserNotificationCenter.Current.RequestAuthorization(UserNotifications.UNAuthorizationOptions.Badge, (granted, error) =>
+			{
+				_authorizedForAppBadge = granted;
+				completed?.Invoke(granted);
+			});
 		}
 
 		public bool CanSendEmail
 		{
-			get;
+			get { return MFMailComposeViewController.CanSendMail; }
 		}
 
 		public void SendEmail(string to, string subject, string message, bool isHtml = false, Action OnComplete = null)
@@ -226,10 +237,16 @@ namespace Utils
 
 		public void RunThread(int sleep, Action action)
 		{
+			ThreadPool.QueueUserWorkItem(_ =>
+			{
+				Thread.Sleep(sleep);
+				action();
+			});
 		}
 
 		public void RunThread(Action action)
 		{
+			RunThread(0, action);
 		}
 
 		public void StartDeadlockCheck()
@@ -253,19 +270,22 @@ namespace Utils
 
 		public string VersionString
 		{
-			get;
+			get { return new LordeZo.Helpers.AppHelper().Version; }
 		}
 
 		public void GotoURL(string url)
 		{
+			ContainerResolver.Resolve<IHTTPHelper>().LoadURL(url);
 		}
 
 		public void RateApp()
 		{
+			StoreKit.SKStoreReviewController.RequestReview();
 		}
 
 		public void SendQuestionEmail(string subjectPrefix = "")
 		{
+			SendEmail(Configuration.Shared.MailToNonAnonymous, $"{subjectPrefix}{AppName} {AppVersion} ({VersionString})", GetHtmlHeader() + "</body></html>", true);
 		}
 
 		public bool PreviousCrash

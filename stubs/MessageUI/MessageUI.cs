@@ -1,5 +1,6 @@
-// Stands in for Xamarin.iOS' MessageUI mail composer: a plain controller. This host has no mail
-// account, so nothing is sent and Finished is never raised.
+// Stands in for Xamarin.iOS' MessageUI mail composer: a plain controller that keeps what it was
+// given. This host has no mail account, so mail cannot be sent, nothing is sent and Finished is
+// never raised.
 using System;
 using UIKit;
 
@@ -11,8 +12,18 @@ namespace MessageUI
 
 	public class MFMailComposeViewController : UINavigationController
 	{
+		/// <summary>
+		/// Setting it is for tests: it stands for a mail account set up on the device.
+		/// </summary>
+		public static bool CanSendMail { get; set; }
+
+		/// <summary>
+		/// For tests: the subject the composer shows.
+		/// </summary>
+		public string Subject { get; private set; }
+
 		public void SetToRecipients (string [] recipients) { }
-		public void SetSubject (string subject) { }
+		public void SetSubject (string subject) { Subject = subject; }
 		public void SetMessageBody (string body, bool isHtml) { }
 
 		public event EventHandler<MFComposeResultEventArgs> Finished;
