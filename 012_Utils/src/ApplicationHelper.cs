@@ -301,8 +301,12 @@ namespace Utils
 
 		public bool CanRequestReview
 		{
-			get;
-			set;
+			get { return InternalSettings.CanRequestReview; }
+			set
+			{
+				InternalSettings.CanRequestReview = value;
+				_appSettings.Save();
+			}
 		}
 
 		public string LatestChangesURL
@@ -358,6 +362,9 @@ namespace Utils
 			if (!CanRequestReview)
 				return System.Threading.Tasks.Task.FromResult(false);
 			StoreKit.SKStoreReviewController.RequestReview();
+			// Asked once: the request is remembered and no other is made.
+			InternalSettings.ReviewRequested = DateTime.Now;
+			CanRequestReview = false;
 			return System.Threading.Tasks.Task.FromResult(true);
 		}
 

@@ -1,9 +1,14 @@
 // Stands in for Xamarin.iOS' StoreKit review request. No review sheet can be shown on this host: the
-// request does nothing.
+// request is only counted.
 namespace StoreKit
 {
 	public static class SKStoreReviewController
 	{
-		public static void RequestReview () { }
+		/// <summary>
+		/// For tests: how many reviews were asked for.
+		/// </summary>
+		public static int ReviewsRequested { get; private set; }
+
+		public static void RequestReview () { ReviewsRequested++; }
 	}
 }

@@ -27,6 +27,7 @@ namespace Utils.XF.Services
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void Track(string key, string value)
 		{
+			_analyticsHelper.Track(nameof(InAppReviewService), key, value);
 		}
 	}
 }
