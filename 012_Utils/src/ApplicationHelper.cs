@@ -60,6 +60,12 @@ namespace Utils
 			// A version seen for the first time is remembered, so only its first run counts as new.
 			IsNewVersion = !Xamarin.Essentials.Preferences.Get("Ran " + AppVersion, false);
 			Xamarin.Essentials.Preferences.Set("Ran " + AppVersion, true);
+			// The first run stores its date as the install date.
+			if (InternalSettings.InstallDate == 0)
+			{
+				InternalSettings.InstallDate = DateTime.Now.Ticks;
+				_appSettings.Save();
+			}
 		}
 
 		/// <summary>
@@ -328,9 +334,9 @@ namespace Utils
 		}
 
 		/// <summary>
-		/// The day the app's files were put on the device.
+		/// The day the app first ran on the device.
 		/// </summary>
-		public DateTime InstallDate => System.IO.Directory.GetCreationTime(AppContext.BaseDirectory);
+		public DateTime InstallDate => new DateTime(InternalSettings.InstallDate);
 
 		public DateTime LastCrash { get; private set; }
 
