@@ -39,7 +39,7 @@ namespace Calendar
         private ICalendarRowHelper helper = Xamarin.Forms.DependencyService.Get<ICalendarRowHelper>();
 
         private nfloat oldWidth = 0;
-        private IiOSApplicationHelper _appHelper = Xamarin.Forms.DependencyService.Get<IiOSApplicationHelper>();
+        private IiOSApplicationHelper _appHelper = Utils.Container.Resolve<IiOSApplicationHelper>();
         private IEvent _highlightEvent;
         private IiOSCalendarRowHelper _nativeHelper = new iOSCalendarRowHelper();
 
