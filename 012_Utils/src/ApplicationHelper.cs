@@ -60,6 +60,12 @@ namespace Utils
 			// A version seen for the first time is remembered, so only its first run counts as new.
 			IsNewVersion = !Xamarin.Essentials.Preferences.Get("Ran " + AppVersion, false);
 			Xamarin.Essentials.Preferences.Set("Ran " + AppVersion, true);
+			// The first run stores its date as the install date.
+			if (InternalSettings.InstallDate == 0)
+			{
+				InternalSettings.InstallDate = DateTime.Now.Ticks;
+				_appSettings.Save();
+			}
 		}
 
 		/// <summary>
@@ -105,7 +111,7 @@ namespace Utils
 
 		public string AppName
 		{
-			get;
+			get { return new LordeZo.Helpers.AppHelper().Name; }
 		}
 
 		public string InAppPurchases
@@ -114,7 +120,7 @@ namespace Utils
 		}
 
 
-		public string AppVersion { get; }
+		public string AppVersion => new LordeZo.Helpers.AppHelper().ShortVersion;
 
 		public string AppIdentifier
 		{
@@ -161,6 +167,11 @@ namespace Utils
 
 		public void NewTimer(int milliseconds, Action toRun)
 		{
+			Xamarin.Forms.Device.StartTimer(TimeSpan.FromMilliseconds(milliseconds), () =>
+			{
+				toRun();
+				return false;
+			});
 		}
 
 		public static void PresentViewController(UIViewController controller, bool animated, Action completionHandler)
@@ -189,15 +200,21 @@ namespace Utils
 
 		public void AuthorizeForAppBadge()
 		{
+			AuthorizeForAppBadge(null);
 		}
 
 		public void AuthorizeForAppBadge(Action<bool> completed)
 		{
+			UserNotifications.UNUserNotificationCenter.Current.RequestAuthorization(UserNotifications.UNAuthorizationOptions.Badge, (granted, error) =>
+			{
+				_authorizedForAppBadge = granted;
+				completed?.Invoke(granted);
+			});
 		}
 
 		public bool CanSendEmail
 		{
-			get;
+			get { return MFMailComposeViewController.CanSendMail; }
 		}
 
 		public void SendEmail(string to, string subject, string message, bool isHtml = false, Action OnComplete = null)
@@ -226,10 +243,16 @@ namespace Utils
 
 		public void RunThread(int sleep, Action action)
 		{
+			ThreadPool.QueueUserWorkItem(_ =>
+			{
+				Thread.Sleep(sleep);
+				action();
+			});
 		}
 
 		public void RunThread(Action action)
 		{
+			RunThread(0, action);
 		}
 
 		public void StartDeadlockCheck()
@@ -253,19 +276,22 @@ namespace Utils
 
 		public string VersionString
 		{
-			get;
+			get { return new LordeZo.Helpers.AppHelper().Version; }
 		}
 
 		public void GotoURL(string url)
 		{
+			ContainerResolver.Resolve<IHTTPHelper>().LoadURL(url);
 		}
 
 		public void RateApp()
 		{
+			StoreKit.SKStoreReviewController.RequestReview();
 		}
 
 		public void SendQuestionEmail(string subjectPrefix = "")
 		{
+			SendEmail(Configuration.Shared.MailToNonAnonymous, $"{subjectPrefix}{AppName} {AppVersion} ({VersionString})", GetHtmlHeader() + "</body></html>", true);
 		}
 
 		public bool PreviousCrash
@@ -281,8 +307,12 @@ namespace Utils
 
 		public bool CanRequestReview
 		{
-			get;
-			set;
+			get { return InternalSettings.CanRequestReview; }
+			set
+			{
+				InternalSettings.CanRequestReview = value;
+				_appSettings.Save();
+			}
 		}
 
 		public string LatestChangesURL
@@ -304,9 +334,9 @@ namespace Utils
 		}
 
 		/// <summary>
-		/// The day the app's files were put on the device.
+		/// The day the app first ran on the device.
 		/// </summary>
-		public DateTime InstallDate => System.IO.Directory.GetCreationTime(AppContext.BaseDirectory);
+		public DateTime InstallDate => new DateTime(InternalSettings.InstallDate);
 
 		public DateTime LastCrash { get; private set; }
 
@@ -338,6 +368,9 @@ namespace Utils
 			if (!CanRequestReview)
 				return System.Threading.Tasks.Task.FromResult(false);
 			StoreKit.SKStoreReviewController.RequestReview();
+			// Asked once: the request is remembered and no other is made.
+			InternalSettings.ReviewRequested = DateTime.Now;
+			CanRequestReview = false;
 			return System.Threading.Tasks.Task.FromResult(true);
 		}
 
