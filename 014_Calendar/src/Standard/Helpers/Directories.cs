@@ -6,13 +6,14 @@ namespace Calendar.Standard.Helpers
 {
 	/// <summary>
 	/// Folders the calendar writes to. AppGroup is the folder shared with the widgets, null until
-	/// the app sets it; Base is that folder, or the app's documents folder without one.
+	/// the app sets it; Base is that folder, or the app's documents folder without one (made
+	/// where the host has none yet).
 	/// </summary>
 	public static class Directories
 	{
 		public static string AppGroup { get; set; }
 
-		public static string Base => AppGroup ?? Environment.GetFolderPath (Environment.SpecialFolder.Personal);
+		public static string Base => AppGroup ?? Environment.GetFolderPath (Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
 
 		public static string Append (this string folder, string name)
 		{
