@@ -37,6 +37,8 @@ namespace Utils
             set
             {
                 _internalLog = value;
+                CreateLogFileStream();
+                CreateErrorLogStream();
             }
         }
 
@@ -59,32 +61,35 @@ namespace Utils
         }
 
         /// <summary>
-        /// Always null in this code, whatever ran before.
+        /// The log file of the run before this one, read when this run's log file was made.
         /// </summary>
         public static string PreviousLog
         {
             get
             {
-                return null;
+                return previousLog;
             }
         }
 
+        /// <summary>
+        /// The error log of the run before this one; null when it logged no error.
+        /// </summary>
         public static string ErrorOnPreviousRun
         {
             get
             {
-                return null;
+                return _errorOnPreviousRun;
             }
         }
 
         static string logFilename
         {
-            get;
+            get => System.IO.Path.Combine(_internalLog.LogPath, "log.txt");
         }
 
         static string errorLogFilename
         {
-            get;
+            get => System.IO.Path.Combine(_internalLog.LogPath, "error.txt");
         }
 
         /// <summary>
@@ -93,6 +98,13 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Exception(Exception ex, string header)
         {
+            Out(LogLevel.ERROR, header, ex);
+            WriteLog();
+            lock (_logLines)
+            {
+                errorStream?.WriteLine($"{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff} {header}{Environment.NewLine}{ex}");
+                errorStream?.Flush();
+            }
         }
 
         /// <summary>
@@ -103,41 +115,58 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void M(params object[] arg)
         {
+            Method(LogLevel.INFO, null, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MI(object obj, params object[] arg)
         {
+            Method(LogLevel.INFO, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MD(object obj)
         {
+            Method(LogLevel.DEBUG, obj, new object[0]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MD(object obj = null, params object[] arg)
         {
+            Method(LogLevel.DEBUG, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MW(object obj, params object[] arg)
         {
+            Method(LogLevel.WARNING, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MW(object obj)
         {
+            Method(LogLevel.WARNING, obj, new object[0]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ME(object obj, params object[] arg)
         {
+            Method(LogLevel.ERROR, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MA(object obj, params object[] arg)
         {
+            Method(LogLevel.ALWAYS, obj, arg);
+        }
+
+        /// <summary>
+        /// The M* line: "Type.Method(args)" of the method that called the M* method, then the text.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static void Method(LogLevel logLevel, object obj, object[] arg)
+        {
+            Out(logLevel, $"{_internalLog?.GetCallingMethodInfo(2, arg)} {obj}");
         }
 
         /// <summary>
@@ -147,41 +176,54 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MethodEnd(LogLevel logLevel, Guid startGuid, bool @remove = true)
         {
+            if (startList.TryGetValue(startGuid, out var start))
+                Out(logLevel, $"{_internalLog?.GetCallingMethodInfo(1)} {(DateTime.Now - start).TotalMilliseconds:0}ms");
+            if (@remove)
+                startList.Remove(startGuid);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MethodEnd(LogLevel logLevel, Guid startGuid, object obj)
         {
+            if (startList.TryGetValue(startGuid, out var start))
+                Out(logLevel, $"{obj} {(DateTime.Now - start).TotalMilliseconds:0}ms");
+            startList.Remove(startGuid);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void I(object obj, params object[] arg)
         {
+            Out(LogLevel.INFO, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void E(object obj, params object[] arg)
         {
+            Out(LogLevel.ERROR, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void W(object obj, params object[] arg)
         {
+            Out(LogLevel.WARNING, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void A(object obj, params object[] arg)
         {
+            Out(LogLevel.ALWAYS, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void D(object obj, params object[] arg)
         {
+            Out(LogLevel.DEBUG, obj, arg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LogCallStack(LogLevel logLevel)
         {
+            Out(logLevel, new System.Diagnostics.StackTrace(1));
         }
 
         /// <summary>
@@ -190,14 +232,27 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void M(string text)
         {
+            Out(LogLevel.INFO, text);
         }
 
 		/// <summary>
 		/// Shared sink that every level method feeds, with the level passed as the first argument.
+		/// Lines above LogLevel are dropped; the rest go to the console at once and are queued
+		/// until more than InternalSettings.LogLineCache wait, then written to the log file. Lines
+		/// from before the launch made the file wait for it; once logging is disabled none are kept.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void Out(LogLevel logLevel, object obj, params object[] arg)
         {
+            if (logLevel > _LogLevel || (tw == null && _internalLog != null))
+                return;
+            var line = new LogLine { DateTime = DateTime.Now, LogLevel = logLevel, ThreadId = Environment.CurrentManagedThreadId,
+                Line = arg.Length == 0 ? $"{obj}" : $"{obj} {string.Join(", ", arg)}" };
+            _internalLog?.WriteLine(line.LineForConsole);
+            lock (_logLines)
+                (logLevel == LogLevel.ALWAYS ? _alwaysLog : _logLines).Enqueue(line);
+            if (_logLines.Count + _alwaysLog.Count > InternalSettings.LogLineCache)
+                WriteLog();
         }
 
 		/// <summary>
@@ -206,16 +261,42 @@ namespace Utils
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Log()
 		{
+			_logLines = new Queue<LogLine>();
+			_alwaysLog = new Queue<LogLine>();
+			_LogLevel = LogLevel.INFO;
 		}
 
+        /// <summary>
+        /// Each launch starts a new log file; the last one is kept as PreviousLog.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void CreateLogFileStream()
         {
+            lock (_logLines)
+            {
+                if (tw != null)
+                    _internalLog.CloseStreamWriter(tw);
+                previousLog = _internalLog.FileExists(logFilename) ? _internalLog.FileReadAllText(logFilename) : null;
+                tw = _internalLog.GetStreamWriter(logFilename, false);
+            }
+            WriteLog();
         }
 
+        /// <summary>
+        /// Each launch starts a new error log; the last one, if it holds an error, is kept as
+        /// ErrorOnPreviousRun.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void CreateErrorLogStream()
         {
+            lock (_logLines)
+            {
+                if (errorStream != null)
+                    _internalLog.CloseStreamWriter(errorStream);
+                var text = _internalLog.FileExists(errorLogFilename) ? _internalLog.FileReadAllText(errorLogFilename) : "";
+                _errorOnPreviousRun = text.Length > 0 ? text : null;
+                errorStream = _internalLog.GetStreamWriter(errorLogFilename, false);
+            }
         }
 
         /// <summary>
@@ -224,14 +305,32 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DisableLogging()
         {
+            WriteLog();
+            lock (_logLines)
+            {
+                if (tw != null)
+                    _internalLog.CloseStreamWriter(tw);
+                tw = null;
+            }
         }
 
         /// <summary>
-        /// header is optional; null means no header lines.
+        /// header is optional; null means no header lines. Writes the queued lines to the log file.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteLog(List<string> header = null)
         {
+            lock (_logLines)
+            {
+                if (tw == null)
+                    return;
+                header?.ForEach(tw.WriteLine);
+                while (_alwaysLog.Count > 0)
+                    tw.WriteLine(_alwaysLog.Dequeue());
+                while (_logLines.Count > 0)
+                    tw.WriteLine(_logLines.Dequeue());
+                tw.Flush();
+            }
         }
     }
 }

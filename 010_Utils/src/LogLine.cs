@@ -16,6 +16,7 @@ namespace Utils
         {
             set
             {
+                _DateTime = value;
             }
         }
 
@@ -25,6 +26,7 @@ namespace Utils
         {
             set
             {
+                _LogLevel = value;
             }
         }
 
@@ -37,7 +39,7 @@ namespace Utils
         {
             set
             {
-
+                _ThreadId = value;
             }
         }
 
@@ -47,6 +49,7 @@ namespace Utils
         {
             set
             {
+                _Line = value;
             }
         }
 
@@ -55,7 +58,12 @@ namespace Utils
         /// </summary>
         internal string LineForConsole
         {
-            get;
+            get => $"{_LogLevel} {_Line}";
         }
+
+        /// <summary>
+        /// The form written to the log file: time and thread before the console form.
+        /// </summary>
+        public override string ToString() => $"{_DateTime:yyyy-MM-dd HH:mm:ss.fff} [{_ThreadId}] {LineForConsole}";
     }
 }

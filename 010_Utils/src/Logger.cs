@@ -12,21 +12,25 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void I(object obj = null)
         {
+            Log.I(obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void W(object obj = null)
         {
+            Log.W(obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void E(object obj = null)
         {
+            Log.E(obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void D(object obj = null)
         {
+            Log.D(obj);
         }
 
         /// <summary>
@@ -35,11 +39,14 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void I(Guid guid, object obj = null)
         {
+            Log.startList[guid] = DateTime.Now;
+            Log.I(obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void End(Guid guid, object obj = null)
         {
+            Log.MethodEnd(LogLevel.INFO, guid, obj);
         }
 
         /// <summary>

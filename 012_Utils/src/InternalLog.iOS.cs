@@ -10,10 +10,18 @@ namespace Utils
 
 		public void CloseStreamWriter(StreamWriter stream)
 		{
+			stream.Dispose();
 		}
-		public string LogPath { get; }
+		/// <summary>
+		/// The log files lie in the app's own folder.
+		/// </summary>
+		public string LogPath => Calendar.Standard.Helpers.Directories.Base;
+		/// <summary>
+		/// The console line, as the device log shows it.
+		/// </summary>
 		public void WriteLine(object line)
 		{
+			System.Console.WriteLine(line);
 		}
 
 		public bool FileExists(string fileName) => File.Exists(fileName);

@@ -8,6 +8,7 @@ namespace LordeZo.Logging
 {
 	/// <summary>
 	/// Static logger; the caller name, file and line are filled in by the compiler at each call.
+	/// Its lines go to the app's one log, Utils.Log.
 	/// </summary>
 	public static class Log
 	{
@@ -46,6 +47,7 @@ namespace LordeZo.Logging
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			Enqueue (new LogLine { LogLevel = nameof (global::Utils.LogLevel.ALWAYS), Caller = caller, File = filePath, LineNumber = lineNumber });
 		}
 
 
@@ -56,6 +58,7 @@ namespace LordeZo.Logging
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			Enqueue (new LogLine { LogLevel = nameof (global::Utils.LogLevel.INFO), Text = $"{obj}", Caller = caller, File = filePath, LineNumber = lineNumber });
 		}
 
 
@@ -66,6 +69,7 @@ namespace LordeZo.Logging
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			Enqueue (new LogLine { LogLevel = nameof (global::Utils.LogLevel.WARNING), Text = $"{obj}", Caller = caller, File = filePath, LineNumber = lineNumber });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -75,6 +79,7 @@ namespace LordeZo.Logging
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			Enqueue (new LogLine { LogLevel = nameof (global::Utils.LogLevel.INFO), Caller = caller, File = filePath, LineNumber = lineNumber });
 		}
 
 
@@ -85,6 +90,7 @@ namespace LordeZo.Logging
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			Enqueue (new LogLine { LogLevel = nameof (global::Utils.LogLevel.INFO), Params = methodParams, Caller = caller, File = filePath, LineNumber = lineNumber });
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,18 +100,27 @@ namespace LordeZo.Logging
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			Enqueue (new LogLine { LogLevel = nameof (global::Utils.LogLevel.ERROR), Text = $"{ex}", Caller = caller, File = filePath, LineNumber = lineNumber });
 		}
 			
+		/// <summary>
+		/// Logs the starting line again at the end line, with the time since it was made.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void End(LogLine startingLine,
 			[CallerLineNumber]int lineNumber = 0
 		)
 		{
+			startingLine.Text = $"end {(DateTime.Now - startingLine.Time).TotalMilliseconds:0}ms";
+			startingLine.LineNumber = lineNumber;
+			Enqueue (startingLine);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static void Enqueue(LogLine logLine)
 		{
+			logLine.Sequence = System.Threading.Interlocked.Increment (ref _sequence);
+			global::Utils.Log.Out (Enum.Parse<global::Utils.LogLevel> (logLine.LogLevel), logLine);
 		}
 		#endregion
 	}

@@ -42,11 +42,13 @@ namespace LordeZo.Logging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public LogLine()
 		{
+			_time = DateTime.Now;
 		}
 
 		#region Properties
 		public DateTime Time
 		{
+			get => _time;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { _time = value; }
 		}
@@ -83,6 +85,7 @@ namespace LordeZo.Logging
 
 		public string LogLevel
 		{
+			get => _logLevel;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { _logLevel = value; }
 		}
@@ -103,13 +106,18 @@ namespace LordeZo.Logging
 		}
 
 		/// <summary>
-		/// Get-only, so it can only be set inside this class.
+		/// Get-only: made from the line's own order number, place and caller.
 		/// </summary>
 		public string Prefix
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get;
+			get => $"#{_sequence} {System.IO.Path.GetFileName (_file)}:{_lineNumber} {_caller}";
 		}
+
+		/// <summary>
+		/// The line as the log shows it: prefix, text and the method parameters.
+		/// </summary>
+		public override string ToString () => $"{Prefix} {_text}" + (_params == null ? "" : $" ({string.Join (", ", _params)})");
 		#endregion
 	}
 }

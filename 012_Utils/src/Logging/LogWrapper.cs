@@ -60,6 +60,7 @@ namespace Utils.Logging
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public void LogCallStack (LogLevel logLevel)
 		{
+			Log.Out (logLevel, string.Join (System.Environment.NewLine, _stackTrace.GetStackTrace (1)));
 		}
 	}
 }
