@@ -36,11 +36,14 @@ namespace myCalPRO.iOS
         }
 
         /// <summary>
-        /// Only writes to the debug output, so release builds keep no record of the crash.
+        /// Writes the crash to the error log, which the next launch reads back, and keeps its time
+        /// in the settings.
         /// </summary>
         public static void WriteExceptionLog(Exception ex)
         {
-            Debug.WriteLine(ex);
+            Utils.Log.Exception(ex, "Unhandled exception");
+            Utils.InternalSettings.LastCrash = DateTime.Now;
+            Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
         }
     }
 }

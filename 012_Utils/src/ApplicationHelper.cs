@@ -268,9 +268,12 @@ namespace Utils
 		{
 		}
 
+		/// <summary>
+		/// The last run left an error in the error log.
+		/// </summary>
 		public bool PreviousCrash
 		{
-			get;
+			get => Log.ErrorOnPreviousRun != null;
 		}
 
 		public DateTime? HappyDialog
@@ -308,7 +311,7 @@ namespace Utils
 		/// </summary>
 		public DateTime InstallDate => System.IO.Directory.GetCreationTime(AppContext.BaseDirectory);
 
-		public DateTime LastCrash { get; private set; }
+		public DateTime LastCrash => InternalSettings.LastCrash;
 
 		public bool AuthorizedForAppBadge() => _authorizedForAppBadge;
 
@@ -357,12 +360,16 @@ namespace Utils
 		public RectangleF RectToAbsoluteRect(RectangleF rect, UIView view) => view.ConvertRectToView(rect, null);
 
 		/// <summary>
-		/// With no crash on the previous run, loading goes on at once.
+		/// With no crash on the previous run, loading goes on at once; after one, the user is
+		/// offered to mail the log, and loading goes on once they answer.
 		/// </summary>
 		public bool CheckForPreviousCrash(Action finishLoading)
 		{
 			if (PreviousCrash)
+			{
+				Alerts.EmailEnhancedCrashLog(finishLoading);
 				return true;
+			}
 			finishLoading?.Invoke();
 			return false;
 		}

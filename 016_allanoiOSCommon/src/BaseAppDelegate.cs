@@ -103,6 +103,8 @@ namespace allano.iOS.Common
             SetupChangesDialog ();
             RequestAccess ();
             LoadMainPage ();
+            // A crash on the last run is offered for mailing over the main page.
+            Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().CheckForPreviousCrash (() => { });
             IsInitialized = true;
 
             return base.FinishedLaunching (app, options);

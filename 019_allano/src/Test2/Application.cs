@@ -27,19 +27,27 @@ namespace Test2
         }
 
         /// <summary>
-        /// The UnhandledException handler is empty, so it records nothing before the process ends.
+        /// The UnhandledException handler writes the crash log before the process ends.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void Setup()
         {
             //Native exceptions
             AppDomain.CurrentDomain.UnhandledException += delegate(object sender, UnhandledExceptionEventArgs e) {
+                WriteExceptionLog((Exception)e.ExceptionObject);
             };
         }
 
+        /// <summary>
+        /// Writes the crash to the error log, which the next launch reads back, and keeps its time
+        /// in the settings.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteExceptionLog(Exception ex)
         {
+            Utils.Log.Exception(ex, "Unhandled exception");
+            Utils.InternalSettings.LastCrash = DateTime.Now;
+            Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
         }
     }
 }
