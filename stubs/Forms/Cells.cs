@@ -1,5 +1,5 @@
 // Stands in for Xamarin.Forms.Platform.iOS' cell renderers: GetCell turns a Forms cell into a
-// native table cell.
+// native table cell (an entry cell's holds a text field).
 using UIKit;
 
 namespace Xamarin.Forms.Platform.iOS
@@ -30,9 +30,18 @@ namespace Xamarin.Forms.Platform.iOS
 	{
 		public override UITableViewCell GetCell(Cell item, UITableViewCell reusableCell, UITableView tv)
 		{
-			var cell = base.GetCell(item, reusableCell, tv);
+			var cell = (EntryCellTableViewCell)base.GetCell(item, reusableCell ?? new EntryCellTableViewCell(), tv);
 			cell.TextLabel.Text = ((EntryCell)item).Label;
+			cell.TextField.Text = ((EntryCell)item).Text;
 			return cell;
+		}
+
+		// A table cell with a label and a text field.
+		public class EntryCellTableViewCell : UITableViewCell
+		{
+			public EntryCellTableViewCell() => ContentView.AddSubview(TextField);
+
+			public UITextField TextField { get; } = new UITextField();
 		}
 	}
 

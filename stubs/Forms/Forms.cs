@@ -23,7 +23,7 @@ namespace Xamarin.Forms.Platform.iOS
 			Device.Info = new IOSDeviceInfo();
 			Device.SetIdiom(TargetIdiom.Phone);
 			DependencyService.Register<ISystemResourcesProvider, IOSSystemResourcesProvider>();
-			Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+			Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute) });
 		}
 	}
 

@@ -1,4 +1,5 @@
-// Stands in for Xamarin.Forms.Platform.iOS' Platform class, the renderer registration attribute and
+// Stands in for Xamarin.Forms.Platform.iOS' Platform class, the renderer and cell registration
+// attributes (with the platform's exports of the stock renderers the project does not replace) and
 // the page-to-controller extension: renderers are created for a shown page and its children, using
 // the renderer an [assembly: ExportRenderer] names, or a plain one.
 using System;
@@ -6,6 +7,16 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using UIKit;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.iOS;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Slider), typeof(SliderRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ListView), typeof(ListViewRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.TableView), typeof(TableViewRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.BoxView), typeof(BoxRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ScrollView), typeof(ScrollViewRenderer))]
+[assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.Cell), typeof(CellRenderer))]
+[assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.TextCell), typeof(TextCellRenderer))]
+[assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.ViewCell), typeof(ViewCellRenderer))]
 
 namespace Xamarin.Forms
 {
@@ -13,6 +24,14 @@ namespace Xamarin.Forms
 	public sealed class ExportRendererAttribute : HandlerAttribute
 	{
 		public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
+		{
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+	public sealed class ExportCellAttribute : HandlerAttribute
+	{
+		public ExportCellAttribute(Type handler, Type target) : base(handler, target)
 		{
 		}
 	}

@@ -1,6 +1,6 @@
 // Stands in for the renderer base classes of Xamarin.Forms.Platform.iOS: a renderer is a native view
 // (or controller) that holds its Forms element, hears the element's property changes, and hosts the
-// element's effects.
+// element's effects. A table renderer puts in its cells through their exported cell renderers.
 using System;
 using System.ComponentModel;
 using CoreGraphics;
@@ -56,10 +56,14 @@ namespace Xamarin.Forms.Platform.iOS
 		{
 			var oldElement = Element;
 			Element = element;
-			Platform.MoveRenderer(this, oldElement, element, OnElementPropertyChanged, this);
+			Platform.MoveRenderer(this, oldElement, element, OnElementPropertyChanged, null);
 			OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
 			if (element != null)
+			{
+				// Effects attach once OnElementChanged has made the native control.
+				((IElementController)element).EffectControlProvider = this;
 				Platform.AddChildRenderers(this);
+			}
 		}
 
 		void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
@@ -189,6 +193,20 @@ namespace Xamarin.Forms.Platform.iOS
 	public class DatePickerRenderer : ViewRenderer<DatePicker, UITextField>
 	{
 		protected override UITextField CreateNativeControl() => new UITextField();
+
+		protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+		{
+			base.OnElementChanged(e);
+			if (e.NewElement != null)
+				Control.Text = e.NewElement.Date.ToString(e.NewElement.Format);
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == DatePicker.DateProperty.PropertyName || e.PropertyName == DatePicker.FormatProperty.PropertyName)
+				Control.Text = Element.Date.ToString(Element.Format);
+			base.OnElementPropertyChanged(sender, e);
+		}
 	}
 
 	public class ListViewRenderer : ViewRenderer<ListView, UITableView>
@@ -196,9 +214,20 @@ namespace Xamarin.Forms.Platform.iOS
 		protected override UITableView CreateNativeControl() => new UITableView();
 	}
 
+	// Puts each cell of the table's sections in as a row: the native cell that the renderer
+	// exported for the cell's type makes.
 	public class TableViewRenderer : ViewRenderer<TableView, UITableView>
 	{
 		protected override UITableView CreateNativeControl() => new UITableView();
+
+		protected override void OnElementChanged(ElementChangedEventArgs<TableView> e)
+		{
+			base.OnElementChanged(e);
+			if (e.NewElement != null)
+				foreach (var section in e.NewElement.Root)
+					foreach (var cell in section)
+						Control.AddSubview(Xamarin.Forms.Internals.Registrar.Registered.GetHandlerForObject<CellRenderer>(cell).GetCell(cell, null, Control));
+		}
 	}
 
 	public class BoxRenderer : VisualElementRenderer<BoxView>

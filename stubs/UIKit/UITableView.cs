@@ -1,5 +1,6 @@
 // Stands in for UIKit's table views and cells, picker views and gesture recognizers. Nothing in the
-// build gives a table a source, so a table holds no rows; a picker holds its model. A gesture
+// build gives a table a source: a table's rows are the cells its renderer adds as subviews; a picker
+// holds its model. A gesture
 // recognizer keeps its handler and Fire() runs it with the recognizer, as a recognized gesture would.
 using System;
 using System.Linq;

@@ -83,6 +83,8 @@ namespace UIKit
             Superview = null;
         }
 
+        /// The recognizers attached to the view (tests read them to fire a gesture).
+        public UIGestureRecognizer[] GestureRecognizers => gestureRecognizers.ToArray();
         public virtual void AddGestureRecognizer(UIGestureRecognizer gestureRecognizer)
         {
             if (!gestureRecognizers.Contains(gestureRecognizer)) gestureRecognizers.Add(gestureRecognizer);
@@ -184,6 +186,7 @@ namespace UIKit
 
     public class UISwitch : UIControl
     {
+        public virtual bool On { get; set; }
     }
 
     public class UISlider : UIControl
@@ -230,6 +233,7 @@ namespace UIKit
         public virtual CGSize ContentSize { get; set; }
         public virtual CGPoint ContentOffset { get => contentOffset; set { contentOffset = value; Scrolled?.Invoke(this, EventArgs.Empty); } }
         public virtual bool PagingEnabled { get; set; }
+        public virtual bool Bounces { get; set; } = true;
         public virtual bool ShowsHorizontalScrollIndicator { get; set; } = true;
         public override CGRect Bounds
         {
