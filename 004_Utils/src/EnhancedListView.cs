@@ -8,6 +8,7 @@ namespace Utils
 
 		public bool Bounces
 		{
+			get => bounces;
 			set
 			{
 				bounces = value;

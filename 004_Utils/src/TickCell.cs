@@ -20,10 +20,11 @@ namespace Utils
 		bool _ticked;
 
 		/// <summary>
-		/// The stored flag is not read anywhere in this class.
+		/// Read by the cell's renderer, which shows a checkmark while it is set.
 		/// </summary>
 		public bool Ticked
 		{
+			get => _ticked;
 			set
 			{
 				_ticked = value;

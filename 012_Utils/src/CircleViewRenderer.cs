@@ -3,6 +3,8 @@ using Xamarin.Forms;
 using UIKit;
 using LordeZo;
 
+[assembly: ExportRenderer(typeof(Utils.CircleView), typeof(Utils.CircleViewRenderer))]
+
 namespace Utils
 {
     /// <summary>

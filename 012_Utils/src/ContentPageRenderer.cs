@@ -6,6 +6,8 @@ using LordeZo.XF.Controls;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using CoreGraphics;
 
+[assembly: ExportRenderer(typeof(ContentPage), typeof(Utils.ContentPageRenderer))]
+
 namespace Utils
 {
 	/// <summary>
@@ -15,6 +17,8 @@ namespace Utils
 	{
 		public override void ViewWillAppear(bool animated)
 		{
+			base.ViewWillAppear(animated);
+			Title = ((Xamarin.Forms.Page)Element).Title;
 		}
 	}
 }

@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(Utils.DateSpinnerView), typeof(Utils.DateSpinnerRenderer))]
+
 namespace Utils
 {
     public class DateSpinnerRenderer : ViewRenderer<DateSpinnerView, DatePickerView>

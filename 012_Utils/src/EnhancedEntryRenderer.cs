@@ -7,6 +7,8 @@ using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using LordeZo.XF.Controls;
 using LordeZo;
 
+[assembly: ExportRenderer(typeof(Utils.EnhancedEntry), typeof(Utils.EnhancedEntryRenderer))]
+
 namespace Utils
 {
 	public class EnhancedEntryRenderer : EntryRenderer
@@ -16,6 +18,7 @@ namespace Utils
 		/// </summary>
 		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Entry> e)
 		{
+			base.OnElementChanged(e);
 		}
 	}
 }

@@ -5,6 +5,8 @@ using UIKit;
 using Xamarin.Forms.Platform.iOS;
 using Utils.XF;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Utils.EnhancedFrame), typeof(Utils.EnhancedFrameRenderer))]
+
 namespace Utils
 {
 	public class EnhancedFrameRenderer : FrameRenderer
@@ -18,14 +20,19 @@ namespace Utils
 
 			if (e.NewElement != null)
 			{
+				SetupLayer();
 				SetupTap();
 				SetupLongTap();
 			}
 		}
 
+		/// <summary>
+		/// The frame's place on the screen, in window coordinates.
+		/// </summary>
 		private void FetchNativePosition(NativePositionArgs args)
 		{
-		
+			var rect = ConvertRectToView(Bounds, null);
+			args.Position = new Rect((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height);
 		}
 
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)

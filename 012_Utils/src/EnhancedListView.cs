@@ -9,6 +9,9 @@ using Utils.XF;
 using Utils;
 using LordeZo;
 
+[assembly: ExportRenderer(typeof(Utils.EnhancedListView), typeof(Utils.EnhancedListViewRenderer))]
+[assembly: ExportCell(typeof(Utils.BaseViewCell), typeof(Utils.BaseViewCellRenderer))]
+
 namespace Utils
 {
 	/// <summary>
@@ -18,10 +21,20 @@ namespace Utils
 	{
 		protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
+			base.OnElementPropertyChanged(sender, e);
+			ApplySettings();
 		}
 
 		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.ListView> e)
 		{
+			base.OnElementChanged(e);
+			ApplySettings();
+		}
+
+		void ApplySettings()
+		{
+			if (Element is EnhancedListView list)
+				Control.Bounces = list.Bounces;
 		}
 	}
 

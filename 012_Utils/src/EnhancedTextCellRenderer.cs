@@ -11,6 +11,18 @@ namespace Utils
 {
     public class EnhancedTextCellRenderer : TextCellRenderer
     {
+        /// <summary>
+        /// The text cell in an EnhancedTextiOSCell with its accessory, rebuilt as the cell changes.
+        /// </summary>
+        public override UITableViewCell GetCell(Cell item, UITableViewCell reusableCell, UITableView tv)
+        {
+            var nativeCell = (EnhancedTextiOSCell)base.GetCell(item, reusableCell ?? new EnhancedTextiOSCell(), tv);
+            var xfCell = (EnhancedTextCell)item;
+            UpdateAccessory(nativeCell, xfCell);
+            xfCell.PropertyChanged += (sender, args) => EnhancedHandlePropertyChanged(xfCell, args, nativeCell);
+            return nativeCell;
+        }
+
         [iOS.InsertLineNumbers]
         private void EnhancedHandlePropertyChanged(EnhancedTextCell xfCell, PropertyChangedEventArgs args, EnhancedTextiOSCell nativeCell)
         {

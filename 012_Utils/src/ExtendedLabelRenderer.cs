@@ -2,6 +2,8 @@ using Xamarin.Forms.Platform.iOS;
 using Xamarin.Forms;
 using LordeZo;
 
+[assembly: ExportRenderer(typeof(Label), typeof(Utils.ExtendedLabelRenderer))]
+
 namespace Utils
 {
     public class ExtendedLabelRenderer : LabelRenderer

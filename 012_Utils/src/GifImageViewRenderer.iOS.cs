@@ -7,6 +7,8 @@ using UIKit;
 using Xamarin.Forms.Platform.iOS;
 using Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(Utils.GifImageViewControl), typeof(Utils.GifImageViewRenderer))]
+
 namespace Utils
 {
 	public class GifImageViewRenderer : ImageRenderer

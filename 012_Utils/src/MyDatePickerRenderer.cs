@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using LordeZo.XF.Controls;
 
+[assembly: ExportRenderer(typeof(DatePicker), typeof(Utils.MyDatePickerRenderer))]
+
 namespace Utils
 {
 
@@ -15,6 +17,7 @@ namespace Utils
 	{
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
+			base.OnElementPropertyChanged(sender, e);
 		}
 	}
 }

@@ -4,10 +4,19 @@ using UIKit;
 using Foundation;
 using LordeZo;
 
+[assembly: ExportCell(typeof(EntryCell), typeof(Utils.MyEntryCellRenderer))]
+
 namespace Utils
 {
     public class MyEntryCellRenderer : EntryCellRenderer
     {
+        public override UITableViewCell GetCell(Cell item, UITableViewCell reusableCell, UITableView tv)
+        {
+            var cell = base.GetCell(item, reusableCell, tv);
+            AddDoneButton(((EntryCellTableViewCell)cell).TextField, (EntryCell)item);
+            return cell;
+        }
+
         /// <summary>
         /// Adds a toolbar with a Done button above the keyboard that dismisses it, for keyboards
         /// that have no return key of their own.

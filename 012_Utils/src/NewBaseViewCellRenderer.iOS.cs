@@ -4,10 +4,19 @@ using Utils.XF.Cells;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportCell(typeof(Utils.XF.Cells.NewBaseViewCell), typeof(Utils.NewBaseViewCellRenderer))]
+
 namespace Utils
 {
 	public class NewBaseViewCellRenderer : ViewCellRenderer
 	{
+		public override UITableViewCell GetCell(Cell item, UITableViewCell reusableCell, UITableView tv)
+		{
+			var cell = base.GetCell(item, reusableCell, tv);
+			UpdateAccessory(cell, (NewBaseViewCell)item);
+			return cell;
+		}
+
 		static void UpdateAccessory(UITableViewCell cell, NewBaseViewCell core)
 		{
 			cell.BeginInvokeOnMainThread(() =>

@@ -26,8 +26,8 @@ namespace Utils
 	public static class Register
 	{
 		/// <summary>
-		/// Registers platform services, renderers and billing in Autofac; services must already be
-		/// in DependencyService, because Get returns what is registered there.
+		/// Registers platform services and billing in Autofac, and the flagged renderers with Forms;
+		/// services must already be in DependencyService, because Get returns what is registered there.
 		/// </summary>
 		[iOS.InsertLineNumbers]
 		public static void Run(ContainerBuilder builder)
@@ -80,34 +80,17 @@ namespace Utils
 			builder.RegisterInstance(DependencyService.Get<ISettingsExchange>()).SingleInstance();
 			builder.RegisterInstance(NSThreader.Shared).SingleInstance();
 
-			//Renderers
-			builder.RegisterInstance(new EntryCellRenderer());
-			builder.RegisterInstance(new TextCellRenderer());
-			builder.RegisterInstance(new ImageCellRenderer());
-			
+			//Renderers: the others are exported to Forms beside their classes.
 			// These renderers are added only when their configuration flags are on.
 			if(Configuration.Shared.EnhancedCellFormatting == true)
 			{
-				builder.RegisterInstance(new Utils.EnhancedTextCellRenderer());
+				Xamarin.Forms.Internals.Registrar.Registered.Register(typeof(EnhancedTextCell), typeof(Utils.EnhancedTextCellRenderer));
 			}
 			
 			if (Configuration.Shared.EnhancedTableViewRenderer == true)
 			{
-				builder.RegisterInstance(new Utils.EnhancedTableViewRenderer());
+				Xamarin.Forms.Internals.Registrar.Registered.Register(typeof(EnhancedTableView), typeof(Utils.EnhancedTableViewRenderer));
 			}
-			
-			builder.RegisterInstance(new Utils.MyEntryCellRenderer());
-			builder.RegisterInstance(new GradientRenderer());
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.TroubleshootingImageCellRenderer());
-			builder.RegisterInstance(new Xamarin.Forms.Platform.iOS.LabelRenderer());
-
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.UltraButtonRenderer());
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.UltraEntryRenderer());
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.UltraMultilineEntryRenderer());
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.UltraPickerRenderer());
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.UltraSwitchRenderer());
-
-			builder.RegisterInstance(new LordeZo.XF.iOS.Renderers.UltraButtonV3Renderer());
 
 			builder.RegisterInstance(new SystemSpeaker()).SingleInstance();
 

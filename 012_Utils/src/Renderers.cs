@@ -4,6 +4,8 @@ using UIKit;
 using CoreGraphics;
 using CoreAnimation;
 
+[assembly: ExportRenderer(typeof(Utils.EnhancedSlider), typeof(Utils.EnhancedSliderRenderer))]
+
 namespace Utils
 {
 	public class OldTextCellRenderer : TextCellRenderer

@@ -5,6 +5,8 @@ using UIKit;
 using Xamarin.Forms.Platform.iOS;
 using Utils.XF;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Utils.XF.ShadedContentView), typeof(Utils.ShadedContentViewRenderer))]
+
 namespace Utils
 {
 	public class ShadedContentViewRenderer : VisualElementRenderer<ShadedContentView>

@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(Utils.SpinnerView), typeof(Utils.SpinnerViewRenderer))]
+
 namespace Utils
 {
     public class SpinnerViewRenderer : ViewRenderer<SpinnerView, UIPickerView>

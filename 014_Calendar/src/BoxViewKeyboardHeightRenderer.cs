@@ -5,6 +5,8 @@ using Utils;
 using Xamarin.Forms.Platform.iOS;
 using Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(LordeZo.XF.Controls.UltraControls.UltraKeyboardBackground), typeof(Calendar.BoxViewKeyboardHeightRenderer))]
+
 namespace Calendar
 {
 	/// <summary>

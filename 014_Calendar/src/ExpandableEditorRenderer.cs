@@ -8,10 +8,12 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using NativeColor = UIKit.UIColor;
 
+[assembly: ExportRenderer(typeof(Editor), typeof(Calendar.ExpandableEditorRenderer))]
+
 namespace Calendar
 {
 	/// <summary>
-	/// A UITextView subclass with no members of its own.
+	/// The text view an ExpandableEditorRenderer shows; no members of its own.
 	/// </summary>
 	public class MyTextView : UITextView
 	{
@@ -22,9 +24,10 @@ namespace Calendar
 	}
 
 	/// <summary>
-	/// An editor renderer with no overrides of its own.
+	/// An editor renderer over a MyTextView.
 	/// </summary>
 	public class ExpandableEditorRenderer : EditorRenderer
 	{
+		protected override UITextView CreateNativeControl() => new MyTextView();
 	}
 }

@@ -3,6 +3,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(Calendar.ScrollingEditor), typeof(Calendar.ScrollingEditorViewRenderer))]
+
 namespace Calendar
 {
     /// <summary>
@@ -10,6 +12,8 @@ namespace Calendar
     /// </summary>
     public class ScrollingEditorViewRenderer : ViewRenderer<ScrollingEditor, UITextView>
     {
+        protected override UITextView CreateNativeControl() => new UITextView { Text = Element.Text };
+
         /// <summary>
         /// Moves the handler from the old element to the new one, so a replaced element stops
         /// updating this control.

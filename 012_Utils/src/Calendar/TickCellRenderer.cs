@@ -4,6 +4,8 @@ using UIKit;
 using Utils;
 using System.Runtime.CompilerServices;
 
+[assembly: ExportCell(typeof(Utils.TickCell), typeof(Calendar.TickCellRenderer))]
+
 namespace Calendar
 {
 	/// <summary>
@@ -11,9 +13,20 @@ namespace Calendar
 	/// </summary>
 	public class TickCellRenderer : ViewCellRenderer
 	{
+		public override UITableViewCell GetCell(Cell item, UITableViewCell reusableCell, UITableView tv)
+		{
+			var cell = base.GetCell(item, reusableCell, tv);
+			UpdateCell((TickCell)item, cell);
+			return cell;
+		}
+
+		/// <summary>
+		/// A ticked cell shows a checkmark.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void UpdateCell(TickCell tickCell, UITableViewCell cell)
 		{
+			cell.AccessoryType = tickCell.Ticked ? UITableViewCellAccessory.Checkmark : UITableViewCellAccessory.None;
 		}
 	}
 }

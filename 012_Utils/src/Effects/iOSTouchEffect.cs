@@ -7,6 +7,9 @@ using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ResolutionGroupName("Utils")]
+[assembly: ExportEffect(typeof(Utils.Effects.iOSTouchEffect), nameof(Utils.XF.Effects.TouchEffect))]
+
 namespace Utils.Effects
 {
 	public class iOSTouchEffect : PlatformEffect

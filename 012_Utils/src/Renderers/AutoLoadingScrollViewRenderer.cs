@@ -7,6 +7,8 @@ using Utils.XF.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(Utils.XF.Views.AutoLoadingScrollView), typeof(Utils.Renderers.AutoLoadingScrollViewRenderer))]
+
 namespace Utils.Renderers
 {
 	public class AutoLoadingScrollViewRenderer : ScrollViewRenderer

@@ -11,6 +11,8 @@ using Utils.XF.Views;
 using Utils.XF.Pages;
 using System.Runtime.CompilerServices;
 
+[assembly: ExportRenderer(typeof(Utils.XF.Pages.BaseContentPage), typeof(Utils.Renderers.BaseContentPageRenderer))]
+
 namespace Utils.Renderers
 {
 	public class BaseContentPageRenderer : PageRenderer

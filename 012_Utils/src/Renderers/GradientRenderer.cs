@@ -1,6 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(View), typeof(Utils.GradientRenderer))]
+
 namespace Utils
 {
 	/// <summary>

@@ -2,6 +2,8 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(Entry), typeof(Utils.Renderers.NewEntryRenderer))]
+
 namespace Utils.Renderers
 {
 	/// <summary>

@@ -5,6 +5,8 @@ using Xamarin.Forms.Platform.iOS;
 using UIKit;
 using CoreAnimation;
 
+[assembly: ExportRenderer(typeof(Frame), typeof(Utils.Renderers.NewFrameRenderer))]
+
 namespace Utils.Renderers
 {
 	/// <summary>

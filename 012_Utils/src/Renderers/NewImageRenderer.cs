@@ -8,6 +8,8 @@ using Utils.Logging;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(Image), typeof(Utils.Renderers.NewImageRenderer))]
+
 namespace Utils.Renderers
 {
 	/// <summary>
@@ -31,6 +33,7 @@ namespace Utils.Renderers
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		void UpdateBackground()
 		{
+			BackgroundColor = Element.BackgroundColor.IsDefault ? null : Element.BackgroundColor.ToUIColor();
         }
 
 		[MethodImpl (MethodImplOptions.NoInlining)]

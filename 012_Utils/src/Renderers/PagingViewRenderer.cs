@@ -1,16 +1,20 @@
 using System.Runtime.CompilerServices;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Utils.XF.Views.PagingView), typeof(Utils.Renderers.PagingViewRenderer))]
+
 namespace Utils.Renderers
 {
 	/// <summary>
-	/// Uses ScrollViewRenderer unchanged; the subclass gives the paging view its own renderer type.
+	/// A scroll view that stops on whole pages, without the horizontal scroll bar.
 	/// </summary>
 	public class PagingViewRenderer : ScrollViewRenderer
 	{
 		[MethodImpl (MethodImplOptions.NoInlining)]
         public PagingViewRenderer()
 		{
+			PagingEnabled = true;
+			ShowsHorizontalScrollIndicator = false;
 		}
 	}
 }

@@ -4,6 +4,8 @@ using Utils.XF.Views;
 using System.Runtime.CompilerServices;
 using UIKit;
 
+[assembly: ExportRenderer(typeof(Utils.XF.Views.PopupBackgroundView), typeof(Utils.Renderers.PopupBackgroundViewRenderer))]
+
 namespace Utils.Renderers
 {
 	public class PopupBackgroundViewRenderer : VisualElementRenderer<PopupBackgroundView>

@@ -4,6 +4,8 @@ using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportCell(typeof(Utils.RefreshViewCell), typeof(Utils.Renderers.RefreshViewCellRenderer))]
+
 namespace Utils.Renderers
 {
     public class RefreshViewCellRenderer : ViewCellRenderer

@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.SwitchCell), typeof(Utils.Renderers.UpdatedSwitchCellRenderer))]
+
 namespace Utils.Renderers
 {
 	/// <summary>

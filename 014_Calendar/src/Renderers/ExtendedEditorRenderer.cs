@@ -4,10 +4,18 @@ using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportRenderer(typeof(Calendar.ExtendedEditor), typeof(Calendar.Renderers.ExtendedEditorRenderer))]
+
 namespace Calendar.Renderers
 {
     public class ExtendedEditorRenderer : EditorRenderer
     {
+        protected override void OnElementChanged(ElementChangedEventArgs<Editor> e)
+        {
+            base.OnElementChanged(e);
+            UpdateEditable(e.NewElement);
+        }
+
         /// <summary>
         /// UpdateEditable runs on every property change, not only when IsEditable changes. The call
         /// inside the if below repeats it.

@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using Label = Xamarin.Forms.Label;
 
+[assembly: ExportRenderer(typeof(Utils.EnhancedLabel), typeof(Calendar.Renderers.NewLabelRenderer))]
+
 namespace Calendar.Renderers
 {
     /// <summary>

@@ -15,6 +15,6 @@ namespace Utils.XF.Effects
 		{
 		}
 
-		public Color TintColor { get; private set; }
+		public Color TintColor { get; set; }
 	}
 }

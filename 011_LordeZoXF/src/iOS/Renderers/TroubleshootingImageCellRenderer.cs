@@ -1,6 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
+[assembly: ExportCell(typeof(ImageCell), typeof(LordeZo.XF.iOS.Renderers.TroubleshootingImageCellRenderer))]
+
 namespace LordeZo.XF.iOS.Renderers
 {
 	/// <summary>
