@@ -21,6 +21,8 @@ namespace Utils
 		public virtual void Show()
 		{
 			_menuView.SelectedRect = _selectedRect;
+			// Lays the items out as buttons by the selected rectangle, as the menu's tap handler does.
+			_menuView.TapRecognizer(null);
 			_controller?.ShowInView(_selectedRect, Dialogue.PresentingVC.NavigationController.NavigationBar.Frame);
 		}
 	}

@@ -22,6 +22,8 @@ namespace Utils
 		{
 			set
 			{
+				roundedSelection = value;
+				internalView.RoundedSelection = value;
 			}
 		}
 
@@ -29,6 +31,7 @@ namespace Utils
 		{
 			set
 			{
+				_onClosed = value;
 			}
 		}
 
@@ -36,6 +39,7 @@ namespace Utils
 		{
 			set
 			{
+				_backgroundAlpha = value;
 			}
 		}
 
@@ -45,6 +49,14 @@ namespace Utils
 		/// </summary>
 		public BubbleFromRectController(CGRect selectedRect, CGSize bubbleSize, bool center = false, PreferredLayout preferredLayout = PreferredLayout.Any)
 		{
+			internalView = new InternalView(this)
+			{
+				SelectedRect = selectedRect,
+				BubbleRect = new CGRect(0, 0, bubbleSize.Width, bubbleSize.Height),
+				Center = center,
+				PreferredLayout = preferredLayout,
+				OnClosed = CloseBubble
+			};
 		}
 
 		/// <summary>
@@ -52,15 +64,18 @@ namespace Utils
 		/// </summary>
 		public void ShowInView(CGRect selectedRect, CGRect navigationBarFrame)
 		{
+			internalView.SelectedRect = selectedRect;
 			Dialogue.PresentingVC?.PresentViewController(this, true, null);
 		}
 
 		public void AddSubView(UIView view)
 		{
+			internalView.AddSubview(view);
 		}
 
 		public override void ViewWillLayoutSubviews()
 		{
+			internalView.Frame = View.Bounds;
 		}
 
 		/// <summary>
@@ -72,10 +87,13 @@ namespace Utils
 
 		public override void ViewDidLoad()
 		{
+			View.BackgroundColor = UIColor.Black.ColorWithAlpha(_backgroundAlpha);
+			View.AddSubview(internalView);
 		}
 
 		void CloseBubble()
 		{
+			DismissViewController(true, _onClosed);
 		}
 	}
 }

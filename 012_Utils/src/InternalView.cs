@@ -22,6 +22,7 @@ namespace Utils
 		{
 			set
 			{
+				_selectedRect = value;
 			}
 		}
 
@@ -29,6 +30,7 @@ namespace Utils
 		{
 			set
 			{
+				_bubbleRect = value;
 			}
 		}
 
@@ -36,6 +38,7 @@ namespace Utils
 		{
 			set
 			{
+				_roundedSelection = value;
 			}
 		}
 
@@ -43,6 +46,7 @@ namespace Utils
 		{
 			set
 			{
+				_center = value;
 			}
 		}
 
@@ -50,6 +54,7 @@ namespace Utils
 		{
 			set
 			{
+				_preferredLayout = value;
 			}
 		}
 
@@ -57,6 +62,7 @@ namespace Utils
 		{
 			set
 			{
+				_onClosed = value;
 			}
 		}
 
@@ -64,6 +70,7 @@ namespace Utils
 		{
 			set
 			{
+				_controller = value;
 			}
 		}
 
@@ -87,27 +94,88 @@ namespace Utils
 		{
 			set
 			{
+				_arrowDirection = value;
 			}
 		}
 
 		public InternalView(BubbleFromRectController controller)
 		{
+			Controller = controller;
+			BackgroundColor = UIColor.Clear;
+			// A tap beside the bubble closes it.
+			AddGestureRecognizer(new UITapGestureRecognizer(recognizer => CloseBubble()));
 		}
 
+		/// <summary>
+		/// The bubble grows to hold its subviews (the menu), which sit at its top left.
+		/// </summary>
 		public override void LayoutSubviews()
 		{
+			foreach (var view in Subviews)
+				_bubbleRect.Size = new CGSize(Math.Max(_bubbleRect.Width, view.Frame.Width), Math.Max(_bubbleRect.Height, view.Frame.Height));
+			DefaultLayout();
+			foreach (var view in Subviews)
+				view.Frame = new CGRect(_bubbleRect.Location, view.Frame.Size);
 		}
 
+		/// <summary>
+		/// Puts the bubble on the preferred side of the selection (below it for Any), the arrow
+		/// pointing back at the selection; a centred bubble sits in the middle of the view.
+		/// </summary>
 		void DefaultLayout()
 		{
+			nfloat width = _bubbleRect.Width, height = _bubbleRect.Height;
+			switch (_preferredLayout)
+			{
+				case PreferredLayout.Up:
+					ArrowDirection = ArrowDirection.Down;
+					_bubbleRect.Location = new CGPoint(_selectedRect.GetMidX() - width / 2, _selectedRect.Y - ArrowHeight - height);
+					break;
+				case PreferredLayout.Left:
+					ArrowDirection = ArrowDirection.Right;
+					_bubbleRect.Location = new CGPoint(_selectedRect.X - ArrowHeight - width, _selectedRect.GetMidY() - height / 2);
+					break;
+				case PreferredLayout.Right:
+					ArrowDirection = ArrowDirection.Left;
+					_bubbleRect.Location = new CGPoint(_selectedRect.Right + ArrowHeight, _selectedRect.GetMidY() - height / 2);
+					break;
+				default:
+					ArrowDirection = ArrowDirection.Up;
+					_bubbleRect.Location = new CGPoint(_selectedRect.GetMidX() - width / 2, _selectedRect.Bottom + ArrowHeight);
+					break;
+			}
+			if (_center)
+				_bubbleRect.Location = new CGPoint((Bounds.Width - width) / 2, (Bounds.Height - height) / 2);
 		}
 
+		/// <summary>
+		/// A white rounded bubble with its arrow, and a rounded outline round the selection when asked.
+		/// </summary>
 		public override void Draw(CGRect rect)
 		{
+			var context = UIGraphics.GetCurrentContext();
+			context.SetFillColor(UIColor.White.CGColor);
+			context.AddPath(CGPath.FromRoundedRect(_bubbleRect, 8, 8));
+			var vertical = _arrowDirection == ArrowDirection.Up || _arrowDirection == ArrowDirection.Down;
+			var baseX = _arrowDirection == ArrowDirection.Left ? _bubbleRect.X : _arrowDirection == ArrowDirection.Right ? _bubbleRect.Right : _selectedRect.GetMidX();
+			var baseY = _arrowDirection == ArrowDirection.Up ? _bubbleRect.Y : _arrowDirection == ArrowDirection.Down ? _bubbleRect.Bottom : _selectedRect.GetMidY();
+			var depth = _arrowDirection == ArrowDirection.Up || _arrowDirection == ArrowDirection.Left ? -ArrowHeight : ArrowHeight;
+			context.MoveTo(vertical ? baseX - ArrowHeight : baseX, vertical ? baseY : baseY - ArrowHeight);
+			context.AddLineToPoint(vertical ? baseX : baseX + depth, vertical ? baseY + depth : baseY);
+			context.AddLineToPoint(vertical ? baseX + ArrowHeight : baseX, vertical ? baseY : baseY + ArrowHeight);
+			context.ClosePath();
+			context.FillPath();
+			if (_roundedSelection)
+			{
+				context.SetStrokeColor(UIColor.White.CGColor);
+				context.AddPath(CGPath.FromRoundedRect(_selectedRect, 4, 4));
+				context.StrokePath();
+			}
 		}
 
 		void CloseBubble()
 		{
+			_onClosed?.Invoke();
 		}
 	}
 }
