@@ -42,7 +42,7 @@ namespace Tests
             Assert.True(helper.PreviousCrash);
             Assert.Contains("Crash in test", Log.ErrorOnPreviousRun);
             Assert.True(helper.LastCrash >= before);
-            var alert = Assert.IsType<UIAlertController>(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            var alert = Assert.IsType<UIAlertController>(Dialogue.PresentingVC);
             Assert.Equal(Localized.SendingCrashLog, alert.Title);
         }
     }
