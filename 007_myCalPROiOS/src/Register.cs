@@ -49,6 +49,8 @@ namespace myCalPRO.iOS
             purchaseService.Register(typeof(ExtrasPackInAppPurchase));
             purchaseService.Register(typeof(EnhancedViewsInAppPurchase));
             await purchaseService.LoadProductsAsync();
+            // The store's record marks every product bought earlier.
+            await purchaseService.RestorePurchases();
         }
     }
 }

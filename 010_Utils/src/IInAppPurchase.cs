@@ -32,7 +32,7 @@ namespace Utils
 
              string Image { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-            bool Purchased { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+            bool Purchased { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
             bool Enabled { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 

@@ -15,9 +15,28 @@ namespace Utils
         private List<IInAppPurchase> _purchases = new List<IInAppPurchase>();
         public ReadOnlyCollection<IInAppPurchase> Products => _purchases.AsReadOnly();
 
+        /// <summary>
+        /// A product an earlier launch kept as bought in the settings reads as bought at once.
+        /// </summary>
         public virtual void Add(IInAppPurchase purchase)
         {
+            purchase.Purchased |= InternalSettings.InAppPurchases?.ContainsKey(purchase.Id) == true;
             _purchases.Add(purchase);
+        }
+
+        /// <summary>
+        /// Marks the product of the id bought and keeps it in the settings (id and purchase token),
+        /// so the next launch knows it; an id no product of this app has is passed over.
+        /// </summary>
+        protected bool MarkPurchased(string id, string token)
+        {
+            var product = _purchases.FirstOrDefault(_ => _.Id == id);
+            if (product == null)
+                return false;
+            product.Purchased = true;
+            (InternalSettings.InAppPurchases ??= new Dictionary<string, string>())[id] = token;
+            Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
+            return true;
         }
 
         /// <summary>

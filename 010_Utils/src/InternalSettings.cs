@@ -40,7 +40,7 @@ namespace Utils
 
         static Dictionary<string, string> _inAppPurchases;
         /// <summary>
-        /// Both key and value are strings; the meaning of the value is not set by the type.
+        /// The bought products: each product id with the store's purchase token.
         /// </summary>
         [JsonProperty]
         public static Dictionary<string, string> InAppPurchases { get => _inAppPurchases; [MethodImpl(MethodImplOptions.NoInlining)] set { _inAppPurchases = value; } }

@@ -41,19 +41,23 @@ namespace Utils
                     _.Id);
 
                 var purchasedProducts = await billing.GetPurchasesAsync(ItemType.InAppPurchase);
+                // Every owned product is marked; the result tells whether any was new.
+                var restored = false;
                 foreach (var p in purchasedProducts)
                 {
                     if (p.State == PurchaseState.Purchased)
                     {
                         if (alreadyPurchased?.Contains(p.ProductId) ?? false)
                             continue;
-                        else
+                        else if (MarkPurchased(p.ProductId, p.PurchaseToken))
                         {
                             _analyticsHelper.TrackEvent("IAP Result - Purchased", null);
-                            return true;
+                            restored = true;
                         }
                     }
                 }
+                if (restored)
+                    return true;
                 _analyticsHelper.TrackEvent("IAP Result - Not found such", null);
             }
             catch (InAppBillingPurchaseException pEx)
@@ -148,6 +152,7 @@ namespace Utils
 
                 if (purchase.State == PurchaseState.Purchased)
                 {
+                    MarkPurchased(id, purchase.PurchaseToken);
                     var all = Products;
                     if (all.Where(_ => _.Purchased).Count() == all.Count())
                     {

@@ -1,6 +1,7 @@
 // Stands in for the Plugin.InAppBilling package (CrossInAppBilling.Current and its types). Billing
 // answers unpaid: the connection opens, nothing is owned and a purchase does not go through. Only a
-// test may mark a product as owned, through MarkPurchased, which no project code calls.
+// test may mark a product as owned, through MarkPurchased, which no project code calls; an owned
+// product is then listed and handed back by a purchase, as the store does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,8 +21,7 @@ namespace Plugin.InAppBilling
 
 	public enum PurchaseError
 	{
-		PaymentNotAllowed = 6,
-		AlreadyOwned = 12
+		PaymentNotAllowed = 6
 	}
 
 	public class InAppBillingPurchaseException : Exception
@@ -83,15 +83,13 @@ namespace Plugin.InAppBilling
 				return Task.FromResult<IEnumerable<InAppBillingPurchase>> (owned.Values.ToList ());
 		}
 
-		// The store does not take payment here: an owned product is refused as owned, any other
-		// as not allowed.
+		// The store does not take payment here: an owned product is handed back as bought, as the
+		// store does for a product already owned; any other is refused as not allowed.
 		public Task<InAppBillingPurchase> PurchaseAsync (string productId, ItemType itemType)
 		{
-			bool isOwned;
 			lock (owned)
-				isOwned = owned.ContainsKey (productId);
-			return Task.FromException<InAppBillingPurchase> (
-				new InAppBillingPurchaseException (isOwned ? PurchaseError.AlreadyOwned : PurchaseError.PaymentNotAllowed));
+				return owned.TryGetValue (productId, out var purchase) ? Task.FromResult (purchase)
+					: Task.FromException<InAppBillingPurchase> (new InAppBillingPurchaseException (PurchaseError.PaymentNotAllowed));
 		}
 
 		public Task<bool> ConsumePurchaseAsync (string productId, string transactionIdentifier)

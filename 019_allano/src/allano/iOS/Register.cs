@@ -30,10 +30,12 @@ namespace allano.iOS
             var calendarInAppPurchase = new ReminderInAppPurchase();
 			var widgetsInAppPurchase = new WidgetsInAppPurchase();
 
+			var purchaseService = ServiceLocator.Instance.Resolve<IInAppPurchaseService>();
 			// Registers both products in one call, so the service sees the reminder and widgets
 			// purchases together.
-			await ServiceLocator.Instance.Resolve<IInAppPurchaseService>()
-                  .RegisterPurchase(calendarInAppPurchase, widgetsInAppPurchase);
+			await purchaseService.RegisterPurchase(calendarInAppPurchase, widgetsInAppPurchase);
+			// The store's record marks every product bought earlier.
+			await purchaseService.RestorePurchases();
         }
     }
 }
