@@ -49,8 +49,9 @@ namespace myCalPRO.iOS
             purchaseService.Register(typeof(ExtrasPackInAppPurchase));
             purchaseService.Register(typeof(EnhancedViewsInAppPurchase));
             await purchaseService.LoadProductsAsync();
-            // The store's record marks every product bought earlier.
+            // The store's record marks every product bought earlier; each shows its last known price.
             await purchaseService.RestorePurchases();
+            allano.iOS.Common.IAPPriceMonitor.SetupPriceChecks(purchaseService);
         }
     }
 }

@@ -60,6 +60,9 @@ namespace Utils
             return FetchPrices();
         }
 
-        public string GetPrice(string id) => _purchases.FirstOrDefault(_ => _.Id == id)?.LocalizedPrice;
+        /// <summary>
+        /// The last price the store gave for the product, kept in the settings across launches.
+        /// </summary>
+        public string GetPrice(string id) => InternalSettings.IAPPrices?.FirstOrDefault(_ => _.Id == id)?.CurrentLocalPrice;
     }
 }

@@ -102,7 +102,22 @@ namespace Utils
                     product.LocalizedPrice = info.LocalizedPrice;
                     product.CurrencyCode = info.CurrencyCode;
                     product.MicrosPrice = info.MicrosPrice;
+
+                    // The price is kept for the next load; a changed price keeps the last one as
+                    // the previous.
+                    var price = InternalSettings.IAPPrices.FirstOrDefault(_ => _.Id == info.ProductId);
+                    if (price == null)
+                        InternalSettings.IAPPrices.Add(price = new Utils.Standard.IAPPrice { Id = info.ProductId });
+                    if (price.CurrentPrice != info.MicrosPrice)
+                    {
+                        price.PreviousPrice = price.CurrentPrice;
+                        price.PreviousLocalPrice = price.CurrentLocalPrice;
+                    }
+                    price.Currency = info.CurrencyCode;
+                    price.CurrentPrice = info.MicrosPrice;
+                    price.CurrentLocalPrice = info.LocalizedPrice;
                 }
+                Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
             }
             finally
             {

@@ -6,11 +6,11 @@ namespace Utils.Standard
     /// </summary>
     public class IAPPrice
     {
-        public string Id { private get; set; }
-        public string Currency { private get; set; }
-        public long CurrentPrice { private get; set; }
-        public long PreviousPrice { private get; set; }
-        public string CurrentLocalPrice { private get; set; }
-        public string PreviousLocalPrice { private get; set; }
+        public string Id { get; set; }
+        public string Currency { get; set; }
+        public long CurrentPrice { get; set; }
+        public long PreviousPrice { get; set; }
+        public string CurrentLocalPrice { get; set; }
+        public string PreviousLocalPrice { get; set; }
     }
 }

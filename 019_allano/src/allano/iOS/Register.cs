@@ -34,8 +34,9 @@ namespace allano.iOS
 			// Registers both products in one call, so the service sees the reminder and widgets
 			// purchases together.
 			await purchaseService.RegisterPurchase(calendarInAppPurchase, widgetsInAppPurchase);
-			// The store's record marks every product bought earlier.
+			// The store's record marks every product bought earlier; each shows its last known price.
 			await purchaseService.RestorePurchases();
+			allano.iOS.Common.IAPPriceMonitor.SetupPriceChecks(purchaseService);
         }
     }
 }
