@@ -9,11 +9,13 @@ namespace myCalPRO
     public static class App
     {
         /// <summary>
-        /// A feature requires permission when a permission request is installed for it.
+        /// Whether the feature's permission is held: the purchase its request asks has permission
+        /// (bought, or one that grants at once); a feature with no request needs none. Nothing is
+        /// offered for sale here.
         /// </summary>
         public static bool RequiresPermission(Action<Action> enhancement)
         {
-            return enhancement != null;
+            return enhancement == null || (enhancement.Target as InAppPurchase.InAppPurchaseGranter)?.Product?.HasPermission == true;
         }
 
         public static bool IsCalendarEventsEnabled =>

@@ -35,6 +35,8 @@ namespace myCalPRO.iOS
             // their own.
             Enhancements.QUICK_ACTION_SHORTCUTS = new InAppPurchaseGranter(Service, 
                 typeof(ReminderInAppPurchase)).RequestPermission;
+            Enhancements.REMINDERS = new InAppPurchaseGranter(Service, 
+                typeof(ReminderInAppPurchase)).RequestPermission;
             Enhancements.WIDGET_PURCHASE = new InAppPurchaseGranter(Service, 
                 typeof(WidgetsInAppPurchase)).RequestPermission;
             Enhancements.EXTENDED_VIEWS = new InAppPurchaseGranter(Service, 

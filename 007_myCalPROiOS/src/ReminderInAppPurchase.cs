@@ -26,6 +26,11 @@ namespace myCalPRO.iOS
         public string Image => "reminder.png";
 
         /// <summary>
+        /// Held at all times, as RequestPermission grants at once.
+        /// </summary>
+        bool IInAppPurchase.HasPermission => true;
+
+        /// <summary>
         /// Calls completed straight away with no prompt, so this purchase never blocks the caller.
         /// </summary>
         void IInAppPurchase.RequestPermission(Action completed)

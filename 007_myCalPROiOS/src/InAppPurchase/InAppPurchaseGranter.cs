@@ -20,12 +20,16 @@ namespace InAppPurchase
             _purchaseType = purchaseType;
         }
 
+        /// <summary>
+        /// The purchase among the purchase service's products, or null when it is not there.
+        /// </summary>
+        public IInAppPurchase Product => _service.Resolve<IInAppPurchaseService>().Products
+            .FirstOrDefault(p => p.GetType() == _purchaseType);
+
         public void RequestPermission(Action completed)
         {
             // A purchase that is not among the products grants nothing, so completed is not run.
-            _service.Resolve<IInAppPurchaseService>().Products
-                .FirstOrDefault(p => p.GetType() == _purchaseType)?
-                .RequestPermission(completed);
+            Product?.RequestPermission(completed);
         }
     }
 }

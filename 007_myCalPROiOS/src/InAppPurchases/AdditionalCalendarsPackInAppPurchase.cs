@@ -25,16 +25,18 @@ namespace myCalPRO.iOS.InAppPurchases
 
         public string Image => "additional_calendars_large_xf.png";
         
+        /// <summary>
+        /// Permission is required while the feature's request does not hold it.
+        /// </summary>
         public bool RequiresPermission
         {
-            get { return App.RequiresPermission(Enhancements.ADDITIONAL_CALENDARS_PURCHASE); }
+            get { return !App.RequiresPermission(Enhancements.ADDITIONAL_CALENDARS_PURCHASE); }
         }
 
         /// <summary>
-        /// Same as RequiresPermission &amp;&amp; !Owned. For example, Owned=false with
-        /// RequiresPermission=true gives true, and owning the purchase gives false.
+        /// The permission is held once the purchase is owned.
         /// </summary>
-        public bool HasPermission => !(Owned || !RequiresPermission);
+        public bool HasPermission => Owned;
 
         /// <summary>
         /// Request permission.

@@ -22,16 +22,18 @@ namespace myCalPRO.iOS.InAppPurchases
 
         public string Image => "enhanced_view_large.png";
 
+        /// <summary>
+        /// Permission is required while the feature's request does not hold it.
+        /// </summary>
         public bool RequiresPermission
         {
-            get { return App.RequiresPermission(Enhancements.EXTENDED_VIEWS); }
+            get { return !App.RequiresPermission(Enhancements.EXTENDED_VIEWS); }
         }
 
         /// <summary>
-        /// Same as RequiresPermission &amp;&amp; !Owned, so owning the purchase always makes this
-        /// false.
+        /// The permission is held once the purchase is owned.
         /// </summary>
-        public bool HasPermission => !(Owned || !RequiresPermission);
+        public bool HasPermission => Owned;
 
         /// <summary>
         /// Request permission.
@@ -40,7 +42,7 @@ namespace myCalPRO.iOS.InAppPurchases
         public void RequestPermission(Action completed)
         {
             // When no permission is needed, completed runs at once without a prompt.
-            if (!App.RequiresPermission(Enhancements.EXTENDED_VIEWS))
+            if (!RequiresPermission)
             {
                 completed();
             }

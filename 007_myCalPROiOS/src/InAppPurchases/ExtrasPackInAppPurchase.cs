@@ -22,16 +22,18 @@ namespace myCalPRO.iOS.InAppPurchases
 
         public string Image => "extras_pack_large.png";
 
+        /// <summary>
+        /// Permission is required while the feature's request does not hold it.
+        /// </summary>
         public bool RequiresPermission
         {
-            get { return App.RequiresPermission(Enhancements.EXTRAS_PACK_PURCHASE); }
+            get { return !App.RequiresPermission(Enhancements.EXTRAS_PACK_PURCHASE); }
         }
 
         /// <summary>
-        /// Same as RequiresPermission &amp;&amp; !Owned. For example, not owned with a permission
-        /// required gives true.
+        /// The permission is held once the purchase is owned.
         /// </summary>
-        public bool HasPermission => !(Owned || !RequiresPermission);
+        public bool HasPermission => Owned;
 
         /// <summary>
         /// Request permission.
