@@ -32,13 +32,19 @@ namespace allano.iOS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void PerformActionForShortcutItem(UIApplication application, UIApplicationShortcutItem shortcutItem, UIOperationHandler completionHandler)
         {
-            // Stores the item, or handles it immediately when the app is already initialized.
+            // Stores the item, or handles it immediately when the app is already initialized;
+            // success is reported to iOS.
             QuickActionShortcuts.SetShortcutItem(shortcutItem);
+
+            completionHandler(true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnActivated(UIApplication app)
         {
+            // The shortcuts are offered again each time the app becomes active.
+            QuickActionShortcuts.SetupShortcuts(app, null);
+
             // Runs any item left waiting from launch; with nothing stored it only clears the
             // field.
             QuickActionShortcuts.HandleShortcut();
