@@ -25,9 +25,20 @@ namespace Allano.XF
                 item.BackgroundColor = BackgroundColor;
         }
 
+        /// <summary>
+        /// A purchase that goes through is thanked for, and then a review is asked for (once).
+        /// </summary>
         async void Purchase(IInAppPurchase inAppPurchase)
         {
-            await _inAppPurchaseService.PurchaseProduct(inAppPurchase.Id);
+            if (await _inAppPurchaseService.PurchaseProduct(inAppPurchase.Id) != PurchaseResult.Succeeded)
+                return;
+
+            var thanks = _containerHelper.Resolve<Utils.XF.Views.IInfoPage>();
+            thanks.Title = t.GetString("ThankYouForYourPurchase");
+            thanks.Message = inAppPurchase.Title;
+            thanks.AddButton(t.GetString("OK"), 1.5 * _deviceHelper.FontScale, () => { });
+            await Application.Current.MainPage.Navigation.PushModalAsync((Page)thanks);
+            await _inAppReviewService.RequestReviewAsync(nameof(Purchase));
         }
     }
 }

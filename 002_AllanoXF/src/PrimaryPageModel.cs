@@ -75,6 +75,10 @@ namespace Allano.XF
                 _calendarSettings.Changed += SettingsChanged;
 
             SafeArea = new Thickness();
+
+            // A tap on the info item opens the info page; its menu points the try-before-you-buy
+            // popup at it.
+            _infoToolbarItem = new ToolbarItem { TapAction = () => InfoPageAsync(true), MenuAction = ShowInfoButtonPopup };
         }
 
         public Thickness SafeArea { get; private set; }
@@ -103,9 +107,9 @@ namespace Allano.XF
 
         public IContainerHelper ContainerHelper { set { _assignedContainerHelper = value; } }
 
-        public string TryBeforeYouBuyTitle { get; }
+        public string TryBeforeYouBuyTitle => t.GetString("Try before you buy title");
 
-        public string TryBeforeYouBuySubtitle { get; }
+        public string TryBeforeYouBuySubtitle => t.GetString("Try before you buy message");
 
         public Task InfoPageAsync(bool inAppPurchases = false)
         {
@@ -236,14 +240,19 @@ namespace Allano.XF
 
         private bool _loadingTryBeforeYouBuyAd;
 
+        /// <summary>
+        /// While a purchase is still locked, the info page offers to try before buying.
+        /// </summary>
         void CheckTryBeforeYouBuy()
         {
+            if (_inAppPurchaseService.Products.Any(p => !p.Purchased))
+                TryBeforeYouBuy();
         }
 
         /// <summary>
         /// Waits one second, then continues only while a try-before-you-buy load is flagged.
-        /// Setting BusyText happens whenever the flag is set; the info page is filled only if at
-        /// least one purchase is still locked.
+        /// Setting BusyText happens whenever the flag is set; the info page is filled and shown only
+        /// if at least one purchase is still locked.
         /// </summary>
         async void ShowTryBeforeYouBuyInfo()
         {
@@ -284,6 +293,7 @@ namespace Allano.XF
                 infoPage.AddButton(t.GetString("OK"), 1.5 * _deviceHelper.FontScale, () => { });
 
                 await Task.Delay(500);
+                await Application.Current.MainPage.Navigation.PushModalAsync((Page)infoPage);
             }
         }
 
@@ -320,9 +330,7 @@ namespace Allano.XF
 
             await Task.Delay(500);
 
-            // The popup is built on every platform but shown only where the runtime is not iOS.
-            if (Device.RuntimePlatform != Device.iOS)
-                popupButtonPage.ShowPopupPage(true);
+            popupButtonPage.ShowPopupPage(true);
         }
 
         async void CheckAdsAsync()
@@ -336,6 +344,7 @@ namespace Allano.XF
 
         async void ShowInfoPage(View view)
         {
+            CheckTryBeforeYouBuy();
         }
 
         internal static void AddEvent(string calendarId,

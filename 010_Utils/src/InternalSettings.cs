@@ -161,7 +161,10 @@ namespace Utils
         [JsonProperty]
         public static DateTime? HappyDialog { get => _HappyDialog; [MethodImpl(MethodImplOptions.NoInlining)] set { _HappyDialog = value; } }
 
-        private static bool _canRequestReview;
+        /// <summary>
+        /// True until the app has asked once for a review.
+        /// </summary>
+        private static bool _canRequestReview = true;
         [JsonProperty]
         public static bool CanRequestReview { get => _canRequestReview; [MethodImpl(MethodImplOptions.NoInlining)] set { _canRequestReview = value; } }
 

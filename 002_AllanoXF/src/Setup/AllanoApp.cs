@@ -34,6 +34,7 @@ namespace Allano
             builder.RegisterType<InAppPurchaseService>().As<IInAppPurchaseService>().SingleInstance();
             builder.RegisterType<LordeZo.XF.Controls.Helpers.MessagingHelper>().AsImplementedInterfaces().SingleInstance();
             builder.RegisterType<LordeZo.Helpers.ColorModeHelper>().AsImplementedInterfaces().SingleInstance();
+            builder.RegisterType<Utils.XF.Views.InfoPage>().As<Utils.XF.Views.IInfoPage>();
             builder.RegisterType<AppChangesHelper>().As<IAppChangesHelper>().SingleInstance();
 
             registrations(builder);

@@ -55,16 +55,17 @@ namespace Utils.XF.Views
 		}
 
 		/// <summary>
-		/// fontScale multiplies the standard button text size.
+		/// fontScale multiplies the standard button text size. The page closes before the action
+		/// runs, so a page the action shows stays.
 		/// </summary>
 		public void AddButton(string text, double fontScale, Action action)
 		{
 			var button = new Button { Text = text, FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Button)) * fontScale };
 			button.Clicked += async (s, e) =>
 			{
-				action();
 				if (Navigation.ModalStack.Contains(this))
 					await Navigation.PopModalAsync();
+				action();
 			};
 			_stack.Children.Add(button);
 		}
