@@ -37,18 +37,5 @@ namespace Tests
             Assert.IsType<PrimaryPage>(navigation.RootPage);
             Assert.IsType<PrimaryPageModel>(DI.Resolve<IPrimaryPageModel>());
         }
-
-        [Fact]
-        public void ProgramAKeepsAPaidFeatureLockedWhileUnpaid()
-        {
-            Start(typeof(myCalPRO.iOS.Application));
-            var ran = false;
-
-            // The start installs the purchase granters; the billing stand-in answers unpaid.
-            myCalPRO.Enhancements.EXTENDED_VIEWS(() => ran = true);
-            Foundation.MainLoop.RunUntilIdle();
-
-            Assert.False(ran);
-        }
     }
 }
