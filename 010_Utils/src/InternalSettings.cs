@@ -40,7 +40,7 @@ namespace Utils
 
         static Dictionary<string, string> _inAppPurchases;
         /// <summary>
-        /// Both key and value are strings; the meaning of the value is not set by the type.
+        /// The bought products: each product id with the store's purchase token.
         /// </summary>
         [JsonProperty]
         public static Dictionary<string, string> InAppPurchases { get => _inAppPurchases; [MethodImpl(MethodImplOptions.NoInlining)] set { _inAppPurchases = value; } }
@@ -161,7 +161,10 @@ namespace Utils
         [JsonProperty]
         public static DateTime? HappyDialog { get => _HappyDialog; [MethodImpl(MethodImplOptions.NoInlining)] set { _HappyDialog = value; } }
 
-        private static bool _canRequestReview;
+        /// <summary>
+        /// True until the app has asked once for a review.
+        /// </summary>
+        private static bool _canRequestReview = true;
         [JsonProperty]
         public static bool CanRequestReview { get => _canRequestReview; [MethodImpl(MethodImplOptions.NoInlining)] set { _canRequestReview = value; } }
 

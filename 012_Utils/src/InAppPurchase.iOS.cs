@@ -41,19 +41,23 @@ namespace Utils
                     _.Id);
 
                 var purchasedProducts = await billing.GetPurchasesAsync(ItemType.InAppPurchase);
+                // Every owned product is marked; the result tells whether any was new.
+                var restored = false;
                 foreach (var p in purchasedProducts)
                 {
                     if (p.State == PurchaseState.Purchased)
                     {
                         if (alreadyPurchased?.Contains(p.ProductId) ?? false)
                             continue;
-                        else
+                        else if (MarkPurchased(p.ProductId, p.PurchaseToken))
                         {
                             _analyticsHelper.TrackEvent("IAP Result - Purchased", null);
-                            return true;
+                            restored = true;
                         }
                     }
                 }
+                if (restored)
+                    return true;
                 _analyticsHelper.TrackEvent("IAP Result - Not found such", null);
             }
             catch (InAppBillingPurchaseException pEx)
@@ -98,7 +102,22 @@ namespace Utils
                     product.LocalizedPrice = info.LocalizedPrice;
                     product.CurrencyCode = info.CurrencyCode;
                     product.MicrosPrice = info.MicrosPrice;
+
+                    // The price is kept for the next load; a changed price keeps the last one as
+                    // the previous.
+                    var price = InternalSettings.IAPPrices.FirstOrDefault(_ => _.Id == info.ProductId);
+                    if (price == null)
+                        InternalSettings.IAPPrices.Add(price = new Utils.Standard.IAPPrice { Id = info.ProductId });
+                    if (price.CurrentPrice != info.MicrosPrice)
+                    {
+                        price.PreviousPrice = price.CurrentPrice;
+                        price.PreviousLocalPrice = price.CurrentLocalPrice;
+                    }
+                    price.Currency = info.CurrencyCode;
+                    price.CurrentPrice = info.MicrosPrice;
+                    price.CurrentLocalPrice = info.LocalizedPrice;
                 }
+                Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
             }
             finally
             {
@@ -148,6 +167,7 @@ namespace Utils
 
                 if (purchase.State == PurchaseState.Purchased)
                 {
+                    MarkPurchased(id, purchase.PurchaseToken);
                     var all = Products;
                     if (all.Where(_ => _.Purchased).Count() == all.Count())
                     {
