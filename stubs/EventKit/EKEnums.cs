@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' EventKit enumerations (entity types, spans, authorization, event
-// status, recurrence frequency, calendar and source kinds).
+// status and availability, recurrence frequency, calendar and source kinds).
 namespace EventKit
 {
 	public enum EKEntityType
@@ -17,6 +17,7 @@ namespace EventKit
 
 	public enum EKAuthorizationStatus
 	{
+		Denied = 2,
 		Authorized = 3
 	}
 
@@ -30,6 +31,12 @@ namespace EventKit
 	{
 		None,
 		Canceled = 3
+	}
+
+	public enum EKEventAvailability
+	{
+		Busy,
+		Free
 	}
 
 	public enum EKRecurrenceFrequency

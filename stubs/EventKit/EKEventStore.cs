@@ -1,6 +1,7 @@
 // Stands in for Xamarin.iOS' EventKit.EKEventStore: one in-memory calendar database shared by every
 // store instance in the process, with one default event calendar and one default reminder
-// calendar in a local source. Access is always granted.
+// calendar in a local source. Access is always granted. As on the device, observers hear of each
+// committed change through EKEventStore.ChangedNotification on the main loop.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +12,8 @@ using Foundation;
 namespace EventKit
 {
 	public delegate void EKEventStoreRequestAccessCompletionHandler (bool granted, NSError error);
+
+	public delegate void EKEventSearchCallback (EKEvent theEvent, ref bool stop);
 
 	// What a predicate of this store selects: events in a time range, or reminders (all, incomplete
 	// due in a range, or completed in a range), each limited to some calendars.
@@ -29,15 +32,17 @@ namespace EventKit
 		static readonly List<EKCalendar> calendars = new List<EKCalendar> ();
 		static readonly List<EKEvent> events = new List<EKEvent> ();
 		static readonly List<EKReminder> reminders = new List<EKReminder> ();
-		static EKCalendar defaultReminders;
+		static EKCalendar defaultEvents, defaultReminders;
 
 		readonly List<Action> pending = new List<Action> ();
+
+		public static NSString ChangedNotification { get; } = new NSString ("EKEventStoreChangedNotification");
 
 		// The default calendars' titles and colours are this stand-in's own choice.
 		static EKEventStore ()
 		{
 			var local = new EKSource ("Default", EKSourceType.Local);
-			var defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = new CGColor (0.10f, 0.55f, 0.95f, 1f) };
+			defaultEvents = new EKCalendar (EKEntityType.Event) { Title = "Calendar", Source = local, CGColor = new CGColor (0.10f, 0.55f, 0.95f, 1f) };
 			defaultReminders = new EKCalendar (EKEntityType.Reminder) { Title = "Reminders", Source = local, CGColor = new CGColor (0.95f, 0.25f, 0.25f, 1f) };
 			calendars.Add (defaultEvents);
 			calendars.Add (defaultReminders);
@@ -57,6 +62,10 @@ namespace EventKit
 		public Task<Tuple<bool, NSError>> RequestAccessAsync (EKEntityType entityType)
 		{
 			return Task.FromResult (Tuple.Create (true, (NSError) null));
+		}
+
+		public EKCalendar DefaultCalendarForNewEvents {
+			get { lock (gate) return defaultEvents; }
 		}
 
 		public EKCalendar DefaultCalendarForNewReminders {
@@ -80,6 +89,12 @@ namespace EventKit
 			lock (gate)
 				return events.Cast<EKCalendarItem> ().Concat (reminders)
 					.FirstOrDefault (i => i.CalendarItemIdentifier == identifier)?.CopyItem ();
+		}
+
+		public EKEvent EventFromIdentifier (string identifier)
+		{
+			lock (gate)
+				return (EKEvent) events.FirstOrDefault (e => e.EventIdentifier == identifier)?.CopyItem ();
 		}
 
 		public NSPredicate PredicateForEvents (NSDate startDate, NSDate endDate, EKCalendar [] calendars)
@@ -117,6 +132,16 @@ namespace EventKit
 					found.AddRange (Occurrences (ev, from, to));
 			}
 			return found.OrderBy (e => Time (e.StartDate)).ToArray ();
+		}
+
+		public void EnumerateEvents (NSPredicate predicate, EKEventSearchCallback block)
+		{
+			var stop = false;
+			foreach (var ev in EventsMatching (predicate)) {
+				block (ev, ref stop);
+				if (stop)
+					break;
+			}
 		}
 
 		// The completion gets the matching reminders; it runs before this returns.
@@ -227,6 +252,17 @@ namespace EventKit
 			return Apply (commit, () => reminders.RemoveAll (r => r.CalendarItemIdentifier == id));
 		}
 
+		// Removing a calendar removes what is in it.
+		public bool RemoveCalendar (EKCalendar calendar, bool commit, out NSError error)
+		{
+			error = null;
+			return Apply (commit, () => {
+				calendars.Remove (calendar);
+				events.RemoveAll (e => e.Calendar == calendar);
+				reminders.RemoveAll (r => r.Calendar == calendar);
+			});
+		}
+
 		public void Reset ()
 		{
 			lock (pending)
@@ -245,6 +281,7 @@ namespace EventKit
 			}
 			lock (gate)
 				toRun.ForEach (a => a ());
+			MainLoop.Post (() => NSNotificationCenter.DefaultCenter.PostNotificationName (ChangedNotification, this));
 			return true;
 		}
 

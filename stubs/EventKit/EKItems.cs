@@ -30,6 +30,7 @@ namespace EventKit
 		// Null when there are none, as EventKit reports it.
 		public EKAlarm [] Alarms { get; set; }
 		public EKRecurrenceRule [] RecurrenceRules { get; set; }
+		public EKParticipant [] Attendees { get; private set; }
 
 		public bool HasAlarms => Alarms != null && Alarms.Length > 0;
 		public bool HasRecurrenceRules => RecurrenceRules != null && RecurrenceRules.Length > 0;
@@ -42,6 +43,15 @@ namespace EventKit
 
 		// The reminders code keeps a value as a URL under a key of its own.
 		public void SetUrl (NSString key, NSUrl url) => SetValueForKey (url, key);
+
+		// The attendee list is written by key-value coding.
+		public override void SetValueForKey (NSObject value, NSString key)
+		{
+			if (key == "attendees")
+				Attendees = ((NSMutableArray) value).OfType<EKParticipant> ().ToArray ();
+			else
+				base.SetValueForKey (value, key);
+		}
 
 		static T [] Added<T> (T [] list, T item) => (list ?? new T [0]).Append (item).ToArray ();
 
@@ -58,17 +68,21 @@ namespace EventKit
 			var copy = (EKCalendarItem) MemberwiseClone ();
 			copy.Alarms = Alarms?.ToArray ();
 			copy.RecurrenceRules = RecurrenceRules?.ToArray ();
+			copy.Attendees = Attendees?.ToArray ();
 			return copy;
 		}
 	}
 
 	public class EKEvent : EKCalendarItem
 	{
+		public static EKEvent FromStore (EKEventStore eventStore) => new EKEvent ();
+
 		public bool AllDay { get; set; }
 		public NSDate StartDate { get; set; }
 		public NSDate EndDate { get; set; }
 		public NSDate OccurrenceDate { get; internal set; }
 		public string EventIdentifier { get; internal set; }
+		public EKEventAvailability Availability { get; set; } = EKEventAvailability.Busy;
 		public EKEventStatus Status { get; set; }
 
 		// For a copy that stands for a later occurrence of a repeating event: how far it lies from
@@ -154,6 +168,8 @@ namespace EventKit
 
 	public class EKAlarm : NSObject
 	{
+		public static EKAlarm FromDate (NSDate date) => new EKAlarm { AbsoluteDate = date };
+
 		// Seconds from the item's start; negative fires before it.
 		public static EKAlarm FromTimeInterval (double offsetSeconds) => new EKAlarm { RelativeOffset = offsetSeconds };
 
@@ -176,6 +192,7 @@ namespace EventKit
 	{
 		internal EKParticipant () { }
 
+		public NSUrl Url { get; internal set; }
 		public string Name { get; internal set; }
 	}
 

@@ -1,5 +1,5 @@
-// Stands in for Xamarin.iOS' Foundation collections (NSArray, NSDictionary, NSMutableDictionary) on
-// a plain .NET host: the dictionaries are plain managed dictionaries.
+// Stands in for Xamarin.iOS' Foundation collections (NSArray, NSMutableArray, NSDictionary,
+// NSMutableDictionary) on a plain .NET host: plain managed lists and dictionaries.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +8,17 @@ namespace Foundation
 {
 	public class NSArray : NSObject
 	{
+	}
+
+	public class NSMutableArray : NSArray, IEnumerable<NSObject>
+	{
+		readonly List<NSObject> items = new List<NSObject> ();
+
+		public void Add (NSObject obj) => items.Add (obj);
+
+		public IEnumerator<NSObject> GetEnumerator () => items.GetEnumerator ();
+
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator () => GetEnumerator ();
 	}
 
 	public sealed class NSArray<TKey> : NSArray where TKey : class

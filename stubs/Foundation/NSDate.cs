@@ -133,6 +133,9 @@ namespace Foundation
 		// The host's local time zone.
 		public static NSTimeZone DefaultTimeZone => new NSTimeZone (TimeZoneInfo.Local);
 
+		// Null when no zone has that name.
+		public static NSTimeZone FromName (string tzName) => TimeZoneInfo.TryFindSystemTimeZoneById (tzName, out var info) ? new NSTimeZone (info) : null;
+
 		public nint GetSecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
 	}
 }

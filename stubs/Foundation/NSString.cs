@@ -115,5 +115,6 @@ namespace Foundation
 
 	public class NSIndexPath : NSObject
 	{
+		public static NSIndexPath FromRowSection (nint row, nint section) => new NSIndexPath ();
 	}
 }

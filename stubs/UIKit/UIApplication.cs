@@ -36,6 +36,7 @@ namespace UIKit
 
         /// No other application or web page can be opened from this host.
         public bool OpenUrl(NSUrl url) => false;
+        public bool CanOpenUrl(NSUrl url) => false;
 
         /// Finds the delegate class registered under the name (the calling program's assembly first) and runs it.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

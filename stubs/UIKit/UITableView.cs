@@ -37,6 +37,14 @@ namespace UIKit
 
     public class UITableView : UIScrollView
     {
+        public UITableView() { }
+        public UITableView(CGRect frame) { Frame = frame; }
+
+        // No source, so no sections, rows or cells.
+        public virtual void ReloadData() { }
+        public virtual nint NumberOfSections() => 0;
+        public virtual nint NumberOfRowsInSection(nint section) => 0;
+        public virtual UITableViewCell CellAt(NSIndexPath ns) => null;
         public virtual void ReloadRows(NSIndexPath[] atIndexPaths, UITableViewRowAnimation withRowAnimation) { }
         public virtual NSIndexPath IndexPathForCell(UITableViewCell cell) => null;
     }
