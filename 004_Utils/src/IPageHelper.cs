@@ -19,6 +19,30 @@ namespace Utils
 
         Task PushModalAndWaitAsync(Page page, bool animated = true) => Application.Current.MainPage.Navigation.PushModalAsync(page, animated);
 
+        Task PushModalAndWaitAsync(object page, bool animated = true)
+        {
+            PushModal(page, animated);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Shows a page over all that is shown: a Forms page modally, a native controller presented over the top-most one.
+        /// </summary>
+        void PushModal(object page, bool animated)
+        {
+            if (page is Page formsPage)
+            {
+                PushModalAndWaitAsync(formsPage, animated);
+                return;
+            }
+            var top = UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
+            while (top.PresentedViewController != null)
+                top = top.PresentedViewController;
+            top.PresentViewController((UIKit.UIViewController)page, animated, null);
+        }
+
+        T ResolvePageInstance<T>() => ContainerResolver.Resolve<T>();
+
         /// <summary>
         /// The model of the app's main page, when it has one.
         /// </summary>

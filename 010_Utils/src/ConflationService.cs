@@ -7,7 +7,8 @@ namespace Utils
     /// <summary>
     /// Calls the action repeatedly on a background thread, waiting conflationRate milliseconds
     /// between calls. Items passed to Add are only queued under a lock, and the loop never reads
-    /// them.
+    /// them. Items passed to Invoked are conflated instead: the action runs once on the main thread
+    /// for all that came in before it ran.
     /// </summary>
     public class ConflationService<T>
     {
@@ -30,6 +31,26 @@ namespace Utils
             _conflatedAction = conflatedAction;
             _pause = new AutoResetEvent(false);
             _started = false;
+        }
+
+        public ConflationService(Action conflatedAction) : this(0, conflatedAction)
+        {
+        }
+
+        public void Invoked(T item)
+        {
+            lock(_lock)
+            {
+                _queue.Enqueue(item);
+                if (_queue.Count > 1)
+                    return;
+            }
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+            {
+                lock(_lock)
+                    _queue.Clear();
+                _conflatedAction();
+            });
         }
 
         public void Start()

@@ -180,5 +180,10 @@ namespace Utils
         /// True while no network is reachable.
         /// </summary>
         Boolean Offline { get; }
+
+        /// <summary>
+        /// Runs the action on the main thread, after what is queued there.
+        /// </summary>
+        void OnUIThread(Action action) => Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
     }
 }

@@ -16,8 +16,12 @@ namespace Calendar
 	/// <summary>
 	/// A calendar helper that adds state for demo data.
 	/// </summary>
-	public class CalendarDemoHelper : iOSCalendarHelper, ICalendarHelper
+	public class CalendarDemoHelper : CalendarHelper, ICalendarHelper
 	{
+		public CalendarDemoHelper (Calendar.Repositories.INativeCalendarRepository calendarRepository) : base (calendarRepository)
+		{
+		}
+
 		private ApplicationHelper _appHelper;
 		/// <summary>
 		/// Static, so its value is shared by all instances.

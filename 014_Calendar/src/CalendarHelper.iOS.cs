@@ -1,3 +1,4 @@
+#define BUILTINREMINDERS
 using System;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices;
@@ -15,6 +16,9 @@ using Xamarin.Forms;
 
 using Calendar.Standard;
 using Calendar.Standard.Models;
+using Calendar.Standard.ViewModels;
+using LordeZo.Models;
+using Event = Calendar.Standard.Domain.CalendarEvent;
 using Contacts;
 using Reminder;
 using LordeZo.XF.Controls;
@@ -83,11 +87,11 @@ namespace Calendar
 
             _eventHelper = ContainerResolver.Resolve<IiOSEventHelper>();
 
-            _eventChangeNotifications = new List<Action>();
-            notificationObject = NSNotificationCenter.DefaultCenter.AddObserver(EKEventStore.ChangedNotification, EventsChangedNotification);
-            _conflatedNotifications = new Utils.ConflationService<NSNotification>(ConflatedEventsChanged);
+            _eventChangeNotifications ??= new List<Action>();
+            notificationObject ??= NSNotificationCenter.DefaultCenter.AddObserver(EKEventStore.ChangedNotification, EventsChangedNotification);
+            _conflatedNotifications ??= new Utils.ConflationService<NSNotification>(ConflatedEventsChanged);
 
-            _fetchers = new EventFetchers();
+            _fetchers ??= new EventFetchers();
 
             var nativeEvents = Standard.CalendarApp.NativeAppManager();
             var hasTrelloChild = ContainerResolver.HasChild<INativeAppTrelloEvents>();
@@ -310,7 +314,7 @@ namespace Calendar
             {
             if (native.Alarms != null)
                 {
-                var hasAlarm = App.Repository.GetReminders(ev.UniqueId);
+                var hasAlarm = ev.Reminders;
                 if (hasAlarm != null)
                     ev.HasReminder = true;
                 }
@@ -325,7 +329,7 @@ namespace Calendar
 
                 var age = fromDate.Year - contact.DateOfBirth.Value.Year;
 
-                _eventHelper.AddEvent(events, contact, contact.DateOfBirth.Value, $"{contact.DisplayName} is {age}", CalendarEventType.Birthday);
+                _eventHelper.AddEvent(events, contact, contact.DateOfBirth.Value, $"{contact.DisplayName} is {age}", Standard.Domain.CalendarEventType.Contact);
             });
             }
 
@@ -380,8 +384,6 @@ namespace Calendar
             var nc = new UINavigationController();
             var calendarModel = Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.Name == calendarId);
             var calendar = (CalendarModel)Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.Name == calendarId);
-
-            CalendarHelper.EditCalendar(calendar);
 
             Device.InvokeOnMainThreadAsync(() =>
             {
@@ -449,7 +451,7 @@ namespace Calendar
             DateTime updatedStart = page.UpdateStartDate ? page.CalendarStartDate : start;
             DateTime updatedEnd = page.UpdateEndDate ? page.CalendarEndDate : end;
 
-            var native = EventStore.FromModel(_calendarEventRepository);
+            var native = (page as EKEventEditViewController).Event;
 
             BaseCalendarModel calendar;
             var cal = _calendarRepository.GetNativeCalendar(calendarId);
@@ -467,6 +469,7 @@ namespace Calendar
                 native = (EKEvent)NativeCalendar.Instance.CreateEventAsset(calendar, index, updatedStart, updatedEnd);
                 }
 
+            SetEventValues(EventStore, native, calendarId, title, allDay, updatedStart, updatedEnd, startTimeZone, endTimeZone, invitees, alerts, repeatRules, url, new EventModel { Location = location, Notes = notes });
             SaveEvent(EventStore, native);
 
             await pageHelper.PopAsync();
@@ -497,16 +500,11 @@ namespace Calendar
             if (result != null)
                 {
                 var calendar = Standard.CalendarModelHelper.Instance.GetBaseCalendarModel(calendarId);
-                var newDate = result.Start;
+                var newDate = result.StartTime;
                 result.IsCompleted = completed;
-                result.CompleteDate = completedDate;
-                ContainerResolver.Resolve<Calendar.Repositories.ISQLiteClientAccess>().SaveCompleted(result);
+                result.CompletionDate = completedDate;
+                ContainerResolver.Resolve<Calendar.Standard.Repositories.ITaskEventRepository>().Save(result);
                 }
-            }
-
-        void ResolveNativeCalendarView()
-            {
-            var calendarView = ContainerResolver.Resolve<INativeCalendarView>();
             }
 
         public void ViewEvent(string id, DateTime start)
@@ -536,7 +534,10 @@ namespace Calendar
 
         public void EditEvent(string id, DateTime start, DateTime newStart, DateTime newEnd)
             {
-            LocalDev.Instance.Message($" do we need to delete the current event from native {DateTime.Now}");
+            var native = _calendarEventRepository.GetById(id);
+            native.StartDate = (NSDate) newStart;
+            native.EndDate = (NSDate) newEnd;
+            InternalSaveEvent(null, native, EKSpan.ThisEvent, native);
             }
 
         public static async void EditEvent(IEvent ev)
@@ -545,13 +546,9 @@ namespace Calendar
             var pageHelper = ContainerResolver.Resolve<IPageHelper>();
             await pageHelper.PushModalAndWaitAsync(page, false);
 
-            EditEventPage.BooleanProperty[] properties = new EditEventPage.BooleanProperty[] {};
-            var session = LogCall.Instance.Begin("Edit Event", properties, null);
-            string msg = $"{GetCallingMethod().ClassFullName}.{GetCallingMethod().MethodName}";
-            page.Title = msg;
-            page.View.BackgroundColor = ev.Calendar.BackgroundColor.ToUIColor();
+            page.Title = "edit-event-title".Translate();
+            page.View.BackgroundColor = ev.Color;
             page.PopulateFromEvent(ev);
-            page.View.Tag = ev.Calendar.XFCalendarModel.CalendarPageTag;
 
             var app = UIApplication.SharedApplication;
             var window = app.KeyWindow ?? app.Windows[0];
@@ -565,8 +562,7 @@ namespace Calendar
 
             await pageHelper.PushModalAndWaitAsync(page, false);
 
-            page.View.BackgroundColor = ev.Calendar.BackgroundColor.ToUIColor();
-            page.View.Tag = ev.Calendar.XFCalendarModel.CalendarPageTag;
+            page.View.BackgroundColor = ev.Color;
             page.PopulateFromEvent(ev);
             }
 
@@ -576,8 +572,7 @@ namespace Calendar
             var pageHelper = ContainerResolver.Resolve<IPageHelper>();
 
             await pageHelper.PushModalAndWaitAsync(page, false);
-            page.View.BackgroundColor = ev.Calendar.BackgroundColor.ToUIColor();
-            page.View.Tag = ev.Calendar.XFCalendarModel.CalendarPageTag;
+            page.View.BackgroundColor = ev.Color;
             page.PopulateFromEvent(ev);
             page.IsMemoTable(ev);
 
@@ -686,31 +681,28 @@ namespace Calendar
             {
             repeatRules.ForEach(rr =>
             {
-                if (rr.Model is null) return;
-                if (rr.Model.IsEmpty) return;
+                if (rr is null) return;
                 EKRecurrenceFrequency frequency;
-                switch (rr.Model.Interval)
+                switch (rr.Frequency)
                     {
-                    case RepeatInterval.None:
-                        return;
-                    case RepeatInterval.Day:
+                    case Frequency.Daily:
                         frequency = EKRecurrenceFrequency.Daily;
                         break;
-                    case RepeatInterval.Week:
+                    case Frequency.Weekly:
                         frequency = EKRecurrenceFrequency.Weekly;
                         break;
-                    case RepeatInterval.Month:
+                    case Frequency.Monthly:
                         frequency = EKRecurrenceFrequency.Monthly;
                         break;
-                    case RepeatInterval.Year:
+                    case Frequency.Yearly:
                         frequency = EKRecurrenceFrequency.Yearly;
                         break;
                     default:
                         frequency = EKRecurrenceFrequency.Daily;
                         break;
                     }
-                var recurrenceEnd = rr.Model.End.HasValue ? EKRecurrenceEnd.FromEndDate((NSDate) DateTime.SpecifyKind(rr.Model.End.Value, DateTimeKind.Local)) : null;
-                var nativeCalendarRule = new EKRecurrenceRule(frequency, (nint) rr.Model.CountPerPeriod, recurrenceEnd);
+                var recurrenceEnd = rr.End.Type.HasValue ? EKRecurrenceEnd.FromEndDate((NSDate) DateTime.SpecifyKind(rr.End.Type.Value, DateTimeKind.Local)) : null;
+                var nativeCalendarRule = new EKRecurrenceRule(frequency, (nint) rr.Interval, recurrenceEnd);
                 ev.AddRecurrenceRule(nativeCalendarRule);               
                 });
             }
@@ -719,9 +711,9 @@ namespace Calendar
             {
             alerts.ForEach(al =>
             {
-                if (al.Model is null) return;
-                if (al.Model.Offset < 0) return;
-                var newAlert = EKAlarm.FromDate((NSDate) DateTime.SpecifyKind(((DateTime)al.Model.UtcAlert), DateTimeKind.Local));
+                if (al is null) return;
+                if (al.Absolute is null) return;
+                var newAlert = EKAlarm.FromDate((NSDate) DateTime.SpecifyKind(((DateTime)al.Absolute), DateTimeKind.Local));
                 ev.AddAlarm(newAlert);
                 });
             }
@@ -745,10 +737,10 @@ namespace Calendar
         void SaveEvent(EKEventStore store, EKEvent ev, EKSpan span = EKSpan.ThisEvent)
             {
             bool changed = store.SaveEvent(ev, span, true, out NSError error);
-            if (changed) LocalCalendar.Instance.SaveEvent(ev);
+            if (changed) _calendarAppHelper.SaveToAppGroup();
             if (error != null)
                 {
-                LogUnexpected.CallDeveloper (new Exception ($"{error.Description}"),
+                Log.Exception (new Exception ($"{error.Description}"),
                     "Most likely cause of this is a a user selected feature such as a recurring event, and the iCloud Calendar server rejecting the user selected feature.");
                 Task t1;
                     t1 = new Task(async () =>
@@ -793,78 +785,9 @@ namespace Calendar
                 }
             }
 
-        static void EditCalendar(CalendarModel calendar)
-            {
-            XFGetCalendarsViewModel getCalendars = new XFGetCalendarsViewModel();
-            getCalendars.LoadCalendars();
-
-            var allCalendars = getCalendars.GetAllCalendarsViewModel();
-            var found = allCalendars.FirstOrDefault(r => r.UniqueId == calendar.UniqueId);
-            if (found != null)
-                allCalendars.Remove(found);
-
-            allCalendars.Insert(0, calendar);
-
-            var _nc = new UINavigationController();
-
-            Device.InvokeOnMainThreadAsync(() =>
-            {
-                var _2nc = new UINavigationController();
-                var innerPage = (native_Calendars.NativeEditCalendarSettingsPage)ContainerResolver.Resolve<ISettingsPage>();
-                innerPage.SetCalendar(calendar, allCalendars, _nc, null);
-
-                innerPage.SettingsComplete += (___sender, ___e) =>
-                {
-                    var cale = (native_Calendars.NativeEditCalendarSettingsPage)___sender;
-                    var nativeCal = (EKCalendar) cale.NativeCalendar;
-                    Calendar.CalendarModel returnCalendar = default;
-                    if (nativeCal != null)
-                        {
-                        var name = nativeCal.Title;
-                        var idx = CalendarModelHelper.Instance.GetCalendarIndexType(nativeCal.Source.Title);
-
-                        returnCalendar = CalendarModel.GetOrUpdateCalendarModel(
-                            _2nc,
-                            null,
-                            null,
-                            name,
-                            calendar.Color ?? name,
-                            calendar.Visible,
-                            false,
-                            calendar.UniqueId,
-                            idx);
-
-                        var settingsHelper = ContainerResolver.Resolve<Calendar.Settings.ISettingsHelper>();
-                        if (settingsHelper.UseColourSettings())
-                            {
-                            returnCalendar.BackgroundColor = nativeCal.CGColor.FromCGColor();
-                            returnCalendar.ForegroundColor = nativeCal.CGColor.FromCGColor();
-                            if (returnCalendar.Color == null)
-                                returnCalendar.Color = nativeCal.Title;
-                            }
-
-                        CalendarModelHelper.AddOrUpdateCalendarModel(returnCalendar);
-
-                        calendar.CopyProperties(returnCalendar);
-                        }
-                    };
-                _nc.PushViewController(innerPage as UIKit.UIViewController, false);
-
-                var app = UIApplication.SharedApplication;
-
-                var currentController = app.KeyWindow.RootViewController;
-
-                // Go down and find the current active page
-                while (currentController.PresentedViewController != null)
-                    currentController = currentController.PresentedViewController;
-
-                currentController.PresentViewController(_nc, true, null);
-                });
-            }
-
         public void SetCalendarExcludeFilter(List<string> toExclude)
             {
-            Settings.Settings.Instance.SetExcludedCalendars(toExclude);
+            _appHelper.SetCalendarExcludeFilter(toExclude);
             }
 
         public async void PopulateFullList(DateTime date)

@@ -302,32 +302,4 @@ namespace Calendar
             _Controller.DismissViewController(true, null);
         }
     }
-
-    internal class MyEventEditViewDelegate : EventKitUI.EKEventEditViewDelegate
-    {
-        private UIViewController _Controller;
-        private bool _Running;
-
-        public UIViewController Controller
-        {
-            set { _Controller = value; }
-        }
-
-        public bool Running
-        {
-            set { _Running = value; }
-        }
-
-        public override void Completed(EventKitUI.EKEventEditViewController controller,
-            EventKitUI.EKEventEditViewAction action)
-        {
-            // AppHelper.Instance is checked for null before the refresh.
-            if (AppHelper.Instance != null)
-            {
-                AppHelper.Instance.DisplayCalendarIfActive();
-            }
-
-            _Controller.DismissViewController(true, null);
-        }
-    }
 }

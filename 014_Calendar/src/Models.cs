@@ -156,7 +156,24 @@ namespace Calendar
 
 		public string Name => Title;
 
+		public string UniqueId => IdString;
+
 		public CGColor CGColor { get; set; }
+
+		public Calendar.Standard.Domain.CalendarType Type { get; set; }
+
+		/// <summary>
+		/// Takes the other calendar's values.
+		/// </summary>
+		public BaseCalendarModel CopyProperties (BaseCalendarModel other)
+		{
+			IdString = other.IdString;
+			Title = other.Title;
+			Color = other.Color;
+			CGColor = other.CGColor;
+			Type = other.Type;
+			return this;
+		}
 	}
 
 	public class CalendarModel : BaseCalendarModel

@@ -13,7 +13,16 @@ namespace Calendar
         {
             // A single shared iPermissions instance serves every IPermissions request.
             builder.RegisterInstance(new iPermissions()).As<IPermissions>().SingleInstance();
-            builder.RegisterType<iOSCalendarHelper>().As<ICalendarHelper>().SingleInstance();
+            // Whatever changes the calendars, the app hears of it as CalendarChanged.
+            builder.RegisterType<CalendarHelper>().As<ICalendarHelper>().SingleInstance()
+                .OnActivated(e => e.Instance.AddChangeNotification(() =>
+                    Utils.ContainerResolver.Resolve<LordeZo.XF.Controls.Helpers.IMessagingHelper>().Send(Standard.XF.Setup.Messages.CalendarChanged)));
+            builder.RegisterType<Helpers.iOSEventHelper>().As<Interfaces.IiOSEventHelper>().SingleInstance();
+            builder.RegisterInstance(Standard.CalendarModelHelper.Instance).As<Standard.ICalendarModelHelper>();
+            builder.RegisterType<native_Contacts.NativeEditEventPage>().As<Pages.IEditEventPage>();
+            builder.RegisterType<Contacts.AddressBookWrapper>().As<Contacts.IAddressBookWrapper>().SingleInstance();
+            builder.RegisterType<Contacts.ContactsHelper>().As<Contacts.IContactsHelper>().SingleInstance();
+            builder.RegisterType<Reminder.TaskHelper>().As<Reminder.ITaskHelper>().SingleInstance();
             builder.RegisterType<CalendarAppHelper>().As<ICalendarAppHelper>().SingleInstance();
             builder.RegisterType<CalendarSettings>().As<Calendar.Standard.Contracts.ICalendarSettings>().SingleInstance();
             // Pages the task edit page opens through the container.

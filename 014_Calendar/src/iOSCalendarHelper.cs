@@ -1,28 +1,15 @@
-using System.Threading.Tasks;
 using Calendar.Repositories;
+using Utils;
 
 namespace Calendar
 {
 	/// <summary>
-	/// The device calendars through the shared EventKit store.
+	/// The calendar helper, made with the calendar repository the container holds.
 	/// </summary>
-	public class iOSCalendarHelper : ICalendarHelper
+	public class iOSCalendarHelper : CalendarHelper
 	{
-		/// <summary>
-		/// Starts over with a fresh event store, so nothing read before is kept.
-		/// </summary>
-		public Task ClearSync ()
+		public iOSCalendarHelper () : base (ContainerResolver.Resolve<INativeCalendarRepository> ())
 		{
-			SharedEventStore.RecreateStore ();
-			return Task.CompletedTask;
-		}
-
-		public BaseCalendarModel GetCalendar (string id)
-		{
-			var calendar = SharedEventStore.Store.GetCalendar (id);
-			if (calendar == null)
-				return null;
-			return new BaseCalendarModel { IdString = calendar.CalendarIdentifier, Title = calendar.Title, CGColor = calendar.CGColor };
 		}
 	}
 }

@@ -15,6 +15,10 @@ namespace Contacts
 		/// </summary>
 		public Dictionary<string, List<DateTime>> Dates { get; private set; }
 
+		public DateTime? DateOfBirth => Dates.TryGetValue("Birthday", out var dates) ? dates[0] : (DateTime?)null;
+
+		public string DisplayName => (FirstName + " " + LastName).Trim();
+
 		public ContactModel()
 		{
 			Dates = new Dictionary<string, List<DateTime>>();

@@ -45,6 +45,15 @@ namespace Contacts
 			return result;
 		}
 
+		public List<ContactModel> GetBirthdays(DateTime fromDate, DateTime toDate)
+		{
+			var result = new List<ContactModel>();
+			foreach (var date in GetDatesInRange(fromDate, toDate))
+				if (date.Label == "Birthday")
+					result.Add(GetContact(date.PersonId));
+			return result;
+		}
+
 		public ContactModel GetContact(int personId)
 		{
 			return this._addressBook.GetPerson(personId);

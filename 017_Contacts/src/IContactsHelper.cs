@@ -9,6 +9,10 @@ namespace Contacts
 	public interface IContactsHelper
 	{
 		IEnumerable<ContactDateModel> GetDatesInRange(DateTime fromDate, DateTime toDate);
+		/// <summary>
+		/// The contacts whose birthday falls between the two dates.
+		/// </summary>
+		List<ContactModel> GetBirthdays(DateTime fromDate, DateTime toDate);
 		ContactModel GetContact(int personId);
 		void ReloadDates();
 		Action ContactsChanged { get; set; }

@@ -50,6 +50,16 @@ namespace LordeZo.Models
 			set { _cities = value; }
 		}
 		#endregion
+
+		/// <summary>
+		/// Fills the model from the zone as it stands on the given date.
+		/// </summary>
+		public static void MapTimeZone(TimeZoneModel model, System.TimeZoneInfo timeZone, System.DateTime date)
+		{
+			model.Id = timeZone.Id;
+			model.Title = timeZone.Id.Substring(timeZone.Id.LastIndexOf('/') + 1).Replace('_', ' ');
+			model.Detail = timeZone.IsDaylightSavingTime(date) ? timeZone.DaylightName : timeZone.StandardName;
+		}
 	}
 
 

@@ -1,5 +1,7 @@
 using System;
+using Calendar.Repositories;
 using Calendar.Standard.Domain;
+using EventKit;
 using LordeZo;
 using UIKit;
 
@@ -22,6 +24,21 @@ namespace Calendar
 			public DateTimeOffset Start => new DateTimeOffset(ev.StartDate);
 
 			public UIColor Color => (ev is CalendarEvent c ? c.Calendar?.Color : (ev as BaseEvent)?.Color).ToUIColor();
+
+			public string UniqueId => ev.Id;
+
+			/// <summary>
+			/// The stored EventKit event behind the entry, when there is one.
+			/// </summary>
+			public EKEvent native => SharedEventStore.Store.EventFromIdentifier(ev.Id);
+		}
+
+		/// <summary>
+		/// The event as the app's model.
+		/// </summary>
+		public static CalendarEvent ToModel(this EKEvent ev, bool withAttachments)
+		{
+			return Utils.ContainerResolver.Resolve<AutoMapper.IMapper>().Map<CalendarEvent>(ev);
 		}
 
 		extension(CalendarEvent ev)

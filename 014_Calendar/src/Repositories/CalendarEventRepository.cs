@@ -120,6 +120,17 @@ namespace Calendar.Repositories
 			return ret;
 		}
 
+		public EKEvent GetById(string id)
+		{
+			return SharedEventStore.Store.EventFromIdentifier(id);
+		}
+
+		public void Remove(EKEvent ev)
+		{
+			if (!SharedEventStore.Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out var error))
+				_log.E(error?.LocalizedDescription);
+		}
+
 		public async Task<List<CalendarEventAttachment>> GetAttachments(string id)
 		{
 			return new List<CalendarEventAttachment>();

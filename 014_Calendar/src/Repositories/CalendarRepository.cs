@@ -27,9 +27,11 @@ namespace Calendar.Repositories
 		/// <summary>
 		/// The EventKit calendar with the given identifier, or null.
 		/// </summary>
-		public EKCalendar FetchNative(string id)
+		public EKCalendar GetNativeCalendar(string id)
 		{
 			return (Store ?? SharedEventStore.Store).GetCalendar(id);
 		}
+
+		public EKCalendar DefaultNativeCalendar => (Store ?? SharedEventStore.Store).DefaultCalendarForNewEvents;
 	}
 }

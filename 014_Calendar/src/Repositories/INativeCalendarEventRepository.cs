@@ -1,4 +1,5 @@
 using Calendar.Standard.Repositories;
+using EventKit;
 
 namespace Calendar.Repositories
 {
@@ -7,5 +8,8 @@ namespace Calendar.Repositories
 	/// </summary>
 	public interface INativeCalendarEventRepository : ICalendarEventRepository
 	{
+		EKEvent GetById (string id);
+
+		void Remove (EKEvent ev);
 	}
 }

@@ -8,7 +8,9 @@ namespace Calendar.Repositories
     /// </summary>
     public interface INativeCalendarRepository : ICalendarRepository
     {
-        EKCalendar FetchNative(string id);
+        EKCalendar GetNativeCalendar(string id);
+
+        EKCalendar DefaultNativeCalendar { get; }
 
         EKEventStore Store { get; }
     }

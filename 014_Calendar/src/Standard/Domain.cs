@@ -74,6 +74,12 @@ namespace Calendar.Standard.Domain
 
 		public string Location { get; set; }
 
+		public Foundation.NSTimeZone TimeZone { get; set; }
+
+		public DateTime? LastModifiedDate { get; set; }
+
+		public bool HasReminder { get; set; }
+
 		public List<CalendarEventAlarm> Reminders { get; set; } = new List<CalendarEventAlarm> ();
 
 		public List<CalendarEventRepeatRule> Repeats { get; set; } = new List<CalendarEventRepeatRule> ();

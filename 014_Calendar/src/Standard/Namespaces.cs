@@ -7,3 +7,4 @@ namespace Calendar.XF.DayOverview { }
 namespace Calendar.iOS { }
 namespace Calendar.Standard.Controls { }
 namespace Calendar.Standard.Views { }
+namespace Calendar.Standard.Models { }

@@ -45,6 +45,10 @@ namespace Calendar.Standard.ViewModels
 		public bool HasLocation { get; set; }
 
 		public bool HasNotes { get; set; }
+
+		public string Location { get; set; }
+
+		public string Notes { get; set; }
 	}
 
 	/// <summary>

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Calendar.Repositories;
+using Calendar.Standard.Domain;
+using Contacts;
+using Foundation;
+
+namespace Calendar.Helpers
+{
+    /// <summary>
+    /// Events of the shared store, and contact dates, as the app's events.
+    /// </summary>
+    public partial class iOSEventHelper : Calendar.Interfaces.IiOSEventHelper
+    {
+        public IEvent GetEvent(string id, DateTime start)
+        {
+            var store = SharedEventStore.Store;
+            return store.EventsMatching(store.PredicateForEvents((NSDate)start, (NSDate)start.AddDays(1), null))
+                .FirstOrDefault(e => e.EventIdentifier == id)?.ToModel(false);
+        }
+
+        public void AddEvent(List<IEvent> events, ContactModel contact, DateTime date, string title, CalendarEventType type)
+        {
+            var id = contact.Id + ":" + date.ToString("yyyyMMdd");
+            events.Add(new CalendarEvent { Id = id, IdString = id, Title = title, CalendarEventType = type,
+                StartDate = date.Date, EndDate = date.Date.AddDays(1), IsAllDay = true });
+        }
+    }
+}
