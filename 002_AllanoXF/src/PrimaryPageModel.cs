@@ -77,6 +77,16 @@ namespace Allano.XF
             SafeArea = new Thickness();
         }
 
+        /// <summary>
+        /// The add-event quick action asks the app's main page model for the editor through the
+        /// notification centre.
+        /// </summary>
+        static PrimaryPageModel()
+        {
+            Foundation.NSNotificationCenter.DefaultCenter.AddObserver(new Foundation.NSString(allano.iOS.Common.BaseUserInterfaceCreator.AddEventNotification),
+                _ => DI.Resolve<IPrimaryPageModel>().AddEventPageAsync());
+        }
+
         public Thickness SafeArea { get; private set; }
 
         public LightDarkMode ColorMode
@@ -201,6 +211,7 @@ namespace Allano.XF
 
         void OpenDay(DateTime date)
         {
+            _containerHelper.Resolve<ICalendarHelper>().AddEvent(date);
         }
 
         async void LoadCalendars()
@@ -344,10 +355,15 @@ namespace Allano.XF
                                       DateTime end,
                                       Frequency frequency)
         {
+            var helper = DI.Resolve<ICalendarHelper>();
+            helper.AddEvent(calendarId, helper.GetCalendar(calendarId).CGColor.ToRGBA(), null, title, location, allDay, null, null, start, end, null, null,
+                repeatRules: new List<RepeatRuleModel> { new RepeatRuleModel { Frequency = frequency } });
         }
 
         internal static void AddSingleEvent(string calendarId, string title, string location, bool allDay, DateTime start, DateTime end)
         {
+            var helper = DI.Resolve<ICalendarHelper>();
+            helper.AddEvent(calendarId, helper.GetCalendar(calendarId).CGColor.ToRGBA(), null, title, location, allDay, null, null, start, end, null, null);
         }
 
         void ShowHomeNotifications()
