@@ -1,6 +1,6 @@
 // Stands in for Xamarin.iOS' AddressBook (ABAddressBook, ABPerson, ABRecord, date multi-values):
 // a read-only view over the same in-memory contacts as the Contacts stand-in; a save made there is
-// announced through ExternalChange on the main loop. Access is always granted.
+// announced through ExternalChange on the main loop. Access is as the Contacts stand-in answers.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,10 @@ namespace AddressBook
 {
 	public enum ABAuthorizationStatus
 	{
-		Authorized = 3
+		NotDetermined,
+		Restricted,
+		Denied,
+		Authorized
 	}
 
 	public class ABRecord : NSObject
@@ -97,7 +100,7 @@ namespace AddressBook
 			CNContactStore.Changed += () => MainLoop.Post (() => ExternalChange?.Invoke (this, new ExternalChangeEventArgs ()));
 		}
 
-		public static ABAuthorizationStatus GetAuthorizationStatus () => ABAuthorizationStatus.Authorized;
+		public static ABAuthorizationStatus GetAuthorizationStatus () => (ABAuthorizationStatus) CNContactStore.Authorization;
 
 		public static ABAddressBook Create (out NSError error)
 		{

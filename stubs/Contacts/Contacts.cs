@@ -1,7 +1,7 @@
 // Stands in for Xamarin.iOS' Contacts framework (CNContactStore, CNContact, CNMutableContact,
 // CNSaveRequest, CNContactFetchRequest, CNLabeledValue, keys and labels): an
 // in-memory contact database shared by every store in the process, empty at start, filled through
-// ExecuteSaveRequest. Access is always granted.
+// ExecuteSaveRequest. Access is granted unless a test sets CNContactStore.Authorization.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,10 @@ namespace Contacts
 
 	public enum CNAuthorizationStatus
 	{
-		Authorized = 3
+		NotDetermined,
+		Restricted,
+		Denied,
+		Authorized
 	}
 
 	public delegate void CNContactStoreListContactsHandler (CNContact contact, ref bool stop);
@@ -115,6 +118,12 @@ namespace Contacts
 				all.Add (saved);
 			});
 		}
+
+		// For tests (the project saves no contacts): takes a saved contact out again.
+		public void DeleteContact (CNMutableContact contact)
+		{
+			Changes.Add (all => all.RemoveAll (c => c.Identifier == contact.Identifier));
+		}
 	}
 
 	public class CNContactStore : NSObject
@@ -128,11 +137,14 @@ namespace Contacts
 
 		internal static int NextRecordId () => System.Threading.Interlocked.Increment (ref lastRecordId);
 
-		public static CNAuthorizationStatus GetAuthorizationStatus (CNEntityType entityType) => CNAuthorizationStatus.Authorized;
+		// For tests only: the user's (or the device policy's) answer to the contacts access request.
+		public static CNAuthorizationStatus Authorization = CNAuthorizationStatus.Authorized;
+
+		public static CNAuthorizationStatus GetAuthorizationStatus (CNEntityType entityType) => Authorization;
 
 		public void RequestAccess (CNEntityType entityType, Action<bool, NSError> completionHandler)
 		{
-			completionHandler?.Invoke (true, null);
+			completionHandler?.Invoke (Authorization == CNAuthorizationStatus.Authorized, null);
 		}
 
 		public bool ExecuteSaveRequest (CNSaveRequest saveRequest, out NSError error)
