@@ -113,6 +113,7 @@ namespace allano.iOS.Common
             InstallSettings ();
             SetupChangesDialog ();
             RequestAccess ();
+            RequestContactAccess ();
             LoadMainPage ();
             // A crash on the last run is offered for mailing over the main page.
             Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().CheckForPreviousCrash (() => { });
@@ -159,9 +160,21 @@ namespace allano.iOS.Common
         {
         }
 
+        /// <summary>
+        /// Asks for the contacts, whose dates the calendar shows; the address book opens once they
+        /// are granted. A denial or restriction is told over the main page.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected void RequestContactAccess ()
         {
+            new CNContactStore ().RequestAccess (CNEntityType.Contacts, (granted, error) => BeginInvokeOnMainThread (() => {
+                if (granted)
+                    _addressBook = Utils.Standard.Container.DI.Resolve<IAddressBook> ();
+                else if (CNContactStore.GetAuthorizationStatus (CNEntityType.Contacts) == CNAuthorizationStatus.Restricted)
+                    Alerts.AddressBookRestricted ();
+                else
+                    Alerts.AddressBookAccessRequired ();
+            }));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
