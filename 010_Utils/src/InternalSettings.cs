@@ -73,7 +73,7 @@ namespace Utils
             set { _BackgroundColor = value; }
         }
 
-        static bool _showContactDates;
+        static bool _showContactDates = true;
         [JsonProperty]
         public static bool ShowContactDates { get => _showContactDates; [MethodImpl(MethodImplOptions.NoInlining)] set { _showContactDates = value; } }
 
@@ -85,7 +85,7 @@ namespace Utils
         [JsonProperty]
         public static ContactDateEventDisplay ContactDateEventDisplay { get => _contactDateEventDisplay; [MethodImpl(MethodImplOptions.NoInlining)] set { _contactDateEventDisplay = value; } }
 
-        static bool _showContactDateEventAge;
+        static bool _showContactDateEventAge = true;
         [JsonProperty]
         public static bool ShowContactDateEventAge { get => _showContactDateEventAge; [MethodImpl(MethodImplOptions.NoInlining)] set { _showContactDateEventAge = value; } }
 

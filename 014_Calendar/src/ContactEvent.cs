@@ -11,9 +11,19 @@ namespace Calendar
 	{
 		Contacts.ContactModel _contact;
 		Contacts.ContactDateModel _date;
+
+		public ContactEvent(Contacts.ContactModel contact, Contacts.ContactDateModel date)
+		{
+			_contact = contact;
+			_date = date;
+			Id = date.PersonId + ":" + date.Label + ":" + date.Date.ToString("yyyyMMdd");
+			Title = contact.DisplayName;
+			Date = date.Date;
+		}
+
 		/// <summary>
-		/// A read-only value that has no setter.
+		/// The id of the person whose date it is.
 		/// </summary>
-		public int PersonId { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+		public int PersonId => _date.PersonId;
 	}
 }

@@ -13,13 +13,13 @@ namespace Calendar.Repositories
 {
     /// <summary>
     /// Serves contact birthdays and anniversaries from a list of device contacts that is loaded
-    /// once and then reused for every query.
+    /// once and then reused for every query, until Reload.
     /// </summary>
-    public class ContactEventRepository : IContactEventRepository, INativeContactEventRepository
+    public class ContactEventRepository : IContactEventRepository, INativeContactEventRepository, IEventFetcher
     {
         private ILog _log;
         /// <summary>
-        /// Stays null until the first load. After that it is never null, though it may be empty.
+        /// Null until the first load and after Reload; otherwise never null, though it may be empty.
         /// </summary>
         private List<CNContact> _contacts;
         /// <summary>
@@ -47,7 +47,7 @@ namespace Calendar.Repositories
             var status = CNContactStore.GetAuthorizationStatus(CNEntityType.Contacts);
 
             // Without contacts permission the list is set to empty rather than null, so later
-            // calls return no events and never ask the store again.
+            // calls return no events and do not ask the store again until Reload.
             if (status != CNAuthorizationStatus.Authorized)
             {
                 _contacts = new List<CNContact>();
@@ -120,13 +120,12 @@ namespace Calendar.Repositories
 
                     foreach (var person in _contacts)
                     {
-                        // The "Other" and birthday passes do not compare the day. They keep every
-                        // entry whose value description equals the first yearly-repeat entry,
-                        // whatever its date.
+                        // The "Other" and birthday passes keep every entry that repeats yearly on
+                        // the day, from any year.
                         var dates = person.Dates.Where(d => d.Label == "_$!<Other>!$_");
                         foreach (var pair in dates)
                         {
-                            if (!pair.Value.Description.Equals(NativeLibrary.EntryRepeatingYearly[0]))
+                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month)
                             {
                                 continue;
                             }
@@ -139,7 +138,7 @@ namespace Calendar.Repositories
                         var dates = person.Dates.Where(d => d.Label == "_$!<Birthday>!$_");
                         foreach (var pair in dates)
                         {
-                            if (!pair.Value.Description.Equals(NativeLibrary.EntryRepeatingYearly[0]))
+                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month)
                             {
                                 continue;
                             }
@@ -183,6 +182,18 @@ namespace Calendar.Repositories
         }
 
         /// <summary>
+        /// The day's contact dates and birthdays, while the calendar shows contact dates.
+        /// </summary>
+        public async Task<List<IEvent>> FetchEvents(DateTime date, CalendarDisplayType builderType)
+        {
+            if (!InternalSettings.ShowContactDates)
+            {
+                return new List<IEvent>();
+            }
+            return (await GetEvents(date, Calendar.Standard.Constants.Service.Device)).Concat(await GetBirthdays(date, Calendar.Standard.Constants.Service.Device)).ToList<IEvent>();
+        }
+
+        /// <summary>
         /// Looks up a contact by identifier. Returns null when no loaded contact has that id.
         /// </summary>
         private CNContact Contact(Person person)
@@ -194,13 +205,20 @@ namespace Calendar.Repositories
             }
         }
 
+        /// <summary>
+        /// The person as the contacts read now hold them, or null when none has that id.
+        /// </summary>
         public Person Person(Person person)
         {
-            LoadContacts();
+            var contact = Contact(person);
+            return contact == null ? null : new Person(contact);
+        }
+
+        public void Reload()
+        {
             lock (_loadLock)
             {
-                // The as cast gives null whenever the found contact is not a Person.
-                return _contacts.FirstOrDefault(c => c.Identifier == person.Id) as Person;
+                _contacts = null;
             }
         }
 
