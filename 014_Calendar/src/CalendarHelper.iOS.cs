@@ -80,6 +80,7 @@ namespace Calendar
 
             _appHelper = LordeZo.LordeZoDependencyService.Instance.Application;
             _contactsHelper = LordeZo.LordeZoDependencyService.Instance.Contacts;
+            _contactsHelper.ContactsChanged = ContactsChangedNotification;
             _calendarAppHelper = LordeZo.LordeZoDependencyService.Instance.CalendarApps;
 
             _calendarRepository = calendarRepository;
@@ -228,7 +229,8 @@ namespace Calendar
 
         void ContactsChangedNotification()
             {
-            System.Diagnostics.Debug.WriteLine("Contacts Changed");
+            ContainerResolver.Resolve<Standard.Repositories.IContactEventRepository>().Reload();
+            ConflatedEventsChanged();
             }
 
         public bool Authorized => EKEventStore.GetAuthorizationStatus(EKEntityType.Event) == EKAuthorizationStatus.Authorized;

@@ -36,6 +36,11 @@ namespace Calendar.Standard.Repositories
 		Task<List<CalendarEvent>> GetBirthdays (DateTime controllerDate, Service service);
 
 		Person Person (Person person);
+
+		/// <summary>
+		/// The contacts are read again at the next query.
+		/// </summary>
+		void Reload ();
 	}
 
 	/// <summary>
