@@ -17,6 +17,7 @@ namespace EventKit
 
 	public enum EKAuthorizationStatus
 	{
+		Denied = 2,
 		Authorized = 3
 	}
 

@@ -1,6 +1,6 @@
 // Stands in for Xamarin.iOS' EventKit.EKEventStore: one in-memory calendar database shared by every
 // store instance in the process, with one default event calendar and one default reminder
-// calendar in a local source. Access is always granted.
+// calendar in a local source. Access is granted unless a test has the user deny it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,16 +47,23 @@ namespace EventKit
 		{
 		}
 
-		public static EKAuthorizationStatus GetAuthorizationStatus (EKEntityType entityType) => EKAuthorizationStatus.Authorized;
+		static readonly Dictionary<EKEntityType, EKAuthorizationStatus> authorization = new Dictionary<EKEntityType, EKAuthorizationStatus> ();
 
+		public static EKAuthorizationStatus GetAuthorizationStatus (EKEntityType entityType) =>
+			authorization.TryGetValue (entityType, out var status) ? status : EKAuthorizationStatus.Authorized;
+
+		/// For tests: the user's answer in the Settings app; only a test's own call sets it.
+		public static void SetAuthorizationStatus (EKEntityType entityType, EKAuthorizationStatus status) => authorization [entityType] = status;
+
+		// A request is answered with what the user chose; with no choice made, access is granted.
 		public void RequestAccess (EKEntityType entityType, EKEventStoreRequestAccessCompletionHandler completionHandler)
 		{
-			completionHandler?.Invoke (true, null);
+			completionHandler?.Invoke (GetAuthorizationStatus (entityType) == EKAuthorizationStatus.Authorized, null);
 		}
 
 		public Task<Tuple<bool, NSError>> RequestAccessAsync (EKEntityType entityType)
 		{
-			return Task.FromResult (Tuple.Create (true, (NSError) null));
+			return Task.FromResult (Tuple.Create (GetAuthorizationStatus (entityType) == EKAuthorizationStatus.Authorized, (NSError) null));
 		}
 
 		public EKCalendar DefaultCalendarForNewReminders {

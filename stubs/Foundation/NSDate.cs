@@ -130,8 +130,18 @@ namespace Foundation
 			Info = info;
 		}
 
-		// The host's local time zone.
-		public static NSTimeZone DefaultTimeZone => new NSTimeZone (TimeZoneInfo.Local);
+		static NSTimeZone defaultTimeZone;
+
+		// The host's local time zone until one is set (a test sets it as the device moving zone).
+		public static NSTimeZone DefaultTimeZone {
+			get => defaultTimeZone ?? new NSTimeZone (TimeZoneInfo.Local);
+			set => defaultTimeZone = value;
+		}
+
+		// Null when no zone has that name.
+		public static NSTimeZone FromName (string tzName) => TimeZoneInfo.TryFindSystemTimeZoneById (tzName, out var info) ? new NSTimeZone (info) : null;
+
+		public string Name => Info.Id;
 
 		public nint GetSecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
 	}

@@ -1,6 +1,8 @@
 // Stands in for UIKit's application object, its delegate, quick-action shortcut items, the device,
 // the screen and the keyboard event arguments. UIApplication.Main creates the delegate, launches and
-// activates it, then runs the queued main-thread work until none is left and returns.
+// activates it, then runs the queued main-thread work until none is left and returns. For tests, the
+// application can be sent to the background and back, warned of low memory and terminated: the
+// delegate hears of each as it does on iOS.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,6 +67,30 @@ namespace UIKit
             appDelegate.OnActivated(app);
             MainLoop.RunUntilIdle();
         }
+
+        /// For tests (the user leaves the app): it goes to the background, then the queued main-thread work runs.
+        public void EnterBackground()
+        {
+            ApplicationState = UIApplicationState.Background;
+            Delegate.DidEnterBackground(this);
+            MainLoop.RunUntilIdle();
+        }
+
+        /// For tests (the user returns): the app comes to the foreground and becomes active, then the queued work runs.
+        public void EnterForeground()
+        {
+            ApplicationState = UIApplicationState.Inactive;
+            Delegate.WillEnterForeground(this);
+            ApplicationState = UIApplicationState.Active;
+            Delegate.OnActivated(this);
+            MainLoop.RunUntilIdle();
+        }
+
+        /// For tests: the host is short of memory.
+        public void ReceiveMemoryWarning() => Delegate.ReceiveMemoryWarning(this);
+
+        /// For tests: the host ends the app.
+        public void Terminate() => Delegate.WillTerminate(this);
     }
 
     public enum UIApplicationState { Active, Inactive, Background }

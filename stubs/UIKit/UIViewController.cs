@@ -129,18 +129,40 @@ namespace UIKit
     public enum UIAlertControllerStyle { Alert = 1 }
     public enum UIAlertActionStyle { Default, Cancel }
 
-    /// Nothing is shown here, so no action can be chosen: an action is handed on only.
+    /// An alert keeps its message and actions; a test taps an action as the user would.
     public class UIAlertAction : NSObject
     {
-        public static UIAlertAction Create(string title, UIAlertActionStyle style, Action<UIAlertAction> handler) => new UIAlertAction();
+        Action<UIAlertAction> handler;
+        internal UIAlertController Alert;
+
+        public static UIAlertAction Create(string title, UIAlertActionStyle style, Action<UIAlertAction> handler) =>
+            new UIAlertAction { Title = title, handler = handler };
+
+        public string Title { get; private set; }
+
+        /// For tests (the user taps the action): the alert closes, then the action's handler runs.
+        public void Tap()
+        {
+            Alert?.DismissViewController(true, null);
+            handler?.Invoke(this);
+        }
     }
 
     public class UIAlertController : UIViewController
     {
-        public static UIAlertController Create(string title, string message, UIAlertControllerStyle preferredStyle) =>
-            new UIAlertController { Title = title };
+        readonly List<UIAlertAction> actions = new List<UIAlertAction>();
 
-        public void AddAction(UIAlertAction action) { }
+        public static UIAlertController Create(string title, string message, UIAlertControllerStyle preferredStyle) =>
+            new UIAlertController { Title = title, Message = message };
+
+        public string Message { get; set; }
+        public UIAlertAction[] Actions => actions.ToArray();
+
+        public void AddAction(UIAlertAction action)
+        {
+            action.Alert = this;
+            actions.Add(action);
+        }
     }
 
     public enum UIImagePickerControllerSourceType { PhotoLibrary }
