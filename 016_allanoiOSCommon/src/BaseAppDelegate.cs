@@ -113,7 +113,9 @@ namespace allano.iOS.Common
             InstallSettings ();
             SetupChangesDialog ();
             RequestAccess ();
+            _calendar = Utils.Standard.Container.DI.Resolve<ICalendarHelper> ();
             LoadMainPage ();
+            CheckTimeZone ();
             // A crash on the last run is offered for mailing over the main page.
             Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().CheckForPreviousCrash (() => { });
             IsInitialized = true;
@@ -178,16 +180,21 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void DidEnterBackground (UIApplication application)
         {
+            CalendarSettings.SetupApplicationBadge ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void WillEnterForeground (UIApplication application)
         {
+            _willEnterForeground++;
+            CheckTimeZone ();
+            ReloadAsync ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void WillTerminate (UIApplication application)
         {
+            Utils.Standard.Container.DI.Resolve<IAppSettings> ().Save ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -213,6 +220,7 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void ReceiveMemoryWarning (UIApplication application)
         {
+            Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().MemoryWarnings++;
         }
 
         /// <summary>
@@ -221,11 +229,25 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         async void ReloadAsync ()
         {
+            // The calendars may have changed while the app was away: what was read is dropped and
+            // the pages read them again.
+            await _calendar.ClearSync ();
+            Utils.Standard.Container.DI.Resolve<LordeZo.XF.Controls.Helpers.IMessagingHelper> ().Send (Calendar.Standard.XF.Setup.Messages.CalendarChanged);
         }
 
+        /// <summary>
+        /// Notes the device's time zone; a zone other than the one noted last means the device
+        /// moved, and local times are worked out afresh in the new one.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void CheckTimeZone ()
         {
+            var zone = NSTimeZone.DefaultTimeZone.Name;
+            if (_currentTimeZone != null && zone != _currentTimeZone) {
+                Utils.Log.I ($"Time zone changed from {_currentTimeZone} to {zone}");
+                TimeZoneInfo.ClearCachedData ();
+            }
+            _currentTimeZone = zone;
         }
     }
 }
