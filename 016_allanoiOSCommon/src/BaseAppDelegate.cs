@@ -112,9 +112,10 @@ namespace allano.iOS.Common
 
             InstallSettings ();
             SetupChangesDialog ();
-            RequestAccess ();
             _calendar = Utils.Standard.Container.DI.Resolve<ICalendarHelper> ();
             LoadMainPage ();
+            // Asked once the main page shows, so a denial's alert is shown over it.
+            RequestAccess ();
             CheckTimeZone ();
             // A crash on the last run is offered for mailing over the main page.
             Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().CheckForPreviousCrash (() => { });
@@ -157,8 +158,16 @@ namespace allano.iOS.Common
         /// for.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected virtual void RequestAccess ()
+        protected virtual async void RequestAccess ()
         {
+            // At the first launch the onboarding asks, one step at a time.
+            if (!Xamarin.Essentials.Preferences.Get (allano.Resx.Constants.Calendars.RequestedAccess, false))
+                return;
+            var store = new EKEventStore ();
+            if (!(await store.RequestAccessAsync (EKEntityType.Event)).Item1)
+                Alerts.CalendarAccessRequired ();
+            else if (_requestReminders && !(await store.RequestAccessAsync (EKEntityType.Reminder)).Item1)
+                Alerts.ReminderAccessRequired ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
