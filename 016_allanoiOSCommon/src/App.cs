@@ -24,15 +24,25 @@ namespace allano.iOS.Common
         Repository Repository { get; } = new Repository ();
 
         /// <summary>
-        /// Both flags have no effect here; the constructor sets the styles, registers the command
-        /// pages and sets the main page through PushMainPage.
+        /// Sets the styles and registers the command pages. At the first launch (access not yet
+        /// requested) the onboarding shows, asking for reminder access too when requestReminders
+        /// is set, and opens the main page when done; later launches open the main page at once.
+        /// The splash is the delegate's SplashApp, shown before this app is made, so splash adds
+        /// nothing here.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public App (bool splash = false, bool requestReminders = false)
         {
             SetDefaultStyles ();
             RegisterPages ();
-            PushMainPage ();
+            if (Xamarin.Essentials.Preferences.Get (allano.Resx.Constants.Calendars.RequestedAccess, false)) {
+                PushMainPage ();
+                return;
+            }
+            var onboarding = Utils.Container.Resolve<IOnboardingPage> ();
+            onboarding.RequestReminders = requestReminders;
+            onboarding.OnCompleted = PushMainPage;
+            MainPage = (Page)onboarding;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -90,6 +90,8 @@ namespace allano.iOS.Common
             allano.Translations.ResourceHelper.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture;
             Forms.Init ();
             InitializerService.XamarinInitialized = true;
+            // The splash shows while the start-up work runs; LoadMainPage replaces it.
+            LoadApplication (new SplashApp ());
 
             // The app's name and theme colours, set before the registrations and pages read them.
             var configuration = Utils.XF.Configuration.Shared;
@@ -107,6 +109,8 @@ namespace allano.iOS.Common
                 Utils.Register.Run (builder);
                 Calendar.Register.Run (builder);
                 Reminders.Register.Run (builder);
+                builder.RegisterType<OnboardingPageModel> ().As<IOnboardingPageModel> ();
+                builder.RegisterType<OnboardingPage> ().As<IOnboardingPage> ();
                 _overrideMappings?.Invoke (builder);
             }, PlatformMappings.Run);
 

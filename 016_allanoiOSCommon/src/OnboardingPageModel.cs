@@ -41,6 +41,17 @@ namespace allano.iOS.Common {
 			OpenMainPageCommand = new Command( () => {
 			                                            Preferences.Set( Constants.Calendars.RequestedAccess, true ); StageReferenceOnboardingComplate( _onCompleted );
 			                                          } );
+			// Each Next moves one stage on: notifications, then notification access, then contact
+			// access, then the main page.
+			NextCommand = new Command( () => {
+				if ( Stage == RequestNotificationsStage ) {
+					ShowNotificationAccess();
+				} else if ( Stage == NotificationAccessStage ) {
+					ShowContactAccess();
+				} else {
+					OpenMainPageCommand.Execute( null );
+				}
+			} );
 		}
 
 		public Action OnCompleted { get => _onCompleted; set => _onCompleted = value; }
