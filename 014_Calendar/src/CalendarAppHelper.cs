@@ -76,9 +76,13 @@ namespace Calendar
 						// The JSON keys come straight from the field names of AppGroupEvents and
 						// AppGroupEvent, because no naming attributes are used.
 						json = JsonConvert.SerializeObject(data, Formatting.Indented);
-						// Only a non-empty result replaces the file.
+						// Only a non-empty result replaces the file; then the widgets are told to
+						// reload their timelines from it.
 						if (json?.Length > 0)
+						{
 							System.IO.File.WriteAllText(url.Path, json);
+							new Binding.WidgetCenterProxy().ReloadAllTimeLines();
+						}
 					}
 					catch (Exception) { }
 				}

@@ -92,6 +92,8 @@ namespace allano.iOS.Common
             InitializerService.XamarinInitialized = true;
             // The splash shows while the start-up work runs; LoadMainPage replaces it.
             LoadApplication (new SplashApp ());
+            // The folder shared with the widgets; the app's own files go there too.
+            Calendar.Standard.Helpers.Directories.AppGroup = NSFileManager.DefaultManager.GetContainerUrl ("group." + NSBundle.MainBundle.BundleIdentifier).Path;
 
             // The app's name and theme colours, set before the registrations and pages read them.
             var configuration = Utils.XF.Configuration.Shared;

@@ -8,22 +8,20 @@ using ObjCRuntime;
 #pragma warning disable 169
 
 namespace ApiDefinitions {
+	// This host has no /usr/lib/libobjc.dylib: each send goes to the Objective-C runtime's
+	// objc_msgSend as ObjCRuntime.Messaging gives it.
 	internal sealed class Messaging {
-		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public extern static IntPtr objc_msgSend (IntPtr receiever, IntPtr selector);
+		public static IntPtr objc_msgSend (IntPtr receiever, IntPtr selector) => global::ObjCRuntime.Messaging.objc_msgSend (receiever, selector);
 		
-		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public extern static void objc_msgSend (IntPtr receiver, IntPtr selector, IntPtr arg1);
+		public static void objc_msgSend (IntPtr receiver, IntPtr selector, IntPtr arg1) => global::ObjCRuntime.Messaging.objc_msgSend (receiver, selector, arg1);
 
-		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public extern static void void_objc_msgSend (IntPtr receiver, IntPtr selector);
+		public static void void_objc_msgSend (IntPtr receiver, IntPtr selector) => global::ObjCRuntime.Messaging.objc_msgSend (receiver, selector);
 		
-		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public extern static nint nint_objc_msgSend (IntPtr receiver, IntPtr selector);
+		public static nint nint_objc_msgSend (IntPtr receiver, IntPtr selector) => global::ObjCRuntime.Messaging.objc_msgSend (receiver, selector);
 
 		static internal System.Reflection.Assembly this_assembly = typeof (Messaging).Assembly;
 	}

@@ -19,7 +19,10 @@ namespace Binding {
 
 		[Foundation.ExportAttribute ("reloadAllTimeLines")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public void ReloadAllTimeLines () {}
+		public void ReloadAllTimeLines ()
+		{
+			global::ApiDefinitions.Messaging.void_objc_msgSend (this.Handle, Selector.GetHandle ("reloadAllTimeLines"));
+		}
 
 		/// <summary>
 		/// The kind string selects which widgets' timelines are reloaded; other kinds are left
@@ -27,7 +30,10 @@ namespace Binding {
 		/// </summary>
 		[Foundation.ExportAttribute ("reloadTimeLinesOfKind:")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public void ReloadTimeLinesOfKind (string ofKind) {}
+		public void ReloadTimeLinesOfKind (string ofKind)
+		{
+			global::ApiDefinitions.Messaging.objc_msgSend (this.Handle, Selector.GetHandle ("reloadTimeLinesOfKind:"), new NSString (ofKind).Handle);
+		}
 
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static WidgetCenterProxy () {}
