@@ -14,9 +14,19 @@ namespace Tests
     public class StartTests
     {
         /// <summary>
-        /// Runs a program's own Main on the stand-ins and returns the page its window shows.
+        /// Starts a program as a user who went through its onboarding at an earlier launch, and
+        /// returns the page its window shows.
         /// </summary>
         internal static NavigationPage Start(Type program)
+        {
+            Xamarin.Essentials.Preferences.Set(allano.Resx.Constants.Calendars.RequestedAccess, true);
+            return Assert.IsType<NavigationPage>(Run(program));
+        }
+
+        /// <summary>
+        /// Runs a program's own Main on the stand-ins and returns the page its window shows.
+        /// </summary>
+        internal static Page Run(Type program)
         {
             program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(null, new object[] { new string[0] });
@@ -24,7 +34,7 @@ namespace Tests
             var window = UIApplication.SharedApplication.Delegate.Window;
             var shown = ((IVisualElementRenderer)window.RootViewController).Element;
             Assert.Same(Application.Current.MainPage, shown);
-            return Assert.IsType<NavigationPage>(shown);
+            return (Page)shown;
         }
 
         [Theory]

@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using allano.iOS.Common;
+using allano.Translations.Resx;
+using Allano.XF;
+using Calendar.Standard.Helpers;
+using EventKit;
+using Foundation;
+using UIKit;
+using Utils;
+using Utils.Standard.Container;
+using Utils.Standard.Settings;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.iOS;
+using Xunit;
+
+namespace Tests
+{
+    public class LifecycleTests
+    {
+        static readonly Type ProgramA = typeof(myCalPRO.iOS.Application);
+
+        [Fact]
+        public void BackFromTheBackgroundTheMainPageIsRebuiltAndATimeZoneChangeIsNoticed()
+        {
+            var page = Assert.IsType<PrimaryPage>(StartTests.Start(ProgramA).RootPage);
+            var content = page.Content;
+            var zone = NSTimeZone.DefaultTimeZone;
+            var other = zone.Name == "Asia/Tokyo" ? "Europe/Lisbon" : "Asia/Tokyo";
+            var warnings = DI.Resolve<IiOSApplicationHelper>().MemoryWarnings;
+
+            UIApplication.SharedApplication.EnterBackground();
+            UIApplication.SharedApplication.ReceiveMemoryWarning();
+            NSTimeZone.DefaultTimeZone = NSTimeZone.FromName(other);
+            UIApplication.SharedApplication.EnterForeground();
+            NSTimeZone.DefaultTimeZone = zone;
+
+            // CalendarChanged reached the page, which laid itself out anew.
+            Assert.NotSame(content, page.Content);
+            var log = DI.Resolve<IInternalLog>();
+            Assert.Contains($"Time zone changed from {zone.Name} to {other}", log.FileReadAllText(Path.Combine(log.LogPath, "log.txt")));
+            Assert.Equal(warnings + 1, DI.Resolve<IiOSApplicationHelper>().MemoryWarnings);
+        }
+
+        [Fact]
+        public void ASettingChangedDuringARunIsKeptWhenTheAppIsTerminated()
+        {
+            StartTests.Start(ProgramA);
+            var portrait = InternalSettings.FullscreenPortrait;
+            InternalSettings.FullscreenPortrait = !portrait;
+
+            UIApplication.SharedApplication.Terminate();
+            InternalSettings.FullscreenPortrait = portrait;
+            StartTests.Start(ProgramA);
+            var kept = InternalSettings.FullscreenPortrait;
+            InternalSettings.FullscreenPortrait = portrait;
+            DI.Resolve<IAppSettings>().Save();
+
+            Assert.Equal(!portrait, kept);
+        }
+
+        [Fact]
+        public void WithCalendarAccessDeniedTheLaunchShowsTheAccessAlert()
+        {
+            EKEventStore.SetAuthorizationStatus(EKEntityType.Event, EKAuthorizationStatus.Denied);
+            try
+            {
+                StartTests.Start(ProgramA);
+            }
+            finally
+            {
+                EKEventStore.SetAuthorizationStatus(EKEntityType.Event, EKAuthorizationStatus.Authorized);
+            }
+
+            var alert = Assert.IsType<UIAlertController>(Dialogue.PresentingVC);
+            Assert.Equal(Localized.CalendarAccessDenied, alert.Title);
+            Assert.Equal(Localized.CalendarAccessDeniediPhoneEnable(Utils.XF.Configuration.Shared.AppName), alert.Message);
+            alert.Actions.Single().Tap();
+            Assert.IsNotType<UIAlertController>(Dialogue.PresentingVC);
+        }
+
+        [Fact]
+        public void AFirstLaunchShowsTheSplashThenTheOnboardingWhoseStepsOpenTheMainPageAsTheNextLaunchDoes()
+        {
+            Preferences.Set(allano.Resx.Constants.Calendars.RequestedAccess, false);
+            var windows = UIApplication.SharedApplication.Windows.Length;
+            var onboarding = Assert.IsType<OnboardingPage>(StartTests.Run(ProgramA));
+
+            Assert.Contains(UIApplication.SharedApplication.Windows.Skip(windows), w => (w.RootViewController as IVisualElementRenderer)?.Element.Parent is SplashApp);
+            var layout = (StackLayout)onboarding.Content;
+            Assert.Equal(string.Format(AppResources.Welcome_to__0_, Utils.XF.Configuration.Shared.AppName), ((Label)layout.Children[0]).Text);
+            for (var step = 0; step < 4; step++)
+                ((IButtonController)layout.Children[1]).SendClicked();
+            MainLoop.RunUntilIdle();
+
+            var shown = (NavigationPage)((IVisualElementRenderer)UIApplication.SharedApplication.Delegate.Window.RootViewController).Element;
+            Assert.IsType<PrimaryPage>(shown.RootPage);
+            Assert.IsType<PrimaryPage>(Assert.IsType<NavigationPage>(StartTests.Run(ProgramA)).RootPage);
+        }
+
+        [Fact]
+        public void AnEventChangeWritesTodaysEventsForTheWidgetsAndAsksThemToReload()
+        {
+            StartTests.Start(ProgramA);
+            var store = new EKEventStore();
+            var title = "Widget " + Guid.NewGuid();
+            var ev = new EKEvent { Title = title, Calendar = store.GetCalendars(EKEntityType.Event)[0], StartDate = (NSDate)DateTime.Now, EndDate = (NSDate)DateTime.Now.AddMinutes(1) };
+            Assert.True(store.SaveEvent(ev, EKSpan.ThisEvent, out _));
+            int Reloads() { lock (ObjCRuntime.Messaging.Sent) return ObjCRuntime.Messaging.Sent.Count(s => s == "reloadAllTimeLines"); }
+            var reloads = Reloads();
+
+            // The change reaches the app as CalendarChanged, here on its return to the foreground.
+            UIApplication.SharedApplication.EnterBackground();
+            UIApplication.SharedApplication.EnterForeground();
+            var file = Path.Combine(Directories.AppGroup, "Events.json");
+
+            Assert.True(SpinWait.SpinUntil(() => Reloads() > reloads && File.Exists(file) && File.ReadAllText(file).Contains(title), 10000));
+            store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
+        }
+    }
+}
