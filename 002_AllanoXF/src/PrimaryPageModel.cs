@@ -75,6 +75,20 @@ namespace Allano.XF
                 _calendarSettings.Changed += SettingsChanged;
 
             SafeArea = new Thickness();
+
+            // A tap on the info item opens the info page; its menu points the try-before-you-buy
+            // popup at it.
+            _infoToolbarItem = new ToolbarItem { TapAction = () => InfoPageAsync(true), MenuAction = ShowInfoButtonPopup };
+        }
+
+        /// <summary>
+        /// The add-event quick action asks the app's main page model for the editor through the
+        /// notification centre.
+        /// </summary>
+        static PrimaryPageModel()
+        {
+            Foundation.NSNotificationCenter.DefaultCenter.AddObserver(new Foundation.NSString(allano.iOS.Common.BaseUserInterfaceCreator.AddEventNotification),
+                _ => DI.Resolve<IPrimaryPageModel>().AddEventPageAsync());
         }
 
         public Thickness SafeArea { get; private set; }
@@ -103,9 +117,9 @@ namespace Allano.XF
 
         public IContainerHelper ContainerHelper { set { _assignedContainerHelper = value; } }
 
-        public string TryBeforeYouBuyTitle { get; }
+        public string TryBeforeYouBuyTitle => t.GetString("Try before you buy title");
 
-        public string TryBeforeYouBuySubtitle { get; }
+        public string TryBeforeYouBuySubtitle => t.GetString("Try before you buy message");
 
         public Task InfoPageAsync(bool inAppPurchases = false)
         {
@@ -203,6 +217,7 @@ namespace Allano.XF
 
         void OpenDay(DateTime date)
         {
+            _containerHelper.Resolve<ICalendarHelper>().AddEvent(date);
         }
 
         async void LoadCalendars()
@@ -236,14 +251,19 @@ namespace Allano.XF
 
         private bool _loadingTryBeforeYouBuyAd;
 
+        /// <summary>
+        /// While a purchase is still locked, the info page offers to try before buying.
+        /// </summary>
         void CheckTryBeforeYouBuy()
         {
+            if (_inAppPurchaseService.Products.Any(p => !p.Purchased))
+                TryBeforeYouBuy();
         }
 
         /// <summary>
         /// Waits one second, then continues only while a try-before-you-buy load is flagged.
-        /// Setting BusyText happens whenever the flag is set; the info page is filled only if at
-        /// least one purchase is still locked.
+        /// Setting BusyText happens whenever the flag is set; the info page is filled and shown only
+        /// if at least one purchase is still locked.
         /// </summary>
         async void ShowTryBeforeYouBuyInfo()
         {
@@ -284,6 +304,7 @@ namespace Allano.XF
                 infoPage.AddButton(t.GetString("OK"), 1.5 * _deviceHelper.FontScale, () => { });
 
                 await Task.Delay(500);
+                await Application.Current.MainPage.Navigation.PushModalAsync((Page)infoPage);
             }
         }
 
@@ -320,9 +341,7 @@ namespace Allano.XF
 
             await Task.Delay(500);
 
-            // The popup is built on every platform but shown only where the runtime is not iOS.
-            if (Device.RuntimePlatform != Device.iOS)
-                popupButtonPage.ShowPopupPage(true);
+            popupButtonPage.ShowPopupPage(true);
         }
 
         async void CheckAdsAsync()
@@ -336,6 +355,7 @@ namespace Allano.XF
 
         async void ShowInfoPage(View view)
         {
+            CheckTryBeforeYouBuy();
         }
 
         internal static void AddEvent(string calendarId,
@@ -346,10 +366,15 @@ namespace Allano.XF
                                       DateTime end,
                                       Frequency frequency)
         {
+            var helper = DI.Resolve<ICalendarHelper>();
+            helper.AddEvent(calendarId, helper.GetCalendar(calendarId).CGColor.ToRGBA(), null, title, location, allDay, null, null, start, end, null, null,
+                repeatRules: new List<RepeatRuleModel> { new RepeatRuleModel { Frequency = frequency } });
         }
 
         internal static void AddSingleEvent(string calendarId, string title, string location, bool allDay, DateTime start, DateTime end)
         {
+            var helper = DI.Resolve<ICalendarHelper>();
+            helper.AddEvent(calendarId, helper.GetCalendar(calendarId).CGColor.ToRGBA(), null, title, location, allDay, null, null, start, end, null, null);
         }
 
         void ShowHomeNotifications()

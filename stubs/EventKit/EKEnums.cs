@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' EventKit enumerations (entity types, spans, authorization, event
-// status, recurrence frequency, calendar and source kinds).
+// status and availability, recurrence frequency, calendar and source kinds).
 namespace EventKit
 {
 	public enum EKEntityType
@@ -31,6 +31,12 @@ namespace EventKit
 	{
 		None,
 		Canceled = 3
+	}
+
+	public enum EKEventAvailability
+	{
+		Busy,
+		Free
 	}
 
 	public enum EKRecurrenceFrequency

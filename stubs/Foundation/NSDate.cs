@@ -138,10 +138,10 @@ namespace Foundation
 			set => defaultTimeZone = value;
 		}
 
+		public string Name => Info.Id;
+
 		// Null when no zone has that name.
 		public static NSTimeZone FromName (string tzName) => TimeZoneInfo.TryFindSystemTimeZoneById (tzName, out var info) ? new NSTimeZone (info) : null;
-
-		public string Name => Info.Id;
 
 		public nint GetSecondsFromGMT (NSDate date) => (nint) (long) Info.GetUtcOffset ((DateTime) date).TotalSeconds;
 	}

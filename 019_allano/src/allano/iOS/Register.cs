@@ -30,10 +30,13 @@ namespace allano.iOS
             var calendarInAppPurchase = new ReminderInAppPurchase();
 			var widgetsInAppPurchase = new WidgetsInAppPurchase();
 
+			var purchaseService = ServiceLocator.Instance.Resolve<IInAppPurchaseService>();
 			// Registers both products in one call, so the service sees the reminder and widgets
 			// purchases together.
-			await ServiceLocator.Instance.Resolve<IInAppPurchaseService>()
-                  .RegisterPurchase(calendarInAppPurchase, widgetsInAppPurchase);
+			await purchaseService.RegisterPurchase(calendarInAppPurchase, widgetsInAppPurchase);
+			// The store's record marks every product bought earlier; each shows its last known price.
+			await purchaseService.RestorePurchases();
+			allano.iOS.Common.IAPPriceMonitor.SetupPriceChecks(purchaseService);
         }
     }
 }
