@@ -107,14 +107,13 @@ namespace Tests
             StartTests.Start(ProgramA);
             var store = new EKEventStore();
             var title = "Widget " + Guid.NewGuid();
-            var ev = new EKEvent { Title = title, Calendar = store.GetCalendars(EKEntityType.Event)[0], StartDate = (NSDate)DateTime.Now, EndDate = (NSDate)DateTime.Now.AddMinutes(1) };
-            Assert.True(store.SaveEvent(ev, EKSpan.ThisEvent, out _));
+            var ev = new EKEvent { Title = title, Calendar = store.DefaultCalendarForNewEvents, StartDate = (NSDate)DateTime.Now, EndDate = (NSDate)DateTime.Now.AddMinutes(1) };
             int Reloads() { lock (ObjCRuntime.Messaging.Sent) return ObjCRuntime.Messaging.Sent.Count(s => s == "reloadAllTimeLines"); }
             var reloads = Reloads();
 
-            // The change reaches the app as CalendarChanged, here on its return to the foreground.
-            UIApplication.SharedApplication.EnterBackground();
-            UIApplication.SharedApplication.EnterForeground();
+            // The saved event reaches the app as CalendarChanged.
+            Assert.True(store.SaveEvent(ev, EKSpan.ThisEvent, out _));
+            MainLoop.RunUntilIdle();
             var file = Path.Combine(Directories.AppGroup, "Events.json");
 
             Assert.True(SpinWait.SpinUntil(() => Reloads() > reloads && File.Exists(file) && File.ReadAllText(file).Contains(title), 10000));
