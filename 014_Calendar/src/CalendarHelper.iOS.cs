@@ -179,8 +179,12 @@ namespace Calendar
             currentController.PresentViewController(ctrl, true, null);
             }
 
+        /// <summary>
+        /// One fetcher a source: a later one (of a new launch) takes the place of the last.
+        /// </summary>
         public void AddFetcher(IEventFetcher fetcher)
             {
+            _fetchers.RemoveAll(f => f.GetType() == fetcher.GetType());
             _fetchers.Add(fetcher);
             ConflatedEventsChanged();
             }

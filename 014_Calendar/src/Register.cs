@@ -16,7 +16,9 @@ namespace Calendar
             // Whatever changes the calendars, the app hears of it as CalendarChanged.
             builder.RegisterType<CalendarHelper>().As<ICalendarHelper>().SingleInstance()
                 .OnActivated(e => e.Instance.AddChangeNotification(() =>
-                    Utils.ContainerResolver.Resolve<LordeZo.XF.Controls.Helpers.IMessagingHelper>().Send(Standard.XF.Setup.Messages.CalendarChanged)));
+                    Utils.ContainerResolver.Resolve<LordeZo.XF.Controls.Helpers.IMessagingHelper>().Send(Standard.XF.Setup.Messages.CalendarChanged)))
+                // The contacts' birthdays and anniversaries join the calendar's entries.
+                .OnActivated(e => e.Instance.AddFetcher((IEventFetcher)e.Context.Resolve<Standard.Repositories.IContactEventRepository>()));
             builder.RegisterType<Helpers.iOSEventHelper>().As<Interfaces.IiOSEventHelper>().SingleInstance();
             builder.RegisterInstance(Standard.CalendarModelHelper.Instance).As<Standard.ICalendarModelHelper>();
             builder.RegisterType<native_Contacts.NativeEditEventPage>().As<Pages.IEditEventPage>();
