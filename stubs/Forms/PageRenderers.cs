@@ -1,5 +1,6 @@
 // Stands in for Xamarin.Forms.Platform.iOS' PageRenderer, NavigationRenderer and ScrollViewRenderer:
-// renderers that are a native controller or scroll view rather than a plain view.
+// renderers that are a native controller or scroll view rather than a plain view. A page about to
+// appear is laid out in its controller's view and told it appears, as the screen update would.
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -28,6 +29,13 @@ namespace Xamarin.Forms.Platform.iOS
 
 		protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
+		}
+
+		public override void ViewWillAppear(bool animated)
+		{
+			base.ViewWillAppear(animated);
+			Element.Layout(new Rectangle(0, 0, View.Bounds.Width, View.Bounds.Height));
+			((IPageController)Element).SendAppearing();
 		}
 
 		void IEffectControlProvider.RegisterEffect(Effect effect) => Platform.RegisterEffect(effect, View, View);

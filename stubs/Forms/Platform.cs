@@ -14,6 +14,7 @@ using Xamarin.Forms.Platform.iOS;
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.TableView), typeof(TableViewRenderer))]
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.BoxView), typeof(BoxRenderer))]
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ScrollView), typeof(ScrollViewRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NativeViewWrapper), typeof(NativeViewWrapperRenderer))]
 [assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.Cell), typeof(CellRenderer))]
 [assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.TextCell), typeof(TextCellRenderer))]
 [assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.ViewCell), typeof(ViewCellRenderer))]
@@ -51,11 +52,13 @@ namespace Xamarin.Forms.Platform.iOS
 			return null;
 		}
 
+		// An element with a renderer takes part in layout.
 		public static void SetRenderer(VisualElement element, IVisualElementRenderer value)
 		{
 			Renderers.Remove(element);
 			if (value != null)
 				Renderers.Add(element, value);
+			element.IsPlatformEnabled = value != null;
 		}
 
 		// Moves a renderer from its old element to the new one: the renderer lookup, the
@@ -115,9 +118,19 @@ namespace Xamarin.Forms.Platform.iOS
 				if (e.Element is VisualElement child && GetRenderer(child) is IVisualElementRenderer renderer)
 				{
 					renderer.NativeView?.RemoveFromSuperview();
-					SetRenderer(child, null);
+					RemoveRenderers(child);
 				}
 			};
+		}
+
+		// A removed element and all in it lose their renderers, so they get new ones where they
+		// are put next.
+		static void RemoveRenderers(Element element)
+		{
+			if (element is VisualElement visual)
+				SetRenderer(visual, null);
+			foreach (var child in ((IElementController)element).LogicalChildren)
+				RemoveRenderers(child);
 		}
 
 		static void AddChildRenderer(IVisualElementRenderer parent, Element child)

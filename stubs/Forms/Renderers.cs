@@ -1,6 +1,7 @@
 // Stands in for the renderer base classes of Xamarin.Forms.Platform.iOS: a renderer is a native view
 // (or controller) that holds its Forms element, hears the element's property changes, and hosts the
 // element's effects. A table renderer puts in its cells through their exported cell renderers.
+// A renderer takes the place and size Forms lays its element out at, and lays its views out then.
 using System;
 using System.ComponentModel;
 using CoreGraphics;
@@ -57,9 +58,14 @@ namespace Xamarin.Forms.Platform.iOS
 			var oldElement = Element;
 			Element = element;
 			Platform.MoveRenderer(this, oldElement, element, OnElementPropertyChanged, null);
+			if (oldElement != null)
+				oldElement.BatchCommitted -= FollowBounds;
 			OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
 			if (element != null)
 			{
+				element.BatchCommitted += FollowBounds;
+				if (element.Width >= 0)
+					FollowBounds(element, null);
 				// Effects attach once OnElementChanged has made the native control.
 				((IElementController)element).EffectControlProvider = this;
 				Platform.AddChildRenderers(this);
@@ -67,6 +73,12 @@ namespace Xamarin.Forms.Platform.iOS
 		}
 
 		void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
+
+		void FollowBounds(object sender, Xamarin.Forms.Internals.EventArg<VisualElement> e)
+		{
+			Frame = new CGRect(Element.X, Element.Y, Element.Width, Element.Height);
+			LayoutIfNeeded();
+		}
 
 		protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)
 		{
@@ -107,6 +119,18 @@ namespace Xamarin.Forms.Platform.iOS
 			Control = uiview;
 			AddSubview(uiview);
 		}
+
+		public override void LayoutSubviews()
+		{
+			if (Control != null)
+				Control.Frame = Bounds;
+		}
+	}
+
+	// Shows the native view a NativeViewWrapper stands for.
+	public class NativeViewWrapperRenderer : ViewRenderer<NativeViewWrapper, UIView>
+	{
+		protected override UIView CreateNativeControl() => Element.NativeView;
 	}
 
 	public abstract class PlatformEffect : PlatformEffect<UIView, UIView>

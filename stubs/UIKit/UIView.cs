@@ -241,8 +241,15 @@ namespace UIKit
             set { base.Bounds = value; contentOffset = new CGPoint(value.X, value.Y); }
         }
         public event EventHandler Scrolled;
-        /// Nothing scrolls by itself here: no deceleration ever ends.
+        /// Nothing scrolls by itself here: a deceleration ends only when a test swipes.
         public event EventHandler DecelerationEnded;
+
+        /// For tests: the user swipes the content to the offset, where it comes to rest.
+        public void Swipe(CGPoint offset)
+        {
+            ContentOffset = offset;
+            DecelerationEnded?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     public class UITextField : UIControl
