@@ -27,12 +27,19 @@ namespace Allano.XF
         INavigation Navigation { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
         string TryBeforeYouBuyTitle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         string TryBeforeYouBuySubtitle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        Rectangle BoundsRaw { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateSize();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void GotoDefaultView();
+
+        /// <summary>
+        /// Shows the default view when none is shown yet; the page calls it each time it appears.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void CheckInitialView();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CheckDarkMode();

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xamarin.Forms;
 using LordeZo;
 using LordeZo.XF;
@@ -23,8 +24,7 @@ namespace Allano.XF
         Frame _body;
         StackLayout _advertBar;
 
-        IPrimaryPageModel _model =>
-            Utils.Container.Resolve<IPrimaryPageModel>();
+        IPrimaryPageModel _model;
 
         /// <summary>
         /// Registers the refresh hook and both message handlers before Build, so the page reacts to
@@ -35,6 +35,7 @@ namespace Allano.XF
             IMessagingHelper messagingHelper,
             Calendar.ICalendarAppHelper calendarAppHelper)
         {
+            _model = model;
             _calendarAppHelper = calendarAppHelper;
             CalendarAppdelgateOverrides.RefreshPrimaryPage = () =>
             {
@@ -62,6 +63,13 @@ namespace Allano.XF
             }
 
             Build();
+
+            // The model swaps calendar views in: the view goes into the body, its header above.
+            _model.SetBody = view =>
+            {
+                _body.Content = (View)view;
+                _header.Content = view.HeaderView;
+            };
         }
 
         void UpdateAdvertBar()
@@ -96,6 +104,7 @@ namespace Allano.XF
                 {
                     (_menuBar,1,1),
                     (_body,1,2),
+                    (_header,1,2),
                     (_advertBar,1,3),
                 }
             };
@@ -109,17 +118,21 @@ namespace Allano.XF
             BindingContext = bannerAd;
             SetAdvertBar(_advertBar);
 
-            var plusIcon = new ToolbarItem();
-            var listIcon = new ToolbarItem();
-            var calendarIcon = new ToolbarItem();
-            var searchIcon = new ToolbarItem();
-            var filterIcon = new ToolbarItem();
-            var settingsIcon = new ToolbarItem();
+            // The tree has no list view, search, filter or settings page, so those buttons do
+            // nothing.
+            var plusIcon = new ToolbarItem { Image = "plus.png", TapAction = () => _model.AddEventPageAsync() };
+            var listIcon = new ToolbarItem { Image = "list.png" };
+            var calendarIcon = new ToolbarItem { Image = "calendar.png", TapAction = _model.GotoDefaultView };
+            var searchIcon = new ToolbarItem { Image = "search.png" };
+            var filterIcon = new ToolbarItem { Image = "filter.png" };
+            var settingsIcon = new ToolbarItem { Image = "settings.png" };
 
             // The column order below follows this array, so the buttons appear left to right as
             // plus, list, calendar, search, filter, settings.
             var toolbarItems = new[] { plusIcon, listIcon, calendarIcon, searchIcon, filterIcon, settingsIcon };
             _body = FluentLayout.CreateBody().BindContent();
+            _header = FluentLayout.CreateBody();
+            _header.VerticalOptions = LayoutOptions.Start;
 
             _menuBar = FluentLayout.CreateGrid()
                 .SetRow(40)
@@ -130,6 +143,8 @@ namespace Allano.XF
                 .AddColumn(100, r => r.Add(toolbarItems[4].Bind<ImageButton>()))
                 .AddColumn(100, r => r.Add(toolbarItems[5].Bind<ImageButton>()))
                 .BindContent();
+            foreach (var item in toolbarItems)
+                AddToToolbar(item);
 
             Content = new Grid
             {
@@ -143,6 +158,7 @@ namespace Allano.XF
                 {
                     (_menuBar,1,1),
                     (_body,1,2),
+                    (_header,1,2),
                     (_advertBar,1,3),
                 }
             };
@@ -183,23 +199,37 @@ namespace Allano.XF
             await Navigation.PushAsync(new ContentPage { Content = (View)view });
         }
 
+        /// <summary>
+        /// The model keeps the item and colours it; its button shows the image and runs the tap.
+        /// </summary>
         void AddToToolbar(ToolbarItem item)
         {
+            _model.ToolbarItems.Add(item);
+            item.BackgroundColor = _model.BackgroundColor;
+            var button = _menuBar.Children.OfType<ImageButton>().Single(b => b.BindingContext == item);
+            button.SetBinding(ImageButton.SourceProperty, nameof(ToolbarItem.Image));
+            button.SetBinding(VisualElement.IsVisibleProperty, nameof(ToolbarItem.Visible));
+            button.SetBinding(VisualElement.BackgroundColorProperty, nameof(ToolbarItem.BackgroundColor),
+                converter: new Utils.ValueConverters.FuncPropertyConverter<RGBA, Color>(c => c?.ToXFColor() ?? Color.Default));
+            button.Clicked += (sender, e) => item.TapAction?.Invoke();
         }
 
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            _model.CheckInitialView();
         }
 
         protected override void OnParentSet()
         {
             base.OnParentSet();
+            _model.Navigation = Navigation;
         }
 
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
+            _model.BoundsRaw = Bounds;
         }
     }
 }

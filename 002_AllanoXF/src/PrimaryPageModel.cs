@@ -105,9 +105,12 @@ namespace Allano.XF
 
         public bool LargeToolbar { get; }
 
-        public RGBA BackgroundColor { get; }
+        /// <summary>
+        /// The toolbar's colour: the dark colour in dark mode, the table background otherwise.
+        /// </summary>
+        public RGBA BackgroundColor => ColorMode == LightDarkMode.DarkMode ? Configuration.Shared.UserDarkColour : Configuration.Shared.TableBackgroundColour;
 
-        public List<ToolbarItem> ToolbarItems { get; }
+        public List<ToolbarItem> ToolbarItems => _toolbarItems;
 
         public Action<Calendar.Standard.XF.Views.ICalendarView> SetBody { get { return _setBody; } set { _setBody = value; } }
 
@@ -155,27 +158,33 @@ namespace Allano.XF
         }
 
         /// <summary>
-        /// Runs on every colour mode or settings change: tells the page its ColorMode may differ.
-        /// Each call also increments _watchedAds and recalculates size, so the counter tracks how
-        /// often this path runs.
+        /// Runs on every colour mode or settings change: re-colours the toolbar and the view and
+        /// tells the page its ColorMode may differ. Each call also increments _watchedAds and
+        /// recalculates size, so the counter tracks how often this path runs.
         /// </summary>
         public void CheckDarkMode()
         {
             SetToolbarColors();
+            _currentView?.UpdateColors();
             DoPropertyChanged(nameof(ColorMode));
 
             _watchedAds++;
             UpdateSize();
         }
 
+        /// <summary>
+        /// The tree has no day view: the default view is the year view, moved to today.
+        /// </summary>
         public void GotoDefaultView()
         {
-            // The default view is always the day view for the current local date.
-            DayView(DateTime.Now);
+            YearView();
+            GotoToday();
         }
 
         void GotoToday()
         {
+            if (_currentView is IYearView yearView)
+                yearView.Date = DateTime.Today;
         }
 
         void DayView(DateTime date)
@@ -184,6 +193,9 @@ namespace Allano.XF
 
         void YearView()
         {
+            _currentView?.Unsubscribe();
+            _currentView = _containerHelper.Resolve<IYearView>();
+            SetBody?.Invoke(_currentView);
         }
 
         void SelectMonthView()
@@ -220,12 +232,21 @@ namespace Allano.XF
             _containerHelper.Resolve<ICalendarHelper>().AddEvent(date);
         }
 
+        /// <summary>
+        /// What the widgets show of the calendars is brought up to date; the views load their
+        /// events themselves.
+        /// </summary>
         async void LoadCalendars()
         {
+            _calendarAppHelper.RefreshCachedResponses();
         }
 
-        async void CheckInitialView()
+        public async void CheckInitialView()
         {
+            if (_currentView != null)
+                return;
+            LoadCalendars();
+            GotoDefaultView();
         }
 
         /// <summary>
@@ -385,7 +406,7 @@ namespace Allano.XF
         {
         }
 
-        private readonly List<ToolbarItem> _toolbarItems;
+        private readonly List<ToolbarItem> _toolbarItems = new List<ToolbarItem>();
 
         private Action<Calendar.Standard.XF.Views.ICalendarView> _setBody;
 

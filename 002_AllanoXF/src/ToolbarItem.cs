@@ -5,8 +5,7 @@ using LordeZo;
 namespace Allano.XF
 {
     /// <summary>
-    /// Most properties are write-only and stored in private fields. Color and BackgroundColor
-    /// discard whatever they are given.
+    /// One toolbar button as the page binds it; a new background colour is told to the binding.
     /// </summary>
     public class ToolbarItem : BaseViewModel
     {
@@ -14,6 +13,8 @@ namespace Allano.XF
         string text;
         Action tapAction;
         Action<Xamarin.Forms.View> menuAction;
+        RGBA color;
+        RGBA backgroundColor;
         /// <summary>
         /// A count of -1 is the starting value, kept apart from any count that is assigned later.
         /// </summary>
@@ -22,6 +23,7 @@ namespace Allano.XF
 
         public string Image
         {
+            get => image;
             set => image = value;
         }
         /// <summary>
@@ -33,19 +35,23 @@ namespace Allano.XF
         }
         public Action TapAction
         {
+            get => tapAction;
             set => tapAction = value;
         }
         public Action<Xamarin.Forms.View> MenuAction
         {
+            get => menuAction;
             set => menuAction = value;
         }
         public RGBA Color
         {
-            set { }
+            get => color;
+            set => color = value;
         }
         public RGBA BackgroundColor
         {
-            set { }
+            get => backgroundColor;
+            set => SetField(ref backgroundColor, value);
         }
         public int NotificationCount
         {
@@ -53,6 +59,7 @@ namespace Allano.XF
         }
         public bool Visible
         {
+            get => visible;
             set => visible = value;
         }
     }

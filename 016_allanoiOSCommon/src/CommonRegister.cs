@@ -35,7 +35,12 @@ namespace allano.iOS.Common
             AllanoApp.Run (overrideRegistrations, cb => {
                 DatabaseDependcies.Register (cb);
                 PreferenceDependencies.Register (cb);
+                cb.RegisterType<Wrappers.YearViewWrapper> ().As<Calendar.Standard.XF.Views.IYearView> ();
             }, c => Container.Resolve<IInternalLog> ());
+
+            // Reminder lists in the calendar rows are drawn by their own painters.
+            Calendar.PainterContainer.Add (typeof (Reminders.PCL.ReminderListEvent), new Reminders.iOS.ReminderListEventPainter ());
+            Calendar.PainterContainer.Add (typeof (Reminders.PCL.ConsolidatedReminderListEvent), new Reminders.iOS.ConsolidatedReminderListEventPainter ());
 
             // The type passed in anchors where view models are looked up for views.
             ViewLocator.Run (typeof(EventModel));

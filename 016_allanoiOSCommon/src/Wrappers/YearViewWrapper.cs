@@ -33,10 +33,15 @@ namespace allano.iOS.Common.Wrappers
 
         public void Unsubscribe()
         {
+            _yearView.Unsubscribe();
         }
 
+        /// <summary>
+        /// The year pages are laid out and drawn again in the current colours.
+        /// </summary>
         public void UpdateColors()
         {
+            _yearView.LayoutSubviews(true);
         }
     }
 }
