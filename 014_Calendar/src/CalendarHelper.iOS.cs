@@ -184,6 +184,14 @@ namespace Calendar
             ConflatedEventsChanged();
             }
 
+        /// <summary>
+        /// Fetches the entries of every added fetcher for the days of [from, to).
+        /// </summary>
+        public void FetchEvents(DateTime from, DateTime to, Action<List<IEvent>> fetched)
+            {
+            _fetchers.All(from, to, fetched);
+            }
+
         public void Reload()
             {
             var date = ContainerResolver.Resolve<ICalendarModelHelper>().LastBeenHereDate;

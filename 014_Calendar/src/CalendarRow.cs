@@ -391,14 +391,24 @@ namespace Calendar
                             }
                         });
 
-                    DrawRoundRect(context, v.Value.Event, 0.8f,
-                        v.Value.LeftEndSquare,
-                        v.Value.RightEndSquare,
-                        5.0f,
-                        v.Value.Event.Color.ColorWithAlpha(0.5f),
-                        rectEv);
+                    // An entry whose type has a painter of its own is drawn by it.
+                    var painter = PainterContainer.Get(v.Value.Event.GetType());
+                    if (painter != null)
+                    {
+                        painter.Paint(context, new EventPainterModel(), rectEv, v.Value.Event == _highlightEvent,
+                            v.Value.Event, _columnWidths, v.Value.Event.StartDate.Date, v.Value.Slots);
+                    }
+                    else
+                    {
+                        DrawRoundRect(context, v.Value.Event, 0.8f,
+                            v.Value.LeftEndSquare,
+                            v.Value.RightEndSquare,
+                            5.0f,
+                            v.Value.Event.Color.ColorWithAlpha(0.5f),
+                            rectEv);
 
-                    attributeNSString.DrawString(rectEv);
+                        attributeNSString.DrawString(rectEv);
+                    }
                     _eventRects[v.Value.Event] = rectEv;
                 }
             }

@@ -48,9 +48,8 @@ namespace Calendar
 				
 				foreach (var dateImg in row.dateImages.Where(x => x.Key == row.DateSet[i]).ToList())
 					DrawDateImage(row, dateImg, left, width2);
-				// Adds the DateSet length minus one to count, so the loop ends after its first
-				// pass.
-				count += row.DateSet.Length - 1;
+				// Adds the DateSet length minus one to i, so the loop ends after its first pass.
+				i += row.DateSet.Length - 1;
 			}
 
 			foreach (var pair in row.dates)

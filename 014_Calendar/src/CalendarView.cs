@@ -13,11 +13,14 @@ using CalendarEventRepository = Calendar.Repositories.CalendarEventRepository;
 namespace Calendar
 {
     /// <summary>
-    /// Works out how many rows an event needs when it is painted at a given width.
+    /// Works out how many rows an event needs when it is painted at a given width, and paints it.
     /// </summary>
     public interface IEventPainter
     {
         int RowsRequired(EventPainterModel model, float width, IEvent evToPaint);
+
+        void Paint(CGContext ctx, EventPainterModel model, CGRect rect, bool highlighted, IEvent evToPaint,
+            System.Collections.Generic.Dictionary<int, float> columnWidths, System.DateTime modelStart, int days);
     }
 
     public delegate int GetBubbleCountAction();

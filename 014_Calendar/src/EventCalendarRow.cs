@@ -100,8 +100,9 @@ namespace Calendar
 		}
 
 		/// <summary>
-		/// Turns the column widths into left edges as parts of the frame width; what is left past
-		/// the last column is the filler. Redraw lays the row out again at once.
+		/// Turns the column widths into left edges as parts of the frame width, keyed by column
+		/// index from 0; what is left past the last column is the filler. Redraw lays the row out
+		/// again at once.
 		/// </summary>
 		public void SetColumnWidths(bool redraw)
 		{
@@ -109,7 +110,7 @@ namespace Calendar
 			float left = 0;
 			foreach (var pair in ColWidths)
 			{
-				widths[pair.Key] = left / (float) Frame.Width;
+				widths[pair.Key - 1] = left / (float) Frame.Width;
 				left += pair.Value;
 			}
 			FillerWidth = (float) Frame.Width - left;
@@ -155,6 +156,9 @@ namespace Calendar
 			// are ignored.
 			if (!(From == from && To == to) && !force)
 				return;
+			// The row draws what it was handed last; the days hold the calendar events of it.
+			_events = events;
+			ConvertToDate(From);
 			foreach (IEvent @event in events)
 			{
 				if (!(@event is CalendarEvent calendarEvent))
@@ -181,10 +185,12 @@ namespace Calendar
 
 
 		/// <summary>
-		/// Shows the numbers and background layers and redraws them once events are in.
+		/// Shows the row, when it has events, with its numbers and background layers, and redraws
+		/// them once events are in.
 		/// </summary>
 		private void AddingEvents()
 		{
+			Hidden                  = _events.Count == 0;
 			BackColor               = UIColor.Clear;
 			NumbersLayer.Hidden     = false;
 			background.Hidden       = false;

@@ -17,5 +17,13 @@ namespace Calendar
         {
             _painters[type] = painter;
         }
+
+        /// <summary>
+        /// The painter added for the type, or null when the row draws the entry itself.
+        /// </summary>
+        public static IEventPainter Get(Type type)
+        {
+            return _painters.TryGetValue(type, out var painter) ? painter : null;
+        }
     }
 }

@@ -6,6 +6,7 @@ using Calendar.Standard.Helper;
 using Calendar.Standard.Repositories;
 using CoreGraphics;
 using Foundation;
+using LordeZo;
 using UIKit;
 
 namespace Calendar
@@ -487,8 +488,11 @@ namespace Calendar
 					row.ColumnCount    = _columnCount;
 					row.ShowDayNames   = this._calendarRowHelper.ShowDayNames;
 				}
+				// The row draws its events in its columns, counted from 0, as parts of its width.
+				row.Model = new CalendarRowModel {ColumnWidths = _columnWidths.ToDictionary(c => c.Key - 1, c => c.Value / (float) row.Frame.Width)};
 				// Spans the whole month, e.g. February 1 to 28 or 29.
 				row.SetFromTo(date, end);
+				EventHolderService.Instance.SubscribeEvent(row);
 			}
 
 			LayoutIfNeeded();

@@ -48,6 +48,7 @@ namespace allano.iOS.Common {
 			cfg.CreateMap<EKEvent, CalendarEvent>()
 			   .ForMember( m => m.IdString, m => m.MapFrom( s => s.CalendarItemIdentifier ) )
 			   .ForMember( m => m.Id, m => m.MapFrom( s => s.EventIdentifier ) )
+			   .ForMember( m => m.IsAllDay, m => m.MapFrom( s => s.AllDay ) )
 			   .ForMember( m => m.LastModifiedDate, m => m.MapFrom( s => ( DateTime? ) s.LastModifiedDate ) )
 			   .AfterMap( ( source, dest ) => {
 				   // Only the nested calendar's id is overwritten; a null Calendar stays null.

@@ -115,7 +115,7 @@ namespace Calendar.Repositories
 				}
 			}
 
-			TimingFinished($"CalendarEventRepository.GetByDateRangeParallel[{id}]:{evs.Count()}:{ret.Count}");
+			TimingFinished($"CalendarEventRepository.GetByDateRangeParallel[{index}]:{id}");
 
 			return ret;
 		}
