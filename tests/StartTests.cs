@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using Allano.XF;
 using UIKit;
-using Utils.Standard.Container;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 using Xunit;
@@ -27,15 +26,24 @@ namespace Tests
             return Assert.IsType<NavigationPage>(shown);
         }
 
+        /// <summary>
+        /// The year view the main page shows in its body.
+        /// </summary>
+        internal static Calendar.YearView ShownYearView(NavigationPage navigation)
+        {
+            var body = (Frame)((Grid)((PrimaryPage)navigation.RootPage).Content).Children[1];
+            return (Calendar.YearView)((NativeViewWrapper)((ContentView)body.Content).Content).NativeView;
+        }
+
         [Theory]
         [InlineData(typeof(myCalPRO.iOS.Application))]
         [InlineData(typeof(Test2.Application))]
-        public void ProgramStartsOnThePrimaryPage(Type program)
+        public void ProgramStartsOnThePrimaryPageShowingTheYearViewOfThisYear(Type program)
         {
             var navigation = Start(program);
 
             Assert.IsType<PrimaryPage>(navigation.RootPage);
-            Assert.IsType<PrimaryPageModel>(DI.Resolve<IPrimaryPageModel>());
+            Assert.Equal(DateTime.Today.Year, ShownYearView(navigation).Date.Year);
         }
     }
 }

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Calendar;
+using Calendar.Repositories;
+using CoreGraphics;
+using EventKit;
+using EventKitUI;
+using Foundation;
+using LordeZo;
+using LordeZo.Helpers;
+using UIKit;
+using Utils.Standard.Container;
+using Utils.XF;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Tests
+{
+    public class MainPageTests
+    {
+        static EKEventStore Store => SharedEventStore.Store;
+
+        static EKEvent Save(string title, DateTime start)
+        {
+            var ev = EKEvent.FromStore(Store);
+            ev.Calendar = Store.DefaultCalendarForNewEvents;
+            ev.Title = title;
+            ev.StartDate = (NSDate)start;
+            ev.EndDate = (NSDate)start.AddHours(1);
+            Store.SaveEvent(ev, EKSpan.ThisEvent, true, out _);
+            return ev;
+        }
+
+        // Events are read off the main thread and handed over on it: runs the main loop until the
+        // condition holds.
+        static void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 500 && !done(); i++)
+            {
+                MainLoop.RunUntilIdle();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static YearBody ShownPage(YearView view) =>
+            (YearBody)view.Subviews.OfType<AnimatableCollectionView>().Single().CurrentItem;
+
+        static EventCalendarRow Row(YearBody page, int month) =>
+            page.Subviews.OfType<EventCalendarRow>().Single(r => r.From.Month == month);
+
+        static void Draw(UIView view)
+        {
+            UIGraphics.BeginImageContextWithOptions(view.Bounds.Size, false, 1);
+            view.Draw(view.Bounds);
+            UIGraphics.EndImageContext();
+        }
+
+        // The events a finger finds where the row drew them.
+        static IEnumerable<string> Drawn(EventCalendarRow row)
+        {
+            Draw(row);
+            for (var x = 0; x < row.Bounds.Width; x += 2)
+                for (var y = 0; y < 600; y += 2)
+                    if (row.GetEventByLocation(new CGPoint(x, y)) is IEvent ev)
+                        yield return ev.Title;
+        }
+
+        static ImageButton Button(NavigationPage navigation, int index) =>
+            (ImageButton)((Grid)((Grid)((ContentPage)navigation.RootPage).Content).Children[0]).Children[index];
+
+        [Fact]
+        public void TheYearViewDrawsTheStoredEventsInTheRowsOfTheirMonths()
+        {
+            var year = DateTime.Today.Year;
+            var dentist = Save("Dentist", new DateTime(year, 3, 10, 9, 0, 0));
+            var party = Save("Party", new DateTime(year, 7, 4, 18, 0, 0));
+            var page = ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
+            Until(() => !Row(page, 3).Hidden && !Row(page, 7).Hidden);
+
+            Draw(page);
+            Assert.Equal(new[] { "Dentist" }, Drawn(Row(page, 3)).Distinct());
+            Assert.Equal(new[] { "Party" }, Drawn(Row(page, 7)).Distinct());
+            Store.RemoveEvent(dentist, EKSpan.ThisEvent, true, out _);
+            Store.RemoveEvent(party, EKSpan.ThisEvent, true, out _);
+            MainLoop.RunUntilIdle();
+        }
+
+        [Fact]
+        public void AnEventSavedAfterTheStartShowsOnceTheCalendarHasChanged()
+        {
+            var view = StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application)));
+            var month = DateTime.Today.Month;
+            Until(() => ShownPage(view).Subviews.OfType<EventCalendarRow>().Count() == 12);
+
+            var ev = Save("Haircut", DateTime.Today.AddHours(11));
+            Until(() => !Row(ShownPage(view), month).Hidden);
+
+            Assert.Contains("Haircut", Drawn(Row(ShownPage(view), month)));
+            Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
+            Until(() => Row(ShownPage(view), month).Hidden);
+        }
+
+        [Fact]
+        public void SwipingShowsTheNextYearAndTheCalendarButtonBringsBackToday()
+        {
+            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var scroll = StartTests.ShownYearView(navigation).Subviews.OfType<AnimatableCollectionView>().Single().ScrollView;
+
+            scroll.Swipe(new CGPoint(2 * scroll.Frame.Width, 0));
+            Assert.Equal(DateTime.Today.Year + 1, ShownPage(StartTests.ShownYearView(navigation)).Date.Year);
+
+            ((IButtonController)Button(navigation, 2)).SendClicked();
+            MainLoop.RunUntilIdle();
+            Assert.Equal(DateTime.Today.Year, ShownPage(StartTests.ShownYearView(navigation)).Date.Year);
+        }
+
+        [Fact]
+        public void ThePlusButtonOpensTheEventEditorForToday()
+        {
+            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var plus = Button(navigation, 0);
+            Assert.Equal("plus.png", ((FileImageSource)plus.Source).File);
+
+            ((IButtonController)plus).SendClicked();
+            var editor = (EKEventEditViewController)UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController;
+            Assert.Equal(DateTime.Today, ((DateTime)editor.Event.StartDate).ToLocalTime().Date);
+            editor.Cancel();
+            MainLoop.RunUntilIdle();
+        }
+
+        [Fact]
+        public void TheToolbarTakesTheDarkColourInDarkMode()
+        {
+            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var helper = DI.Resolve<IColorModeHelper>();
+            var was = helper.ColorMode;
+            try
+            {
+                helper.ColorMode = ColorMode.DarkMode;
+                Assert.Equal(Configuration.Shared.UserDarkColour.ToXFColor(), Button(navigation, 5).BackgroundColor);
+            }
+            finally
+            {
+                helper.ColorMode = was;
+            }
+        }
+    }
+}
