@@ -90,6 +90,10 @@ namespace allano.iOS.Common
             allano.Translations.ResourceHelper.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture;
             Forms.Init ();
             InitializerService.XamarinInitialized = true;
+            // The splash shows while the start-up work runs; LoadMainPage replaces it.
+            LoadApplication (new SplashApp ());
+            // The folder shared with the widgets; the app's own files go there too.
+            Calendar.Standard.Helpers.Directories.AppGroup = NSFileManager.DefaultManager.GetContainerUrl ("group." + NSBundle.MainBundle.BundleIdentifier).Path;
 
             // The app's name and theme colours, set before the registrations and pages read them.
             var configuration = Utils.XF.Configuration.Shared;
@@ -107,13 +111,18 @@ namespace allano.iOS.Common
                 Utils.Register.Run (builder);
                 Calendar.Register.Run (builder);
                 Reminders.Register.Run (builder);
+                builder.RegisterType<OnboardingPageModel> ().As<IOnboardingPageModel> ();
+                builder.RegisterType<OnboardingPage> ().As<IOnboardingPage> ();
                 _overrideMappings?.Invoke (builder);
             }, PlatformMappings.Run);
 
             InstallSettings ();
             SetupChangesDialog ();
-            RequestAccess ();
+            _calendar = Utils.Standard.Container.DI.Resolve<ICalendarHelper> ();
             LoadMainPage ();
+            // Asked once the main page shows, so a denial's alert is shown over it.
+            RequestAccess ();
+            CheckTimeZone ();
             // A crash on the last run is offered for mailing over the main page.
             Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().CheckForPreviousCrash (() => { });
             IsInitialized = true;
@@ -155,8 +164,16 @@ namespace allano.iOS.Common
         /// for.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected virtual void RequestAccess ()
+        protected virtual async void RequestAccess ()
         {
+            // At the first launch the onboarding asks, one step at a time.
+            if (!Xamarin.Essentials.Preferences.Get (allano.Resx.Constants.Calendars.RequestedAccess, false))
+                return;
+            var store = new EKEventStore ();
+            if (!(await store.RequestAccessAsync (EKEntityType.Event)).Item1)
+                Alerts.CalendarAccessRequired ();
+            else if (_requestReminders && !(await store.RequestAccessAsync (EKEntityType.Reminder)).Item1)
+                Alerts.ReminderAccessRequired ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -178,16 +195,21 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void DidEnterBackground (UIApplication application)
         {
+            CalendarSettings.SetupApplicationBadge ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void WillEnterForeground (UIApplication application)
         {
+            _willEnterForeground++;
+            CheckTimeZone ();
+            ReloadAsync ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void WillTerminate (UIApplication application)
         {
+            Utils.Standard.Container.DI.Resolve<IAppSettings> ().Save ();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -213,6 +235,7 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void ReceiveMemoryWarning (UIApplication application)
         {
+            Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().MemoryWarnings++;
         }
 
         /// <summary>
@@ -221,11 +244,25 @@ namespace allano.iOS.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         async void ReloadAsync ()
         {
+            // The calendars may have changed while the app was away: what was read is dropped and
+            // the pages read them again.
+            await _calendar.ClearSync ();
+            Utils.Standard.Container.DI.Resolve<LordeZo.XF.Controls.Helpers.IMessagingHelper> ().Send (Calendar.Standard.XF.Setup.Messages.CalendarChanged);
         }
 
+        /// <summary>
+        /// Notes the device's time zone; a zone other than the one noted last means the device
+        /// moved, and local times are worked out afresh in the new one.
+        /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void CheckTimeZone ()
         {
+            var zone = NSTimeZone.DefaultTimeZone.Name;
+            if (_currentTimeZone != null && zone != _currentTimeZone) {
+                Utils.Log.I ($"Time zone changed from {_currentTimeZone} to {zone}");
+                TimeZoneInfo.ClearCachedData ();
+            }
+            _currentTimeZone = zone;
         }
     }
 }
