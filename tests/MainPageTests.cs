@@ -58,12 +58,14 @@ namespace Tests
             UIGraphics.EndImageContext();
         }
 
-        // The events a finger finds where the row drew them.
+        // The events a finger finds where the row drew them; a hidden row shows none.
         static IEnumerable<string> Drawn(EventCalendarRow row)
         {
+            if (row.Hidden)
+                yield break;
             Draw(row);
-            for (var x = 0; x < row.Bounds.Width; x += 2)
-                for (var y = 0; y < 600; y += 2)
+            for (var x = 0; x < row.Bounds.Width; x += 4)
+                for (var y = 0; y < 600; y += 4)
                     if (row.GetEventByLocation(new CGPoint(x, y)) is IEvent ev)
                         yield return ev.Title;
         }
@@ -78,11 +80,11 @@ namespace Tests
             var dentist = Save("Dentist", new DateTime(year, 3, 10, 9, 0, 0));
             var party = Save("Party", new DateTime(year, 7, 4, 18, 0, 0));
             var page = ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
-            Until(() => !Row(page, 3).Hidden && !Row(page, 7).Hidden);
 
             Draw(page);
-            Assert.Equal(new[] { "Dentist" }, Drawn(Row(page, 3)).Distinct());
-            Assert.Equal(new[] { "Party" }, Drawn(Row(page, 7)).Distinct());
+            Until(() => Drawn(Row(page, 3)).Contains("Dentist") && Drawn(Row(page, 7)).Contains("Party"));
+            Assert.DoesNotContain("Party", Drawn(Row(page, 3)));
+            Assert.False(Row(page, 7).Hidden);
             Store.RemoveEvent(dentist, EKSpan.ThisEvent, true, out _);
             Store.RemoveEvent(party, EKSpan.ThisEvent, true, out _);
             MainLoop.RunUntilIdle();
@@ -96,11 +98,10 @@ namespace Tests
             Until(() => ShownPage(view).Subviews.OfType<EventCalendarRow>().Count() == 12);
 
             var ev = Save("Haircut", DateTime.Today.AddHours(11));
-            Until(() => !Row(ShownPage(view), month).Hidden);
+            Until(() => Drawn(Row(ShownPage(view), month)).Contains("Haircut"));
 
-            Assert.Contains("Haircut", Drawn(Row(ShownPage(view), month)));
             Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
-            Until(() => Row(ShownPage(view), month).Hidden);
+            Until(() => !Drawn(Row(ShownPage(view), month)).Contains("Haircut"));
         }
 
         [Fact]

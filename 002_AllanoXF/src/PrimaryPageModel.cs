@@ -232,21 +232,14 @@ namespace Allano.XF
             _containerHelper.Resolve<ICalendarHelper>().AddEvent(date);
         }
 
-        /// <summary>
-        /// What the widgets show of the calendars is brought up to date; the views load their
-        /// events themselves.
-        /// </summary>
         async void LoadCalendars()
         {
-            _calendarAppHelper.RefreshCachedResponses();
         }
 
         public async void CheckInitialView()
         {
-            if (_currentView != null)
-                return;
-            LoadCalendars();
-            GotoDefaultView();
+            if (_currentView == null)
+                GotoDefaultView();
         }
 
         /// <summary>
