@@ -19,7 +19,7 @@ namespace Calendar.Repositories
     {
         private ILog _log;
         /// <summary>
-        /// Null until the first load and after Reload; otherwise never null, though it may be empty.
+        /// Stays null until the first load. After that it is never null, though it may be empty.
         /// </summary>
         private List<CNContact> _contacts;
         /// <summary>
@@ -214,11 +214,15 @@ namespace Calendar.Repositories
             return contact == null ? null : new Person(contact);
         }
 
+        /// <summary>
+        /// Reads the contacts again under the lock, so no query finds the list missing meanwhile.
+        /// </summary>
         public void Reload()
         {
             lock (_loadLock)
             {
                 _contacts = null;
+                LoadContacts();
             }
         }
 

@@ -38,7 +38,7 @@ namespace Calendar.Standard.Repositories
 		Person Person (Person person);
 
 		/// <summary>
-		/// The contacts are read again at the next query.
+		/// Reads the contacts again.
 		/// </summary>
 		void Reload ();
 	}
