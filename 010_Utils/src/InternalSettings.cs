@@ -77,7 +77,7 @@ namespace Utils
         [JsonProperty]
         public static bool ShowContactDates { get => _showContactDates; [MethodImpl(MethodImplOptions.NoInlining)] set { _showContactDates = value; } }
 
-        static RGBA _contactDatesEventColor;
+        static RGBA _contactDatesEventColor = RGBA.Purple;
         [JsonProperty]
         public static RGBA ContactDatesEventColor { get => _contactDatesEventColor; [MethodImpl(MethodImplOptions.NoInlining)] set { _contactDatesEventColor = value; } }
 

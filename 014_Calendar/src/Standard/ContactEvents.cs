@@ -23,8 +23,9 @@ namespace Calendar.Standard.Domain
 	}
 
 	/// <summary>
-	/// A yearly contact date (anniversary or other) shown as an all-day event on the given day,
-	/// named as the settings say, with the years since the date when it has a year and ages are shown.
+	/// A yearly contact date (anniversary or other) shown as an all-day event on the given day, in
+	/// the contact dates' colour, named as the settings say, with the years since the date when it
+	/// has a year and ages are shown.
 	/// </summary>
 	public class AnniversaryEvent : CalendarEvent
 	{
@@ -42,6 +43,7 @@ namespace Calendar.Standard.Domain
 			StartDate = day.Date;
 			EndDate = day.Date.AddDays (1);
 			IsAllDay = true;
+			Calendar = new Calendar { Type = CalendarType.Birthday, Color = InternalSettings.ContactDatesEventColor };
 			var name = InternalSettings.ContactDateEventDisplay switch {
 				ContactDateEventDisplay.FirstName => person.GivenName,
 				ContactDateEventDisplay.Initials => string.Concat (new [] { person.GivenName, person.FamilyName }.Where (n => n.Length > 0).Select (n => n [0])),
