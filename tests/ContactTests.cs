@@ -4,13 +4,11 @@ using System.Linq;
 using Calendar;
 using Calendar.Standard.Domain;
 using Calendar.Standard.Repositories;
-using Calendar.Standard.XF.Setup;
 using Contacts;
 using Foundation;
 using UIKit;
 using Utils;
 using Utils.Standard.Container;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Tests
@@ -43,22 +41,32 @@ namespace Tests
         static List<IEvent> Fetch(DateTime day) =>
             ((IEventFetcher)DI.Resolve<IContactEventRepository>()).FetchEvents(day, CalendarDisplayType.Year).Result;
 
-        [Fact]
-        public void BirthdaysAnniversariesAndOtherDatesOfSavedContactsAreTheirDaysEvents()
+        // The titles the shown year page draws in the month's row, once it drew one with the name.
+        static IEnumerable<string> Shown(YearBody page, int month, string name)
         {
-            var ann = Save("Ann", Date(Day, Day.Year - 30));
+            var row = MainPageTests.Row(page, month);
+            MainPageTests.Until(() => MainPageTests.Drawn(row).Any(t => t.StartsWith(name)));
+            return MainPageTests.Drawn(row);
+        }
+
+        [Fact]
+        public void TheYearViewShowsTheBirthdaysAnniversariesAndOtherDatesOfSavedContactsOnTheirDays()
+        {
+            var year = Day.Year;
+            var ann = Save("Ann", Date(new DateTime(year, 5, 20), year - 30));
             var bob = Save("Bob", null,
-                new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, Date(Day.AddDays(1), Day.Year - 10)),
-                new CNLabeledValue<NSDateComponents>("_$!<Other>!$_", Date(Day.AddDays(2), Day.Year - 5)));
+                new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, Date(new DateTime(year, 10, 2), year - 10)),
+                new CNLabeledValue<NSDateComponents>("_$!<Other>!$_", Date(new DateTime(year, 10, 15), year - 5)));
             try
             {
-                StartTests.Start(typeof(myCalPRO.iOS.Application));
+                var page = MainPageTests.ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
 
-                var birthday = Assert.IsType<BirthdayEvent>(Assert.Single(Fetch(Day)));
-                Assert.Equal("Ann Lee is 30", birthday.Title);
+                Assert.Contains("Ann Lee is 30", Shown(page, 5, "Ann"));
+                var october = Shown(page, 10, "Bob");
+                Assert.Contains("Bob Lee (10)", october);
+                Assert.Contains("Bob Lee (5)", october);
+                var birthday = Assert.IsType<BirthdayEvent>(Assert.Single(Fetch(new DateTime(year, 5, 20))));
                 Assert.Equal("Ann", DI.Resolve<IContactEventRepository>().Person(birthday.Person).Contact.GivenName);
-                Assert.Equal("Bob Lee (10)", Assert.Single(Fetch(Day.AddDays(1))).Title);
-                Assert.Equal("Bob Lee (5)", Assert.Single(Fetch(Day.AddDays(2))).Title);
             }
             finally
             {
@@ -67,20 +75,13 @@ namespace Tests
         }
 
         [Fact]
-        public void AContactSavedWhileRunningIsReadAgainAndTheCalendarHearsOfIt()
+        public void AContactSavedWhileRunningShowsInTheYearViewAfterTheChange()
         {
-            StartTests.Start(typeof(myCalPRO.iOS.Application));
-            Assert.Empty(Fetch(Day));
-            var changes = 0;
-            MessagingCenter.Subscribe<object>(this, Messages.CalendarChanged, _ => changes++);
-
-            var cy = Save("Cy", Date(Day, Day.Year - 20));
-            MainLoop.RunUntilIdle();
-            MessagingCenter.Unsubscribe<object>(this, Messages.CalendarChanged);
+            var page = MainPageTests.ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
+            var cy = Save("Cy", Date(new DateTime(Day.Year, 8, 8), Day.Year - 20));
             try
             {
-                Assert.True(changes > 0);
-                Assert.Equal("Cy Lee is 20", Assert.Single(Fetch(Day)).Title);
+                Assert.Contains("Cy Lee is 20", Shown(page, 8, "Cy"));
             }
             finally
             {

@@ -35,7 +35,7 @@ namespace Tests
 
         // Events are read off the main thread and handed over on it: runs the main loop until the
         // condition holds.
-        static void Until(Func<bool> done)
+        internal static void Until(Func<bool> done)
         {
             for (var i = 0; i < 500 && !done(); i++)
             {
@@ -45,10 +45,10 @@ namespace Tests
             Assert.True(done());
         }
 
-        static YearBody ShownPage(YearView view) =>
+        internal static YearBody ShownPage(YearView view) =>
             (YearBody)view.Subviews.OfType<AnimatableCollectionView>().Single().CurrentItem;
 
-        static EventCalendarRow Row(YearBody page, int month) =>
+        internal static EventCalendarRow Row(YearBody page, int month) =>
             page.Subviews.OfType<EventCalendarRow>().Single(r => r.From.Month == month);
 
         static void Draw(UIView view)
@@ -59,7 +59,7 @@ namespace Tests
         }
 
         // The events a finger finds where the row drew them; a hidden row shows none.
-        static IEnumerable<string> Drawn(EventCalendarRow row)
+        internal static IEnumerable<string> Drawn(EventCalendarRow row)
         {
             if (row.Hidden)
                 yield break;
