@@ -242,7 +242,7 @@ namespace Calendar
         void ContactsChangedNotification()
             {
             ContainerResolver.Resolve<Standard.Repositories.IContactEventRepository>().Reload();
-            ConflatedEventsChanged();
+            _conflatedNotifications.Invoked(null);
             }
 
         public bool Authorized => EKEventStore.GetAuthorizationStatus(EKEntityType.Event) == EKAuthorizationStatus.Authorized;
