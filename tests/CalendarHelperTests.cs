@@ -52,13 +52,13 @@ namespace Tests
             Assert.Equal(DateTime.Today, Local(editor.Event.StartDate).Date);
             editor.Event.Title = "Dentist";
             editor.Save();
-            MainLoop.RunUntilIdle();
+            // The calendar hears of it once its sources (the contacts among them) are read again.
+            MainPageTests.Until(() => changes > 0);
             MessagingCenter.Unsubscribe<object>(this, Messages.CalendarChanged);
 
             var saved = Stored("Dentist");
             Assert.NotNull(saved);
             Assert.Null(Editor());
-            Assert.True(changes > 0);
             Store.RemoveEvent(saved, EKSpan.ThisEvent, true, out _);
         }
 
