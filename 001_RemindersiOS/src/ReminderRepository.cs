@@ -20,7 +20,7 @@ namespace Reminders.iOS
   public class ReminderRepository : IReminderRepository
   {
     [MethodImpl ( MethodImplOptions.NoInlining )]
-    void UpdateAlarms ( EKReminder native, List<Calendar.AlertModel> alerts )
+    internal static void UpdateAlarms ( EKReminder native, List<Calendar.AlertModel> alerts )
     {
       // Existing alarms are removed first, so the new list replaces them instead of being added to
       // them.
@@ -55,7 +55,7 @@ namespace Reminders.iOS
       }
     }
     [MethodImpl ( MethodImplOptions.NoInlining )]
-    void UpdateRepeatRules ( EKReminder native, List<Calendar.RepeatRuleModel> repeatRules )
+    internal static void UpdateRepeatRules ( EKReminder native, List<Calendar.RepeatRuleModel> repeatRules )
     {
       // Same replace pattern as alarms: remove all existing rules, then add new ones only if the
       // list reads null.
@@ -106,16 +106,16 @@ namespace Reminders.iOS
         RepeatRules = new System.Collections.ObjectModel.ObservableCollection<Calendar.RepeatRuleModel> ( ToRepeatRules ( native ) ),
       };
     }
-    List<Calendar.AlertModel> ToAlerts ( EKReminder native )
+    internal static List<Calendar.AlertModel> ToAlerts ( EKReminder native )
     {
       return ( native.Alarms ?? new EKAlarm[0] ).Select ( a => a.AbsoluteDate != null
         ? new Calendar.AlertModel { RelativeUnit = Calendar.DurationUnit.Absolute, Absolute = ( DateTime ) a.AbsoluteDate }
         : new Calendar.AlertModel { RelativeUnit = Calendar.DurationUnit.Minutes, Relative = ( int ) ( -a.RelativeOffset / 60 ) } ).ToList ( );
     }
-    List<Calendar.RepeatRuleModel> ToRepeatRules ( EKReminder native )
+    internal static List<Calendar.RepeatRuleModel> ToRepeatRules ( EKReminder native )
     {
       return ( native.RecurrenceRules ?? new EKRecurrenceRule[0] ).Select ( r =>
-        new Calendar.RepeatRuleModel { Interval = ( int ) r.Interval } ).ToList ( );
+        new Calendar.RepeatRuleModel { Frequency = ( Calendar.Frequency ) r.Frequency, Interval = ( int ) r.Interval } ).ToList ( );
     }
     List<ReminderEvent> FetchNative ( NSPredicate predicate )
     {

@@ -28,6 +28,7 @@ namespace allano.iOS.Common
                 // Subtask lists are reduced to counts for the list rows; TaskList is ignored here
                 // and has to be filled in by the caller after mapping.
                 cfg.CreateMap<TaskEvent, TaskModel>()
+                    .ForMember(m => m.Id, e => e.MapFrom(s => s.IdString))
                     .ForMember(m => m.SubTaskCount, e => e.MapFrom(s => s.SubTasks.Count))
                     .ForMember(m => m.CompletedSubTaskCount, e => e.MapFrom(s => s.CompletedSubTasks.Count))
                     .ForMember(m => m.TaskList, e => e.Ignore());
@@ -36,8 +37,12 @@ namespace allano.iOS.Common
                 // example to clone it before editing.
                 cfg.CreateMap<TaskModel, TaskModel>();
 
-                // The list page hands its rows back to the repository as tasks.
-                cfg.CreateMap<TaskModel, TaskEvent>();
+                // The list page hands its rows back to the repository as tasks: a row's Id is the
+                // reminder's identifier, which the repository reads as IdString.
+                cfg.CreateMap<TaskModel, TaskEvent>()
+                    .ForMember(m => m.IdString, e => e.MapFrom(s => s.Id))
+                    .ForMember(m => m.IsCompleted, e => e.MapFrom(s => s.Completed))
+                    .ForMember(m => m.CalendarIdString, e => e.MapFrom(s => s.CalendarId));
 
                 cfg.CreateMap<Calendar.Standard.Domain.Calendar, CalendarModel>();
 
@@ -106,7 +111,15 @@ namespace allano.iOS.Common
                         e => e.MapFrom(s => s.CalculationType == RepeatCalculationType.AfterCompletion))
                     .ForMember(m => m.IsWeekDayRepeating,
                         e => e.MapFrom(s => s.DayOfWeek != null && s.DayOfWeek.Any()))
-                    .ForMember(m => m.Interval, e => e.MapFrom(s => s.Interval ?? 1));
+                    .ForMember(m => m.Interval, e => e.MapFrom(s => s.Interval ?? 1))
+                    .ForMember(m => m.Frequency, e => e.MapFrom(s => (Frequency)(s.RepeatUnit - 1)));
+
+                // A rule from the edit page as the task stores it; RepeatUnit counts from Hourly, one
+                // before Frequency's Daily.
+                cfg.CreateMap<RepeatRuleModel, CalendarEventRepeatRule>()
+                    .ForMember(m => m.RepeatUnit, e => e.MapFrom(s => (RepeatUnit)(s.Frequency + 1)))
+                    .ForMember(m => m.DayOfWeek, e => e.MapFrom(s => s.DaysOfTheWeek))
+                    .ForMember(m => m.RepeatEnd, e => e.MapFrom(s => s.End));
 
                 // Turns a stored rule into the view-side RepeatRule. A null or 1 interval gives
                 // the shared preset instance, for example RepeatRule.Daily; any other interval

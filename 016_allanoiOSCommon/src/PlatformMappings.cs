@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Collections.Generic;
 using AddressBook;
 using LordeZo;
 using AutoMapper;
@@ -70,11 +71,11 @@ namespace allano.iOS.Common {
 			   .ForMember( m => m.DataBuffer,
 			               m => m.MapFrom( s => s.DataBuffer.GetBase64EncodedString( NSDataBase64EncodingOptions.None ) ) );
 
-			// Alarms and recurrence rules become Reminders and Repeats through the extension
-			// mappings imported above.
+			// Alarms and recurrence rules become Reminders and Repeats as the reminder repository
+			// reads them.
 			cfg.CreateMap<EKReminder, TaskEvent>()
-			   .ForMember( m => m.Reminders, m => m.MapFrom( s => s.Alarms ) )
-			   .ForMember( m => m.Repeats, m => m.MapFrom( s => s.RecurrenceRules ) )
+			   .ForMember( m => m.Reminders, m => m.MapFrom( ( s, d, _, c ) => c.Mapper.Map<List<CalendarEventAlarm>>( Reminders.iOS.ReminderRepository.ToAlerts( s ) ) ) )
+			   .ForMember( m => m.Repeats, m => m.MapFrom( ( s, d, _, c ) => c.Mapper.Map<List<CalendarEventRepeatRule>>( Reminders.iOS.ReminderRepository.ToRepeatRules( s ) ) ) )
 			   .ForMember( m => m.IdString, m => m.MapFrom( s => s.CalendarItemIdentifier ) )
 			   .ForMember( m => m.Title, m => m.MapFrom( s => s.Title ) )
 			   .ForMember( m => m.Id, m => m.MapFrom( s => s.CalendarItemExternalIdentifier ) )
@@ -94,16 +95,21 @@ namespace allano.iOS.Common {
 			   .ForMember( m => m.CalendarIdString, m => m.MapFrom( s => s.Calendar.CalendarIdentifier ) )
 			   .ForMember( m => m.ExtraData, m => m.MapFrom( s => s ) );
 
-			// The reverse map writes only these fields, so alarms, repeats, location and calendar
-			// on an existing EKReminder are left as they were.
+			// The reverse map writes these fields and replaces the alarms and repeat rules; location
+			// and calendar on an existing EKReminder are left as they were, and the store gives a new
+			// reminder its identifier.
 			cfg.CreateMap<TaskEvent, EKReminder>()
-			   .ForMember( m => m.CalendarItemIdentifier, m => m.MapFrom( s => s.IdString ) )
+			   .ForMember( m => m.CalendarItemIdentifier, m => m.Ignore() )
 			   .ForMember( m => m.DueDateComponents, m => m.MapFrom( s => s.DueDate.ToCalendarComponents() ) )
 			   .ForMember( m => m.Title, m => m.MapFrom( s => s.Title ) )
 			   .ForMember( m => m.Priority, m => m.MapFrom( s => TaskEventExtensions.ToEKPriority( ( int ) s.Priority ) ) )
 			   .ForMember( m => m.CompletionDate, m => m.MapFrom( s => s.CompletionDate.ToNSDate() ) )
 			   .ForMember( m => m.Completed, m => m.MapFrom( s => s.IsCompleted ) )
-			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) );
+			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) )
+			   .AfterMap( ( s, d, c ) => {
+				   Reminders.iOS.ReminderRepository.UpdateAlarms( d, c.Mapper.Map<List<AlertModel>>( s.Reminders ) );
+				   Reminders.iOS.ReminderRepository.UpdateRepeatRules( d, c.Mapper.Map<List<RepeatRuleModel>>( s.Repeats ) );
+			   } );
 		}
 		#endregion
 	}

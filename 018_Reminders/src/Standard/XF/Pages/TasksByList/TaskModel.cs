@@ -15,7 +15,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		public string Id { get => _id; set => SetField(ref _id, value); }
 
 		private string _calendarId;
-		public string CalendarId { set => SetField(ref _calendarId, value); }
+		public string CalendarId { get => _calendarId; set => SetField(ref _calendarId, value); }
 
 		private RGBA _color = null;
 		public RGBA Color { set => SetField(ref _color, value); }
@@ -103,7 +103,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		/// Gets or sets a date that identifies when an item was completed.
 		/// </summary>
 		private DateTime? _completionDate;
-		public DateTime? CompletionDate { set => SetField(ref _completionDate, value); }
+		public DateTime? CompletionDate { get => _completionDate; set => SetField(ref _completionDate, value); }
 
 		/// <summary>
 		/// Empty for completed tasks and for tasks without a due date.

@@ -58,7 +58,8 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			_taskEventRepository = taskEventRepository;
 			_calendarHelper = calendarHelper;
 			_mapper = mapper;
-			Toggle = new Xamarin.Forms.Command<TaskModel>(t => { t.ToggleCompleted(); _taskEventRepository.Save(_mapper.Map<TaskEvent>(t)); });
+			// The row is written onto its stored task, so what the row does not hold (notes, alarms) stays.
+			Toggle = new Xamarin.Forms.Command<TaskModel>(async t => { t.ToggleCompleted(); _taskEventRepository.Save(_mapper.Map(t, await _taskEventRepository.FetchAsync(t.Id))); });
 			SortSubject = new AsyncSubject<Calendar.Standard.ChangedArgs>(_ => { Sort(null); return Task.CompletedTask; });
 		}
 
