@@ -11,7 +11,10 @@ namespace Utils
     {
         RGBA BackgroundColor { set; }
 
-        void SetPage(Page page) => Application.Current.MainPage = page;
+        /// <summary>
+        /// Shows the page over the one shown, on the app's navigation.
+        /// </summary>
+        void SetPage(Page page) => PushAsync(page);
 
         Task PushAsync(Page page) => Application.Current.MainPage.Navigation.PushAsync(page);
 

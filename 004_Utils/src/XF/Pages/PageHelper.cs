@@ -15,9 +15,9 @@ namespace Utils.XF.Pages
 		public static T ResolvePage<T>(string name = null) => DI.Resolve<T>();
 
 		/// <summary>
-		/// Shows the page modally over the app's main page, inside its own navigation bar.
+		/// Shows the page on the app's navigation, over the page shown; popping it goes back.
 		/// </summary>
-		public static Task PresentPage(this object presenter, object page) => Application.Current.MainPage.Navigation.PushModalAsync(new NavigationPage((Page)page));
+		public static Task PresentPage(this object presenter, object page) => Application.Current.MainPage.Navigation.PushAsync((Page)page);
 
 		/// <summary>
 		/// Takes the page off its navigation stack.

@@ -55,6 +55,8 @@ namespace Reminders.Standard.XF.Pages
 													ExplicitTrueSetting = Setting.Create((bool yn) => _model.HasDueDate = yn, 
 														() => _model.HasDueDate)
 											   };
+			// A tap on the due date row opens the due date page.
+			dueDatePicker.Tapped += (sender, e) => SelectDueDate();
 
 			// Title text is trimmed on every write, so surrounding spaces never reach the model.
 			Cell titleCellLayout = new Utils.XF.EntryCell("Title".Translate(), 
@@ -288,6 +290,7 @@ namespace Reminders.Standard.XF.Pages
 		{
 			RepeatRulePickerPage repeatPage = _containerHelper.GetInstance<RepeatRulePickerPage>();
 			repeatPage.EditRepeat = (model) => EditRepeatRule(model);
+			_pageHelper.PushAsync(repeatPage);
 		}
 
 		void SelectCompletedDate()
@@ -314,11 +317,17 @@ namespace Reminders.Standard.XF.Pages
 			_model.Id = null;
 			_model.ListId = listId;
 			_model.DueDate = due;
+			_model.HasDueDate = true;
+			SetupPage();
 		}
 
 		/// <summary>
-		/// async void, so exceptions here are not seen by any caller. A null model is mapped to a
-		/// fresh AlertModel for the shell page.
+		/// Run once the task is saved.
+		/// </summary>
+		public Action Saved { get; set; }
+
+		/// <summary>
+		/// async void, so exceptions here are not seen by any caller.
 		/// </summary>
 		async void AddAlertImpl(AlertModel model) 
 		{
@@ -332,15 +341,7 @@ namespace Reminders.Standard.XF.Pages
 			// the model list.
 			alert.Saved = (a) => { _model.AddAlert(a); SetupPage(); };
 			alert.Deleted = (a) => { _model.RemoveAlert(a); };
-			await XFUtilities.MapShellPage<Calendar.AlertModel>("AlertPage", 
-				nameof(ApplicationUrls.AlertPageURL), 
-				(p) => {
-					if (model != null)
-						p.SetModel(model); 
-					else 
-						p.SetModel(new AlertModel());
-				}
-			);
+			await Navigation.PushAsync(alert);
 		}
 
 		void SelectDueDate(DateTime dueDate, bool allDay)
@@ -352,9 +353,14 @@ namespace Reminders.Standard.XF.Pages
 			LoadRepeatRules();
 		}
 
+		/// <summary>
+		/// The rule picked goes to the task; the picker closes and the page shows the rule.
+		/// </summary>
 		async void EditRepeatRule(Calendar.RepeatRuleModel model) 
 		{
-			await Shell.Current.GoToModel<Calendar.RepeatRuleModel>(model);
+			_model.AddRepeatRule(model);
+			await Navigation.PopAsync();
+			SetupPage();
 		}
 
 		async void Save()
@@ -363,7 +369,8 @@ namespace Reminders.Standard.XF.Pages
 			// page.
 			if (await _model.Save() == true)
 			{
-				await Shell.Current.Navigation.PopAsync();
+				await Navigation.PopAsync();
+				Saved?.Invoke();
 			}
 		}
 

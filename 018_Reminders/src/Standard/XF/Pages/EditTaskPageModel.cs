@@ -97,10 +97,19 @@ namespace Reminders.Standard.XF.Pages
 
 		public List<RepeatRuleModel> RepeatRules { get => repeatRules; }
 
+		/// <summary>
+		/// Setting the list also gives the list's title and colour.
+		/// </summary>
 		public string ListId 
 		{ 
 			get => GetProperty<string>();
-			set => SetProperty(value);
+			set
+			{
+				SetProperty(value);
+				var list = _calendarHelper.GetCalendar(value);
+				ListTitle = list?.Title;
+				ListColor = list?.CGColor.ToRGBA();
+			}
 		}
 
 		public RGBA ListColor { get => GetProperty<RGBA>(); set => SetProperty(value); }
@@ -151,6 +160,8 @@ namespace Reminders.Standard.XF.Pages
 				AllDay = _task.IsAllDay;
 				CompletedDate = _task.CompletionDate ?? DateTime.Now;
 				HasDueDate = _task.DueDate.HasValue;
+				LoadTasksAlerts(id);
+				LoadRepeatRules();
 			}
 		}
 
@@ -183,6 +194,7 @@ namespace Reminders.Standard.XF.Pages
 			task.CompletionDate = Completed ? CompletedDate : (DateTime?)null;
 			task.IsCompleted = Completed;
 			task.Reminders = _mapper.Map<List<CalendarEventAlarm>>(alerts);
+			task.Repeats = _mapper.Map<List<CalendarEventRepeatRule>>(repeatRules);
 			_taskEventRepository.Save(task);
 			return System.Threading.Tasks.Task.FromResult(true);
 		};

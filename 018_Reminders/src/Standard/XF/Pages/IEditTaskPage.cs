@@ -9,5 +9,6 @@ namespace Reminders.Standard.XF.Pages
 	{
 		void Edit(string id);
 		void Add(string listId, DateTime due);
+		Action Saved { set; }
 	}
 }

@@ -27,6 +27,7 @@ namespace Reminders.Standard.XF.Pages
 		bool TitleCapitalizeWord { get; }
 		void AddAlert(AlertModel model);
 		void RemoveAlert(AlertModel model);
+		void AddRepeatRule(RepeatRuleModel model);
 		Task LoadAsync(string id);
 		void LoadTasksAlerts(string id);
 		void LoadRepeatRules();

@@ -44,10 +44,9 @@ namespace Reminders.Standard.XF.Pages
 		{
 			base.OnParentSet(); 
 
-			// Outside iOS a save toolbar item is added. OnParentSet can run more than once, and
-			// each run adds another item.
-			if (Device.RuntimePlatform != Device.iOS)
-				this.ToolbarItems.Add(new ToolbarItem()
+			// A save toolbar item is added. OnParentSet can run more than once, and each run adds
+			// another item.
+			this.ToolbarItems.Add(new ToolbarItem()
 				{
 					Text = "Save".Translate("Reminders"),
 					IconImageSource = "CheckToolbarIcon",
@@ -57,7 +56,7 @@ namespace Reminders.Standard.XF.Pages
 						// Sends the date to the caller before leaving the page. Nothing happens if
 						// no action was set.
 						_selectedAction?.Invoke(_model.Date);
-						await Shell.Current.Navigation.PopAsync();
+						await Navigation.PopAsync();
 					})
 				});
 		}
