@@ -92,7 +92,12 @@ namespace Tests
         [Fact]
         public void TheAddEventQuickActionOpensTheEditorAndCancelStoresNothing()
         {
+            // Quick actions come with the reminders purchase.
+            Plugin.InAppBilling.CrossInAppBilling.MarkPurchased("com.dranora.mycalpro.reminder");
             StartTests.Start(typeof(myCalPRO.iOS.Application));
+            Plugin.InAppBilling.CrossInAppBilling.Current.ConsumePurchaseAsync("com.dranora.mycalpro.reminder", null);
+            Utils.InternalSettings.InAppPurchases.Remove("com.dranora.mycalpro.reminder");
+            DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
             var app = UIApplication.SharedApplication;
             var stored = Store.EventsMatching(Store.PredicateForEvents(null, null, null)).Length;
 

@@ -52,12 +52,10 @@ namespace Tests
             StartTests.Start(typeof(myCalPRO.iOS.Application));
             var ran = 0;
 
-            // Unpaid: the store refuses the purchase the gate offers. Reminders grant at once.
+            // Unpaid: the store refuses the purchase the gate offers.
             Enhancements.EXTENDED_VIEWS(() => ran++);
             Assert.Equal(0, ran);
             Assert.False(App.RequiresPermission(Enhancements.DND_PURCHASE));
-            Assert.Equal(new[] { "com.dranora.mycalpro.addevent", "com.dranora.mycalpro.addtask" },
-                UIApplication.SharedApplication.ShortcutItems.Select(i => i.ShortcutType));
 
             // The user pays in the store's sheet: the gate's purchase goes through.
             CrossInAppBilling.MarkPurchased(Views);

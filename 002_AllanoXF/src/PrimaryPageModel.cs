@@ -140,8 +140,13 @@ namespace Allano.XF
             return Task.CompletedTask;
         }
 
+        /// <summary>
+        /// Opens the task editor for a new task in the default reminder list, due today.
+        /// </summary>
         public Task AddTaskPageAsync()
         {
+            _containerHelper.Resolve<Reminder.Standard.IReminderEventEditorFactory>().Create()
+                .AddEvent(_containerHelper.Resolve<Reminders.PCL.IReminderRepository>().DefaultCalendarId, DateTime.Today);
             return Task.CompletedTask;
         }
 

@@ -58,10 +58,11 @@ namespace myCalPRO.iOS
         }
 
         /// <summary>
-        /// Add a task.
+        /// Add a task: the main page model opens the task editor.
         /// </summary>
         private static void AddTask()
         {
+            Utils.Standard.Container.DI.Resolve<Allano.XF.IPrimaryPageModel>().AddTaskPageAsync();
         }
 
         /// <summary>

@@ -26,9 +26,9 @@ namespace myCalPRO.iOS
         public string Image => "reminder.png";
 
         /// <summary>
-        /// Held at all times, as RequestPermission grants at once.
+        /// Held once the reminders are bought.
         /// </summary>
-        bool IInAppPurchase.HasPermission => true;
+        bool IInAppPurchase.HasPermission => Purchased;
 
         /// <summary>
         /// Calls completed straight away with no prompt, so this purchase never blocks the caller.

@@ -37,13 +37,14 @@ namespace Reminders
       builder.RegisterType<ConsolidatedReminderListEventCreator> ( )
         .As<IConsolidatedReminderListEventCreator> ( ).SingleInstance ( );
       builder.RegisterType<ReminderEventEditorFactory> ( ).As<IReminderEventEditorFactory> ( ).SingleInstance ( );
+      builder.RegisterType<ReminderEventEditor> ( ).As<IReminderEventEditor> ( );
       // View pages are registered without a lifetime, so each resolve gives a fresh page.
       builder.RegisterType<ViewConsolidatedReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ViewReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ReminderListStore> ( ).AsSelf ( ).SingleInstance ( );
 
       // Task pages and their models, resolved by the editor and by the edit page
-      builder.RegisterType<EditTaskPage> ( ).As<IEditTaskDetailsPage> ( );
+      builder.RegisterType<EditTaskPage> ( ).As<IEditTaskDetailsPage> ( ).As<IEditTaskPage> ( );
       builder.RegisterType<EditTaskPageModel> ( ).As<IEditTaskPageModel> ( );
       builder.RegisterType<TaskDueDatePage> ( ).AsSelf ( );
       builder.RegisterType<TaskDueDatePageModel> ( ).As<ITaskDueDatePageModel> ( );

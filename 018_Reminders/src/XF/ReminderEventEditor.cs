@@ -40,6 +40,9 @@ namespace Reminders.XF
 		async void _EditReminderEvent(TaskEvent data)
 		{
 			var editPage = PageHelper.ResolvePage<IEditTaskDetailsPage>();
+			var taskPage = (IEditTaskPage)editPage;
+			taskPage.Add(data.CalendarIdentifier, data.DueDate.Value);
+			taskPage.Saved = _onSave;
 			await this.PresentPage(editPage);
 		}
 	}

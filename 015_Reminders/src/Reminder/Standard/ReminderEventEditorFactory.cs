@@ -1,3 +1,6 @@
+using Reminders.PCL;
+using Utils;
+
 namespace Reminder.Standard
 {
     /// <summary>
@@ -5,9 +8,14 @@ namespace Reminder.Standard
     /// </summary>
     public interface IReminderEventEditorFactory
     {
+        /// <summary>
+        /// An editor that adds a reminder.
+        /// </summary>
+        IReminderEventEditor Create();
     }
 
     public class ReminderEventEditorFactory : IReminderEventEditorFactory
     {
+        public IReminderEventEditor Create() => DependencyContainer.Resolve<IReminderEventEditor>();
     }
 }

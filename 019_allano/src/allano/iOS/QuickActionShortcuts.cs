@@ -54,6 +54,8 @@ namespace allano.iOS
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void AddTask()
         {
+            // The main page model opens the task editor.
+            Utils.Standard.Container.DI.Resolve<Allano.XF.IPrimaryPageModel>().AddTaskPageAsync();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
