@@ -114,6 +114,7 @@ namespace allano.iOS.Common
             SetupChangesDialog ();
             RequestAccess ();
             LoadMainPage ();
+            Reminders.Register.Run2 ();
             // A crash on the last run is offered for mailing over the main page.
             Utils.Standard.Container.DI.Resolve<IiOSApplicationHelper> ().CheckForPreviousCrash (() => { });
             IsInitialized = true;

@@ -16,16 +16,13 @@ namespace Reminders
 {
   /// <summary>
   /// Autofac registrations for the reminder feature; Run is called with the app's container builder
-  /// before the container is built.
+  /// before the container is built, Run2 after.
   /// </summary>
   public static class Register
   {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Run ( ContainerBuilder builder )
     {
-      // Run2 has an empty body, so this call has no effect on the registrations.
-      Run2 ( );
-
       // Events
       builder.RegisterGeneric ( typeof ( ConsolidatedEvent<> )).As ( typeof ( IConsolidatedEvent<> ));
 
@@ -52,6 +49,8 @@ namespace Reminders
       builder.RegisterType<TaskCompletedDatePageModel> ( ).As<ITaskCompletedDatePageModel> ( );
       builder.RegisterType<NotesPage> ( ).AsSelf ( );
       builder.RegisterType<TaskListsPage> ( ).AsSelf ( );
+      builder.RegisterType<Reminders.Standard.XF.Pages.TasksByList.TasksByListPage> ( ).As<Reminders.Standard.ITasksByListPage> ( );
+      builder.RegisterType<Reminders.Standard.XF.Pages.TasksByList.TasksByListPageModel> ( ).As<Reminders.Standard.XF.Pages.TasksByList.ITasksByListPageModel> ( );
 
       // iOS
       builder.RegisterType<ReminderRequestManager> ( ).As<IReminderRequestManager> ( ).SingleInstance ( );
@@ -65,9 +64,15 @@ namespace Reminders
       // The purchase step looks the page helper up through this factory.
       builder.RegisterType<Utils.PageHelperFactory> ( ).As<Utils.IPageHelperFactory> ( ).SingleInstance ( );
     }
+    /// <summary>
+    /// Run once the container is built: the default reminder list joins the calendar's entries,
+    /// drawn by its painter.
+    /// </summary>
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public static void Run2 ( )
     {
+      Calendar.PainterContainer.Add ( typeof ( ReminderListEvent ), new ReminderListEventPainter ( ) );
+      Utils.AppLib.Container.Resolve<Calendar.ICalendarHelper> ( ).AddFetcher ( new ReminderListEventFetcher ( ) );
     }
   }
 }

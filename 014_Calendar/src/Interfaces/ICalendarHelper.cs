@@ -27,6 +27,11 @@ namespace Calendar
 		void AddEvent (DateTime date);
 
 		/// <summary>
+		/// Adds a source of extra entries (such as a reminder list) to the calendar's entries.
+		/// </summary>
+		void AddFetcher (IEventFetcher fetcher);
+
+		/// <summary>
 		/// Shows the editor with the values and saves the event they make.
 		/// </summary>
 		void AddEvent (string calendarId, RGBA backgroundColor, RGBA categoryColor, string title, string location, bool allDay, TimeZoneInfo startTimeZone, TimeZoneInfo endTimeZone, DateTime start, DateTime end, string url, string notes, List<ContactModel> invitees = null, List<AlertModel> alerts = null, List<RepeatRuleModel> repeatRules = null);
