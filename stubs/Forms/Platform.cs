@@ -51,12 +51,18 @@ namespace Xamarin.Forms.Platform.iOS
 			return null;
 		}
 
+		// As on iOS, an element with a renderer is enabled on the platform, so a page sends its
+		// alerts and action sheets (whose answer a test gives, as the user would).
 		public static void SetRenderer(VisualElement element, IVisualElementRenderer value)
 		{
 			Renderers.Remove(element);
 			if (value != null)
 				Renderers.Add(element, value);
+			IsPlatformEnabled.SetValue(element, value != null);
 		}
+
+		static readonly System.Reflection.PropertyInfo IsPlatformEnabled =
+			typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 
 		// Moves a renderer from its old element to the new one: the renderer lookup, the
 		// property-change handler and the effects follow the element.
