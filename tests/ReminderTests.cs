@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Calendar;
 using Calendar.Repositories;
 using EventKit;
 using Foundation;
 using Plugin.InAppBilling;
+using Reminders.iOS;
+using Reminders.PCL;
+using Reminders.XF;
 using Reminders.Standard.XF.Pages;
 using UIKit;
 using Utils;
@@ -12,6 +17,7 @@ using Utils.Standard;
 using Utils.Standard.Container;
 using Utils.Standard.Settings;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace Tests
@@ -27,6 +33,40 @@ namespace Tests
         {
             foreach (var reminder in Stored(title))
                 Store.RemoveReminder(reminder, true, out _);
+        }
+
+        static DateTime Due(EKReminder r) => ((DateTime)NSCalendar.CurrentCalendar.DateFromComponents(r.DueDateComponents)).ToLocalTime();
+
+        // A reminder in the default list, put in the store as the Reminders app would.
+        static EKReminder SaveReminder(string title, DateTime? due)
+        {
+            var reminder = EKReminder.Create(Store);
+            reminder.Calendar = Store.DefaultCalendarForNewReminders;
+            reminder.Title = title;
+            if (due.HasValue)
+                reminder.DueDateComponents = NSCalendar.CurrentCalendar.Components(NSCalendarUnit.Year | NSCalendarUnit.Month | NSCalendarUnit.Day | NSCalendarUnit.Hour | NSCalendarUnit.Minute, (NSDate)due.Value);
+            Store.SaveReminder(reminder, true, out _);
+            return reminder;
+        }
+
+        // Opens the page of today's reminder lists, as a tap on the list's entry does.
+        static ListView ReminderListPage(NavigationPage navigation)
+        {
+            new ConsolidatedReminderListEventEditor().Edit(new ConsolidatedReminderListEvent(Store.DefaultCalendarForNewReminders.CalendarIdentifier) { Date = DateTime.Today });
+            return (ListView)Assert.IsType<ViewConsolidatedReminderListEvent>(navigation.CurrentPage).Content;
+        }
+
+        static IEnumerable<Cell> Rows(ListView list) => ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+
+        static Cell Row(ListView list, string title) => Rows(list).Single(c => (c.BindingContext as ReminderEventModel)?.Title == title);
+
+        // Long-taps the row and picks the choice from the action sheet shown, as the user would.
+        static void LongTap(Cell row, string choice)
+        {
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(row, Page.ActionSheetSignalName, (_, sheet) => sheet.SetResult(choice));
+            ((Utils.EnhancedFrame)((ViewCell)row).View).LongTrigger();
+            MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(row, Page.ActionSheetSignalName);
+            MainLoop.RunUntilIdle();
         }
 
         // Runs the add-task quick action the program offers and returns the page it shows.
@@ -78,6 +118,74 @@ namespace Tests
             DI.Resolve<IAppSettings>().Save();
 
             Assert.Equal("New Task", page.Title);
+        }
+
+        [Fact]
+        public void TheReminderListPageDelaysAndCompletesAListsRemindersAndDeletesOne()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var overdue = SaveReminder("Pay rent", DateTime.Today.AddDays(-1).AddHours(9));
+            var today = SaveReminder("Call mum", DateTime.Today.AddHours(23));
+            var undated = SaveReminder("Read book", null);
+            var list = ReminderListPage(navigation);
+            var header = Rows(list).Single(c => (c.BindingContext as ReminderListEventModel)?.CalendarId == Store.DefaultCalendarForNewReminders.CalendarIdentifier);
+
+            LongTap(header, "Delay due today by a day");
+            LongTap(header, "Complete overdue");
+            LongTap(Row(list, "Read book"), "Delete");
+            var shown = Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
+            var stored = new[] { overdue, today, undated }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
+            Remove("Pay rent");
+            Remove("Call mum");
+
+            Assert.True(stored[0].Completed);
+            Assert.Equal(DateTime.Today.AddDays(1).AddHours(23), Due(stored[1]));
+            Assert.Null(stored[2]);
+            Assert.Contains("Call mum", shown);
+            Assert.DoesNotContain("Pay rent", shown);
+            Assert.DoesNotContain("Read book", shown);
+        }
+
+        // Taps the label of a link row (Add Alert, Add) in the editor's section.
+        static void TapLink(EditTaskPage page, int section) =>
+            ((TapGestureRecognizer)((StackLayout)((ViewCell)((TableView)page.Content).Root[section][0]).View).Children[0].GestureRecognizers[0]).Command.Execute(null);
+
+        [Fact]
+        public void ARemindersRowOpensTheTaskEditorWhereTitleDueDateAlertAndWeeklyRepeatAreSaved()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var reminder = SaveReminder("Dentist", DateTime.Today.AddHours(10));
+            reminder.AddAlarm(EKAlarm.Create(-900));
+            reminder.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 2, null));
+            Store.SaveReminder(reminder, true, out _);
+            var list = ReminderListPage(navigation);
+
+            ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
+            var page = Assert.IsType<EditTaskPage>(navigation.CurrentPage);
+            for (var i = 0; i < 100 && page.Title != "Dentist"; i++, Thread.Sleep(20))
+                MainLoop.RunUntilIdle();
+            // The due date row opens the due date page, where tomorrow is picked.
+            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
+            picker.Date = DateTime.Today.AddDays(1);
+            navigation.PopAsync();
+            // An alert at eight tomorrow.
+            TapLink(page, 3);
+            var alertPage = (ContentPage)navigation.CurrentPage;
+            ((StackLayout)alertPage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, DateTime.Today.AddDays(1).AddHours(8));
+            ((IMenuItemController)alertPage.ToolbarItems[0]).Activate();
+            // A weekly repeat.
+            TapLink(page, 4);
+            ((IListViewController)((ContentPage)navigation.CurrentPage).Content).NotifyRowTapped((int)Frequency.Weekly, null);
+            TypeTitleAndSave(page, "Dentist at ten");
+            var saved = (EKReminder)Store.GetCalendarItem(reminder.CalendarItemIdentifier);
+            Remove("Dentist at ten");
+
+            Assert.Same(list.Parent, navigation.CurrentPage);
+            Assert.Contains("Dentist at ten", Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
+            Assert.Equal(DateTime.Today.AddDays(1), Due(saved));
+            Assert.Equal(new DateTime?[] { null, DateTime.Today.AddDays(1).AddHours(8) }, saved.Alarms.Select(a => a.AbsoluteDate == null ? (DateTime?)null : ((DateTime)a.AbsoluteDate).ToLocalTime()));
+            Assert.Equal(new[] { (EKRecurrenceFrequency.Weekly, 2), (EKRecurrenceFrequency.Weekly, 1) }, saved.RecurrenceRules.Select(r => (r.Frequency, (int)r.Interval)));
         }
     }
 }

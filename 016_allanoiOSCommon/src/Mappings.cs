@@ -48,6 +48,12 @@ namespace allano.iOS.Common
 
                 cfg.CreateMap<TotalReminderEventModel, TotalReminderEventModel>();
 
+                // A reminder as its row on a reminder list page shows it, and back for saving.
+                cfg.CreateMap<ReminderEvent, Reminders.XF.ReminderEventModel>()
+                    .ForMember(m => m.Configuration, e => e.Ignore());
+                cfg.CreateMap<Reminders.XF.ReminderEventModel, ReminderEvent>()
+                    .ForMember(m => m.Configuration, e => e.Ignore());
+
                 // Only stored task data is mapped into the edit page; every ignored member is page
                 // state (choices, flags, commands, tag input) that the page sets up itself and
                 // that AssertConfigurationIsValid would otherwise report as unmapped.
@@ -117,9 +123,7 @@ namespace allano.iOS.Common
                 // A rule from the edit page as the task stores it; RepeatUnit counts from Hourly, one
                 // before Frequency's Daily.
                 cfg.CreateMap<RepeatRuleModel, CalendarEventRepeatRule>()
-                    .ForMember(m => m.RepeatUnit, e => e.MapFrom(s => (RepeatUnit)(s.Frequency + 1)))
-                    .ForMember(m => m.DayOfWeek, e => e.MapFrom(s => s.DaysOfTheWeek))
-                    .ForMember(m => m.RepeatEnd, e => e.MapFrom(s => s.End));
+                    .ForMember(m => m.RepeatUnit, e => e.MapFrom(s => (RepeatUnit)(s.Frequency + 1)));
 
                 // Turns a stored rule into the view-side RepeatRule. A null or 1 interval gives
                 // the shared preset instance, for example RepeatRule.Daily; any other interval

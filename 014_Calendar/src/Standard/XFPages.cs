@@ -1,30 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
-using LordeZo.Helpers;
 using Xamarin.Forms;
-
-namespace Calendar.XF.Pages
-{
-	/// <summary>
-	/// The page that shows and manages one calendar entry (an event or a task).
-	/// </summary>
-	public interface ICalendarEventManagerPage
-	{
-		ICalendarEventManagerPageModel Model { get; }
-	}
-
-	public interface ICalendarEventManagerPageModel
-	{
-		IColorModeHelper ColorModeHelper { get; set; }
-
-		/// <summary>
-		/// Loads the entry with the given id as it occurs on the given date.
-		/// </summary>
-		Task FetchAsync (string id, DateTime date);
-	}
-}
 
 namespace Calendar.Standard.XF.Pages
 {
@@ -45,7 +22,7 @@ namespace Calendar.Standard.XF.Pages
 	}
 
 	/// <summary>
-	/// Edits one alert. Save hands the alert to Saved, Delete hands it to Deleted; either closes
+	/// Edits one alert's date. Save hands the alert to Saved, Delete hands it to Deleted; either closes
 	/// the page.
 	/// </summary>
 	public class AlertPage : ContentPage
@@ -62,10 +39,15 @@ namespace Calendar.Standard.XF.Pages
 			ToolbarItems.Add (new ToolbarItem { Text = "Delete", Command = new Command (() => Close (Deleted)) });
 		}
 
+		/// <summary>
+		/// The alert goes off at the date and time picked on the page, now until one is picked.
+		/// </summary>
 		public void SetModel (AlertModel model)
 		{
 			_model = model;
 			BindingContext = model;
+			model.Absolute = model.Absolute ?? DateTime.Now;
+			Content = new Utils.DateSpinnerCell ("Alert", Utils.Setting.Create ((DateTime? d) => model.Absolute = d, () => model.Absolute)) { HasTime = true }.View;
 		}
 
 		void Close (Action<AlertModel> done)

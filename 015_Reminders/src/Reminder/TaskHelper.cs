@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Calendar.Standard.Repositories;
-using Calendar.XF.Pages;
 using Reminders.Standard;
 using Utils.XF.Pages;
 
@@ -37,12 +36,12 @@ namespace Reminder
         }
 
         /// <summary>
-        /// Shows the task in the event manager, as the task list does.
+        /// Shows the task in the task editor, as the task list does.
         /// </summary>
         public void OpenTask(TaskEvent task)
         {
-            var page = PageHelper.ResolvePage<ICalendarEventManagerPage>("task");
-            _ = page.Model.FetchAsync(task.IdString, task.DueDate ?? DateTime.Today);
+            var page = PageHelper.ResolvePage<Reminders.Standard.XF.Pages.IEditTaskPage>();
+            page.Edit(task.IdString);
             this.PresentPage(page);
         }
     }

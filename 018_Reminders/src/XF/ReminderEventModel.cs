@@ -65,16 +65,19 @@ namespace Reminders.XF
 
         public string CalendarId
         {
+            get { return _calendarId; }
             set { _calendarId = value; OnPropertyChanged(this); }
         }
 
         public string Id
         {
+            get { return _id; }
             set { _id = value; OnPropertyChanged(this); }
         }
 
         public string Title
         {
+            get { return _title; }
             set { _title = value; OnPropertyChanged(this); }
         }
 
@@ -127,6 +130,7 @@ namespace Reminders.XF
 
         public DateTime? Due
         {
+            get { return _due; }
             set { _due = value; OnPropertyChanged(this); }
         }
 
@@ -143,6 +147,7 @@ namespace Reminders.XF
 
         public int Priority
         {
+            get { return _priority; }
             set { _priority = value; OnPropertyChanged(this); }
         }
 
@@ -173,6 +178,7 @@ namespace Reminders.XF
 
         public int DisplayOrder
         {
+            get { return _displayOrder; }
             set { _displayOrder = value; OnPropertyChanged(this); }
         }
 

@@ -34,7 +34,7 @@ namespace Reminders.XF
 			frame.LongTapped += async (sender, e) => { await DisplayLongTapMenu(frame); };
 			View = frame;
 
-			var taskLayout = new StackLayout {
+			_titleLayout = new StackLayout {
 				Orientation = StackOrientation.Horizontal,
 				VerticalOptions = LayoutOptions.Center,
 				HorizontalOptions = LayoutOptions.StartAndExpand
@@ -44,7 +44,7 @@ namespace Reminders.XF
 				Orientation = StackOrientation.Horizontal,
 				Children =
 				{
-					taskLayout
+					_titleLayout
 				}
 			};
 
@@ -85,18 +85,24 @@ namespace Reminders.XF
 		}
 
 		/// <summary>
-		/// Shows the bound list's title; highlighted draws it bold.
+		/// Shows the bound reminder's title, or the bound list's title in bold with its overdue, due
+		/// today, completed and undated tallies; highlighted draws the title bold.
 		/// </summary>
 		private void UpdateEventInfo(bool highlighted)
 		{
-			if (_titleLayout != null && BindingContext is ReminderListEventModel model)
-				_titleLayout.Children.Add(new Label { Text = model.Title, FontAttributes = highlighted ? FontAttributes.Bold : FontAttributes.None });
+			if (BindingContext is ReminderEventModel reminder)
+				_titleLayout.Children.Add(new Label { Text = reminder.Title, FontAttributes = highlighted ? FontAttributes.Bold : FontAttributes.None });
+			else if (BindingContext is ReminderListEventModel list)
+			{
+				_titleLayout.Children.Add(new Label { Text = list.Title, FontAttributes = FontAttributes.Bold });
+				_titleLayout.Children.Add(new Label { Text = $"{list.Overdue} · {list.HasDue} · {list.Completed} · {list.Others}" });
+			}
 		}
 
 		/// <summary>
 		/// Menu labels are matched back to their actions by text, so two keys with the same text
-		/// always run the first one's action. Cancel, Delete and a dismissed sheet match no key and
-		/// do nothing.
+		/// always run the first one's action. Cancel and a dismissed sheet match no key and do
+		/// nothing; Delete runs the menu's Delete entry where it has one.
 		/// </summary>
 		private async Task DisplayLongTapMenu(EnhancedFrame frame)
 		{
@@ -109,8 +115,7 @@ namespace Reminders.XF
 					return listOptionForLabel.ToString();
 				}).ToList();
 
-				// Assumes the application's main page is a TabbedPage.
-				var selectedOption = await ((TabbedPage)Current.MainPage).DisplayActionSheet("", LordeZo.Strings.Cancel, LordeZo.Strings.Delete, actions.ToArray());
+				var selectedOption = await Current.MainPage.DisplayActionSheet("", LordeZo.Strings.Cancel, LordeZo.Strings.Delete, actions.ToArray());
 				var selectedKey = dict.Keys.FirstOrDefault(k => k.ToString() == selectedOption);
 				if (selectedKey != null)
 				{

@@ -27,6 +27,7 @@ namespace Reminders.XF
 
         public string CalendarId
         {
+            get { return _calendarId; }
             set { _calendarId = value; OnPropertyChanged(this); }
         }
 
@@ -43,21 +44,25 @@ namespace Reminders.XF
 
         public int Overdue
         {
+            get { return _overdue; }
             set { _overdue = value; OnPropertyChanged(this); }
         }
 
         public int HasDue
         {
+            get { return _hasDue; }
             set { _hasDue = value; OnPropertyChanged(this); }
         }
 
         public int Completed
         {
+            get { return _completed; }
             set { _completed = value; OnPropertyChanged(this); }
         }
 
         public int Others
         {
+            get { return _others; }
             set { _others = value; OnPropertyChanged(this); }
         }
 

@@ -6,35 +6,34 @@ using Reminder.Standard.Interfaces;
 namespace Reminders.XF
 {
     /// <summary>
-    /// Page for a single reminder list on a date; Load sets the list, its title and the date.
+    /// The reminder list page for a single list on a date; Load sets the list, its title and the
+    /// date.
     /// </summary>
-    public class ViewReminderListEvent : UltraContentPage, IViewReminderListEvent
+    public class ViewReminderListEvent : ViewConsolidatedReminderListEvent, IViewReminderListEvent
     {
-        private string _calendarId;
-        private DateTime _date;
-
         /// <summary>
-        /// Called with the reminder the page saved or deleted.
+        /// The list entry's editor hands in what keeps or drops the entry's own settings; the tree
+        /// has no page for those settings, so nothing here calls them.
         /// </summary>
         public Action<ReminderEventModel> Saved { get; set; }
         public Action<ReminderEventModel> Deleted { get; set; }
 
-        public ViewReminderListEvent()
+        public ViewReminderListEvent() : base(DateTime.Today)
         {
         }
 
         /// <summary>
         /// The page for the given list entry: its list, title and date.
         /// </summary>
-        public ViewReminderListEvent(ReminderListEvent listEv)
+        public ViewReminderListEvent(ReminderListEvent listEv) : base(listEv.Date)
         {
             Load(listEv.CalendarId, listEv.Title, listEv.Date);
         }
 
         public void Load(string calendarId, string title, DateTime date)
         {
-            _calendarId = calendarId;
-            _date = date;
+            CalendarId = calendarId;
+            LoadAsync(date);
             Title = title;
         }
     }

@@ -8,7 +8,6 @@ using Utils.XF.Pages;
 using Calendar.Standard;
 using Calendar.Standard.Domain;
 using Calendar.XF;
-using Calendar.XF.Pages;
 using Calendar.XF.DayOverview;
 using Reminders.Standard.XF;
 using Reminders.Standard.XF.Pages.TasksByList;
@@ -30,20 +29,17 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		private IColorModeHelper _colorModeHelper;
 
 		/// <summary>
-		/// Opens the event manager for the tapped task. The fetch is not awaited, so the page can
-		/// appear before its data has loaded, and a task with no due date is never fetched.
+		/// Opens the tapped task in the task editor; the list shows what it saves. The load is not
+		/// awaited, so the page can appear before its data has loaded.
 		/// </summary>
 		void RowSelected(object sender, EventArgs e)
 		{
 			var content = (Frame)sender;
-			var page = PageHelper.ResolvePage<ICalendarEventManagerPage>("task");
-			page.Model.ColorModeHelper = _colorModeHelper;
+			var page = PageHelper.ResolvePage<IEditTaskPage>();
 
 			var item = (TaskModel)content.BindingContext;
-			if (item.DueDate != null)
-			{
-				_ = page.Model.FetchAsync(item.Id, item.DueDate.Value);
-			}
+			page.Edit(item.Id);
+			page.Saved = _model.Reload;
 
 			this.PresentPage(page);
 		}
@@ -74,20 +70,6 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			this._log = new DelegateLogger("TasksByListPage");
 
 			Build();
-
-			// Each time the Tasks tab becomes the current page, the sort pipeline is pushed again
-			// so that the list reflects calendar changes made elsewhere.
-			pageHelper.MainPageModel.PropertyChanged += async (sender, args) =>
-			{
-				if (args.PropertyName == nameof(pageHelper.MainPageModel.CurrentPage))
-				{
-					if (pageHelper.MainPageModel.CurrentPage == (int)ReminderDetailPages.Tasks)
-						await _model.SortSubject.OnNext(new Calendar.Standard.ChangedArgs(0, ""));
-				}
-
-				// We don't unsubcribe because we want the tasks sorts to have updated
-				// with any external calendar updates
-			};
 		}
 
 		protected override void OnParentSet()
@@ -99,6 +81,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			items[0].Clicked += async (sender, e) => {
 				var page = PageHelper.ResolvePage<IEditTaskDetailsPage>();
 				page.Subject = _model.ListId;
+				((IEditTaskPage)page).Saved = _model.Reload;
 				await this.PresentPage(page);
 			};
 
@@ -154,35 +137,8 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 
 			FindContentView().Children.Add(listView);
 
-			// use a combination of the clicked and deselected events so that we show the new page after
-			// the tab has finished animating out
-			var clicked = false;
-			((TabbedPage)Parent).PagesChanged += (sender, args) =>
-			{
-				// Hooks are attached only once the tabbed page holds the full set of detail pages,
-				// so that the Tasks index is valid. Build casts Parent, so the page must already
-				// have a TabbedPage parent at that point.
-				if (args.NewItems.Count != (int)ReminderDetailPages.Count)
-					return;
-				var tabViewItem = (TabbedPage)Parent;
-				var taskTab = new TabbedPageTab(tabViewItem, tabViewItem.GetPageByIndex((int)ReminderDetailPages.Tasks));
-				// The click reloads the list and marks a pending refresh; the view then updates on
-				// Unfocused, after the tab animation has finished.
-				taskTab.Clicked += (s, e) => {
-					clicked = true;
-					_model.Reload();
-				};
-				taskTab.Unfocused += (s, e) =>
-				{
-					if (clicked)
-					{
-						clicked = false;
-						var mvvmPage = this as IMvvmContentPage;
-						if (mvvmPage != null)
-							mvvmPage.UpdateView(false, true);
-					}
-				};
-			};
+			// The add item opens the task editor for a new task in the list.
+			ToolbarItems.Add(new ToolbarItem { Text = "Add_Task".Translate(), IconImageSource = "AddToolbarIcon" });
 		}
 
 		/// <summary>
