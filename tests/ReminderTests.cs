@@ -11,6 +11,7 @@ using Reminders.iOS;
 using Reminders.PCL;
 using Reminders.XF;
 using Reminders.Standard.XF.Pages;
+using Reminders.Standard.XF.Pages.TasksByList;
 using UIKit;
 using Utils;
 using Utils.Standard;
@@ -146,6 +147,26 @@ namespace Tests
             Assert.DoesNotContain("Read book", shown);
         }
 
+        // Opens the default list's tasks with a tap on the list's row of the reminder list page.
+        static TasksByListPage TasksPage(NavigationPage navigation)
+        {
+            var header = Rows(ReminderListPage(navigation)).Single(c => (c.BindingContext as ReminderListEventModel)?.CalendarId == Store.DefaultCalendarForNewReminders.CalendarIdentifier);
+            ((TapGestureRecognizer)((ViewCell)header).View.GestureRecognizers[0]).Command.Execute(null);
+            MainLoop.RunUntilIdle();
+            return Assert.IsType<TasksByListPage>(navigation.CurrentPage);
+        }
+
+        static Frame TaskRow(ListView tasks, string title) => (Frame)((ViewCell)Rows(tasks).Single(c => ((TaskModel)c.BindingContext).Title == title)).View;
+
+        // Waits for the task editor to load the task.
+        static EditTaskPage Loaded(NavigationPage navigation, string title)
+        {
+            var page = Assert.IsType<EditTaskPage>(navigation.CurrentPage);
+            for (var i = 0; i < 100 && page.Title != title; i++, Thread.Sleep(20))
+                MainLoop.RunUntilIdle();
+            return page;
+        }
+
         // Taps the label of a link row (Add Alert, Add) in the editor's section.
         static void TapLink(EditTaskPage page, int section) =>
             ((TapGestureRecognizer)((StackLayout)((ViewCell)((TableView)page.Content).Root[section][0]).View).Children[0].GestureRecognizers[0]).Command.Execute(null);
@@ -161,9 +182,7 @@ namespace Tests
             var list = ReminderListPage(navigation);
 
             ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
-            var page = Assert.IsType<EditTaskPage>(navigation.CurrentPage);
-            for (var i = 0; i < 100 && page.Title != "Dentist"; i++, Thread.Sleep(20))
-                MainLoop.RunUntilIdle();
+            var page = Loaded(navigation, "Dentist");
             // The due date row opens the due date page, where tomorrow is picked.
             ((ITableViewController)page.Content).Model.RowSelected(2, 0);
             var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
@@ -186,6 +205,52 @@ namespace Tests
             Assert.Equal(DateTime.Today.AddDays(1), Due(saved));
             Assert.Equal(new DateTime?[] { null, DateTime.Today.AddDays(1).AddHours(8) }, saved.Alarms.Select(a => a.AbsoluteDate == null ? (DateTime?)null : ((DateTime)a.AbsoluteDate).ToLocalTime()));
             Assert.Equal(new[] { (EKRecurrenceFrequency.Weekly, 2), (EKRecurrenceFrequency.Weekly, 1) }, saved.RecurrenceRules.Select(r => (r.Frequency, (int)r.Interval)));
+        }
+
+        [Fact]
+        public void AListsTasksOpenFromItsRowWhereATickCompletesATaskAndQuickAddAddsOne()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var task = SaveReminder("Water plants", DateTime.Today.AddHours(18));
+            var page = TasksPage(navigation);
+            var tasks = page.Children.OfType<ListView>().Single();
+            ((TapGestureRecognizer)((StackLayout)TaskRow(tasks, "Water plants").Content).Children.OfType<Image>().Single().GestureRecognizers[0]).Command.Execute(null);
+            var quickAdd = (Entry)page.FindByName("quickAdd");
+            quickAdd.Text = "Buy stamps";
+            ((IEntryController)quickAdd).SendCompleted();
+            MainLoop.RunUntilIdle();
+            var ticked = Stored("Water plants");
+            var added = Stored("Buy stamps");
+            Remove("Water plants");
+            Remove("Buy stamps");
+
+            Assert.True(Assert.Single(ticked).Completed);
+            Assert.Equal(task.Calendar.CalendarIdentifier, Assert.Single(added).Calendar.CalendarIdentifier);
+            Assert.Contains(((IEnumerable<TaskModel>)tasks.ItemsSource), t => t.Title == "Buy stamps");
+        }
+
+        [Fact]
+        public void ACompletedTasksDatePickedOnItsCompletedDatePageIsSaved()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var task = SaveReminder("Old task", null);
+            task.Completed = true;
+            Store.SaveReminder(task, true, out _);
+            var picked = DateTime.Today.AddDays(-2).AddHours(15);
+
+            var tasks = TasksPage(navigation).Children.OfType<ListView>().Single();
+            ((TapGestureRecognizer)TaskRow(tasks, "Old task").GestureRecognizers[0]).Command.Execute(null);
+            var page = Loaded(navigation, "Old task");
+            ((ITableViewController)page.Content).Model.RowSelected(1, 0);
+            var datePage = Assert.IsType<TaskCompletedDatePage>(navigation.CurrentPage);
+            ((StackLayout)datePage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, picked);
+            ((IMenuItemController)datePage.ToolbarItems[0]).Activate();
+            TypeTitleAndSave(page, "Old task");
+            var saved = (EKReminder)Store.GetCalendarItem(task.CalendarItemIdentifier);
+            Remove("Old task");
+
+            Assert.True(saved.Completed);
+            Assert.Equal(picked, ((DateTime)saved.CompletionDate).ToLocalTime());
         }
     }
 }

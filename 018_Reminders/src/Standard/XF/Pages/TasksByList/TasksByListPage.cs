@@ -66,6 +66,8 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			NavigationBarBackgroundColor = AppRGBA.PrimaryColor.ToXFColor();
 
 			this._model = tasksByListPageModel;
+			// The quick-add entry and its due date bind to the model.
+			BindingContext = _model;
 			this._colorModeHelper = colorModeHelper;
 			this._log = new DelegateLogger("TasksByListPage");
 
