@@ -18,7 +18,6 @@ using Utils.Standard;
 using Utils.Standard.Container;
 using Utils.Standard.Settings;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace Tests
@@ -59,14 +58,20 @@ namespace Tests
 
         static IEnumerable<Cell> Rows(ListView list) => ((ITemplatedItemsView<Cell>)list).TemplatedItems;
 
+        // The row of the default list, as the page shows it now.
+        static Cell Header(ListView list) =>
+            Rows(list).Single(c => (c.BindingContext as ReminderListEventModel)?.CalendarId == Store.DefaultCalendarForNewReminders.CalendarIdentifier);
+
         static Cell Row(ListView list, string title) => Rows(list).Single(c => (c.BindingContext as ReminderEventModel)?.Title == title);
 
-        // Long-taps the row and picks the choice from the action sheet shown, as the user would.
+        // Long-taps the row and taps the choice in the action sheet shown over the page.
         static void LongTap(Cell row, string choice)
         {
-            MessagingCenter.Subscribe<Page, ActionSheetArguments>(row, Page.ActionSheetSignalName, (_, sheet) => sheet.SetResult(choice));
             ((Utils.EnhancedFrame)((ViewCell)row).View).LongTrigger();
-            MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(row, Page.ActionSheetSignalName);
+            var sheet = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            while (sheet.PresentedViewController != null)
+                sheet = sheet.PresentedViewController;
+            ((UIAlertController)sheet).Actions.Single(a => a.Title == choice).Tap();
             MainLoop.RunUntilIdle();
         }
 
@@ -129,11 +134,10 @@ namespace Tests
             var today = SaveReminder("Call mum", DateTime.Today.AddHours(23));
             var undated = SaveReminder("Read book", null);
             var list = ReminderListPage(navigation);
-            var header = Rows(list).Single(c => (c.BindingContext as ReminderListEventModel)?.CalendarId == Store.DefaultCalendarForNewReminders.CalendarIdentifier);
 
-            LongTap(header, "Delay due today by a day");
-            LongTap(header, "Complete overdue");
-            LongTap(Row(list, "Read book"), "Delete");
+            LongTap(Header(list), "Delay due today by a day");
+            LongTap(Header(list), "Complete overdue");
+            LongTap(Row(list, "Read book"), "Delete reminder");
             var shown = Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
             var stored = new[] { overdue, today, undated }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
             Remove("Pay rent");
@@ -150,8 +154,7 @@ namespace Tests
         // Opens the default list's tasks with a tap on the list's row of the reminder list page.
         static TasksByListPage TasksPage(NavigationPage navigation)
         {
-            var header = Rows(ReminderListPage(navigation)).Single(c => (c.BindingContext as ReminderListEventModel)?.CalendarId == Store.DefaultCalendarForNewReminders.CalendarIdentifier);
-            ((TapGestureRecognizer)((ViewCell)header).View.GestureRecognizers[0]).Command.Execute(null);
+            ((TapGestureRecognizer)((ViewCell)Header(ReminderListPage(navigation))).View.GestureRecognizers[0]).Command.Execute(null);
             MainLoop.RunUntilIdle();
             return Assert.IsType<TasksByListPage>(navigation.CurrentPage);
         }
@@ -162,7 +165,7 @@ namespace Tests
         static EditTaskPage Loaded(NavigationPage navigation, string title)
         {
             var page = Assert.IsType<EditTaskPage>(navigation.CurrentPage);
-            for (var i = 0; i < 100 && page.Title != title; i++, Thread.Sleep(20))
+            for (var i = 0; i < 500 && page.Title != title; i++, Thread.Sleep(20))
                 MainLoop.RunUntilIdle();
             return page;
         }

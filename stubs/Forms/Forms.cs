@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -24,6 +25,23 @@ namespace Xamarin.Forms.Platform.iOS
 			Device.SetIdiom(TargetIdiom.Phone);
 			DependencyService.Register<ISystemResourcesProvider, IOSSystemResourcesProvider>();
 			Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute) });
+			MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(ActionSheets, Page.ActionSheetSignalName);
+			MessagingCenter.Subscribe<Page, ActionSheetArguments>(ActionSheets, Page.ActionSheetSignalName, ShowActionSheet);
+		}
+
+		static readonly object ActionSheets = new object();
+
+		// As on iOS, a page's action sheet shows as an alert over the controller on top, one action
+		// a button; the button tapped is the answer.
+		static void ShowActionSheet(Page page, ActionSheetArguments sheet)
+		{
+			var alert = UIAlertController.Create(sheet.Title, null, UIAlertControllerStyle.ActionSheet);
+			foreach (var button in new[] { sheet.Cancel, sheet.Destruction }.Concat(sheet.Buttons).Where(b => b != null))
+				alert.AddAction(UIAlertAction.Create(button, UIAlertActionStyle.Default, _ => sheet.SetResult(button)));
+			var top = UIApplication.SharedApplication.KeyWindow.RootViewController;
+			while (top.PresentedViewController != null)
+				top = top.PresentedViewController;
+			top.PresentViewController(alert, true, null);
 		}
 	}
 

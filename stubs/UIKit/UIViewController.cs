@@ -126,7 +126,7 @@ namespace UIKit
         }
     }
 
-    public enum UIAlertControllerStyle { Alert = 1 }
+    public enum UIAlertControllerStyle { ActionSheet, Alert }
     public enum UIAlertActionStyle { Default, Cancel }
 
     /// An alert keeps its message and actions; a test taps an action as the user would.

@@ -101,8 +101,8 @@ namespace Reminders.XF
 
 		/// <summary>
 		/// Menu labels are matched back to their actions by text, so two keys with the same text
-		/// always run the first one's action. Cancel and a dismissed sheet match no key and do
-		/// nothing; Delete runs the menu's Delete entry where it has one.
+		/// always run the first one's action. Cancel, Delete and a dismissed sheet match no key and
+		/// do nothing.
 		/// </summary>
 		private async Task DisplayLongTapMenu(EnhancedFrame frame)
 		{

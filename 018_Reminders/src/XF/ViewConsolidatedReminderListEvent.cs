@@ -240,7 +240,7 @@ namespace Reminders.XF
                         return new Dictionary<FormattedString, Action>
                         {
                             { "Mark_As_Completed".Translate(), () => { reminder.Completed = true; SaveReminderEvent(reminder); } },
-                            { "Delete".Translate(), () => DeleteEventReminder(reminder) },
+                            { "Delete reminder".Translate(), () => DeleteEventReminder(reminder) },
                         };
                     var list = (ReminderListEventModel)cell.BindingContext;
                     return new Dictionary<FormattedString, Action>
