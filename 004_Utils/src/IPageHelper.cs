@@ -45,11 +45,6 @@ namespace Utils
         }
 
         T ResolvePageInstance<T>() => ContainerResolver.Resolve<T>();
-
-        /// <summary>
-        /// The model of the app's main page, when it has one.
-        /// </summary>
-        IMainPageModel MainPageModel => Application.Current?.MainPage?.BindingContext as IMainPageModel;
     }
 
     /// <summary>

@@ -13,7 +13,6 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		string QuickAddTitle { get; set; }
 		int QuickAddDueDate { set; }
 		ICommand Toggle { get; }
-		AsyncSubject<Calendar.Standard.ChangedArgs> SortSubject { get; }
 		void QuickAdd();
 		void Reload();
 		System.Threading.Tasks.Task LoadAsync(string id, System.DateTime date);

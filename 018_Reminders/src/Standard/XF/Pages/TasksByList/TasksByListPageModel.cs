@@ -60,7 +60,6 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			_mapper = mapper;
 			// The row is written onto its stored task, so what the row does not hold (notes, alarms) stays.
 			Toggle = new Xamarin.Forms.Command<TaskModel>(async t => { t.ToggleCompleted(); _taskEventRepository.Save(_mapper.Map(t, await _taskEventRepository.FetchAsync(t.Id))); });
-			SortSubject = new AsyncSubject<Calendar.Standard.ChangedArgs>(_ => { Sort(null); return Task.CompletedTask; });
 		}
 
 		public void Unsubscribe()
@@ -70,7 +69,6 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 		}
 
 		public System.Windows.Input.ICommand Toggle { get; }
-		public AsyncSubject<Calendar.Standard.ChangedArgs> SortSubject { get; }
 
 		public async void Reload()
 		{
