@@ -14,6 +14,7 @@ using Xamarin.Forms.Platform.iOS;
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.TableView), typeof(TableViewRenderer))]
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.BoxView), typeof(BoxRenderer))]
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ScrollView), typeof(ScrollViewRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NativeViewWrapper), typeof(NativeViewWrapperRenderer))]
 [assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.Cell), typeof(CellRenderer))]
 [assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.TextCell), typeof(TextCellRenderer))]
 [assembly: Xamarin.Forms.ExportCell(typeof(Xamarin.Forms.ViewCell), typeof(ViewCellRenderer))]
@@ -51,18 +52,15 @@ namespace Xamarin.Forms.Platform.iOS
 			return null;
 		}
 
-		// As on iOS, an element with a renderer is enabled on the platform, so a page sends its
-		// alerts and action sheets (whose answer a test gives, as the user would).
+		// An element with a renderer takes part in layout, and a page sends its alerts and action
+		// sheets.
 		public static void SetRenderer(VisualElement element, IVisualElementRenderer value)
 		{
 			Renderers.Remove(element);
 			if (value != null)
 				Renderers.Add(element, value);
-			IsPlatformEnabled.SetValue(element, value != null);
+			element.IsPlatformEnabled = value != null;
 		}
-
-		static readonly System.Reflection.PropertyInfo IsPlatformEnabled =
-			typeof(VisualElement).GetProperty("IsPlatformEnabled", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
 
 		// Moves a renderer from its old element to the new one: the renderer lookup, the
 		// property-change handler and the effects follow the element.
@@ -121,9 +119,19 @@ namespace Xamarin.Forms.Platform.iOS
 				if (e.Element is VisualElement child && GetRenderer(child) is IVisualElementRenderer renderer)
 				{
 					renderer.NativeView?.RemoveFromSuperview();
-					SetRenderer(child, null);
+					RemoveRenderers(child);
 				}
 			};
+		}
+
+		// A removed element and all in it lose their renderers, so they get new ones where they
+		// are put next.
+		static void RemoveRenderers(Element element)
+		{
+			if (element is VisualElement visual)
+				SetRenderer(visual, null);
+			foreach (var child in ((IElementController)element).LogicalChildren)
+				RemoveRenderers(child);
 		}
 
 		static void AddChildRenderer(IVisualElementRenderer parent, Element child)
