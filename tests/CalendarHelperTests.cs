@@ -53,6 +53,8 @@ namespace Tests
             editor.Event.Title = "Dentist";
             editor.Save();
             MainLoop.RunUntilIdle();
+            // The calendar hears of it once the helper's fetchers have read the change.
+            System.Threading.SpinWait.SpinUntil(() => changes > 0, 10000);
             MessagingCenter.Unsubscribe<object>(this, Messages.CalendarChanged);
 
             var saved = Stored("Dentist");

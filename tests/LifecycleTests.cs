@@ -116,7 +116,8 @@ namespace Tests
             MainLoop.RunUntilIdle();
             var file = Path.Combine(Directories.AppGroup, "Events.json");
 
-            Assert.True(SpinWait.SpinUntil(() => Reloads() > reloads && File.Exists(file) && File.ReadAllText(file).Contains(title), 10000));
+            // The main page hears of the change once the calendar helper's fetchers have read it.
+            Assert.True(SpinWait.SpinUntil(() => { MainLoop.RunUntilIdle(); return Reloads() > reloads && File.Exists(file) && File.ReadAllText(file).Contains(title); }, 10000));
             store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
         }
     }

@@ -255,5 +255,24 @@ namespace Tests
             Assert.True(saved.Completed);
             Assert.Equal(picked, ((DateTime)saved.CompletionDate).ToLocalTime());
         }
+
+        [Fact]
+        public void TheDefaultListIsAmongTheCalendarsEntriesOfADayAndItsEntryOpensTheListsPage()
+        {
+            SaveReminder("Post letter", DateTime.Today.AddHours(12));
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            List<IEvent> entries = null;
+
+            // What the year view's rows are handed for today.
+            ((CalendarHelper)DI.Resolve<ICalendarHelper>()).FetchEvents(DateTime.Today, DateTime.Today.AddDays(1), fetched => entries = fetched);
+            SpinWait.SpinUntil(() => entries != null, 10000);
+            new ReminderListEventEditor().Edit(entries.OfType<ReminderListEvent>().Single());
+            var page = Assert.IsType<ViewReminderListEvent>(navigation.CurrentPage);
+            Remove("Post letter");
+
+            Assert.Contains(entries, e => e is ReminderEvent && e.Title == "Post letter");
+            Assert.Equal(Store.DefaultCalendarForNewReminders.Title, page.Title);
+            Assert.Contains("Post letter", Rows((ListView)page.Content).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
+        }
     }
 }

@@ -30,13 +30,14 @@ namespace Calendar
 		public DateTime DateTo { get; private set; }
 
 		/// <summary>
-		/// Fetches each day of [from, to) from every source, keeps the entries and hands them on.
+		/// Fetches each day of [from, to) from every source, keeps the entries and hands them on. A
+		/// source added meanwhile joins the next fetch.
 		/// </summary>
 		public async void All (DateTime from, DateTime to, Action<List<IEvent>> fetched)
 		{
 			var events = new List<IEvent> ();
 			for (var day = from.Date; day < to; day = day.AddDays (1))
-				foreach (var fetcher in this)
+				foreach (var fetcher in ToArray ())
 					events.AddRange (await fetcher.FetchEvents (day, CalendarDisplayType.Day));
 			From = from;
 			DateTo = to;

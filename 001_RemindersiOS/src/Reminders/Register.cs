@@ -65,14 +65,15 @@ namespace Reminders
       builder.RegisterType<Utils.PageHelperFactory> ( ).As<Utils.IPageHelperFactory> ( ).SingleInstance ( );
     }
     /// <summary>
-    /// Run once the container is built: the default reminder list joins the calendar's entries,
-    /// drawn by its painter.
+    /// Run once the container is built: the default reminder list joins the calendar's entries.
+    /// The calendar helper keeps its fetchers for the life of the process, so the list joins once.
     /// </summary>
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public static void Run2 ( )
     {
-      Calendar.PainterContainer.Add ( typeof ( ReminderListEvent ), new ReminderListEventPainter ( ) );
-      Utils.AppLib.Container.Resolve<Calendar.ICalendarHelper> ( ).AddFetcher ( new ReminderListEventFetcher ( ) );
+      if ( _fetcher == null )
+        Utils.AppLib.Container.Resolve<Calendar.ICalendarHelper> ( ).AddFetcher ( _fetcher = new ReminderListEventFetcher ( ) );
     }
+    static ReminderListEventFetcher _fetcher;
   }
 }
