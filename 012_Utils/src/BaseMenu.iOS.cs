@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using CoreGraphics;
+using LordeZo.UI;
 
 namespace Utils
 {
@@ -9,13 +11,31 @@ namespace Utils
 		Action _onCompleted;
 		protected BubbleFromRectController _controller;
 		protected MenuView _menuView;
+		readonly List<Button> _buttons = new List<Button>();
 
 		public CGRect SelectedRect { set => _selectedRect = value; }
 		public Action OnCompleted { set => _onCompleted = value; }
 
+		/// <summary>
+		/// The buttons added as options (the actions are the others).
+		/// </summary>
+		protected List<Button> Options { get; } = new List<Button>();
+
 		public BaseMenu()
 		{
 			_menuView = new MenuView();
+		}
+
+		protected void AddAction(Button button)
+		{
+			_buttons.Add(button);
+			_menuView.AddItem(button);
+		}
+
+		protected void AddOption(Button button)
+		{
+			Options.Add(button);
+			AddAction(button);
 		}
 
 		public virtual void Show()
@@ -23,6 +43,14 @@ namespace Utils
 			_menuView.SelectedRect = _selectedRect;
 			// Lays the items out as buttons by the selected rectangle, as the menu's tap handler does.
 			_menuView.TapRecognizer(null);
+			for (var i = 0; i < _buttons.Count; i++)
+				_buttons[i].View = _menuView.Subviews[i];
+			// A menu of buttons is shown in a bubble of its own.
+			if (_controller == null)
+			{
+				_controller = new BubbleFromRectController(_selectedRect, _menuView.Frame.Size);
+				_controller.AddSubView(_menuView);
+			}
 			_controller?.ShowInView(_selectedRect, Dialogue.PresentingVC.NavigationController.NavigationBar.Frame);
 		}
 	}
