@@ -1,6 +1,6 @@
 // Stands in for Xamarin.iOS' EventKit data objects (EKCalendarItem, EKEvent, EKReminder,
 // EKCalendar, EKSource, EKAlarm, EKRecurrenceRule, EKRecurrenceEnd, EKRecurrenceDayOfWeek,
-// EKParticipant, EKStructuredLocation): plain data, identifiers generated on creation and save.
+// EKParticipant, EKStructuredLocation with its place): plain data, identifiers generated on creation and save.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -186,6 +186,7 @@ namespace EventKit
 	public class EKStructuredLocation : NSObject
 	{
 		public string Title { get; set; }
+		public CoreLocation.CLLocation GeoLocation { get; set; }
 	}
 
 	public class EKParticipant : NSObject

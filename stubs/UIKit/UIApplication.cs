@@ -36,8 +36,10 @@ namespace UIKit
         public void SetStatusBarHidden(bool hidden, UIStatusBarAnimation animation) { }
         public void SetStatusBarStyle(UIStatusBarStyle style, bool animated) { }
 
-        /// No other application or web page can be opened from this host.
-        public bool OpenUrl(NSUrl url) => false;
+        /// No other application or web page can be opened from this host: a URL asked for is only
+        /// kept, in OpenedUrls (for tests).
+        public List<NSUrl> OpenedUrls { get; } = new List<NSUrl>();
+        public bool OpenUrl(NSUrl url) { OpenedUrls.Add(url); return false; }
         public bool CanOpenUrl(NSUrl url) => false;
 
         /// Finds the delegate class registered under the name (the calling program's assembly first) and runs it.

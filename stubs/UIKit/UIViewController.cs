@@ -126,7 +126,7 @@ namespace UIKit
         }
     }
 
-    public enum UIAlertControllerStyle { Alert = 1 }
+    public enum UIAlertControllerStyle { ActionSheet, Alert }
     public enum UIAlertActionStyle { Default, Cancel }
 
     /// An alert keeps its message and actions; a test taps an action as the user would.
@@ -157,12 +157,20 @@ namespace UIKit
 
         public string Message { get; set; }
         public UIAlertAction[] Actions => actions.ToArray();
+        /// A phone shows an action sheet without a popover.
+        public UIPopoverPresentationController PopoverPresentationController => null;
 
         public void AddAction(UIAlertAction action)
         {
             action.Alert = this;
             actions.Add(action);
         }
+    }
+
+    public class UIPopoverPresentationController : NSObject
+    {
+        public UIView SourceView { get; set; }
+        public CGRect SourceRect { get; set; }
     }
 
     public enum UIImagePickerControllerSourceType { PhotoLibrary }

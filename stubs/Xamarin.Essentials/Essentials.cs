@@ -31,6 +31,18 @@ namespace Xamarin.Essentials
 			lock (values)
 				return values.TryGetValue (key, out var v) && v is string s ? s : defaultValue;
 		}
+
+		public static void Set (string key, int value)
+		{
+			lock (values)
+				values [key] = value;
+		}
+
+		public static int Get (string key, int defaultValue)
+		{
+			lock (values)
+				return values.TryGetValue (key, out var v) && v is int i ? i : defaultValue;
+		}
 	}
 
 	public static class AppInfo
