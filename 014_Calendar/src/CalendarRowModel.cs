@@ -36,10 +36,15 @@ namespace Calendar
 			return (events?.Count ?? 0) * ReminderHeight;
 		}
 
+		/// <summary>
+		/// A view placed while printing takes the print frame.
+		/// </summary>
 		public void AddNativeControl (UIView view, bool printing)
 		{
 			_nativeControls.Add (view);
 			Printing = printing;
+			if (printing)
+				view.Frame = PrintFrame;
 		}
 
 		public void Clear ()

@@ -4,25 +4,25 @@ using System.Runtime.CompilerServices;
 using LordeZo;
 using LordeZo.UI;
 using Autofac;
-using CloudKit;
 using Contacts;
 using CoreGraphics;
 using CoreLocation;
 using EventKit;
 using Foundation;
-using DateTimeStyle = UIKit.UIDatePickerStyle;
-using DatePickerMode = LordeZo.UI.DatePickerMode;
 using UIWindowButton = LordeZo.UIWindowButton;
 using UIKit;
 using Calendar.Domain;
+using Calendar.Standard.Domain;
+using Event = Calendar.Standard.Domain.CalendarEvent;
+using AppAppointment = Reminders.Standard.TaskEvent;
+using AppLoader = LordeZo;
+using EventCategory = Calendar.CategoryTag;
 using Calendar.Helpers;
-using Calendar.Printers;
-using MapKit;
 using MessageUI;
 using Calendar.Repositories;
-using Calendar.Storage;
 using Utils;
 using CalendarEventRepository = Calendar.Repositories.CalendarEventRepository;
+using AppAppointmentRepository = Calendar.Repositories.CalendarEventRepository;
 
 namespace Calendar
 {
@@ -104,7 +104,7 @@ namespace Calendar
 
             // Set Completed appears only when that setting equals 1. Clear Completed appears for
             // any completed event, whatever the setting.
-            if (Settings.ShowCompleted.Value == 1 && !_ev.IsCompleted)
+            if (Settings.ShowCompleted.Value == 1 && !_ev.Completed)
             {
                 AddOption(new Button
                 {
@@ -113,7 +113,7 @@ namespace Calendar
                     Action = () => SetCompleted(true)
                 });
             }
-            else if (_ev.IsCompleted)
+            else if (_ev.Completed)
             {
                 AddOption(new Button
                 {
@@ -123,7 +123,7 @@ namespace Calendar
                 });
             }
 
-            if(Settings.ShowDelayed.Value == 1 && !_ev.IsCompleted)
+            if(Settings.ShowDelayed.Value == 1 && !_ev.Completed)
             {
                 AddOption(new Button
                 {
@@ -149,7 +149,7 @@ namespace Calendar
                 });
             }
 
-            if (Settings.ShowCategoryTags.Value == 1 && !_ev.IsCompleted)
+            if (Settings.ShowCategoryTags.Value == 1 && !_ev.Completed)
             {
                 AddOption(new Button
                 {
@@ -162,7 +162,7 @@ namespace Calendar
                 });
             }
 
-            if (Settings.ShowColorCompleted.Value == 1 && _ev.IsCompleted)
+            if (Settings.ShowColorCompleted.Value == 1 && _ev.Completed)
             {
                 AddOption(new Button
                 {
@@ -265,6 +265,15 @@ namespace Calendar
             }
         }
 
+        /// <summary>
+        /// Prints the shown year page, the one the event was picked from.
+        /// </summary>
+        private void PrintEvent(IEvent ev)
+        {
+            var page = (YearBody) Dialogue.PresentingVC.View.Find<YearView>().PrinterView;
+            ContainerResolver.Resolve<IAirPrintHelper>().Print(new PrintYearView(page, new CalendarRowModel { PrintFrame = page.Frame }));
+        }
+
         private void DeleteEvent(Event ev)
         {
             // When ShowSpan is false the event is removed at once with no confirmation. Otherwise
@@ -325,19 +334,19 @@ namespace Calendar
                     new Button
                     {
                         Text = Strings.SendEmailMessage,
-                        Action = () => MFMailComposeViewController.ComposeTo(
+                        Action = () => LordeZoDependencyService.Instance.Application.SendEmail(
                             NativeLibrary.ReportSpamEmail,
-                            ev.Subject,
-                            $@"<a href=""x-apple-data-detectors://http://{ev.Uid}/{ev.CalendarItemIdentifier}/{ev.LastModified}</a>",
+                            ev.Title,
+                            $@"<a href=""x-apple-data-detectors://http://{ev.Id}/{ev.IdString}/{ev.LastModifiedDate}</a>",
                             true,
-                            controller).DidFinish += (sender, e) =>
+                            () =>
                                                        {
                                                            // The event is deleted as spam when the mail
                                                            // composer closes, whatever the outcome, including a
                                                            // cancelled mail.
                                                            ev.DeleteAsSpam(ev.Date, ev.Calendar);
                                                            controller.DismissViewController(true, null);
-                                                       }
+                                                       })
                     }
                 }, null, anchor: controller.View.Frame.GetMidX(), anchorY: new UITextField(), actionSheet: email);
             }));
@@ -383,9 +392,9 @@ namespace Calendar
                 {
                     Id = Ids.Email,
                     Text = Strings.SendEmail,
-                    Action = () => MFMailComposeViewController.ComposeTo(person.EmailAddress, Strings.HereIs, $@"<b>{person.FullName}</b>
+                    Action = () => LordeZoDependencyService.Instance.Application.SendEmail(person.EmailAddress, Strings.HereIs, $@"<b>{person.FullName}</b>
 <br>
-<b>Email :</b> <a href=""mailto:{person.EmailAddress}"">{person.EmailAddress}</a>", false, controller)
+<b>Email :</b> <a href=""mailto:{person.EmailAddress}"">{person.EmailAddress}</a>", false)
                 });
             }
         }
@@ -494,7 +503,7 @@ namespace Calendar
         public override void Show()
         {
             base.Show();
-            foreach (var action in ImageOptions)
+            foreach (var action in Options)
             {
                 action.Colors.BorderColor = TelephonyMenu.BorderColor;
             }
@@ -528,7 +537,7 @@ namespace Calendar
         public override void Show()
         {
             base.Show();
-            foreach (var action in ImageOptions)
+            foreach (var action in Options)
             {
                 action.Colors.BorderColor = TelephonyMenu.BorderColor;
             }
@@ -565,7 +574,7 @@ namespace Calendar
         {
             base.Show();
 
-            foreach (var action in ImageOptions)
+            foreach (var action in Options)
             {
                 action.Colors.BorderColor = TelephonyMenu.BorderColor;
             }
@@ -592,7 +601,7 @@ namespace Calendar
         {
             base.Show();
 
-            foreach (var action in ImageOptions)
+            foreach (var action in Options)
             {
                 action.Colors.BorderColor = TelephonyMenu.BorderColor;
             }

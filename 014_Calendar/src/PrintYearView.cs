@@ -28,9 +28,10 @@ namespace Calendar
                 Frame       = new CGRect(0, 0, 0, body.Frame.Height),
                 BackgroundColor = Settings.BackgroundColor
             };
-            _body.CopyRowEvents(body, model);
             model.AddNativeControl(_body, model.Printing);
+            // The rows are made by the layout, then given the source's events.
             _body.LayoutSubviews();
+            _body.CopyRowEvents(body, model);
             _body.SetNeedsDisplay();
         }
 

@@ -1,4 +1,6 @@
 using UIKit;
+using Utils;
+using Xamarin.Essentials;
 
 namespace Calendar
 {
@@ -25,5 +27,26 @@ namespace Calendar
 		/// Whether today's events are written for the lock-screen widget.
 		/// </summary>
 		public static bool ShowTodaysEventsOnLockScreenEnabled { get; set; }
+
+		/// <summary>
+		/// Whether the event menu offers each feature (1 on, 0 off), kept in the preferences and on
+		/// until turned off; Birthdays is the switch for the contacts' dates in the calendar.
+		/// </summary>
+		public static Setting<int> ShowCompleted { get; } = Stored (nameof (ShowCompleted));
+
+		public static Setting<int> ShowDelayed { get; } = Stored (nameof (ShowDelayed));
+
+		public static Setting<int> ShowMaps { get; } = Stored (nameof (ShowMaps));
+
+		public static Setting<int> ShowCategoryTags { get; } = Stored (nameof (ShowCategoryTags));
+
+		public static Setting<int> ShowColorCompleted { get; } = Stored (nameof (ShowColorCompleted));
+
+		public static Setting<int> Birthdays { get; } = Setting.Create<int> (value => {
+			InternalSettings.ShowContactDates = value == 1;
+			Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings> ().Save ();
+		}, () => InternalSettings.ShowContactDates ? 1 : 0);
+
+		static Setting<int> Stored (string key) => Setting.Create<int> (value => Preferences.Set (key, value), () => Preferences.Get (key, 1));
 	}
 }

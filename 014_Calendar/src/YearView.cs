@@ -48,9 +48,11 @@ namespace Calendar
         {
             get
             {
-                // Assumes the responder after the first responder is a view controller; any other
-                // type gives null here.
-                var calController = this.FirstResponder().Next as UIViewController;
+                // The controller whose view holds the year view.
+                UIResponder responder = this;
+                while (!(responder is UIViewController))
+                    responder = responder.Next;
+                var calController = (UIViewController) responder;
                 var container = calController.View;
                 var height = container.Frame.Height - _yearHeader.Frame.Height;
                 // Only the pin-touch container gets the bottom padding added back, and only when

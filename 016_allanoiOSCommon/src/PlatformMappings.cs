@@ -61,6 +61,8 @@ namespace allano.iOS.Common {
 				   calendar.TimeZone = source.TimeZone == null ? NSTimeZone.DefaultTimeZone : source.TimeZone;
 				   dest.StartDate = source.StartDate.ToDateTime( calendar );
 				   dest.EndDate   = source.EndDate.ToDateTime( calendar );
+				   // The app's own values of the event, kept when it was last saved.
+				   dest.LoadAppValues();
 			   } );
 
 			// Id is always empty here, and the attachment data is carried as base64 text.

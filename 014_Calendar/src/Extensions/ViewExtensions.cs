@@ -6,11 +6,11 @@ namespace Calendar
 	public static class ViewExtensions
 	{
 		/// <summary>
-		/// The first responder in the view or below it, or null.
+		/// The first view of the type in the view or below it, or null.
 		/// </summary>
-		public static UIView FirstResponder(this UIView view)
+		public static T Find<T>(this UIView view) where T : UIView
 		{
-			return view.IsFirstResponder ? view : view.Subviews.Select(FirstResponder).FirstOrDefault(x => x != null);
+			return view as T ?? view.Subviews.Select(Find<T>).FirstOrDefault(x => x != null);
 		}
 	}
 }

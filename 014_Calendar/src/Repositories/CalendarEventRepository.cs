@@ -131,6 +131,34 @@ namespace Calendar.Repositories
 				_log.E(error?.LocalizedDescription);
 		}
 
+		/// <summary>
+		/// The repository the container serves.
+		/// </summary>
+		public static CalendarEventRepository Default()
+		{
+			return (CalendarEventRepository) ContainerResolver.Resolve<INativeCalendarEventRepository>();
+		}
+
+		/// <summary>
+		/// Saves a copy of the event in its calendar and returns it.
+		/// </summary>
+		public CalendarEvent Duplicate(CalendarEvent ev)
+		{
+			var native = GetById(ev.Id);
+			var copy = EKEvent.FromStore(SharedEventStore.Store);
+			copy.Calendar = native.Calendar;
+			copy.Title = native.Title;
+			copy.Location = native.Location;
+			copy.Notes = native.Notes;
+			copy.TimeZone = native.TimeZone;
+			copy.AllDay = native.AllDay;
+			copy.StartDate = native.StartDate;
+			copy.EndDate = native.EndDate;
+			if (!SharedEventStore.Store.SaveEvent(copy, EKSpan.ThisEvent, true, out var error))
+				_log.E(error?.LocalizedDescription);
+			return copy.ToModel(false);
+		}
+
 		public async Task<List<CalendarEventAttachment>> GetAttachments(string id)
 		{
 			return new List<CalendarEventAttachment>();

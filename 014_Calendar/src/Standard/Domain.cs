@@ -86,7 +86,17 @@ namespace Calendar.Standard.Domain
 
 		public DateTime Date => StartDate;
 
-		public bool Completed => false;
+		/// <summary>
+		/// The app's own values, which EventKit does not hold: a colour of the event's own (null for
+		/// its calendar's), whether it is completed and its category tag.
+		/// </summary>
+		public RGBA Color { get; set; }
+
+		public bool IsCompleted { get; set; }
+
+		public string CategoryTag { get; set; }
+
+		public bool Completed => IsCompleted;
 
 		public object Populate ()
 		{
