@@ -14,9 +14,12 @@ namespace Calendar
 	/// </summary>
 	public class BaseDayMenu : BaseMenu
 	{
+		UIViewController _parentController;
+
 		protected UIViewController ParentController {
 			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set {
+				_parentController = value;
 			}
 		}
 
@@ -37,11 +40,22 @@ namespace Calendar
 			Date = date;
 		}
 		/// <summary>
-		/// Overridden by the background copy and paste menus.
+		/// A day menu does its work on its day at once, as it is dismissed; the calendars are then
+		/// drawn again.
+		/// </summary>
+		public override void Show ()
+		{
+			Dismiss ();
+			MessagingCenter.Send<object> (this, Calendar.Standard.XF.Setup.Messages.CalendarChanged);
+		}
+
+		/// <summary>
+		/// Closes what the parent controller shows. Overridden by the background copy and paste menus.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected virtual void Dismiss ()
 		{
+			_parentController.DismissViewController (true, null);
 		}
 	}
 }

@@ -90,12 +90,17 @@ namespace Calendar
 		}
 
 		/// <summary>
-		/// Fills the row's dates from the given day to To, each with an empty day of events.
+		/// Fills the row's dates from the given day to To, each with an empty day of events, and the
+		/// background colours and images kept for them.
 		/// </summary>
 		private void ConvertToDate(DateTime from)
 		{
 			DateSet = Enumerable.Range(0, (To.Date - from.Date).Days + 1).Select(i => from.Date.AddDays(i)).ToArray();
 			days = DateSet.ToDictionary(d => d, d => new DayEvents());
+			colors = DateSet.Where(d => System.IO.File.Exists(Day.Common.ColorPath(d)))
+				.ToDictionary(d => d, d => Xamarin.Forms.Color.FromHex(System.IO.File.ReadAllText(Day.Common.ColorPath(d))).ToRGBA());
+			dateImages = DateSet.Where(d => System.IO.File.Exists(Day.CustomizationViewModel.BackgroundImagePath(d)))
+				.ToDictionary(d => d, Day.CustomizationViewModel.BackgroundImagePath);
 			dates = DateSet.ToDictionary(d => d, d => colors.TryGetValue(d, out var c) ? c : null);
 		}
 

@@ -480,6 +480,24 @@ namespace Calendar
 						RowType        = RowType.DayOfMonth, ShowDayNames = this._calendarRowHelper.ShowDayNames};
 					_rows[(int) row.Tag] = row;
 					AddSubview(row);
+					// A tap on an event shows its menu. A long press on an event offers to cut, copy
+					// or duplicate it; elsewhere it shows the menu of the day pressed, the row's days
+					// lying side by side across it.
+					row.OnTap = ev =>
+					{
+						if (ev != null)
+							new EventMenu(ev).Show();
+					};
+					row.OnLongPress = ev =>
+					{
+						if (ev != null)
+						{
+							new DuplicateMenu(ev, Utils.Dialogue.PresentingVC).Show();
+							return;
+						}
+						var x = row.GestureRecognizers.OfType<UILongPressGestureRecognizer>().First().LocationInView(row).X;
+						new Day.DayMenu(row.DateSet[(int) Math.Min(row.DateSet.Length - 1, Math.Max(0, x / row.Bounds.Width * row.DateSet.Length))]).Show();
+					};
 				}
 				else
 				{

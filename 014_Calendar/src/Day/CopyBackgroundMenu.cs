@@ -1,4 +1,5 @@
 using System;
+using LordeZo;
 using Utils;
 using Utils.iOS;
 using Utils.XF;
@@ -15,9 +16,16 @@ namespace Calendar.Day
 		{
 		}
 
+		/// <summary>
+		/// Copies the day's colour (none when it has none) and image file (null when none) for a paste.
+		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dismiss ()
 		{
+			var color = Common.ColorPath (Date);
+			Copy.BackgroundColorCopy = System.IO.File.Exists (color) ? Color.FromHex (System.IO.File.ReadAllText (color)).ToRGBA () : null;
+			var image = CustomizationViewModel.BackgroundImagePath (Date);
+			Copy.BackgroundImageCopy = System.IO.File.Exists (image) ? image : null;
 		}
 	}
 }
