@@ -84,5 +84,17 @@ namespace LordeZo
 		public static string TwoHoursLater => "Two hours later".Translate ();
 
 		public static string OneDayLater => "One day later".Translate ();
+
+		public static string Attachments => AppResources.Manage_Attachments;
+
+		public static string attachments_note => "Note".Translate ();
+
+		public static string attachments_photo => "Photo".Translate ();
+
+		public static string attachments_video => "Video".Translate ();
+
+		public static string attachments_video_file => "Video file".Translate ();
+
+		public static string attachments_audio_file => "Audio file".Translate ();
 	}
 }

@@ -22,5 +22,13 @@ namespace Utils
         {
             menu.AddItem(new PopupMenuItem { Name = name, TapAction = () => tapAction(EventArgs.Empty), DismissMenu = true });
         }
+
+        /// <summary>
+        /// An entry from its data: the title, and a tap runs its click.
+        /// </summary>
+        public static void Append(this IMenuView menu, MenuItemData item)
+        {
+            menu.AddItem(new PopupMenuItem { Name = item.Title, TapAction = () => item.OnClick(EventArgs.Empty), DismissMenu = true });
+        }
     }
 }

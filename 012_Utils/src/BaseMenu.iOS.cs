@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using CoreGraphics;
+using System.Linq;
+using Foundation;
 using LordeZo.UI;
+using UIKit;
+using Utils.iOS;
 
 namespace Utils
 {
-	public class BaseMenu
+	public class BaseMenu : IDisposable
 	{
 		CGRect _selectedRect;
 		Action _onCompleted;
@@ -25,6 +29,11 @@ namespace Utils
 		{
 			_menuView = new MenuView();
 		}
+
+		/// <summary>
+		/// The view the menu's entries are appended to.
+		/// </summary>
+		protected MenuView View => _menuView;
 
 		protected void AddAction(Button button)
 		{
@@ -52,6 +61,20 @@ namespace Utils
 				_controller.AddSubView(_menuView);
 			}
 			_controller?.ShowInView(_selectedRect, Dialogue.PresentingVC.NavigationController.NavigationBar.Frame);
+		}
+
+		/// <summary>
+		/// Offers the items' files to the apps that can take them.
+		/// </summary>
+		protected void ShowShareDialog(ShareableItem[] items, UIAlertControllerStyle style, UIViewController controller)
+		{
+			controller.PresentViewController(new UIActivityViewController(items.Select(item => (NSObject)item.Data).ToArray(), null), true, null);
+		}
+
+		public void Dispose()
+		{
+			_menuView.Dispose();
+			_controller?.Dispose();
 		}
 	}
 }

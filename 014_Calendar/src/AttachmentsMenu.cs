@@ -5,6 +5,7 @@ using Autofac;
 using Contacts;
 using CoreFoundation;
 using Foundation;
+using LordeZo;
 using MobileCoreServices;
 using Newtonsoft.Json.Linq;
 using UIKit;
@@ -175,9 +176,15 @@ namespace Calendar
 			});
 		}
 
+		/// <summary>
+		/// Sent once an attachment is added.
+		/// </summary>
+		public const string AttachmentAddedMessage = "AttachmentAdded";
+
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override void Show ()
 		{
+			base.Show ();
 		}
 	}
 }

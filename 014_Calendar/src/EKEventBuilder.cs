@@ -1,3 +1,5 @@
+using System.Linq;
+using Calendar.Standard.Domain;
 using NativeLibrary.iOS;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -15,6 +17,28 @@ namespace Calendar
 	/// </summary>
 	public partial class EKEventBuilder : BaseBuilder<EKEventBuilder, EKEvent>
 	{
+		readonly IEvent _event;
+
+		/// <summary>
+		/// Builds on the stored EventKit event behind the entry.
+		/// </summary>
+		public EKEventBuilder (IEvent ev) : base (false)
+		{
+			_event = ev;
+			Target = ev.native;
+		}
+
+		/// <summary>
+		/// The file is listed among the event's attachments, under its name, and kept with the event.
+		/// </summary>
+		public EKEventBuilder AddAttachment (FileData file)
+		{
+			var ev = (CalendarEvent) _event;
+			ev.Attachments.Add (new JObject { [MainViewModel.EVENT_TITLE] = file.Name, ["name"] = file.Name, ["url"] = file.Url.AbsoluteUri }.ToString ());
+			_event.Save ();
+			return this;
+		}
+
 		public EKEventBuilder NotReminder ()
 		{
 			return Then (ev => ev.SetReminder (false));
@@ -27,7 +51,7 @@ namespace Calendar
 
 		public EKEventBuilder RemoveReminder ()
 		{
-			return Then (ev => { if (ev.HasReminder) ev.NotificationAlarm = null; });
+			return Then (ev => { if (ev.HasAlarms) ev.Alarms = null; });
 		}
 
 		public EKEventBuilder Title (string title)
@@ -43,18 +67,18 @@ namespace Calendar
 
 		public EKEventBuilder Start (System.DateTime date)
 		{
-			return Then (ev => ev.StartDate = date.NSDate ());
+			return Then (ev => ev.StartDate = (Foundation.NSDate) date);
 		}
 
 		public EKEventBuilder End (System.DateTime date)
 		{
-			return Then (ev => ev.EndDate = date.NSDate ());
+			return Then (ev => ev.EndDate = (Foundation.NSDate) date);
 		}
 
 		public EKEventBuilder Location (string loc)
 		{
 			// A location without a value is stored as null.
-			return Then (ev => ev.Location = loc.HasValue () ? loc : null);
+			return Then (ev => ev.Location = !string.IsNullOrEmpty (loc) ? loc : null);
 		}
 
 		public EKEventBuilder Url (string url)
@@ -64,7 +88,7 @@ namespace Calendar
 
 		public EKEventBuilder URL (string url)
 		{
-			return Url (url.HasContent () ? "http://" + url : url);
+			return Url (!string.IsNullOrWhiteSpace (url) ? "http://" + url : url);
 		}
 
 		public EKEventBuilder Warn (int minutes)

@@ -1,8 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
+using Calendar.Standard.Helpers;
 using CoreGraphics;
 using CoreLocation;
 using Foundation;
+using Newtonsoft.Json.Linq;
 using Reminders.Standard;
 using UIKit;
 using Utils;
@@ -136,5 +139,53 @@ namespace Calendar
 		{
 			UIApplication.SharedApplication.OpenUrl (new NSUrl (FormattableString.Invariant ($"http://maps.apple.com/?daddr={Latitude},{Longitude}")));
 		}
+	}
+
+	/// <summary>
+	/// A file attached to an event: its name and where it is kept. A picked image or file is kept
+	/// in the Attachments folder of the app's files.
+	/// </summary>
+	public class FileData
+	{
+		public FileData (JObject json)
+		{
+			Name = (string)json ["name"];
+			Url = new Uri ((string)json ["url"]);
+		}
+
+		public FileData (UIImage image) : this (new NSUrl ("image.jpg"), image.AsJPEG ())
+		{
+		}
+
+		public FileData (NSUrl url, NSData data)
+		{
+			Name = Path.GetFileName (url.Path);
+			var path = Path.Combine (Directories.Base, "Attachments", Guid.NewGuid () + "-" + Name);
+			Directory.CreateDirectory (Path.GetDirectoryName (path));
+			File.WriteAllBytes (path, data.ToArray ());
+			Url = new Uri (path);
+		}
+
+		public string Name { get; }
+
+		public Uri Url { get; }
+	}
+
+	/// <summary>
+	/// Names in an attachment's JSON: its title, and the title of the event's note.
+	/// </summary>
+	public static class MainViewModel
+	{
+		public const string EVENT_TITLE = "title";
+
+		public const string NOTE_ATTACHMENT_TITLE_EN = "Note";
+	}
+
+	/// <summary>
+	/// Icons of the attachments menu's items.
+	/// </summary>
+	public static class ImageNames
+	{
+		public const string pencil = nameof (pencil), image = nameof (image), video = nameof (video), musicalNote = nameof (musicalNote);
 	}
 }

@@ -85,6 +85,7 @@ namespace Foundation
 		public void BeginInvokeOnMainThread (Action action) => MainLoop.Post (action);
 
 		// No native object to release here.
+		public static NSObject FromObject (object obj) => obj is string text ? new NSString (text) : obj as NSObject;
 		public void Dispose () { }
 	}
 }

@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' Foundation value objects (NSString, NSNumber, NSData, NSUrl, NSError,
-// NSRange, NSIndexPath) on a plain .NET host.
+// NSRange, NSIndexPath) on a plain .NET host; NSObject.FromObject wraps a string.
 using System;
 
 namespace Foundation
@@ -45,10 +45,19 @@ namespace Foundation
 		None = 0,
 	}
 
-	// Nothing in the build makes data: the project only passes it on.
+	// Bytes read from a file (or an image's file); the project passes them on or writes them out.
 	public class NSData : NSObject
 	{
 		readonly byte [] bytes = new byte [0];
+
+		NSData (byte [] bytes) { this.bytes = bytes; }
+
+		public static NSData FromArray (byte [] bytes) => new NSData (bytes);
+
+		// Null when the file cannot be read, as Foundation answers.
+		public static NSData FromFile (string path) => System.IO.File.Exists (path) ? new NSData (System.IO.File.ReadAllBytes (path)) : null;
+
+		public byte [] ToArray () => (byte []) bytes.Clone ();
 
 		public string GetBase64EncodedString (NSDataBase64EncodingOptions options) => Convert.ToBase64String (bytes);
 	}

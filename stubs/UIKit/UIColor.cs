@@ -71,7 +71,12 @@ namespace UIKit
     {
         UIImage(CGSize size) { Size = size; }
 
+        byte[] fileBytes;
+
         public CGSize Size { get; }
+
+        /// No image is encoded on this host: an image read from a file hands back that file's bytes.
+        public NSData AsJPEG() => fileBytes == null ? null : NSData.FromArray(fileBytes);
 
         /// An image file from the app's folder; null when it is not there, as UIKit answers for a missing resource.
         public static UIImage FromBundle(string name) => string.IsNullOrEmpty(name) ? null : FromFile(System.IO.Path.Combine(AppContext.BaseDirectory, name));
@@ -85,10 +90,11 @@ namespace UIKit
             var bytes = new byte[24];
             int read;
             using (var f = System.IO.File.OpenRead(path)) read = f.Read(bytes, 0, 24);
-            if (read < 24 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') return new UIImage(new CGSize(0, 0));
+            var file = System.IO.File.ReadAllBytes(path);
+            if (read < 24 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') return new UIImage(new CGSize(0, 0)) { fileBytes = file };
             int w = (bytes[16] << 24) | (bytes[17] << 16) | (bytes[18] << 8) | bytes[19];
             int h = (bytes[20] << 24) | (bytes[21] << 16) | (bytes[22] << 8) | bytes[23];
-            return new UIImage(new CGSize(w, h));
+            return new UIImage(new CGSize(w, h)) { fileBytes = file };
         }
 
         internal static UIImage OfSize(CGSize size) => new UIImage(size);

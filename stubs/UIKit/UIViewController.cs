@@ -1,5 +1,5 @@
 // Stands in for UIKit's view controllers: plain controller, navigation controller, alerts, image
-// picker and printing. Presenting records the presented controller (and its presenter) at once;
+// picker, share sheet and printing. Presenting records the presented controller (and its presenter) at once;
 // dismissing clears it and runs the completion. Nothing is shown.
 using System;
 using System.Collections.Generic;
@@ -34,6 +34,7 @@ namespace UIKit
         }
 
         public virtual string Title { get; set; }
+        public UIModalPresentationStyle ModalPresentationStyle { get; set; }
         public virtual UINavigationItem NavigationItem => navigationItem ?? (navigationItem = new UINavigationItem());
         public virtual UINavigationController NavigationController => ParentViewController as UINavigationController ?? ParentViewController?.NavigationController;
         public virtual UIViewController ParentViewController { get; internal set; }
@@ -127,6 +128,7 @@ namespace UIKit
     }
 
     public enum UIAlertControllerStyle { ActionSheet, Alert }
+    public enum UIModalPresentationStyle { FullScreen, PageSheet, FormSheet }
     public enum UIAlertActionStyle { Default, Cancel }
 
     /// An alert keeps its message and actions; a test taps an action as the user would.
@@ -173,20 +175,46 @@ namespace UIKit
         public CGRect SourceRect { get; set; }
     }
 
-    public enum UIImagePickerControllerSourceType { PhotoLibrary }
+    public enum UIImagePickerControllerSourceType { PhotoLibrary, Camera }
+    public enum UIImagePickerControllerQualityType { High, Medium, Low }
 
     public class UIImagePickerMediaPickedEventArgs : EventArgs
     {
-        public NSUrl ImageUrl { get; }
+        public UIImagePickerMediaPickedEventArgs(NSDictionary info) { Info = info; }
+
+        public NSDictionary Info { get; }
+        public NSUrl ImageUrl => Info[UIImagePickerController.ImageUrl] as NSUrl;
     }
 
-    /// No media can be picked on this host: the picker's events are never raised.
+    /// This host has no photo library or camera: a picker picks only what a test hands it.
     public class UIImagePickerController : UINavigationController
     {
+        public static readonly NSString MediaType = new NSString("UIImagePickerControllerMediaType");
+        public static readonly NSString ImageUrl = new NSString("UIImagePickerControllerImageURL");
+        public static readonly NSString MediaURL = new NSString("UIImagePickerControllerMediaURL");
+        public static readonly NSString OriginalImage = new NSString("UIImagePickerControllerOriginalImage");
+
         public UIImagePickerControllerSourceType SourceType { get; set; }
+        public bool AllowsEditing { get; set; }
+        public string[] MediaTypes { get; set; }
+        public string VideoExportPreset { get; set; }
+        public UIImagePickerControllerQualityType VideoQuality { get; set; }
 
         public event EventHandler<UIImagePickerMediaPickedEventArgs> FinishedPickingMedia;
         public event EventHandler Canceled;
+
+        /// For tests (the user picks): the picker tells what was picked, keyed as UIKit keys it.
+        public void Pick(NSDictionary info) => FinishedPickingMedia?.Invoke(this, new UIImagePickerMediaPickedEventArgs(info));
+    }
+
+    public class UIActivity : NSObject { }
+
+    /// The share sheet keeps the items it offers; no other app takes them here.
+    public class UIActivityViewController : UIViewController
+    {
+        public UIActivityViewController(NSObject[] activityItems, UIActivity[] applicationActivities) { ActivityItems = activityItems; }
+
+        public NSObject[] ActivityItems { get; }
     }
 
     public class UIPrintPageRenderer : NSObject

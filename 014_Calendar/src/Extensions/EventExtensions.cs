@@ -81,7 +81,30 @@ namespace Calendar
 				if (ev is TaskEvent task)
 					Utils.ContainerResolver.Resolve<ITaskEventRepository>().Save(task);
 				else if (ev is CalendarEvent c)
-					Preferences.Set("Event " + c.Id, JsonConvert.SerializeObject(new { c.Color, c.IsCompleted, c.CategoryTag }));
+					Preferences.Set("Event " + c.Id, JsonConvert.SerializeObject(new { c.Color, c.IsCompleted, c.CategoryTag, c.Attachments }));
+				MessagingCenter.Send<object>(ev, Messages.CalendarChanged);
+			}
+
+			public bool isAllDay => ev.AllDay;
+
+			/// <summary>
+			/// The app's own record of the event, with its attachments.
+			/// </summary>
+			public CalendarEvent getLordeZoCalendar() => (CalendarEvent)ev;
+
+			/// <summary>
+			/// Opens the event's notes in the event editor.
+			/// </summary>
+			public void ShowNote(UIViewController controller)
+			{
+				((CalendarHelper)Utils.ContainerResolver.Resolve<ICalendarHelper>()).EditEventNotes(ev);
+			}
+
+			/// <summary>
+			/// Tells the calendars that the event changed.
+			/// </summary>
+			public void UpdateNotifications(bool allDay)
+			{
 				MessagingCenter.Send<object>(ev, Messages.CalendarChanged);
 			}
 

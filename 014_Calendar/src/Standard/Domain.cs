@@ -88,13 +88,18 @@ namespace Calendar.Standard.Domain
 
 		/// <summary>
 		/// The app's own values, which EventKit does not hold: a colour of the event's own (null for
-		/// its calendar's), whether it is completed and its category tag.
+		/// its calendar's), whether it is completed, its category tag and its attachments.
 		/// </summary>
 		public RGBA Color { get; set; }
 
 		public bool IsCompleted { get; set; }
 
 		public string CategoryTag { get; set; }
+
+		/// <summary>
+		/// The files attached to the event, each as JSON text (its title, name and url).
+		/// </summary>
+		public List<string> Attachments { get; set; } = new List<string> ();
 
 		public bool Completed => IsCompleted;
 
