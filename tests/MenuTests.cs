@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Calendar;
+using Calendar.Day;
+using Calendar.Repositories;
+using Calendar.Standard.Domain;
+using CoreGraphics;
+using CoreLocation;
+using EventKit;
+using EventKitUI;
+using Foundation;
+using UIKit;
+using Utils;
+using Xunit;
+
+namespace Tests
+{
+    public class MenuTests
+    {
+        static EKEventStore Store => SharedEventStore.Store;
+
+        static UIView[] All(UIView view) => new[] { view }.Concat(view.Subviews.SelectMany(All)).ToArray();
+
+        static EKEvent Save(string title, DateTime start)
+        {
+            var ev = EKEvent.FromStore(Store);
+            ev.Calendar = Store.DefaultCalendarForNewEvents;
+            ev.Title = title;
+            ev.StartDate = (NSDate)start;
+            ev.EndDate = (NSDate)start.AddHours(1);
+            Store.SaveEvent(ev, EKSpan.ThisEvent, true, out _);
+            return ev;
+        }
+
+        static EKEvent[] Stored(string title) =>
+            Store.EventsMatching(Store.PredicateForEvents(null, null, null)).Where(e => e.Title == title).ToArray();
+
+        static DateTime Start(EKEvent ev) => ((DateTime)ev.StartDate).ToLocalTime();
+
+        static void Remove(string title)
+        {
+            foreach (var ev in Stored(title))
+                Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
+            MainLoop.RunUntilIdle();
+        }
+
+        // Events are read off the main thread and handed over on it.
+        static void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 500 && !done(); i++)
+            {
+                MainLoop.RunUntilIdle();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static DateTime Day(int day) => new DateTime(DateTime.Today.Year, DateTime.Today.Month, day);
+
+        // Program A started with two events of this month in the store: this year's page of the
+        // year view the main page shows.
+        static YearBody ThisYear(EKStructuredLocation place = null)
+        {
+            var dentist = Save("Dentist", Day(10).AddHours(9));
+            dentist.StructuredLocation = place;
+            Store.SaveEvent(dentist, EKSpan.ThisEvent, true, out _);
+            Save("Party", Day(20).AddHours(18));
+            var view = StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application)));
+            var body = All(view).OfType<YearBody>().Single(b => b.Date.Year == DateTime.Today.Year);
+            Until(() => Row(body).ActualHeightRequired > 0);
+            return body;
+        }
+
+        static EventCalendarRow Row(YearBody body) => All(body).OfType<EventCalendarRow>().Single(r => r.From.Month == DateTime.Today.Month);
+
+        // The user touches the row where it drew the event.
+        static void Touch<T>(YearBody body, string title, UIGestureRecognizerState state = UIGestureRecognizerState.Recognized) where T : UIGestureRecognizer
+        {
+            var row = Row(body);
+            UIGraphics.BeginImageContextWithOptions(row.Bounds.Size, false, 1);
+            row.Draw(row.Bounds);
+            UIGraphics.EndImageContext();
+            var spot = Enumerable.Range(0, 300).SelectMany(y => Enumerable.Range(0, (int)row.Bounds.Width / 2).Select(x => new CGPoint(2 * x, 2 * y)))
+                .First(pt => row.GetEventByLocation(pt)?.Title == title);
+            row.GestureRecognizers.OfType<T>().Single().Fire(spot, state);
+        }
+
+        // The user presses on the day, away from its events: the row's days lie side by side across it.
+        static void LongPress(YearBody body, DateTime day)
+        {
+            var row = Row(body);
+            row.GestureRecognizers.OfType<UILongPressGestureRecognizer>().Single()
+                .Fire(new CGPoint(row.Bounds.Width * (day.Day - 0.5) / row.DateSet.Length, 1), UIGestureRecognizerState.Began);
+        }
+
+        // The user taps the shown menu's button.
+        static void Tap(string title)
+        {
+            All(Dialogue.PresentingVC.View).OfType<UIButton>().Single(b => b.TitleLabel.Text == title).GestureRecognizers.Single().Fire();
+            MainLoop.RunUntilIdle();
+        }
+
+        // The event as the row holds it, once it was read again.
+        static CalendarEvent Shown(YearBody body, Func<CalendarEvent, bool> done)
+        {
+            CalendarEvent Find() => ((List<IEvent>)typeof(CalendarRow).GetField("_events", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(Row(body))).OfType<CalendarEvent>().SingleOrDefault(e => e.Title == "Dentist");
+            Until(() => Find() is CalendarEvent ev && done(ev));
+            return Find();
+        }
+
+        [Fact]
+        public void TappingAnEventShowsItsMenuWhoseDeleteRemovesItFromTheStore()
+        {
+            var body = ThisYear();
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Delete");
+
+            Assert.Empty(Stored("Dentist"));
+            Assert.Single(Stored("Party"));
+            Remove("Party");
+        }
+
+        [Fact]
+        public void TheEventMenusEditOpensTheEditorOnTheEvent()
+        {
+            var body = ThisYear();
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Edit Event");
+            var editor = Assert.IsAssignableFrom<EKEventEditViewController>(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            editor.Event.Title = "Doctor";
+            editor.Save();
+            MainLoop.RunUntilIdle();
+
+            Assert.Equal(Day(10).AddHours(9), Start(Stored("Doctor").Single()));
+            Assert.Empty(Stored("Dentist"));
+            Remove("Doctor");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void TheEventMenusDelayMovesTheEventAnHourLater()
+        {
+            var body = ThisYear();
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Delay");
+            Tap("One hour later");
+
+            Assert.Equal(Day(10).AddHours(10), Start(Stored("Dentist").Single()));
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void TheEventMenusDuplicateAddsACopyOfTheEvent()
+        {
+            var body = ThisYear();
+            var original = Stored("Dentist").Single().EventIdentifier;
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Duplicate");
+
+            Assert.Equal(new[] { Day(10).AddHours(9), Day(10).AddHours(9) }, Stored("Dentist").Select(Start));
+            var editor = Assert.IsAssignableFrom<EKEventEditViewController>(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            Assert.NotEqual(original, editor.Event.EventIdentifier);
+            editor.Cancel();
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void TheEventMenusPrintSendsTheYearPageWithItsEventsToThePrinter()
+        {
+            var body = ThisYear();
+            var printer = UIPrintInteractionController.SharedPrintController;
+            printer.PrintPageRenderer = null;
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Print");
+
+            var printed = Assert.IsType<PrintYearView>(printer.PrintPageRenderer.GetType()
+                .GetField("_view", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(printer.PrintPageRenderer));
+            var page = (YearBody)typeof(PrintYearView).GetField("_body", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(printed);
+            Assert.Equal(DateTime.Today.Year, page.Date.Year);
+            Until(() => Row(page).ActualHeightRequired > 0);
+            UIGraphics.BeginImageContextWithOptions(printed.Bounds.Size, false, 1);
+            printed.Draw(printed.Bounds);
+            UIGraphics.EndImageContext();
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void ACompletedEventKeepsTheCompletionColourPickedForIt()
+        {
+            var body = ThisYear();
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Mark As Completed");
+            Shown(body, ev => ev.IsCompleted);
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Completion Color");
+            Tap("Green");
+
+            var shown = Shown(body, ev => ev.Color.G == 128);
+            Assert.True(shown.IsCompleted);
+            Assert.Equal((0, 128, 0), (shown.Color.R, shown.Color.G, shown.Color.B));
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void AnEventKeepsTheCategoryTagPickedForIt()
+        {
+            var body = ThisYear();
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Set Category Tag");
+            Tap("Work");
+
+            Assert.Equal("Work", Shown(body, ev => ev.CategoryTag != null).CategoryTag);
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void TheMapsMenuOpensDirectionsToTheEventsPlaceInMaps()
+        {
+            var body = ThisYear(new EKStructuredLocation { Title = "Clinic", GeoLocation = new CLLocation(51.5, -0.12) });
+            var opened = UIApplication.SharedApplication.OpenedUrls;
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Show in Maps");
+            Tap("Directions in Maps");
+
+            Assert.Equal("http://maps.apple.com/?ll=51.5,-0.12", opened.Last().AbsoluteString);
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void APhotoAttachedToAnEventIsListedInItsAttachmentsMenu()
+        {
+            var body = ThisYear();
+            var photo = Path.GetTempFileName();
+            File.WriteAllBytes(photo, new byte[] { 1, 2, 3 });
+
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Manage Attachments");
+            Tap("Photo");
+            var info = new NSMutableDictionary();
+            info[UIImagePickerController.MediaType] = new NSString("public.image");
+            info[UIImagePickerController.ImageUrl] = NSUrl.FromFilename(photo);
+            info[UIImagePickerController.OriginalImage] = UIImage.FromFile(photo);
+            ((UIImagePickerController)Dialogue.PresentingVC).Pick(info);
+            Shown(body, ev => ev.Attachments.Count == 1);
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Manage Attachments");
+
+            Assert.Contains("image.jpg", All(Dialogue.PresentingVC.View).OfType<UIButton>().Select(b => b.TitleLabel.Text));
+            Dialogue.Dismiss();
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void AnEventCopiedByALongPressIsPastedByTheDaysMenuOnThatDay()
+        {
+            var body = ThisYear();
+
+            Touch<UILongPressGestureRecognizer>(body, "Dentist", UIGestureRecognizerState.Began);
+            Tap("Copy");
+            LongPress(body, Day(12));
+            Tap("Paste Event");
+
+            Assert.Equal(new[] { Day(10).AddHours(9), Day(12).AddHours(9) }, Stored("Dentist").Select(Start).OrderBy(d => d));
+            DayMenu.EventToCut = null;
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void ADaysMenuOpensTheEditorForANewEventOnThatDay()
+        {
+            LongPress(ThisYear(), Day(14));
+            Tap("Add Event");
+
+            var editor = Assert.IsAssignableFrom<EKEventEditViewController>(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            Assert.Equal(Day(14), ((DateTime)editor.Event.StartDate).ToLocalTime().Date);
+            editor.Cancel();
+            Remove("Dentist");
+            Remove("Party");
+        }
+
+        [Fact]
+        public void ADaysPickedBackgroundImageIsCopiedAndPastedOntoAnotherDayWhichTheRowDraws()
+        {
+            var body = ThisYear();
+            var picked = Path.GetTempFileName();
+            File.WriteAllBytes(picked, new byte[] { 1, 2, 3 });
+
+            LongPress(body, Day(3));
+            Tap("Set Image");
+            ((UIImagePickerController)Dialogue.PresentingVC).Pick(new NSDictionary(UIImagePickerController.ImageUrl, NSUrl.FromFilename(picked)));
+            LongPress(body, Day(3));
+            Tap("Copy Color");
+            LongPress(body, Day(5));
+            Tap("Paste Color");
+
+            var drawn = typeof(EventCalendarRow).GetField("dateImages", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Until(() => ((Dictionary<DateTime, string>)drawn.GetValue(Row(body))).ContainsKey(Day(5)));
+            Assert.Equal(File.ReadAllBytes(picked), File.ReadAllBytes(((Dictionary<DateTime, string>)drawn.GetValue(Row(body)))[Day(5)]));
+            foreach (var day in new[] { 3, 5 })
+                File.Delete(CustomizationViewModel.BackgroundImagePath(Day(day)));
+            Remove("Dentist");
+            Remove("Party");
+        }
+    }
+}
