@@ -245,31 +245,6 @@ namespace Tests
         }
 
         [Fact]
-        public void APhotoAttachedToAnEventIsListedInItsAttachmentsMenu()
-        {
-            var body = ThisYear();
-            var photo = Path.GetTempFileName();
-            File.WriteAllBytes(photo, new byte[] { 1, 2, 3 });
-
-            Touch<UITapGestureRecognizer>(body, "Dentist");
-            Tap("Manage Attachments");
-            Tap("Photo");
-            var info = new NSMutableDictionary();
-            info[UIImagePickerController.MediaType] = new NSString("public.image");
-            info[UIImagePickerController.ImageUrl] = NSUrl.FromFilename(photo);
-            info[UIImagePickerController.OriginalImage] = UIImage.FromFile(photo);
-            ((UIImagePickerController)Dialogue.PresentingVC).Pick(info);
-            Shown(body, ev => ev.Attachments.Count == 1);
-            Touch<UITapGestureRecognizer>(body, "Dentist");
-            Tap("Manage Attachments");
-
-            Assert.Contains("image.jpg", All(Dialogue.PresentingVC.View).OfType<UIButton>().Select(b => b.TitleLabel.Text));
-            Dialogue.Dismiss();
-            Remove("Dentist");
-            Remove("Party");
-        }
-
-        [Fact]
         public void AnEventCopiedByALongPressIsPastedByTheDaysMenuOnThatDay()
         {
             var body = ThisYear();

@@ -85,8 +85,6 @@ namespace LordeZo
 
 		public static string OneDayLater => "One day later".Translate ();
 
-		public static string Attachments => AppResources.Manage_Attachments;
-
 		public static string attachments_note => "Note".Translate ();
 
 		public static string attachments_photo => "Photo".Translate ();

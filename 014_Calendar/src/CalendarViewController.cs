@@ -242,12 +242,6 @@ namespace Calendar
                 Text = Strings.Print,
                 Action = () => PrintEvent(_ev)
             });
-            AddAction(new Button
-            {
-                Id = Ids.Attachments,
-                Text = Strings.Attachments,
-                Action = () => new AttachmentsMenu(_ev, Dialogue.PresentingVC).Show()
-            });
             // Private-calendar events have already returned above, so this Delete covers only
             // non-private calendar events and app appointments.
             if (_ev is CalendarEvent eventToDelete && eventToDelete.IsPrivateCalendar() == false)

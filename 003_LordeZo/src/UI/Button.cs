@@ -31,7 +31,7 @@ namespace LordeZo.UI
 			Category = nameof (Category), Color = nameof (Color), DeleteAsSpam = nameof (DeleteAsSpam),
 			CopyEvent = nameof (CopyEvent), Print = nameof (Print), OK = nameof (OK), Cancel = nameof (Cancel),
 			Call = nameof (Call), Message = nameof (Message), Tap = nameof (Tap), Email = nameof (Email),
-			TurnOff = nameof (TurnOff), Map = nameof (Map), Navigate = nameof (Navigate), Attachments = nameof (Attachments);
+			TurnOff = nameof (TurnOff), Map = nameof (Map), Navigate = nameof (Navigate);
 	}
 
 	/// <summary>
