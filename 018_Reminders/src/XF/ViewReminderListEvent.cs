@@ -30,6 +30,16 @@ namespace Reminders.XF
             Load(listEv.CalendarId, listEv.Title, listEv.Date);
         }
 
+        /// <summary>
+        /// The page keeps its list's title.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            var title = Title;
+            base.OnAppearing();
+            Title = title;
+        }
+
         public void Load(string calendarId, string title, DateTime date)
         {
             CalendarId = calendarId;
