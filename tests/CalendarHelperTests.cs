@@ -52,13 +52,15 @@ namespace Tests
             Assert.Equal(DateTime.Today, Local(editor.Event.StartDate).Date);
             editor.Event.Title = "Dentist";
             editor.Save();
-            // The calendar hears of it once its sources (the contacts among them) are read again.
-            MainPageTests.Until(() => changes > 0);
+            MainLoop.RunUntilIdle();
+            // The calendar hears of it once the helper's fetchers have read the change.
+            System.Threading.SpinWait.SpinUntil(() => changes > 0, 10000);
             MessagingCenter.Unsubscribe<object>(this, Messages.CalendarChanged);
 
             var saved = Stored("Dentist");
             Assert.NotNull(saved);
             Assert.Null(Editor());
+            Assert.True(changes > 0);
             Store.RemoveEvent(saved, EKSpan.ThisEvent, true, out _);
         }
 
@@ -92,7 +94,12 @@ namespace Tests
         [Fact]
         public void TheAddEventQuickActionOpensTheEditorAndCancelStoresNothing()
         {
+            // Quick actions come with the reminders purchase.
+            Plugin.InAppBilling.CrossInAppBilling.MarkPurchased("com.dranora.mycalpro.reminder");
             StartTests.Start(typeof(myCalPRO.iOS.Application));
+            Plugin.InAppBilling.CrossInAppBilling.Current.ConsumePurchaseAsync("com.dranora.mycalpro.reminder", null);
+            Utils.InternalSettings.InAppPurchases.Remove("com.dranora.mycalpro.reminder");
+            DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
             var app = UIApplication.SharedApplication;
             var stored = Store.EventsMatching(Store.PredicateForEvents(null, null, null)).Length;
 

@@ -30,8 +30,8 @@ namespace Calendar
 		public DateTime DateTo { get; private set; }
 
 		/// <summary>
-		/// Fetches each day of [from, to) from every source (a source added meanwhile joins the next
-		/// fetch), keeps the entries and hands them on.
+		/// Fetches each day of [from, to) from every source, keeps the entries and hands them on. A
+		/// source added meanwhile joins the next fetch.
 		/// </summary>
 		public async void All (DateTime from, DateTime to, Action<List<IEvent>> fetched)
 		{

@@ -52,7 +52,8 @@ namespace Xamarin.Forms.Platform.iOS
 			return null;
 		}
 
-		// An element with a renderer takes part in layout.
+		// An element with a renderer takes part in layout, and a page sends its alerts and action
+		// sheets.
 		public static void SetRenderer(VisualElement element, IVisualElementRenderer value)
 		{
 			Renderers.Remove(element);

@@ -16,16 +16,13 @@ namespace Reminders
 {
   /// <summary>
   /// Autofac registrations for the reminder feature; Run is called with the app's container builder
-  /// before the container is built.
+  /// before the container is built, Run2 after.
   /// </summary>
   public static class Register
   {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Run ( ContainerBuilder builder )
     {
-      // Run2 has an empty body, so this call has no effect on the registrations.
-      Run2 ( );
-
       // Events
       builder.RegisterGeneric ( typeof ( ConsolidatedEvent<> )).As ( typeof ( IConsolidatedEvent<> ));
 
@@ -37,13 +34,14 @@ namespace Reminders
       builder.RegisterType<ConsolidatedReminderListEventCreator> ( )
         .As<IConsolidatedReminderListEventCreator> ( ).SingleInstance ( );
       builder.RegisterType<ReminderEventEditorFactory> ( ).As<IReminderEventEditorFactory> ( ).SingleInstance ( );
+      builder.RegisterType<ReminderEventEditor> ( ).As<IReminderEventEditor> ( );
       // View pages are registered without a lifetime, so each resolve gives a fresh page.
       builder.RegisterType<ViewConsolidatedReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ViewReminderListEvent> ( ).AsSelf ( );
       builder.RegisterType<ReminderListStore> ( ).AsSelf ( ).SingleInstance ( );
 
       // Task pages and their models, resolved by the editor and by the edit page
-      builder.RegisterType<EditTaskPage> ( ).As<IEditTaskDetailsPage> ( );
+      builder.RegisterType<EditTaskPage> ( ).As<IEditTaskDetailsPage> ( ).As<IEditTaskPage> ( );
       builder.RegisterType<EditTaskPageModel> ( ).As<IEditTaskPageModel> ( );
       builder.RegisterType<TaskDueDatePage> ( ).AsSelf ( );
       builder.RegisterType<TaskDueDatePageModel> ( ).As<ITaskDueDatePageModel> ( );
@@ -51,6 +49,8 @@ namespace Reminders
       builder.RegisterType<TaskCompletedDatePageModel> ( ).As<ITaskCompletedDatePageModel> ( );
       builder.RegisterType<NotesPage> ( ).AsSelf ( );
       builder.RegisterType<TaskListsPage> ( ).AsSelf ( );
+      builder.RegisterType<Reminders.Standard.XF.Pages.TasksByList.TasksByListPage> ( ).As<Reminders.Standard.ITasksByListPage> ( );
+      builder.RegisterType<Reminders.Standard.XF.Pages.TasksByList.TasksByListPageModel> ( ).As<Reminders.Standard.XF.Pages.TasksByList.ITasksByListPageModel> ( );
 
       // iOS
       builder.RegisterType<ReminderRequestManager> ( ).As<IReminderRequestManager> ( ).SingleInstance ( );
@@ -64,9 +64,16 @@ namespace Reminders
       // The purchase step looks the page helper up through this factory.
       builder.RegisterType<Utils.PageHelperFactory> ( ).As<Utils.IPageHelperFactory> ( ).SingleInstance ( );
     }
+    /// <summary>
+    /// Run once the container is built: the default reminder list joins the calendar's entries.
+    /// The calendar helper keeps its fetchers for the life of the process, so the list joins once.
+    /// </summary>
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public static void Run2 ( )
     {
+      if ( _fetcher == null )
+        Utils.AppLib.Container.Resolve<Calendar.ICalendarHelper> ( ).AddFetcher ( _fetcher = new ReminderListEventFetcher ( ) );
     }
+    static ReminderListEventFetcher _fetcher;
   }
 }

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Calendar;
+using Calendar.Repositories;
+using EventKit;
+using Foundation;
+using Plugin.InAppBilling;
+using Reminders.iOS;
+using Reminders.PCL;
+using Reminders.XF;
+using Reminders.Standard.XF.Pages;
+using Reminders.Standard.XF.Pages.TasksByList;
+using UIKit;
+using Utils;
+using Utils.Standard;
+using Utils.Standard.Container;
+using Utils.Standard.Settings;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Tests
+{
+    public class ReminderTests
+    {
+        static EKEventStore Store => SharedEventStore.Store;
+
+        static EKReminder[] Stored(string title) =>
+            Store.FetchRemindersAsync(Store.PredicateForReminders(null)).Result.Where(r => r.Title == title).ToArray();
+
+        static void Remove(string title)
+        {
+            foreach (var reminder in Stored(title))
+                Store.RemoveReminder(reminder, true, out _);
+        }
+
+        static DateTime Due(EKReminder r) => ((DateTime)NSCalendar.CurrentCalendar.DateFromComponents(r.DueDateComponents)).ToLocalTime();
+
+        // A reminder in the default list, put in the store as the Reminders app would.
+        static EKReminder SaveReminder(string title, DateTime? due)
+        {
+            var reminder = EKReminder.Create(Store);
+            reminder.Calendar = Store.DefaultCalendarForNewReminders;
+            reminder.Title = title;
+            if (due.HasValue)
+                reminder.DueDateComponents = NSCalendar.CurrentCalendar.Components(NSCalendarUnit.Year | NSCalendarUnit.Month | NSCalendarUnit.Day | NSCalendarUnit.Hour | NSCalendarUnit.Minute, (NSDate)due.Value);
+            Store.SaveReminder(reminder, true, out _);
+            return reminder;
+        }
+
+        // Opens the page of today's reminder lists, as a tap on the list's entry does.
+        static ListView ReminderListPage(NavigationPage navigation)
+        {
+            new ConsolidatedReminderListEventEditor().Edit(new ConsolidatedReminderListEvent(Store.DefaultCalendarForNewReminders.CalendarIdentifier) { Date = DateTime.Today });
+            return (ListView)Assert.IsType<ViewConsolidatedReminderListEvent>(navigation.CurrentPage).Content;
+        }
+
+        static IEnumerable<Cell> Rows(ListView list) => ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+
+        // The row of the default list, as the page shows it now.
+        static Cell Header(ListView list) =>
+            Rows(list).Single(c => (c.BindingContext as ReminderListEventModel)?.CalendarId == Store.DefaultCalendarForNewReminders.CalendarIdentifier);
+
+        static Cell Row(ListView list, string title) => Rows(list).Single(c => (c.BindingContext as ReminderEventModel)?.Title == title);
+
+        // Long-taps the row and taps the choice in the action sheet shown over the page.
+        static void LongTap(Cell row, string choice)
+        {
+            ((Utils.EnhancedFrame)((ViewCell)row).View).LongTrigger();
+            var sheet = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            while (sheet.PresentedViewController != null)
+                sheet = sheet.PresentedViewController;
+            ((UIAlertController)sheet).Actions.Single(a => a.Title == choice).Tap();
+            MainLoop.RunUntilIdle();
+        }
+
+        // Runs the add-task quick action the program offers and returns the page it shows.
+        static EditTaskPage AddTaskShortcut(NavigationPage navigation)
+        {
+            var app = UIApplication.SharedApplication;
+            app.Delegate.PerformActionForShortcutItem(app, app.ShortcutItems.Single(i => i.ShortcutType.EndsWith("addtask")), _ => { });
+            MainLoop.RunUntilIdle();
+            return Assert.IsType<EditTaskPage>(navigation.CurrentPage);
+        }
+
+        // Types the title in the editor's title row and taps Save.
+        static void TypeTitleAndSave(EditTaskPage page, string title)
+        {
+            var entry = ((StackLayout)((ViewCell)((TableView)page.Content).Root[0][0]).View).Children.OfType<Entry>().Single();
+            entry.Text = title;
+            ((IEntryController)entry).SendCompleted();
+            ((IMenuItemController)page.ToolbarItems[0]).Activate();
+            MainLoop.RunUntilIdle();
+        }
+
+        [Fact]
+        public void ProgramBsAddTaskQuickActionSavesEachNewTaskAndGoesBack()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+
+            TypeTitleAndSave(AddTaskShortcut(navigation), "Buy milk");
+            Assert.Same(navigation.RootPage, navigation.CurrentPage);
+            TypeTitleAndSave(AddTaskShortcut(navigation), "Buy milk");
+            var stored = Stored("Buy milk");
+            Remove("Buy milk");
+
+            Assert.Equal(2, stored.Length);
+            Assert.All(stored, r => Assert.Equal(DateTime.Today, ((DateTime)NSCalendar.CurrentCalendar.DateFromComponents(r.DueDateComponents)).ToLocalTime().Date));
+        }
+
+        [Fact]
+        public void ProgramAOffersAddTaskOnlyOnceRemindersAreBought()
+        {
+            const string product = "com.dranora.mycalpro.reminder";
+            StartTests.Start(typeof(myCalPRO.iOS.Application));
+            Assert.Empty(UIApplication.SharedApplication.ShortcutItems);
+
+            CrossInAppBilling.MarkPurchased(product);
+            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var page = AddTaskShortcut(navigation);
+            CrossInAppBilling.Current.ConsumePurchaseAsync(product, null);
+            InternalSettings.InAppPurchases?.Remove(product);
+            DI.Resolve<IAppSettings>().Save();
+
+            Assert.Equal("New Task", page.Title);
+        }
+
+        [Fact]
+        public void TheReminderListPageDelaysAndCompletesAListsRemindersAndDeletesOne()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var overdue = SaveReminder("Pay rent", DateTime.Today.AddDays(-1).AddHours(9));
+            var today = SaveReminder("Call mum", DateTime.Today.AddHours(23));
+            var undated = SaveReminder("Read book", null);
+            var list = ReminderListPage(navigation);
+
+            LongTap(Header(list), "Delay due today by a day");
+            LongTap(Header(list), "Complete overdue");
+            LongTap(Row(list, "Read book"), "Delete reminder");
+            var shown = Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
+            var stored = new[] { overdue, today, undated }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
+            Remove("Pay rent");
+            Remove("Call mum");
+
+            Assert.True(stored[0].Completed);
+            Assert.Equal(DateTime.Today.AddDays(1).AddHours(23), Due(stored[1]));
+            Assert.Null(stored[2]);
+            Assert.Contains("Call mum", shown);
+            Assert.DoesNotContain("Pay rent", shown);
+            Assert.DoesNotContain("Read book", shown);
+        }
+
+        // Opens the default list's tasks with a tap on the list's row of the reminder list page.
+        static TasksByListPage TasksPage(NavigationPage navigation)
+        {
+            ((TapGestureRecognizer)((ViewCell)Header(ReminderListPage(navigation))).View.GestureRecognizers[0]).Command.Execute(null);
+            MainLoop.RunUntilIdle();
+            return Assert.IsType<TasksByListPage>(navigation.CurrentPage);
+        }
+
+        static Frame TaskRow(ListView tasks, string title) => (Frame)((ViewCell)Rows(tasks).Single(c => ((TaskModel)c.BindingContext).Title == title)).View;
+
+        // Waits for the task editor to load the task.
+        static EditTaskPage Loaded(NavigationPage navigation, string title)
+        {
+            var page = Assert.IsType<EditTaskPage>(navigation.CurrentPage);
+            for (var i = 0; i < 500 && page.Title != title; i++, Thread.Sleep(20))
+                MainLoop.RunUntilIdle();
+            return page;
+        }
+
+        // Taps the label of a link row (Add Alert, Add) in the editor's section.
+        static void TapLink(EditTaskPage page, int section) =>
+            ((TapGestureRecognizer)((StackLayout)((ViewCell)((TableView)page.Content).Root[section][0]).View).Children[0].GestureRecognizers[0]).Command.Execute(null);
+
+        [Fact]
+        public void ARemindersRowOpensTheTaskEditorWhereTitleDueDateAlertAndWeeklyRepeatAreSaved()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var reminder = SaveReminder("Dentist", DateTime.Today.AddHours(10));
+            reminder.AddAlarm(EKAlarm.Create(-900));
+            reminder.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 2, null));
+            Store.SaveReminder(reminder, true, out _);
+            var list = ReminderListPage(navigation);
+
+            ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
+            var page = Loaded(navigation, "Dentist");
+            // The due date row opens the due date page, where tomorrow is picked.
+            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
+            picker.Date = DateTime.Today.AddDays(1);
+            navigation.PopAsync();
+            // An alert at eight tomorrow.
+            TapLink(page, 3);
+            var alertPage = (ContentPage)navigation.CurrentPage;
+            ((StackLayout)alertPage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, DateTime.Today.AddDays(1).AddHours(8));
+            ((IMenuItemController)alertPage.ToolbarItems[0]).Activate();
+            // A weekly repeat.
+            TapLink(page, 4);
+            ((IListViewController)((ContentPage)navigation.CurrentPage).Content).NotifyRowTapped((int)Frequency.Weekly, null);
+            TypeTitleAndSave(page, "Dentist at ten");
+            var saved = (EKReminder)Store.GetCalendarItem(reminder.CalendarItemIdentifier);
+            Remove("Dentist at ten");
+
+            Assert.Same(list.Parent, navigation.CurrentPage);
+            Assert.Contains("Dentist at ten", Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
+            Assert.Equal(DateTime.Today.AddDays(1), Due(saved));
+            Assert.Equal(new DateTime?[] { null, DateTime.Today.AddDays(1).AddHours(8) }, saved.Alarms.Select(a => a.AbsoluteDate == null ? (DateTime?)null : ((DateTime)a.AbsoluteDate).ToLocalTime()));
+            Assert.Equal(new[] { (EKRecurrenceFrequency.Weekly, 2), (EKRecurrenceFrequency.Weekly, 1) }, saved.RecurrenceRules.Select(r => (r.Frequency, (int)r.Interval)));
+        }
+
+        [Fact]
+        public void AListsTasksOpenFromItsRowWhereATickCompletesATaskAndQuickAddAddsOne()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var task = SaveReminder("Water plants", DateTime.Today.AddHours(18));
+            var page = TasksPage(navigation);
+            var tasks = page.Children.OfType<ListView>().Single();
+            ((TapGestureRecognizer)((StackLayout)TaskRow(tasks, "Water plants").Content).Children.OfType<Image>().Single().GestureRecognizers[0]).Command.Execute(null);
+            var quickAdd = (Entry)page.FindByName("quickAdd");
+            quickAdd.Text = "Buy stamps";
+            ((IEntryController)quickAdd).SendCompleted();
+            MainLoop.RunUntilIdle();
+            var ticked = Stored("Water plants");
+            var added = Stored("Buy stamps");
+            Remove("Water plants");
+            Remove("Buy stamps");
+
+            Assert.True(Assert.Single(ticked).Completed);
+            Assert.Equal(task.Calendar.CalendarIdentifier, Assert.Single(added).Calendar.CalendarIdentifier);
+            Assert.Contains(((IEnumerable<TaskModel>)tasks.ItemsSource), t => t.Title == "Buy stamps");
+        }
+
+        [Fact]
+        public void ACompletedTasksDatePickedOnItsCompletedDatePageIsSaved()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var task = SaveReminder("Old task", null);
+            task.Completed = true;
+            Store.SaveReminder(task, true, out _);
+            var picked = DateTime.Today.AddDays(-2).AddHours(15);
+
+            var tasks = TasksPage(navigation).Children.OfType<ListView>().Single();
+            ((TapGestureRecognizer)TaskRow(tasks, "Old task").GestureRecognizers[0]).Command.Execute(null);
+            var page = Loaded(navigation, "Old task");
+            ((ITableViewController)page.Content).Model.RowSelected(1, 0);
+            var datePage = Assert.IsType<TaskCompletedDatePage>(navigation.CurrentPage);
+            ((StackLayout)datePage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, picked);
+            ((IMenuItemController)datePage.ToolbarItems[0]).Activate();
+            TypeTitleAndSave(page, "Old task");
+            var saved = (EKReminder)Store.GetCalendarItem(task.CalendarItemIdentifier);
+            Remove("Old task");
+
+            Assert.True(saved.Completed);
+            Assert.Equal(picked, ((DateTime)saved.CompletionDate).ToLocalTime());
+        }
+
+        [Fact]
+        public void TheDefaultListIsAmongTheCalendarsEntriesOfADayAndItsEntryOpensTheListsPage()
+        {
+            SaveReminder("Post letter", DateTime.Today.AddHours(12));
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            List<IEvent> entries = null;
+
+            // What the year view's rows are handed for today.
+            ((CalendarHelper)DI.Resolve<ICalendarHelper>()).FetchEvents(DateTime.Today, DateTime.Today.AddDays(1), fetched => entries = fetched);
+            SpinWait.SpinUntil(() => entries != null, 10000);
+            new ReminderListEventEditor().Edit(entries.OfType<ReminderListEvent>().Single());
+            var page = Assert.IsType<ViewReminderListEvent>(navigation.CurrentPage);
+            Remove("Post letter");
+
+            Assert.Contains(entries, e => e is ReminderEvent && e.Title == "Post letter");
+            Assert.Equal(Store.DefaultCalendarForNewReminders.Title, page.Title);
+            Assert.Contains("Post letter", Rows((ListView)page.Content).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
+        }
+    }
+}
