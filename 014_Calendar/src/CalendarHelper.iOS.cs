@@ -223,7 +223,8 @@ namespace Calendar
                      _fetchers.ProcessFetchers(from, to, x, result, (_from, _to, currentEvents, currentIds, _result) =>
                      {
                          ProcessFetchedEvents(from, to, currentEvents, currentIds, result);
-                         _eventChangeNotifications.ForEach(action => action());
+                         // A copy: the fetch may end off the main thread while a notification is added.
+                         _eventChangeNotifications.ToList().ForEach(action => action());
                      });
                  });
              });
