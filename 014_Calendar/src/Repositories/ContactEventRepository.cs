@@ -190,6 +190,15 @@ namespace Calendar.Repositories
             {
                 return new List<IEvent>();
             }
+            LoadContacts();
+            lock (_loadLock)
+            {
+                // Without contacts no day has any, and no work is started for it.
+                if (_contacts.Count == 0)
+                {
+                    return new List<IEvent>();
+                }
+            }
             return (await GetEvents(date, Calendar.Standard.Constants.Service.Device)).Concat(await GetBirthdays(date, Calendar.Standard.Constants.Service.Device)).ToList<IEvent>();
         }
 
