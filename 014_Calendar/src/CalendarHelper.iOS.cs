@@ -180,13 +180,15 @@ namespace Calendar
             }
 
         /// <summary>
-        /// One fetcher a source: a later one (of a new launch) takes the place of the last.
+        /// One fetcher a source: a later one (of a new launch) takes the place of the last, which
+        /// the views already fetch from, so only a new source tells them of the change.
         /// </summary>
         public void AddFetcher(IEventFetcher fetcher)
             {
-            _fetchers.RemoveAll(f => f.GetType() == fetcher.GetType());
+            var replaced = _fetchers.RemoveAll(f => f.GetType() == fetcher.GetType()) > 0;
             _fetchers.Add(fetcher);
-            ConflatedEventsChanged();
+            if (!replaced)
+                ConflatedEventsChanged();
             }
 
         /// <summary>
