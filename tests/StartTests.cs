@@ -27,6 +27,10 @@ namespace Tests
         /// </summary>
         internal static Page Run(Type program)
         {
+            // A launch in the same process: the earlier launches' pages and rows no longer show.
+            MessagingCenter.Unsubscribe<object>(Allano.Messaging.Service, Calendar.Standard.XF.Setup.Messages.CalendarChanged);
+            ((System.Collections.IList)typeof(LordeZo.EventHolderService).GetField("_subscribers", BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(LordeZo.EventHolderService.Instance)).Clear();
             program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(null, new object[] { new string[0] });
 
