@@ -41,6 +41,7 @@ namespace Tests
             // CalendarChanged reached the page, which laid itself out anew.
             Assert.NotSame(content, page.Content);
             var log = DI.Resolve<IInternalLog>();
+            Utils.Log.WriteLog();
             Assert.Contains($"Time zone changed from {zone.Name} to {other}", log.FileReadAllText(Path.Combine(log.LogPath, "log.txt")));
             Assert.Equal(warnings + 1, DI.Resolve<IiOSApplicationHelper>().MemoryWarnings);
         }

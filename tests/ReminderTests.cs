@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using Calendar;
 using Calendar.Repositories;
+using CoreGraphics;
 using EventKit;
 using Foundation;
 using Plugin.InAppBilling;
@@ -256,21 +257,32 @@ namespace Tests
             Assert.Equal(picked, ((DateTime)saved.CompletionDate).ToLocalTime());
         }
 
+        // Where the row draws the default list's entry of today, once it holds the reminder.
+        static CGPoint? TodaysEntry(EventCalendarRow row, string title)
+        {
+            UIGraphics.BeginImageContextWithOptions(row.Bounds.Size, false, 1);
+            row.Draw(row.Bounds);
+            UIGraphics.EndImageContext();
+            return Enumerable.Range(0, 150).SelectMany(y => Enumerable.Range(0, (int)row.Bounds.Width / 4).Select(x => (CGPoint?)new CGPoint(4 * x, 4 * y)))
+                .FirstOrDefault(pt => row.GetEventByLocation(pt.Value) is ReminderListEvent e && e.Date == DateTime.Today
+                    && ((ReminderEvent[])e.Populate()).Any(r => r.Title == title));
+        }
+
         [Fact]
-        public void TheDefaultListIsAmongTheCalendarsEntriesOfADayAndItsEntryOpensTheListsPage()
+        public void TheDefaultListShowsInTodaysRowOfTheYearViewAndATapOnItOpensTheListsPage()
         {
             SaveReminder("Post letter", DateTime.Today.AddHours(12));
-            var navigation = StartTests.Start(typeof(Test2.Application));
-            List<IEvent> entries = null;
+            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var row = MainPageTests.Row(MainPageTests.ShownPage(StartTests.ShownYearView(navigation)), DateTime.Today.Month);
+            CGPoint? spot = null;
+            MainPageTests.Until(() => !row.Hidden && (spot = TodaysEntry(row, "Post letter")) != null);
 
-            // What the year view's rows are handed for today.
-            ((CalendarHelper)DI.Resolve<ICalendarHelper>()).FetchEvents(DateTime.Today, DateTime.Today.AddDays(1), fetched => entries = fetched);
-            SpinWait.SpinUntil(() => entries != null, 10000);
-            new ReminderListEventEditor().Edit(entries.OfType<ReminderListEvent>().Single());
+            row.GestureRecognizers.OfType<UITapGestureRecognizer>().Single().Fire(spot.Value);
+            MainLoop.RunUntilIdle();
             var page = Assert.IsType<ViewReminderListEvent>(navigation.CurrentPage);
             Remove("Post letter");
 
-            Assert.Contains(entries, e => e is ReminderEvent && e.Title == "Post letter");
+            Assert.Same(navigation, Xamarin.Forms.Application.Current.MainPage);
             Assert.Equal(Store.DefaultCalendarForNewReminders.Title, page.Title);
             Assert.Contains("Post letter", Rows((ListView)page.Content).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
         }

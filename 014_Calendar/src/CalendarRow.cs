@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Runtime.InteropServices;
 using CoreGraphics;
 using Calendar.Standard;
@@ -56,6 +57,11 @@ namespace Calendar
             new Dictionary<int, Dictionary<int, CalendarRowEventModel>>();
 
         private ICalendarHelper _calendarHelper = new iOSCalendarHelper();
+
+        /// <summary>
+        /// Height of the lines that entries without a time of day take above the hours.
+        /// </summary>
+        private float _linesHeight;
 
         private static Dictionary<int, Dictionary<int, float>> _columnCache =
             new Dictionary<int, Dictionary<int, float>>();
@@ -154,6 +160,21 @@ namespace Calendar
             {
                 int firstSlot = DayOfWeek((int) ev.StartDate.DayOfWeek);
                 var endSlot = DayOfWeek((int) ev.EndDate.DayOfWeek);
+                // An entry drawn by a painter of its own (a reminder list) has no time of day: among
+                // its day's entries it takes the next lines above the hours, as many as its painter
+                // asks for and one more, as the painter leaves its last line free.
+                var painter = PainterContainer.Get(ev.GetType());
+                if (painter != null)
+                {
+                    if (!_daySlots.ContainsKey(firstSlot))
+                        _daySlots.Add(firstSlot, new Dictionary<int, CalendarRowEventModel>());
+                    _daySlots[firstSlot][_daySlots[firstSlot].Count] = new CalendarRowEventModel
+                    {
+                        Event = ev, Slots = 1, Line = _daySlots[firstSlot].Values.Sum(s => s.Lines),
+                        Lines = painter.RowsRequired(new EventPainterModel(), (float) Bounds.Width, ev) + 1,
+                    };
+                    continue;
+                }
                 // Birthdays always stay in their start column, whatever their end date.
                 if (ev is BirthdayEvent == true)
                 {
@@ -287,6 +308,8 @@ namespace Calendar
                     };
                 }
             }
+            // The hours start below the most lines a day's entries take.
+            _linesHeight = _daySlots.Values.Select(d => d.Values.Sum(s => s.Lines)).DefaultIfEmpty(0).Max() * _model.ReminderHeight;
         }
 
         /// <summary>
@@ -369,13 +392,16 @@ namespace Calendar
 
                     var s = this[v.Value.Day];
 
-                    // The block's top is offset by one hour plus the row's own offset. The block
-                    // is padded by 4 pt on each side so the border sits outside the slot's time
-                    // span.
-                    var rectEv = new CGRect(
+                    // The block's top is offset by one hour plus the row's own offset, and a timed
+                    // block's by the lines above the hours too. The block is padded by 4 pt on each
+                    // side so the border sits outside the slot's time span or lines.
+                    var top = _model.OneHourHeight * (_model.RowNumber + 1) - 4;
+                    var rectEv = v.Value.Lines > 0
+                        ? new CGRect(s + GetWidthOfHours().Width + 8 - 4, top + v.Value.Line * _model.ReminderHeight, width2,
+                            v.Value.Lines * _model.ReminderHeight + 8)
+                        : new CGRect(
                         s + GetWidthOfHours().Width + 8 - 4,
-                        _model.OneHourHeight * (v.Value.StartMinutes / 60f + 1) +
-                        _model.OneHourHeight * _model.RowNumber - 4, width2,
+                        top + _linesHeight + _model.OneHourHeight * v.Value.StartMinutes / 60f, width2,
                         (v.Value.EndMinutes - v.Value.StartMinutes) / 60f * _model.OneHourHeight + 8
                     );
 

@@ -166,8 +166,12 @@ namespace Calendar
 			ConvertToDate(From);
 			foreach (IEvent @event in events)
 			{
+				// Entries of other kinds (reminder lists) have no time of day: they go in the day list.
 				if (!(@event is CalendarEvent calendarEvent))
+				{
+					days[@event.Start.LocalDateTime.Date].Add(@event);
 					continue;
+				}
 				// All-day events and inactive non-birthday events go in the day list; the rest are
 				// split by hour.
 				if (!calendarEvent.IsActive && !(calendarEvent is BirthdayEvent) || calendarEvent.AllDay)

@@ -14,5 +14,13 @@ namespace Calendar
         {
             _editors[type] = editor;
         }
+
+        /// <summary>
+        /// A new editor of the type added for the entry's type, or null when none was added.
+        /// </summary>
+        public static IEventEditor Get(Type type)
+        {
+            return _editors.TryGetValue(type, out var editor) ? (IEventEditor)Activator.CreateInstance(editor) : null;
+        }
     }
 }

@@ -481,12 +481,17 @@ namespace Calendar
 						RowType        = RowType.DayOfMonth, ShowDayNames = this._calendarRowHelper.ShowDayNames};
 					_rows[(int) row.Tag] = row;
 					AddSubview(row);
-					// A tap on an event shows its menu. A long press on an event offers to cut, copy
-					// or duplicate it; elsewhere it shows the menu of the day pressed, the row's days
-					// lying side by side across it.
+					// A tap on an entry that has an editor of its own (a reminder list) opens it there;
+					// on another event it shows the event's menu. A long press on an event offers to
+					// cut, copy or duplicate it; elsewhere it shows the menu of the day pressed, the
+					// row's days lying side by side across it.
 					row.OnTap = ev =>
 					{
-						if (ev != null)
+						if (ev == null)
+							return;
+						if (EventEditorContainer.Get(ev.GetType()) is IEventEditor editor)
+							editor.Edit(ev);
+						else
 							new EventMenu(ev).Show();
 					};
 					row.OnLongPress = ev =>

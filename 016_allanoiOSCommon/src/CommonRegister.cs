@@ -41,6 +41,9 @@ namespace allano.iOS.Common
             // Reminder lists in the calendar rows are drawn by their own painters.
             Calendar.PainterContainer.Add (typeof (Reminders.PCL.ReminderListEvent), new Reminders.iOS.ReminderListEventPainter ());
             Calendar.PainterContainer.Add (typeof (Reminders.PCL.ConsolidatedReminderListEvent), new Reminders.iOS.ConsolidatedReminderListEventPainter ());
+            // A tap on one opens it in its editor.
+            Calendar.EventEditorContainer.Add (typeof (Reminders.PCL.ReminderListEvent), typeof (Reminders.iOS.ReminderListEventEditor));
+            Calendar.EventEditorContainer.Add (typeof (Reminders.PCL.ConsolidatedReminderListEvent), typeof (Reminders.iOS.ConsolidatedReminderListEventEditor));
 
             // The type passed in anchors where view models are looked up for views.
             ViewLocator.Run (typeof(EventModel));

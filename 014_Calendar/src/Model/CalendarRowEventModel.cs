@@ -32,5 +32,13 @@ namespace Calendar.Model
 		public int StartMinutes { get; set; }
 
 		public int EndMinutes { get; set; }
+
+		/// <summary>
+		/// For an entry without a time of day: the first of the lines it takes above the hours, and
+		/// how many (0 for a timed event).
+		/// </summary>
+		public int Line { get; set; }
+
+		public int Lines { get; set; }
 	}
 }

@@ -11,8 +11,8 @@ using System.Runtime.CompilerServices;
 namespace Reminders.PCL
 {
     /// <summary>
-    /// Supplies a day's reminders from the default list, plus one entry standing for the list
-    /// itself.
+    /// Supplies a day's reminders from the default list, plus, when it has any, one entry standing
+    /// for the list itself.
     /// </summary>
     public class ReminderListEventFetcher : IEventFetcher
     {
@@ -57,10 +57,13 @@ namespace Reminders.PCL
                     var calendar = _calendarHelper.GetCalendar(calendarId);
                     // Falls back to the translated generic title when the calendar has no name.
                     var title = calendar.Name ?? "Reminders".Translate();
-                    // The list entry is appended after the reminders, so it always comes last in
-                    // the result.
-                    bas.Add(new ReminderListEvent(calendarId) { Color = calendar.CGColor.ToRGBA(), Title = title, Completed = false, Date = date,
-                        Store = _store, Calendar = new ReminderList(calendarId, title, _store) });
+                    // The list entry of a day with reminders is appended after them, so it always
+                    // comes last in the result; it holds the day's reminders, which its painter draws.
+                    var listEv = new ReminderListEvent(calendarId) { Color = calendar.CGColor.ToRGBA(), Title = title, Completed = false, Date = date,
+                        Store = _store, Calendar = new ReminderList(calendarId, title, _store) };
+                    reminders.ForEach(listEv.AddReminder);
+                    if (reminders.Count > 0)
+                        bas.Add(listEv);
 
                     return bas.Cast<IEvent>().ToList();
                 }
