@@ -8,6 +8,7 @@ using Calendar.Day;
 using Calendar.Repositories;
 using Calendar.Standard.Domain;
 using CoreGraphics;
+using Contacts;
 using CoreLocation;
 using EventKit;
 using EventKitUI;
@@ -227,6 +228,38 @@ namespace Tests
             Assert.Equal("Work", Shown(body, ev => ev.CategoryTag != null).CategoryTag);
             Remove("Dentist");
             Remove("Party");
+        }
+
+        [Fact]
+        public void TappingABirthdayShowsItsContactsMenuWhoseCallDialsThemAndShowContactOpensTheirCard()
+        {
+            var contact = new CNMutableContact
+            {
+                GivenName = "Cy", FamilyName = "Lee", Birthday = new NSDateComponents { Year = DateTime.Today.Year - 40, Month = DateTime.Today.Month, Day = 5 },
+                PhoneNumbers = new[] { new CNLabeledValue<CNPhoneNumber>("mobile", new CNPhoneNumber("+1 555-0100")) },
+            };
+            var request = new CNSaveRequest();
+            request.AddContact(contact, null);
+            new CNContactStore().ExecuteSaveRequest(request, out _);
+            try
+            {
+                var body = All(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application)))).OfType<YearBody>().Single(b => b.Date.Year == DateTime.Today.Year);
+                Until(() => MainPageTests.Drawn(Row(body)).Contains("Cy Lee is 40"));
+
+                Touch<UITapGestureRecognizer>(body, "Cy Lee is 40");
+                Tap("Call");
+                Assert.Equal("tel:+15550100", UIApplication.SharedApplication.OpenedUrls.Last().AbsoluteString);
+                Touch<UITapGestureRecognizer>(body, "Cy Lee is 40");
+                Tap("Show contact");
+                Assert.Equal("Cy", Assert.IsType<ContactsUI.CNContactViewController>(Dialogue.PresentingVC).Contact.GivenName);
+            }
+            finally
+            {
+                request = new CNSaveRequest();
+                request.DeleteContact(contact);
+                new CNContactStore().ExecuteSaveRequest(request, out _);
+                MainLoop.RunUntilIdle();
+            }
         }
 
         [Fact]

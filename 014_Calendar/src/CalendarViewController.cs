@@ -56,11 +56,16 @@ namespace Calendar
 
         public override void Show()
         {
-            // App appointments and calendar events get the same menu. Any other event gets the
-            // contact menu, which adds nothing here.
+            // App appointments and calendar events get the same menu. A contact's date gets the menu
+            // of the contact behind it instead; any other event an empty one.
             if (_ev is AppAppointment appAppointment)
             {
                 SetupEventMenu();
+            }
+            else if (_ev is AnniversaryEvent)
+            {
+                SetupContactEventMenu();
+                return;
             }
             else if (_ev is CalendarEvent calendarEvent)
             {
@@ -76,6 +81,8 @@ namespace Calendar
 
         private void SetupContactEventMenu()
         {
+            if (_ev is AnniversaryEvent contactEvent)
+                new ContactPersonMenu(contactEvent.Person, _ev.Title, Utils.Dialogue.PresentingVC).Show();
         }
 
         private void SetupEventMenu()

@@ -1,5 +1,5 @@
 // Stands in for Xamarin.iOS' Contacts framework (CNContactStore, CNContact, CNMutableContact,
-// CNSaveRequest, CNContactFetchRequest, CNLabeledValue, keys and labels): an
+// CNSaveRequest, CNContactFetchRequest, CNLabeledValue, CNPhoneNumber, keys and labels): an
 // in-memory contact database shared by every store in the process, empty at start, filled through
 // ExecuteSaveRequest. Access is granted unless a test sets CNContactStore.Authorization.
 using System;
@@ -69,6 +69,8 @@ namespace Contacts
 		public string JobTitle { get; internal set; } = "";
 		public NSDateComponents Birthday { get; internal set; }
 		public CNLabeledValue<NSDateComponents> [] Dates { get; internal set; } = new CNLabeledValue<NSDateComponents> [0];
+		public CNLabeledValue<CNPhoneNumber> [] PhoneNumbers { get; internal set; } = new CNLabeledValue<CNPhoneNumber> [0];
+		public CNLabeledValue<NSString> [] EmailAddresses { get; internal set; } = new CNLabeledValue<NSString> [0];
 
 		// The number the address book knows the contact by, given when it is saved.
 		internal int RecordId = -1;
@@ -83,6 +85,8 @@ namespace Contacts
 			copy.OrganizationName = OrganizationName;
 			copy.Birthday = Birthday;
 			copy.Dates = Dates?.ToArray ();
+			copy.PhoneNumbers = PhoneNumbers?.ToArray ();
+			copy.EmailAddresses = EmailAddresses?.ToArray ();
 			return copy;
 		}
 	}
@@ -95,6 +99,18 @@ namespace Contacts
 		public new string JobTitle { get => base.JobTitle; set => base.JobTitle = value; }
 		public new NSDateComponents Birthday { get => base.Birthday; set => base.Birthday = value; }
 		public new CNLabeledValue<NSDateComponents> [] Dates { get => base.Dates; set => base.Dates = value; }
+		public new CNLabeledValue<CNPhoneNumber> [] PhoneNumbers { get => base.PhoneNumbers; set => base.PhoneNumbers = value; }
+		public new CNLabeledValue<NSString> [] EmailAddresses { get => base.EmailAddresses; set => base.EmailAddresses = value; }
+	}
+
+	public class CNPhoneNumber : NSObject
+	{
+		public CNPhoneNumber (string stringValue)
+		{
+			StringValue = stringValue;
+		}
+
+		public string StringValue { get; }
 	}
 
 	public class CNContactFetchRequest : NSObject

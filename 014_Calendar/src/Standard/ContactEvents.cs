@@ -8,9 +8,9 @@ using Utils;
 namespace Calendar.Standard.Domain
 {
 	/// <summary>
-	/// A contact as the calendar refers to it.
+	/// A contact as the calendar refers to it, and as its menu calls, messages, mails or shows it.
 	/// </summary>
-	public class Person
+	public class Person : IPerson
 	{
 		public Person (CNContact contact)
 		{
@@ -20,6 +20,20 @@ namespace Calendar.Standard.Domain
 		public CNContact Contact { get; }
 
 		public string Id => Contact.Identifier;
+
+		public string PhoneNumber => Contact.PhoneNumbers?.FirstOrDefault ()?.Value.StringValue;
+
+		public string EmailAddress => Contact.EmailAddresses?.FirstOrDefault ()?.Value?.ToString ();
+
+		public string FullName => (Contact.GivenName + " " + Contact.FamilyName).Trim ();
+
+		/// <summary>
+		/// Shows the contact's card.
+		/// </summary>
+		public void Go ()
+		{
+			Dialogue.PresentingVC.PresentViewController (ContactsUI.CNContactViewController.FromContact (Contact), true, null);
+		}
 	}
 
 	/// <summary>
