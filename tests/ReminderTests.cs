@@ -272,7 +272,7 @@ namespace Tests
         public void TheDefaultListShowsInTodaysRowOfTheYearViewAndATapOnItOpensTheListsPage()
         {
             SaveReminder("Post letter", DateTime.Today.AddHours(12));
-            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var navigation = StartTests.Start(typeof(Test2.Application));
             var row = MainPageTests.Row(MainPageTests.ShownPage(StartTests.ShownYearView(navigation)), DateTime.Today.Month);
             CGPoint? spot = null;
             MainPageTests.Until(() => !row.Hidden && (spot = TodaysEntry(row, "Post letter")) != null);
