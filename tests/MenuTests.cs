@@ -231,7 +231,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TappingABirthdayShowsItsContactsMenuWhoseCallDialsThemAndShowContactOpensTheirCard()
+        public void TappingABirthdayShowsItsContactsMenuToCallThemOpenTheirCardOrTurnOffBirthdays()
         {
             var contact = new CNMutableContact
             {
@@ -252,9 +252,14 @@ namespace Tests
                 Touch<UITapGestureRecognizer>(body, "Cy Lee is 40");
                 Tap("Show contact");
                 Assert.Equal("Cy", Assert.IsType<ContactsUI.CNContactViewController>(Dialogue.PresentingVC).Contact.GivenName);
+                Dialogue.Dismiss();
+                Touch<UITapGestureRecognizer>(body, "Cy Lee is 40");
+                Tap("Turn off birthdays");
+                Until(() => !MainPageTests.Drawn(Row(body)).Contains("Cy Lee is 40"));
             }
             finally
             {
+                Calendar.Settings.Birthdays.Value = 1;
                 request = new CNSaveRequest();
                 request.DeleteContact(contact);
                 new CNContactStore().ExecuteSaveRequest(request, out _);

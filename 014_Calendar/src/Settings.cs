@@ -45,6 +45,8 @@ namespace Calendar
 		public static Setting<int> Birthdays { get; } = Setting.Create<int> (value => {
 			InternalSettings.ShowContactDates = value == 1;
 			Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings> ().Save ();
+			// The calendar is read again, with or without the contacts' dates.
+			Utils.Standard.Container.DI.Resolve<LordeZo.XF.Controls.Helpers.IMessagingHelper> ().Send (Calendar.Standard.XF.Setup.Messages.CalendarChanged);
 		}, () => InternalSettings.ShowContactDates ? 1 : 0);
 
 		static Setting<int> Stored (string key) => Setting.Create<int> (value => Preferences.Set (key, value), () => Preferences.Get (key, 1));
