@@ -209,6 +209,26 @@ namespace Utils.Menu
 			       }
 		       ));
 
+		/// <summary>
+		/// The changes shipped in changes.json beside the type are shown once, over the main page,
+		/// on the first launch of a version that updates an earlier one.
+		/// </summary>
+		public static void ShowOnNewVersion(Type type)
+		{
+			var app = Utils.Standard.Container.DI.Resolve<IApplicationHelper>();
+			var changes = Utils.Standard.Container.DI.Resolve<Utils.Standard.Helpers.IAppChangesHelper>();
+			changes.ShowChanges = () =>
+			{
+				LoadChanges(app.AppName, "changes.json", type);
+				Show();
+			};
+
+			if (InternalSettings.CurrentVersion != null && InternalSettings.CurrentVersion != app.AppVersion)
+				Device.BeginInvokeOnMainThread(changes.Show);
+			InternalSettings.CurrentVersion = app.AppVersion;
+			Utils.Standard.Container.DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
+		}
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public static void LoadChanges(string appName, string embeddedFile, Type type)
 		{

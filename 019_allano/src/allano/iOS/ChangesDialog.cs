@@ -1,9 +1,5 @@
 using System.Runtime.CompilerServices;
-using Utils;
 using Utils.Menu;
-using Utils.Standard.Container;
-using Utils.Standard.Helpers;
-using Xamarin.Forms;
 
 namespace allano.iOS
 {
@@ -16,18 +12,7 @@ namespace allano.iOS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Setup()
         {
-            var app = DI.Resolve<IApplicationHelper>();
-            var changes = DI.Resolve<IAppChangesHelper>();
-            changes.ShowChanges = () =>
-            {
-                AppChangesDialog.LoadChanges(app.AppName, "changes.json", typeof(ChangesDialog));
-                AppChangesDialog.Show();
-            };
-
-            if (InternalSettings.CurrentVersion != null && InternalSettings.CurrentVersion != app.AppVersion)
-                Device.BeginInvokeOnMainThread(changes.Show);
-            InternalSettings.CurrentVersion = app.AppVersion;
-            DI.Resolve<Utils.Standard.Settings.IAppSettings>().Save();
+            AppChangesDialog.ShowOnNewVersion(typeof(ChangesDialog));
         }
     }
 }
