@@ -22,7 +22,7 @@ namespace Tests
     {
         static EKEventStore Store => SharedEventStore.Store;
 
-        static EKEvent Save(string title, DateTime start)
+        internal static EKEvent Save(string title, DateTime start)
         {
             var ev = EKEvent.FromStore(Store);
             ev.Calendar = Store.DefaultCalendarForNewEvents;
@@ -51,7 +51,8 @@ namespace Tests
         internal static EventCalendarRow Row(YearBody page, int month) =>
             page.Subviews.OfType<EventCalendarRow>().Single(r => r.From.Month == month);
 
-        static void Draw(UIView view)
+        // The view draws itself into an image, as the screen would show it.
+        internal static void Draw(UIView view)
         {
             UIGraphics.BeginImageContextWithOptions(view.Bounds.Size, false, 1);
             view.Draw(view.Bounds);

@@ -25,16 +25,7 @@ namespace Tests
 
         static UIView[] All(UIView view) => new[] { view }.Concat(view.Subviews.SelectMany(All)).ToArray();
 
-        static EKEvent Save(string title, DateTime start)
-        {
-            var ev = EKEvent.FromStore(Store);
-            ev.Calendar = Store.DefaultCalendarForNewEvents;
-            ev.Title = title;
-            ev.StartDate = (NSDate)start;
-            ev.EndDate = (NSDate)start.AddHours(1);
-            Store.SaveEvent(ev, EKSpan.ThisEvent, true, out _);
-            return ev;
-        }
+        static EKEvent Save(string title, DateTime start) => MainPageTests.Save(title, start);
 
         static EKEvent[] Stored(string title) =>
             Store.EventsMatching(Store.PredicateForEvents(null, null, null)).Where(e => e.Title == title).ToArray();
@@ -49,15 +40,7 @@ namespace Tests
         }
 
         // Events are read off the main thread and handed over on it.
-        static void Until(Func<bool> done)
-        {
-            for (var i = 0; i < 500 && !done(); i++)
-            {
-                MainLoop.RunUntilIdle();
-                Thread.Sleep(10);
-            }
-            Assert.True(done());
-        }
+        static void Until(Func<bool> done) => MainPageTests.Until(done);
 
         static DateTime Day(int day) => new DateTime(DateTime.Today.Year, DateTime.Today.Month, day);
 
@@ -81,9 +64,7 @@ namespace Tests
         static void Touch<T>(YearBody body, string title, UIGestureRecognizerState state = UIGestureRecognizerState.Recognized) where T : UIGestureRecognizer
         {
             var row = Row(body);
-            UIGraphics.BeginImageContextWithOptions(row.Bounds.Size, false, 1);
-            row.Draw(row.Bounds);
-            UIGraphics.EndImageContext();
+            MainPageTests.Draw(row);
             var spot = Enumerable.Range(0, 300).SelectMany(y => Enumerable.Range(0, (int)row.Bounds.Width / 2).Select(x => new CGPoint(2 * x, 2 * y)))
                 .First(pt => row.GetEventByLocation(pt)?.Title == title);
             row.GestureRecognizers.OfType<T>().Single().Fire(spot, state);
@@ -190,9 +171,7 @@ namespace Tests
             var page = (YearBody)typeof(PrintYearView).GetField("_body", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(printed);
             Assert.Equal(DateTime.Today.Year, page.Date.Year);
             Until(() => Row(page).ActualHeightRequired > 0);
-            UIGraphics.BeginImageContextWithOptions(printed.Bounds.Size, false, 1);
-            printed.Draw(printed.Bounds);
-            UIGraphics.EndImageContext();
+            MainPageTests.Draw(printed);
             Remove("Dentist");
             Remove("Party");
         }

@@ -260,9 +260,7 @@ namespace Tests
         // Where the row draws the default list's entry of today, once it holds the reminder.
         static CGPoint? TodaysEntry(EventCalendarRow row, string title)
         {
-            UIGraphics.BeginImageContextWithOptions(row.Bounds.Size, false, 1);
-            row.Draw(row.Bounds);
-            UIGraphics.EndImageContext();
+            MainPageTests.Draw(row);
             return Enumerable.Range(0, 150).SelectMany(y => Enumerable.Range(0, (int)row.Bounds.Width / 4).Select(x => (CGPoint?)new CGPoint(4 * x, 4 * y)))
                 .FirstOrDefault(pt => row.GetEventByLocation(pt.Value) is ReminderListEvent e && e.Date == DateTime.Today
                     && ((ReminderEvent[])e.Populate()).Any(r => r.Title == title));
