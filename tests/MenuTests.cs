@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Calendar;
 using Calendar.Day;
 using Calendar.Repositories;
