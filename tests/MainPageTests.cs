@@ -60,34 +60,52 @@ namespace Tests
         }
 
         // The events a finger finds where the row drew them; a hidden row shows none.
-        internal static IEnumerable<string> Drawn(EventCalendarRow row)
+        internal static IEnumerable<string> Drawn(EventCalendarRow row, DateTime? day = null)
         {
             if (row.Hidden)
-                yield break;
+                return new string[0];
             Draw(row);
-            for (var x = 0; x < row.Bounds.Width; x += 4)
-                for (var y = 0; y < 600; y += 4)
+            return Found(row, day);
+        }
+
+        // The events a finger finds inside the row, in the day's column when one is given: the
+        // row's days lie side by side across it.
+        internal static IEnumerable<string> Found(EventCalendarRow row, DateTime? day = null)
+        {
+            var column = (double)row.Bounds.Width / row.DateSet.Length;
+            var left = day == null ? 0 : column * (day.Value.Day - 1);
+            var right = day == null ? (double)row.Bounds.Width : left + column;
+            for (var x = left; x < right; x += 1)
+                for (var y = 0; y < row.Bounds.Height; y += 2)
                     if (row.GetEventByLocation(new CGPoint(x, y)) is IEvent ev)
                         yield return ev.Title;
         }
 
-        static ImageButton Button(NavigationPage navigation, int index) =>
+        internal static ImageButton Button(NavigationPage navigation, int index) =>
             (ImageButton)((Grid)((Grid)((ContentPage)navigation.RootPage).Content).Children[0]).Children[index];
 
         [Fact]
-        public void TheYearViewDrawsTheStoredEventsInTheRowsOfTheirMonths()
+        public void TheYearViewDrawsTheStoredEventsInTheColumnsOfTheirDatesInTheRowsOfTheirMonths()
         {
             var year = DateTime.Today.Year;
             var dentist = Save("Dentist", new DateTime(year, 3, 10, 9, 0, 0));
+            var holiday = Save("Holiday", new DateTime(year, 3, 11));
+            holiday.AllDay = true;
+            Store.SaveEvent(holiday, EKSpan.ThisEvent, true, out _);
             var party = Save("Party", new DateTime(year, 7, 4, 18, 0, 0));
             var page = ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
 
             Draw(page);
-            Until(() => Drawn(Row(page, 3)).Contains("Dentist") && Drawn(Row(page, 7)).Contains("Party"));
-            Assert.DoesNotContain("Party", Drawn(Row(page, 3)));
-            Assert.False(Row(page, 7).Hidden);
-            Store.RemoveEvent(dentist, EKSpan.ThisEvent, true, out _);
-            Store.RemoveEvent(party, EKSpan.ThisEvent, true, out _);
+            Until(() => Drawn(Row(page, 3)).Contains("Holiday") && Drawn(Row(page, 7)).Contains("Party"));
+            Assert.Equal(new[] { "Dentist" }, Drawn(Row(page, 3), new DateTime(year, 3, 10)).Distinct());
+            Assert.Equal(new[] { "Holiday" }, Drawn(Row(page, 3), new DateTime(year, 3, 11)).Distinct());
+            Assert.Equal(new[] { "Party" }, Drawn(Row(page, 7), new DateTime(year, 7, 4)).Distinct());
+            // The months lie one below the other inside the page.
+            var rows = page.Subviews.OfType<EventCalendarRow>().OrderBy(r => r.From).ToArray();
+            Assert.All(rows.Zip(rows.Skip(1)), p => Assert.True(p.First.Frame.Bottom <= p.Second.Frame.Top));
+            Assert.True(rows.Last().Frame.Bottom <= page.Bounds.Height);
+            foreach (var ev in new[] { dentist, holiday, party })
+                Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
             MainLoop.RunUntilIdle();
         }
 

@@ -49,6 +49,22 @@ namespace Calendar
         }
 
         /// <summary>
+        /// Column of a date: its weekday. A row that lays its dates otherwise gives its own.
+        /// </summary>
+        protected virtual int Column(DateTime date)
+        {
+            return DayOfWeek((int) date.DayOfWeek);
+        }
+
+        /// <summary>
+        /// True for an entry the row files in lines under its start date rather than by its hours.
+        /// </summary>
+        protected virtual bool InLines(IEvent ev)
+        {
+            return false;
+        }
+
+        /// <summary>
         /// Takes the model and sorts the events into day slots for it.
         /// </summary>
         public void CalcDaySlots(CalendarRowModel model)

@@ -158,20 +158,21 @@ namespace Calendar
             _daySlots = new Dictionary<int, Dictionary<int, CalendarRowEventModel>>();
             foreach (var ev in _events)
             {
-                int firstSlot = DayOfWeek((int) ev.StartDate.DayOfWeek);
-                var endSlot = DayOfWeek((int) ev.EndDate.DayOfWeek);
-                // An entry drawn by a painter of its own (a reminder list) has no time of day: among
-                // its day's entries it takes the next lines above the hours, as many as its painter
-                // asks for and one more, as the painter leaves its last line free.
+                int firstSlot = Column(ev.StartDate);
+                var endSlot = Column(ev.EndDate);
+                // An entry drawn by a painter of its own (a reminder list), or one the row files in
+                // lines, has no time of day: among its day's entries it takes the next lines above
+                // the hours, one, or as many as its painter asks for and one more, as the painter
+                // leaves its last line free.
                 var painter = PainterContainer.Get(ev.GetType());
-                if (painter != null)
+                if (painter != null || InLines(ev))
                 {
                     if (!_daySlots.ContainsKey(firstSlot))
                         _daySlots.Add(firstSlot, new Dictionary<int, CalendarRowEventModel>());
                     _daySlots[firstSlot][_daySlots[firstSlot].Count] = new CalendarRowEventModel
                     {
                         Event = ev, Slots = 1, Line = _daySlots[firstSlot].Values.Sum(s => s.Lines),
-                        Lines = painter.RowsRequired(new EventPainterModel(), (float) Bounds.Width, ev) + 1,
+                        Lines = (painter?.RowsRequired(new EventPainterModel(), (float) Bounds.Width, ev) ?? 0) + 1,
                     };
                     continue;
                 }
@@ -385,25 +386,7 @@ namespace Calendar
             {
                 foreach (var v in slot.Value)
                 {
-                    // The column width plus an extra share that shrinks as the number of events
-                    // grows. The share is 45% of the row width divided by the event count.
-                    var width2 = _model.ColumnWidths[v.Value.Day] * (float) width +
-                               ((float) width - (float) width * .55f) / _events.Count;
-
-                    var s = this[v.Value.Day];
-
-                    // The block's top is offset by one hour plus the row's own offset, and a timed
-                    // block's by the lines above the hours too. The block is padded by 4 pt on each
-                    // side so the border sits outside the slot's time span or lines.
-                    var top = _model.OneHourHeight * (_model.RowNumber + 1) - 4;
-                    var rectEv = v.Value.Lines > 0
-                        ? new CGRect(s + GetWidthOfHours().Width + 8 - 4, top + v.Value.Line * _model.ReminderHeight, width2,
-                            v.Value.Lines * _model.ReminderHeight + 8)
-                        : new CGRect(
-                        s + GetWidthOfHours().Width + 8 - 4,
-                        top + _linesHeight + _model.OneHourHeight * v.Value.StartMinutes / 60f, width2,
-                        (v.Value.EndMinutes - v.Value.StartMinutes) / 60f * _model.OneHourHeight + 8
-                    );
+                    var rectEv = EventRect(slot.Key, v.Value, slot.Value.Values.Sum(e => e.Lines), width);
 
                     var attributeNSString = AlignCenter(v.Value.Event.Title,
                         new UIStringAttributes
@@ -438,6 +421,32 @@ namespace Calendar
                     _eventRects[v.Value.Event] = rectEv;
                 }
             }
+        }
+
+        /// <summary>
+        /// Where an entry is drawn: in its column (the slot's key), by its lines or its hours.
+        /// </summary>
+        protected virtual CGRect EventRect(int column, CalendarRowEventModel slot, int lines, nfloat width)
+        {
+            // The column width plus an extra share that shrinks as the number of events
+            // grows. The share is 45% of the row width divided by the event count.
+            var width2 = _model.ColumnWidths[column] * (float) width +
+                       ((float) width - (float) width * .55f) / _events.Count;
+
+            var s = this[column];
+
+            // The block's top is offset by one hour plus the row's own offset, and a timed
+            // block's by the lines above the hours too. The block is padded by 4 pt on each
+            // side so the border sits outside the slot's time span or lines.
+            var top = _model.OneHourHeight * (_model.RowNumber + 1) - 4;
+            return slot.Lines > 0
+                ? new CGRect(s + GetWidthOfHours().Width + 8 - 4, top + slot.Line * _model.ReminderHeight, width2,
+                    slot.Lines * _model.ReminderHeight + 8)
+                : new CGRect(
+                s + GetWidthOfHours().Width + 8 - 4,
+                top + _linesHeight + _model.OneHourHeight * slot.StartMinutes / 60f, width2,
+                (slot.EndMinutes - slot.StartMinutes) / 60f * _model.OneHourHeight + 8
+            );
         }
 
         /// <summary>

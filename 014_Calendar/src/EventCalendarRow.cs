@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LordeZo;
+using Calendar.Model;
 using Calendar.Native;
 using Calendar.Standard.Domain;
 using Calendar.Standard.Helper;
 using Calendar.Standard.Repositories;
+using CoreGraphics;
 using Foundation;
 using UIKit;
 
@@ -70,11 +72,21 @@ namespace Calendar
 
 		public float RowHeight => (float) Frame.Height;
 
+		/// <summary>
+		/// Width of a date's column: the row lays its dates side by side across its width.
+		/// </summary>
+		public nfloat DayWidth => Bounds.Width / DateSet.Length;
+
 		public EventCalendarRow()
 		{
 			AddSubview(background);
 			AddSubview(NumbersLayer);
 		}
+
+		/// <summary>
+		/// The entries the row draws, as it was last handed them.
+		/// </summary>
+		internal List<IEvent> Events => _events;
 
 		public DateTime From { get; private set; }
 
@@ -150,6 +162,34 @@ namespace Calendar
 			SetupEvents();
 		}
 
+		/// <summary>
+		/// A date's column is its place in DateSet.
+		/// </summary>
+		protected override int Column(DateTime date)
+		{
+			return (new DateTimeOffset(date).LocalDateTime.Date - From.Date).Days;
+		}
+
+		/// <summary>
+		/// Every entry is filed under its start date (SetEvents), so it takes lines in that date's
+		/// column only.
+		/// </summary>
+		protected override bool InLines(IEvent ev)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// An entry lies in its date's column below the day names, its lines a share of the row's
+		/// height by the lines the day's entries take: the day's list first, then its morning and
+		/// its afternoon, as SetEvents files them.
+		/// </summary>
+		protected override CGRect EventRect(int column, CalendarRowEventModel slot, int lines, nfloat width)
+		{
+			var line = (Bounds.Height - DayNamesHeight) / lines;
+			return new CGRect(DayWidth * column + 1, DayNamesHeight + slot.Line * line, DayWidth - 2, slot.Lines * line);
+		}
+
 		public void Unsubscribe()
 		{
 			EventHolderService.Instance.UnsubscribeEvent(this);
@@ -161,15 +201,15 @@ namespace Calendar
 			// are ignored.
 			if (!(From == from && To == to) && !force)
 				return;
-			// The row draws what it was handed last; the days hold the calendar events of it.
-			_events = events;
 			ConvertToDate(From);
 			foreach (IEvent @event in events)
 			{
-				// Entries of other kinds (reminder lists) have no time of day: they go in the day list.
+				// Entries of other kinds that a painter draws (reminder lists) have no time of day: they
+				// go in the day list. The rest (the reminders a list holds and draws) are left out.
 				if (!(@event is CalendarEvent calendarEvent))
 				{
-					days[@event.Start.LocalDateTime.Date].Add(@event);
+					if (PainterContainer.Get(@event.GetType()) != null)
+						days[@event.Start.LocalDateTime.Date].Add(@event);
 					continue;
 				}
 				// All-day events and inactive non-birthday events go in the day list; the rest are
@@ -189,6 +229,8 @@ namespace Calendar
 						days[@event.Start.LocalDateTime.Date].Pm.Add(@event);
 				}
 			}
+			// The row draws what it was handed last, in the order its days file it.
+			_events = days.Values.SelectMany(d => d.Concat(d.Am).Concat(d.Pm)).ToList();
 			AddingEvents();
 		}
 
@@ -226,7 +268,7 @@ namespace Calendar
 		public static void EventCalendarRow(this EventCalendarRow row, EventCalendarRow source, CalendarRowModel model)
 		{
 			row.Model = model;
-			row.SetEvents(row.From, row.To, source.days.Values.SelectMany(d => d.Concat(d.Am).Concat(d.Pm)).ToList(), true);
+			row.SetEvents(row.From, row.To, source.Events, true);
 		}
 	}
 }

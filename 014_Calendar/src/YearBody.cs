@@ -390,7 +390,7 @@ namespace Calendar
 					}
 					else
 					{
-						_columnWidths[index + 1] = (float) maxY / (columnCount / 2 - index);
+						_columnWidths[index + 1] = (float) maxY / (columnCount - index);
 						maxY                     -= (nfloat) _columnWidths[index + 1];
 					}
 				}
@@ -431,7 +431,7 @@ namespace Calendar
 					}
 					else
 					{
-						_columnWidths[index + 1] = (float) maxY / (columnCount / 3 - index);
+						_columnWidths[index + 1] = (float) maxY / (columnCount - index);
 						maxY                     -= (nfloat) _columnWidths[index + 1];
 					}
 				}
@@ -460,7 +460,8 @@ namespace Calendar
 			foreach (var pair in _rows)
 			{
 				pair.Value.ColWidths = _columnWidths;
-				pair.Value.Frame     = new CGRect(arr[0] - 6.5,  (nfloat) 35.0 + _rowHeights[pair.Key - 1], Frame.Width - arr[0] - (nfloat) 6.5, _rowHeights[pair.Key - 1]);
+				// Each row lies below the rows before it, as the row lines are drawn.
+				pair.Value.Frame     = new CGRect(arr[0] - 6.5,  (nfloat) 35.0 + _rowHeights.Take(pair.Key - 1).Sum(h => (double) h), Frame.Width - arr[0] - (nfloat) 6.5, _rowHeights[pair.Key - 1]);
 				pair.Value.SetColumnWidths(false);
 				pair.Value.FillerWidth = extra;
 				pair.Value.LayoutIfNeeded();
@@ -502,7 +503,7 @@ namespace Calendar
 							return;
 						}
 						var x = row.GestureRecognizers.OfType<UILongPressGestureRecognizer>().First().LocationInView(row).X;
-						new Day.DayMenu(row.DateSet[(int) Math.Min(row.DateSet.Length - 1, Math.Max(0, x / row.Bounds.Width * row.DateSet.Length))]).Show();
+						new Day.DayMenu(row.DateSet[(int) Math.Min(row.DateSet.Length - 1, Math.Max(0, x / row.DayWidth))]).Show();
 					};
 				}
 				else
@@ -511,8 +512,7 @@ namespace Calendar
 					row.ColumnCount    = _columnCount;
 					row.ShowDayNames   = this._calendarRowHelper.ShowDayNames;
 				}
-				// The row draws its events in its columns, counted from 0, as parts of its width.
-				row.Model = new CalendarRowModel {ColumnWidths = _columnWidths.ToDictionary(c => c.Key - 1, c => c.Value / (float) row.Frame.Width)};
+				row.Model = new CalendarRowModel();
 				// Spans the whole month, e.g. February 1 to 28 or 29.
 				row.SetFromTo(date, end);
 				EventHolderService.Instance.SubscribeEvent(row);
