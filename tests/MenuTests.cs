@@ -156,21 +156,26 @@ namespace Tests
         }
 
         [Fact]
-        public void TheEventMenusPrintSendsTheYearPageWithItsEventsToThePrinter()
+        public void TheEventMenusPrintSendsTheShownYearWithItsEventsToThePrinterAlsoAfterTheCalendarButton()
         {
-            var body = ThisYear();
-            var printer = UIPrintInteractionController.SharedPrintController;
-            printer.PrintPageRenderer = null;
+            ThisYear();
+            var navigation = (Xamarin.Forms.NavigationPage)Xamarin.Forms.Application.Current.MainPage;
+            ((Xamarin.Forms.IButtonController)MainPageTests.Button(navigation, 2)).SendClicked();
+            MainLoop.RunUntilIdle();
+            var body = All(StartTests.ShownYearView(navigation)).OfType<YearBody>().Single(b => b.Date.Year == DateTime.Today.Year);
+            Until(() => Row(body).ActualHeightRequired > 0);
 
             Touch<UITapGestureRecognizer>(body, "Dentist");
             Tap("Print");
+            // The print system draws the page it was handed.
+            var renderer = UIPrintInteractionController.SharedPrintController.PrintPageRenderer;
+            renderer.DrawContentForPage(0, new CGRect(0, 0, 600, 800));
 
-            var printed = Assert.IsType<PrintYearView>(printer.PrintPageRenderer.GetType()
-                .GetField("_view", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(printer.PrintPageRenderer));
-            var page = (YearBody)typeof(PrintYearView).GetField("_body", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(printed);
+            var printed = (PrintYearView)renderer.GetType().GetField("_view", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(renderer);
+            var page = All(printed).OfType<YearBody>().Single();
             Assert.Equal(DateTime.Today.Year, page.Date.Year);
-            Until(() => Row(page).ActualHeightRequired > 0);
-            MainPageTests.Draw(printed);
+            Assert.Equal(new[] { "Dentist" }, MainPageTests.Found(Row(page), Day(10)).Distinct());
+            Assert.Equal(new[] { "Party" }, MainPageTests.Found(Row(page), Day(20)).Distinct());
             Remove("Dentist");
             Remove("Party");
         }

@@ -29,6 +29,7 @@ namespace Calendar
                 BackgroundColor = Settings.BackgroundColor
             };
             model.AddNativeControl(_body, model.Printing);
+            AddSubview(_body);
             // The rows are made by the layout, then given the source's events.
             _body.LayoutSubviews();
             _body.CopyRowEvents(body, model);
@@ -38,7 +39,6 @@ namespace Calendar
         public override void LayoutSubviews()
         {
             base.LayoutSubviews();
-            _body.ClearSubviews();
             Foreach.Subview(_body, x =>
             {
                 // Printed rows drop their event subscriptions, so they keep only the copied

@@ -69,6 +69,8 @@ namespace Calendar
 
                 body.Date = _date;
                 body.LayoutSubviews();
+                // Its rows hold the events of the shown page's rows.
+                body.CopyRowEvents((YearBody) _view.CurrentItem, new CalendarRowModel());
                 body.SetNeedsDisplay();
                 body.RemoveFromSuperview();
                 return body;

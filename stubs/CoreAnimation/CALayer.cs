@@ -1,5 +1,6 @@
 // Stands in for Xamarin.iOS' CoreAnimation layers (CALayer, CAGradientLayer) on a plain .NET host:
-// layers keep their geometry and appearance properties; nothing is composited.
+// layers keep their geometry and appearance properties; rendering a layer has its view and the
+// views in it draw; nothing is composited.
 using System;
 using CoreGraphics;
 using Foundation;
@@ -31,8 +32,19 @@ namespace CoreAnimation
 
 		public CGSize ShadowOffset { get; set; } = new CGSize (0, -3);
 
-		// Nothing is painted.
-		public void RenderInContext (CGContext ctx) { }
+		// The view whose layer this is.
+		internal UIKit.UIView View { get; set; }
+
+		// The view draws itself, then the shown views it holds draw over it; nothing is painted.
+		public void RenderInContext (CGContext ctx)
+		{
+			if (View == null)
+				return;
+			View.Draw (View.Bounds);
+			foreach (var view in View.Subviews)
+				if (!view.Hidden)
+					view.Layer.RenderInContext (ctx);
+		}
 	}
 
 	public class CAGradientLayer : CALayer

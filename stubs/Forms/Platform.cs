@@ -107,16 +107,21 @@ namespace Xamarin.Forms.Platform.iOS
 		}
 
 		// Gives every visual child of the element a renderer whose native view sits in the
-		// element's native view, now and as children come and go.
+		// element's native view, now and as children come and go while the parent renderer is
+		// still the element's.
 		internal static void AddChildRenderers(IVisualElementRenderer parent)
 		{
 			var element = parent.Element;
 			foreach (var child in ((IElementController)element).LogicalChildren)
 				AddChildRenderer(parent, child);
-			element.ChildAdded += (s, e) => AddChildRenderer(parent, e.Element);
+			element.ChildAdded += (s, e) =>
+			{
+				if (GetRenderer(element) == parent)
+					AddChildRenderer(parent, e.Element);
+			};
 			element.ChildRemoved += (s, e) =>
 			{
-				if (e.Element is VisualElement child && GetRenderer(child) is IVisualElementRenderer renderer)
+				if (GetRenderer(element) == parent && e.Element is VisualElement child && GetRenderer(child) is IVisualElementRenderer renderer)
 				{
 					renderer.NativeView?.RemoveFromSuperview();
 					RemoveRenderers(child);

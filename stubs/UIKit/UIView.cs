@@ -63,7 +63,7 @@ namespace UIKit
         public virtual bool UserInteractionEnabled { get; set; } = true;
         public virtual bool MultipleTouchEnabled { get; set; }
         public virtual nint Tag { get; set; }
-        public virtual CALayer Layer => layer ?? (layer = new CALayer());
+        public virtual CALayer Layer => layer ?? (layer = new CALayer { View = this });
 
         /// True while a layout has been asked for and not done yet.
         bool needsLayout = true;
