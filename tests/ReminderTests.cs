@@ -230,6 +230,7 @@ namespace Tests
 
             Assert.True(Assert.Single(ticked).Completed);
             Assert.Equal(task.Calendar.CalendarIdentifier, Assert.Single(added).Calendar.CalendarIdentifier);
+            Assert.False(added[0].Completed);
             Assert.Contains(((IEnumerable<TaskModel>)tasks.ItemsSource), t => t.Title == "Buy stamps");
         }
 

@@ -155,7 +155,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 			{
 				var newItem = new TaskModel { Title = QuickAddTitle,
 						Completed = false, Id = string.Empty, CalendarId = _listId,
-						CompletionDate = Date, Notes = string.Empty, AllDay = true,
+						Notes = string.Empty, AllDay = true,
 						DueDate = Date.Date, Priority = (int)Priorities.Normal,
 					};
 
