@@ -192,10 +192,14 @@ namespace Tests
             var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
             picker.Date = DateTime.Today.AddDays(1);
             navigation.PopAsync();
-            // An alert at eight tomorrow.
+            // An alert at eight tomorrow: eight in the evening, then the AM/PM wheel turned to AM.
             TapLink(page, 3);
             var alertPage = (ContentPage)navigation.CurrentPage;
-            ((StackLayout)alertPage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, DateTime.Today.AddDays(1).AddHours(8));
+            var spinner = ((StackLayout)alertPage.Content).Children.OfType<Utils.DateSpinnerView>().Single();
+            spinner.SetValue(Utils.DateSpinnerView.SelectedDateProperty, DateTime.Today.AddDays(1).AddHours(20));
+            MainLoop.RunUntilIdle();
+            var wheels = ((Utils.DateSpinnerRenderer)Xamarin.Forms.Platform.iOS.Platform.GetRenderer(spinner)).Control;
+            wheels.Model.Selected(wheels, 0, 2);
             ((IMenuItemController)alertPage.ToolbarItems[0]).Activate();
             // A weekly repeat.
             TapLink(page, 4);

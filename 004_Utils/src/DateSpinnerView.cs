@@ -53,7 +53,9 @@ namespace Utils {
 		}
 
 		public DateSpinnerMode Mode {
+			get => _mode;
 			set {
+				_mode = value;
 			}
 		}
 

@@ -56,7 +56,7 @@ namespace Utils
 
 				_selectedAMPM = value.Hour >= 12 ? 1 : 0;
 
-				_selectedMin = (int)Math.Round((double)value.Minute / _minuteInterval);
+				_selectedMin = value.Minute / _minuteInterval;
 
 				SelectedTime();
 			}

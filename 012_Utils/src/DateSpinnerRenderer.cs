@@ -30,8 +30,8 @@ namespace Utils
             {
                 if (Control == null)
                 {
-                    // Date-only mode; the picker is created once and reused for later elements.
-                    var picker = new DatePickerView(false) { Mode = UIDatePickerMode.Date };
+                    // In the element's mode; the picker is created once and reused for later elements.
+                    var picker = new DatePickerView(false) { Mode = ModeOf(e.NewElement) };
                     
                     var selector = new DateSelector(e.NewElement);
                     picker.Selector = selector;
@@ -66,7 +66,7 @@ namespace Utils
         private void DatePickerValueChanged()
         {
             var old = this.Control;
-            var result = new DatePickerView(false) { Mode = UIDatePickerMode.Date };
+            var result = new DatePickerView(false) { Mode = ModeOf(this.Element) };
 
             var selector = new DateSelector(this.Element);
             result.Selector = selector;
@@ -78,6 +78,10 @@ namespace Utils
 
 
         }
+
+        // Date mode picks the day alone; the other modes pick the time of day too.
+        static UIDatePickerMode ModeOf(DateSpinnerView element) =>
+            element.Mode == LordeZo.XF.Controls.UltraCells.DateSpinnerMode.Date ? UIDatePickerMode.Date : UIDatePickerMode.DateAndTime;
 
         private ILog _log;
     }

@@ -38,6 +38,8 @@ namespace Reminders.Standard.XF.Pages
 		public void SetDate(DateTime date)
 		{
 			_model.Date = date;
+			// The spinner is built again to start at the date.
+			Build();
 		}
 
 		protected override void OnParentSet()
