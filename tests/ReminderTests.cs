@@ -187,11 +187,6 @@ namespace Tests
 
             ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
             var page = Loaded(navigation, "Dentist");
-            // The due date row opens the due date page, where tomorrow is picked.
-            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
-            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
-            picker.Date = DateTime.Today.AddDays(1);
-            navigation.PopAsync();
             // An alert at eight tomorrow: eight in the evening, then the AM/PM wheel turned to AM.
             TapLink(page, 3);
             var alertPage = (ContentPage)navigation.CurrentPage;
@@ -204,6 +199,11 @@ namespace Tests
             // A weekly repeat.
             TapLink(page, 4);
             ((IListViewController)((ContentPage)navigation.CurrentPage).Content).NotifyRowTapped((int)Frequency.Weekly, null);
+            // Then the due date row opens the due date page, where tomorrow is picked.
+            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
+            picker.Date = DateTime.Today.AddDays(1);
+            navigation.PopAsync();
             TypeTitleAndSave(page, "Dentist at ten");
             var saved = (EKReminder)Store.GetCalendarItem(reminder.CalendarItemIdentifier);
             Remove("Dentist at ten");

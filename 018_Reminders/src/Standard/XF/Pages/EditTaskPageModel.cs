@@ -160,23 +160,22 @@ namespace Reminders.Standard.XF.Pages
 				AllDay = _task.IsAllDay;
 				CompletedDate = _task.CompletionDate ?? DateTime.Now;
 				HasDueDate = _task.DueDate.HasValue;
-				LoadTasksAlerts(id);
-				LoadRepeatRules();
+				alerts.AddRange(_mapper.Map<List<AlertModel>>(_task.Reminders));
+				repeatRules.AddRange(_mapper.Map<List<RepeatRuleModel>>(_task.Repeats));
 			}
 		}
 
+		/// <summary>
+		/// Run again once a due date is picked: the alerts and repeat rules stay as the page holds
+		/// them (the stored task's and those added on the page), as none of them depends on the
+		/// due date or the all-day flag.
+		/// </summary>
 		public void LoadTasksAlerts(string id)
 		{
-			alerts.Clear();
-			if (_task != null && _task.IdString == id)
-				alerts.AddRange(_mapper.Map<List<AlertModel>>(_task.Reminders));
 		}
 
 		public void LoadRepeatRules()
 		{
-			repeatRules.Clear();
-			if (_task != null)
-				repeatRules.AddRange(_mapper.Map<List<RepeatRuleModel>>(_task.Repeats));
 		}
 
 		/// <summary>
