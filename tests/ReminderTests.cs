@@ -187,19 +187,23 @@ namespace Tests
 
             ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
             var page = Loaded(navigation, "Dentist");
-            // The due date row opens the due date page, where tomorrow is picked.
-            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
-            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
-            picker.Date = DateTime.Today.AddDays(1);
-            navigation.PopAsync();
-            // An alert at eight tomorrow.
+            // An alert at eight tomorrow: eight in the evening, then the AM/PM wheel turned to AM.
             TapLink(page, 3);
             var alertPage = (ContentPage)navigation.CurrentPage;
-            ((StackLayout)alertPage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, DateTime.Today.AddDays(1).AddHours(8));
+            var spinner = ((StackLayout)alertPage.Content).Children.OfType<Utils.DateSpinnerView>().Single();
+            spinner.SetValue(Utils.DateSpinnerView.SelectedDateProperty, DateTime.Today.AddDays(1).AddHours(20));
+            MainLoop.RunUntilIdle();
+            var wheels = ((Utils.DateSpinnerRenderer)Xamarin.Forms.Platform.iOS.Platform.GetRenderer(spinner)).Control;
+            wheels.Model.Selected(wheels, 0, 2);
             ((IMenuItemController)alertPage.ToolbarItems[0]).Activate();
             // A weekly repeat.
             TapLink(page, 4);
             ((IListViewController)((ContentPage)navigation.CurrentPage).Content).NotifyRowTapped((int)Frequency.Weekly, null);
+            // Then the due date row opens the due date page, where tomorrow is picked.
+            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
+            picker.Date = DateTime.Today.AddDays(1);
+            navigation.PopAsync();
             TypeTitleAndSave(page, "Dentist at ten");
             var saved = (EKReminder)Store.GetCalendarItem(reminder.CalendarItemIdentifier);
             Remove("Dentist at ten");
@@ -230,6 +234,7 @@ namespace Tests
 
             Assert.True(Assert.Single(ticked).Completed);
             Assert.Equal(task.Calendar.CalendarIdentifier, Assert.Single(added).Calendar.CalendarIdentifier);
+            Assert.False(added[0].Completed);
             Assert.Contains(((IEnumerable<TaskModel>)tasks.ItemsSource), t => t.Title == "Buy stamps");
         }
 
