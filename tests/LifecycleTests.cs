@@ -93,7 +93,10 @@ namespace Tests
             Assert.Contains(UIApplication.SharedApplication.Windows.Skip(windows), w => (w.RootViewController as IVisualElementRenderer)?.Element.Parent is SplashApp);
             var layout = (StackLayout)onboarding.Content;
             Assert.Equal(string.Format(AppResources.Welcome_to__0_, Utils.XF.Configuration.Shared.AppName), ((Label)layout.Children[0]).Text);
-            for (var step = 0; step < 4; step++)
+            ((IButtonController)layout.Children[1]).SendClicked();
+            // Stage 1 tells why access is asked.
+            Assert.True(SpinWait.SpinUntil(() => { MainLoop.RunUntilIdle(); return ((Label)layout.Children[0]).Text?.EndsWith("will now be guided through that process") == true; }, 10000));
+            for (var step = 1; step < 4; step++)
                 ((IButtonController)layout.Children[1]).SendClicked();
             MainLoop.RunUntilIdle();
 
