@@ -307,6 +307,13 @@ namespace Tests
             var drawn = typeof(EventCalendarRow).GetField("dateImages", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             Until(() => ((Dictionary<DateTime, string>)drawn.GetValue(Row(body))).ContainsKey(Day(5)));
             Assert.Equal(File.ReadAllBytes(picked), File.ReadAllBytes(((Dictionary<DateTime, string>)drawn.GetValue(Row(body)))[Day(5)]));
+            // A paste copied from a day without an image takes the image off.
+            LongPress(body, Day(7));
+            Tap("Copy Color");
+            LongPress(body, Day(5));
+            Tap("Paste Color");
+            Until(() => !((Dictionary<DateTime, string>)drawn.GetValue(Row(body))).ContainsKey(Day(5)));
+            Assert.False(File.Exists(CustomizationViewModel.BackgroundImagePath(Day(5))));
             foreach (var day in new[] { 3, 5 })
                 File.Delete(CustomizationViewModel.BackgroundImagePath(Day(day)));
             Remove("Dentist");

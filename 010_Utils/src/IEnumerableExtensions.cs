@@ -10,12 +10,13 @@ namespace Utils
 	public static class IEnumerableExtensions
 	{
         /// <summary>
-        /// Empty body: the sequence is never enumerated and the action never runs.
+        /// Runs the action on each item of the sequence, in order.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ForEach<T>(this IEnumerable<T> enumeration, Action<T> action)
 		{
-			
+			foreach (var item in enumeration)
+				action(item);
 		}
 
 	}
