@@ -56,7 +56,8 @@ namespace Tests
             var ann = Save("Ann", Date(new DateTime(year, 5, 20), year - 30));
             var bob = Save("Bob", null,
                 new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, Date(new DateTime(year, 10, 2), year - 10)),
-                new CNLabeledValue<NSDateComponents>("_$!<Other>!$_", Date(new DateTime(year, 10, 15), year - 5)));
+                new CNLabeledValue<NSDateComponents>("_$!<Other>!$_", Date(new DateTime(year, 10, 15), year - 5)),
+                new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, new NSDateComponents { Month = 10, Day = 20 }));
             try
             {
                 var page = MainPageTests.ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
@@ -65,6 +66,7 @@ namespace Tests
                 var october = Shown(page, 10, "Bob");
                 Assert.Contains("Bob Lee (10)", october);
                 Assert.Contains("Bob Lee (5)", october);
+                Assert.DoesNotContain("Bob Lee", october); // the anniversary without a year
                 var birthday = Assert.IsType<BirthdayEvent>(Assert.Single(Fetch(new DateTime(year, 5, 20))));
                 Assert.Equal("Ann", DI.Resolve<IContactEventRepository>().Person(birthday.Person).Contact.GivenName);
             }

@@ -106,10 +106,10 @@ namespace Calendar.Repositories
                         // For each contact, only the first anniversary that matches the day and
                         // month is added, even if the contact has several.
                         var dates = person.Dates.Where(d => d.Label == CNLabelDateTime.Anniversary);
-                        // Year above zero leaves out dates stored without a year. Only day and
-                        // month are compared, so an entry from any past year matches.
+                        // A set year (above zero, not Undefined) leaves out dates stored without a
+                        // year. Only day and month are compared, so an entry from any past year matches.
                         var pairs =
-                            dates.Where(p => p.Value.Year > 0 && p.Value.Day == controllerDate.Day && p.Value.Month == controllerDate.Month)
+                            dates.Where(p => p.Value.Year > 0 && p.Value.Year != NSDateComponents.Undefined && p.Value.Day == controllerDate.Day && p.Value.Month == controllerDate.Month)
                                 .ToList();
 
                         if (pairs.Count >= 1)
