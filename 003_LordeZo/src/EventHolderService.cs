@@ -64,7 +64,7 @@ namespace LordeZo
 			{
 				var events = (await DI.Resolve<ICalendarEventRepository>().GetByDateRange(from, to.AddDays(1)))
 					.Concat(fetched)
-					.Where(e => e.Start.LocalDateTime.Date >= from && e.Start.LocalDateTime.Date <= to)
+					.Where(e => e.Start().LocalDateTime.Date >= from && e.Start().LocalDateTime.Date <= to)
 					.ToList();
 				Device.BeginInvokeOnMainThread(() =>
 				{

@@ -118,7 +118,7 @@ namespace Calendar
 							var b = new EKEventBuilder (ev).AddAttachment (file);
 							// Notifications are refreshed after the attachment is added, keeping
 							// the event's all-day setting.
-							ev.UpdateNotifications (ev.isAllDay);
+							ev.UpdateNotifications (ev.isAllDay());
 							MessagingCenter.Send (this, AttachmentAddedMessage);
 						} catch (Exception ex) {
 							ex.ReportToAppCenter ();

@@ -311,7 +311,7 @@ namespace Calendar
             {
                 if (!processedUpdate.Contains(x))
                     {
-                    result.Removed.Add(currentEvents.First(cevent => cevent.UniqueId == x));
+                    result.Removed.Add(currentEvents.First(cevent => cevent.UniqueId() == x));
                     }
             });
             }
@@ -358,7 +358,7 @@ namespace Calendar
 
         public void DeleteEvent(IEvent ev, Action afterDelete = null)
             {
-            var native = _calendarEventRepository.GetById(ev.UniqueId);
+            var native = _calendarEventRepository.GetById(ev.UniqueId());
             DeleteNativeEvent(native, afterDelete);
             }
 
@@ -564,7 +564,7 @@ namespace Calendar
             await pageHelper.PushModalAndWaitAsync(page, false);
 
             page.Title = "edit-event-title".Translate();
-            page.View.BackgroundColor = ev.Color;
+            page.View.BackgroundColor = ev.Color();
             page.PopulateFromEvent(ev);
 
             var app = UIApplication.SharedApplication;
@@ -579,7 +579,7 @@ namespace Calendar
 
             await pageHelper.PushModalAndWaitAsync(page, false);
 
-            page.View.BackgroundColor = ev.Color;
+            page.View.BackgroundColor = ev.Color();
             page.PopulateFromEvent(ev);
             }
 
@@ -589,7 +589,7 @@ namespace Calendar
             var pageHelper = ContainerResolver.Resolve<IPageHelper>();
 
             await pageHelper.PushModalAndWaitAsync(page, false);
-            page.View.BackgroundColor = ev.Color;
+            page.View.BackgroundColor = ev.Color();
             page.PopulateFromEvent(ev);
             page.IsMemoTable(ev);
 
@@ -597,9 +597,9 @@ namespace Calendar
 
         public void EditEvent(IEvent ev, string calendarId, string title, bool allDay, DateTime start, DateTime end, TimeZoneInfo startTimeZone, TimeZoneInfo endTimeZone, List<ContactModel> invitees, List<AlertModel> alerts, List<RepeatRuleModel> repeatRules, string url, EventModel model, Action onComplete = null)
             {
-            SaveEvent(calendarId, ev as Event, ev.native as EKEvent, EKSpan.ThisEvent);
+            SaveEvent(calendarId, ev as Event, ev.native() as EKEvent, EKSpan.ThisEvent);
 
-            EKEvent native = ev.native as EKEvent;
+            EKEvent native = ev.native() as EKEvent;
             if (native != null)
                 {
                 SetEventValues(EventStore, native, calendarId, title, allDay, start, end, startTimeZone, endTimeZone, invitees, alerts, repeatRules, url, model);
@@ -626,7 +626,7 @@ namespace Calendar
 
         void SaveEvent(string calendarId, Event ev, EKEvent updatedEvent, EKSpan span)
             {
-            InternalSaveEvent(calendarId, updatedEvent, span, ev.native as EKEvent);
+            InternalSaveEvent(calendarId, updatedEvent, span, ev.native() as EKEvent);
             }
 
         void InternalSaveEvent(string calendarId, EKEvent updatedEvent, EKSpan span, EKEvent native)

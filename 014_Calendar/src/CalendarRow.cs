@@ -158,8 +158,8 @@ namespace Calendar
             _daySlots = new Dictionary<int, Dictionary<int, CalendarRowEventModel>>();
             foreach (var ev in _events)
             {
-                int firstSlot = DayOfWeek((int) ev.StartDate.DayOfWeek);
-                var endSlot = DayOfWeek((int) ev.EndDate.DayOfWeek);
+                int firstSlot = DayOfWeek((int) ev.StartDate().DayOfWeek);
+                var endSlot = DayOfWeek((int) ev.EndDate().DayOfWeek);
                 // An entry drawn by a painter of its own (a reminder list) has no time of day: among
                 // its day's entries it takes the next lines above the hours, as many as its painter
                 // asks for and one more, as the painter leaves its last line free.
@@ -185,17 +185,17 @@ namespace Calendar
                     // Events that end on another date, or that wrap past the end of the week, are
                     // stretched to the last column, 6.
                     if ((endSlot < firstSlot &&
-                         ev.StartDate.StartOfWeek(System.DayOfWeek.Sunday) != ev.EndDate.StartOfWeek(System.DayOfWeek.Sunday)) ||
-                        ev.StartDate.Date != ev.EndDate.Date)
+                         ev.StartDate().StartOfWeek(System.DayOfWeek.Sunday) != ev.EndDate().StartOfWeek(System.DayOfWeek.Sunday)) ||
+                        ev.StartDate().Date != ev.EndDate().Date)
                     {
                         endSlot = 6;
                     }
-                    else if (ev.StartDate.Date == ev.EndDate.Date)
+                    else if (ev.StartDate().Date == ev.EndDate().Date)
                     {
                         // Time of day at which a same-day event ends. An event that ends at or
                         // before StartHour is skipped because it finishes before the visible part
                         // of the day.
-                        var tmp = (ev.EndDate.ToLocalTime() - ev.EndDate.Date);
+                        var tmp = (ev.EndDate().ToLocalTime() - ev.EndDate().Date);
                         if (tmp <= TimeSpan.FromHours(_model.StartHour))
                         {
                             continue;
@@ -217,7 +217,7 @@ namespace Calendar
 
                 // With EarlierStartTime, timed events that reach the last column get one extra
                 // column, 7.
-                if (endSlot >= 6 && ev.AllDay == false && CalendarSettings.Instance.EarlierStartTime)
+                if (endSlot >= 6 && ev.AllDay() == false && CalendarSettings.Instance.EarlierStartTime)
                 {
                     endSlot = 7;
                 }
@@ -241,7 +241,7 @@ namespace Calendar
                         }
                     }
 
-                    var st = ev.StartDate.ToLocalTime();
+                    var st = ev.StartDate().ToLocalTime();
                     var date = st.Date;
                     var time = st - date;
                     // Minutes after StartHour. Times before StartHour count as the next day. With
@@ -262,7 +262,7 @@ namespace Calendar
                         ? new HourMinute() {Hour = _model.StartHour}
                         : new HourMinute() {Hour = time.Hours, Minute = time.Minutes};
 
-                    var ed = ev.EndDate.ToLocalTime();
+                    var ed = ev.EndDate().ToLocalTime();
                     date = ed.Date;
                     time = ed - date;
                     var endMinutes = (time < TimeSpan.FromHours(_model.StartHour)
@@ -277,7 +277,7 @@ namespace Calendar
 
                     // All-day events, and timed events that end before StartHour on a later date,
                     // run to the end of the visible day: (24 - StartHour) * 60 minutes.
-                    if (ev.AllDay || (time < TimeSpan.FromHours(_model.StartHour) &&
+                    if (ev.AllDay() || (time < TimeSpan.FromHours(_model.StartHour) &&
                                       st.Date < ed.Date))
                     {
                         endMinutes = 60 * (24 - _model.StartHour);
@@ -422,7 +422,7 @@ namespace Calendar
                     if (painter != null)
                     {
                         painter.Paint(context, new EventPainterModel(), rectEv, v.Value.Event == _highlightEvent,
-                            v.Value.Event, _columnWidths, v.Value.Event.StartDate.Date, v.Value.Slots);
+                            v.Value.Event, _columnWidths, v.Value.Event.StartDate().Date, v.Value.Slots);
                     }
                     else
                     {
@@ -430,7 +430,7 @@ namespace Calendar
                             v.Value.LeftEndSquare,
                             v.Value.RightEndSquare,
                             5.0f,
-                            v.Value.Event.Color.ColorWithAlpha(0.5f),
+                            v.Value.Event.Color().ColorWithAlpha(0.5f),
                             rectEv);
 
                         attributeNSString.DrawString(rectEv);

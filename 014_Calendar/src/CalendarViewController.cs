@@ -46,7 +46,7 @@ namespace Calendar
         /// </summary>
         private void SetCompleted(bool completed)
         {
-            _ev.Color = EventHelper.GetCompletionColor(_ev.Color);
+            _ev.Color(EventHelper.GetCompletionColor(_ev.Color()));
             if (_ev is CalendarEvent calendarEvent)
             {
                 calendarEvent.IsCompleted = completed;
@@ -285,7 +285,7 @@ namespace Calendar
         {
             // When ShowSpan is false the event is removed at once with no confirmation. Otherwise
             // an OK/Cancel prompt comes first.
-            if (!ev.ShowSpan)
+            if (!ev.ShowSpan())
             {
                 ev.Remove(ev.Date, ev.Calendar);
                 return;
@@ -314,7 +314,7 @@ namespace Calendar
         {
             // When ShowSpan is false the event is only removed. It is not marked as spam and no
             // report is sent.
-            if (!ev.ShowSpan)
+            if (!ev.ShowSpan())
             {
                 ev.Remove(ev.Date, ev.Calendar);
                 return;
@@ -433,7 +433,7 @@ namespace Calendar
         {
             // Both coordinates must be non-zero to use them directly. If either is zero, the
             // address is geocoded instead.
-            if (ev.MapLatitude != 0 && ev.MapLongitude != 0)
+            if (ev.MapLatitude() != 0 && ev.MapLongitude() != 0)
             {
                 AddAction(new Button
                 {
@@ -443,8 +443,8 @@ namespace Calendar
                     {
                         new PlacemarkAddress
                         {
-                            Latitude = ev.MapLatitude,
-                            Longitude = ev.MapLongitude
+                            Latitude = ev.MapLatitude(),
+                            Longitude = ev.MapLongitude()
                         }.Show();
                     }
                 });
@@ -456,8 +456,8 @@ namespace Calendar
                     {
                         new PlacemarkAddress
                         {
-                            Latitude = ev.MapLatitude,
-                            Longitude = ev.MapLongitude
+                            Latitude = ev.MapLatitude(),
+                            Longitude = ev.MapLongitude()
                         }.Navigate();
                     }
                 });
@@ -468,7 +468,7 @@ namespace Calendar
                 Id = Ids.Map,
                 Text = Strings.MapTitle,
                 Action = () =>
-                         new CLGeocoder().GeocodeAddress(ev.MapAddress, (placemarks, error) =>
+                         new CLGeocoder().GeocodeAddress(ev.MapAddress(), (placemarks, error) =>
                 {
                     // A failed geocode or an empty result returns quietly with no feedback to the
                     // user.
@@ -481,8 +481,8 @@ namespace Calendar
                     {
                         // The event's stored coordinates are written over the geocoded placemark's
                         // position.
-                        Latitude = ev.MapLatitude,
-                        Longitude = ev.MapLongitude
+                        Latitude = ev.MapLatitude(),
+                        Longitude = ev.MapLongitude()
                     }.Show();
                 })
             });
@@ -491,7 +491,7 @@ namespace Calendar
                 Id = Ids.Navigate,
                 Text = Strings.Navigate,
                 Action = () =>
-                         new CLGeocoder().GeocodeAddress(ev.MapAddress, (placemarks, error) =>
+                         new CLGeocoder().GeocodeAddress(ev.MapAddress(), (placemarks, error) =>
                 {
                     if (placemarks == null || placemarks.Length <= 0)
                     {
@@ -500,8 +500,8 @@ namespace Calendar
 
                     new PlacemarkAddress(placemarks[0])
                     {
-                        Latitude = ev.MapLatitude,
-                        Longitude = ev.MapLongitude
+                        Latitude = ev.MapLatitude(),
+                        Longitude = ev.MapLongitude()
                     }.Navigate();
                 })
             });
@@ -599,7 +599,7 @@ namespace Calendar
                 AddAction(new Button
                 {
                     Text = option.ToString(),
-                    Action = () => ev.CategoryTag = ((EventCategory)option).Key
+                    Action = () => ev.CategoryTag(((EventCategory)option).Key())
                 });
             }
         }

@@ -25,7 +25,7 @@ namespace Calendar
 		public EKEventBuilder (IEvent ev) : base (false)
 		{
 			_event = ev;
-			Target = ev.native;
+			Target = ev.native();
 		}
 
 		/// <summary>

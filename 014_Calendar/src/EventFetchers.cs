@@ -51,7 +51,7 @@ namespace Calendar
 		public void ProcessFetchers (DateTime from, DateTime to, List<IEvent> events, EventSubscriberDeltas result,
 			Action<DateTime, DateTime, List<IEvent>, List<string>, EventSubscriberDeltas> process)
 		{
-			process (from, to, events, events.Select (e => e.UniqueId).ToList (), result);
+			process (from, to, events, events.Select (e => e.UniqueId()).ToList (), result);
 		}
 
 		public void EventsUpdated (EventSubscriberDeltas result)
@@ -62,7 +62,7 @@ namespace Calendar
 
 		public void Delete (EKEvent native)
 		{
-			_events.RemoveAll (e => e.UniqueId == native.EventIdentifier);
+			_events.RemoveAll (e => e.UniqueId() == native.EventIdentifier);
 		}
 	}
 }

@@ -78,7 +78,7 @@ namespace Calendar.Day
 		void PasteEvent ()
 		{
 			var ev = _eventToCut ?? CalendarEventRepository.Default ().Duplicate ((CalendarEvent)_eventToCopy);
-			ev.MoveTo (_date + ev.StartDate.TimeOfDay);
+			ev.MoveTo (_date + ev.StartDate().TimeOfDay);
 			_eventToCut = null;
 		}
 

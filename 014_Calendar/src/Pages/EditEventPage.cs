@@ -99,7 +99,7 @@ namespace Calendar.Pages
 		/// </summary>
 		public void PopulateFromEvent (IEvent ev)
 		{
-			Event = ev.native;
+			Event = ev.native();
 			SetTimes ((DateTime) Event.StartDate, (DateTime) Event.EndDate);
 		}
 
@@ -109,7 +109,7 @@ namespace Calendar.Pages
 		public void PopulateFromEvent (IEvent ev, DateTime start, DateTime end)
 		{
 			Event.Title = ev.Title;
-			Event.AllDay = ev.AllDay;
+			Event.AllDay = ev.AllDay();
 			SetTimes (start, end);
 		}
 
@@ -242,7 +242,7 @@ namespace NativeAppCodePages
 	{
 		public EventView (Calendar.IEvent ev)
 		{
-			Event = ev.native;
+			Event = ev.native();
 		}
 	}
 }
