@@ -1,12 +1,11 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
 
-[assembly: ExportRenderer(typeof(View), typeof(Utils.GradientRenderer))]
-
 namespace Utils
 {
 	/// <summary>
-	/// Renderer registered at start-up for gradient-filled views.
+	/// Renderer for gradient-filled views; not exported, as an export for View would take the
+	/// place of Forms' own renderer for every layout.
 	/// </summary>
 	public class GradientRenderer : VisualElementRenderer<View>
 	{
