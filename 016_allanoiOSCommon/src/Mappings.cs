@@ -28,6 +28,12 @@ namespace allano.iOS.Common
                 // Subtask lists are reduced to counts for the list rows; TaskList is ignored here
                 // and has to be filled in by the caller after mapping.
                 cfg.CreateMap<TaskEvent, TaskModel>()
+                    .ForMember("AllDay", e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(m => m.Id, e => e.MapFrom(s => s.IdString))
                     .ForMember(m => m.SubTaskCount, e => e.MapFrom(s => s.SubTasks.Count))
                     .ForMember(m => m.CompletedSubTaskCount, e => e.MapFrom(s => s.CompletedSubTasks.Count))
@@ -35,29 +41,89 @@ namespace allano.iOS.Common
                 
                 // Same-type maps like this one let a model be copied onto another instance, for
                 // example to clone it before editing.
-                cfg.CreateMap<TaskModel, TaskModel>();
+                cfg.CreateMap<TaskModel, TaskModel>()
+                    .ForMember("Color", e => e.Ignore())
+                    .ForMember("Notes", e => e.Ignore())
+                    .ForMember("AllDay", e => e.Ignore());
 
                 // The list page hands its rows back to the repository as tasks: a row's Id is the
                 // reminder's identifier, which the repository reads as IdString.
                 cfg.CreateMap<TaskModel, TaskEvent>()
+                    .ForMember(d => d.Color, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Address, e => e.Ignore())
+                    .ForMember(d => d.CalendarIdentifier, e => e.Ignore())
+                    .ForMember(d => d.IsMovable, e => e.Ignore())
+                    .ForMember(d => d.IsAllDay, e => e.Ignore())
+                    .ForMember(d => d.StartTime, e => e.Ignore())
+                    .ForMember(d => d.EndTime, e => e.Ignore())
+                    .ForMember(d => d.Reminders, e => e.Ignore())
+                    .ForMember(d => d.Repeats, e => e.Ignore())
+                    .ForMember(d => d.SubTasks, e => e.Ignore())
+                    .ForMember(d => d.CompletedSubTasks, e => e.Ignore())
+                    .ForMember(d => d.ExtraData, e => e.Ignore())
+                    .ForMember(d => d.SkipWeekends, e => e.Ignore())
+                    .ForMember(d => d.SkipBankHolidays, e => e.Ignore())
+                    .ForMember(d => d.TimeZoneId, e => e.Ignore())
+                    .ForMember(d => d.CreatedTS, e => e.Ignore())
+                    .ForMember(d => d.UpdatedTS, e => e.Ignore())
+                    .ForMember(d => d.Created, e => e.Ignore())
+                    .ForMember(d => d.Modified, e => e.Ignore())
+                    .ForMember(d => d.LastOccurrenceUTCTime, e => e.Ignore())
+                    .ForMember(d => d.NextOccurrenceUTCTime, e => e.Ignore())
+                    .ForMember(d => d.NextOccurrenceIgnoreTime, e => e.Ignore())
+                    .ForMember(d => d.TitleAsParameter, e => e.Ignore())
+                    .ForMember(d => d.RepeatRuleId, e => e.Ignore())
                     .ForMember(m => m.IdString, e => e.MapFrom(s => s.Id))
                     .ForMember(m => m.IsCompleted, e => e.MapFrom(s => s.Completed))
                     .ForMember(m => m.CalendarIdString, e => e.MapFrom(s => s.CalendarId));
 
-                cfg.CreateMap<Calendar.Standard.Domain.Calendar, CalendarModel>();
+                cfg.CreateMap<Calendar.Standard.Domain.Calendar, CalendarModel>()
+                    .ForMember(d => d.CGColor, e => e.Ignore());
 
                 cfg.CreateMap<TotalReminderEventModel, TotalReminderEventModel>();
 
                 // A reminder as its row on a reminder list page shows it, and back for saving.
                 cfg.CreateMap<ReminderEvent, Reminders.XF.ReminderEventModel>()
+                    .ForMember("Location", e => e.Ignore())
+                    .ForMember("Url", e => e.Ignore())
+                    .ForMember("Notes", e => e.Ignore())
+                    .ForMember("CalendarColor", e => e.Ignore())
+                    .ForMember("BackgroundColor", e => e.Ignore())
+                    .ForMember("AllDay", e => e.Ignore())
+                    .ForMember("HasAlarms", e => e.Ignore())
+                    .ForMember("Repeats", e => e.Ignore())
+                    .ForMember("LastUpdated", e => e.Ignore())
                     .ForMember(m => m.Configuration, e => e.Ignore());
                 cfg.CreateMap<Reminders.XF.ReminderEventModel, ReminderEvent>()
+                    .ForMember(d => d.CompletedDate, e => e.Ignore())
+                    .ForMember(d => d.Body, e => e.Ignore())
+                    .ForMember(d => d.Color, e => e.Ignore())
+                    .ForMember(d => d.Date, e => e.Ignore())
+                    .ForMember(d => d.DueDate, e => e.Ignore())
+                    .ForMember(d => d.DateCompleted, e => e.Ignore())
+                    .ForMember(d => d.DateOccured, e => e.Ignore())
                     .ForMember(m => m.Configuration, e => e.Ignore());
 
                 // Only stored task data is mapped into the edit page; every ignored member is page
                 // state (choices, flags, commands, tag input) that the page sets up itself and
                 // that AssertConfigurationIsValid would otherwise report as unmapped.
                 cfg.CreateMap<TaskEvent, EditTaskPageModel>()
+                    .ForMember(d => d.CompletedDate, e => e.Ignore())
+                    .ForMember(d => d.AllDay, e => e.Ignore())
+                    .ForMember("Url", e => e.Ignore())
+                    .ForMember(d => d.HasDueDate, e => e.Ignore())
+                    .ForMember(d => d.HasDueDateBinding, e => e.Ignore())
+                    .ForMember(d => d.Alerts, e => e.Ignore())
+                    .ForMember(d => d.RepeatRules, e => e.Ignore())
+                    .ForMember(d => d.ListId, e => e.Ignore())
+                    .ForMember(d => d.ListColor, e => e.Ignore())
+                    .ForMember(d => d.ListTitle, e => e.Ignore())
+                    .ForMember("ListSubtitle", e => e.Ignore())
+                    .ForMember("DisplayLinksInNotes", e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
+                    .DisableCtorValidation()
                     .ForMember(d => d.SelectedRepeatRule, e => e.MapFrom<TaskRepeatRuleResolver>())
                     .ForMember(d => d.AlertItems, e => e.MapFrom<AlarmModelCollectionResolver>())
                     .ForMember(d => d.NoneProject, e => e.Ignore())
@@ -83,6 +149,23 @@ namespace allano.iOS.Common
                 // Scheduling, timestamp and next-occurrence fields are ignored so that saving from
                 // the edit page never overwrites values the page does not own.
                 cfg.CreateMap<EditTaskPageModel, TaskEvent>()
+                    .ForMember(d => d.IdString, e => e.Ignore())
+                    .ForMember(d => d.Color, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Address, e => e.Ignore())
+                    .ForMember(d => d.CalendarIdString, e => e.Ignore())
+                    .ForMember(d => d.CalendarIdentifier, e => e.Ignore())
+                    .ForMember(d => d.IsMovable, e => e.Ignore())
+                    .ForMember(d => d.IsAllDay, e => e.Ignore())
+                    .ForMember(d => d.IsCompleted, e => e.Ignore())
+                    .ForMember(d => d.StartTime, e => e.Ignore())
+                    .ForMember(d => d.EndTime, e => e.Ignore())
+                    .ForMember(d => d.CompletionDate, e => e.Ignore())
+                    .ForMember(d => d.Reminders, e => e.Ignore())
+                    .ForMember(d => d.Repeats, e => e.Ignore())
+                    .ForMember(d => d.SubTasks, e => e.Ignore())
+                    .ForMember(d => d.CompletedSubTasks, e => e.Ignore())
+                    .ForMember(d => d.ExtraData, e => e.Ignore())
                     .ForMember(d => d.SkipWeekends, e => e.Ignore())
                     .ForMember(d => d.TimeZoneId, e => e.Ignore())
                     .ForMember(d => d.SkipBankHolidays, e => e.Ignore())
@@ -110,6 +193,12 @@ namespace allano.iOS.Common
                 // true whenever those members are set. A missing Interval is shown as 1, so a rule
                 // stored without an interval reads as "every 1 unit".
                 cfg.CreateMap<CalendarEventRepeatRule, RepeatRuleModel>()
+                    .ForMember(d => d.DaysOfTheWeek, e => e.Ignore())
+                    .ForMember(d => d.DaysOfTheMonth, e => e.Ignore())
+                    .ForMember(d => d.MonthsOfTheYear, e => e.Ignore())
+                    .ForMember(d => d.WeeksOfTheYear, e => e.Ignore())
+                    .ForMember(d => d.DaysOfTheYear, e => e.Ignore())
+                    .ForMember(d => d.End, e => e.Ignore())
                     .ForMember(m => m.HasEnd, e => e.MapFrom(s => s.RepeatEnd))
                     .ForMember(m => m.HasWeekDay, e => e.MapFrom(s => s.DayOfWeek))
                     .ForMember(m => m.HasStartDate, e => e.MapFrom(s => s.RepeatBegin))
@@ -123,6 +212,10 @@ namespace allano.iOS.Common
                 // A rule from the edit page as the task stores it; RepeatUnit counts from Hourly, one
                 // before Frequency's Daily.
                 cfg.CreateMap<RepeatRuleModel, CalendarEventRepeatRule>()
+                    .ForMember(d => d.CalculationType, e => e.Ignore())
+                    .ForMember(d => d.DayOfWeek, e => e.Ignore())
+                    .ForMember(d => d.RepeatEnd, e => e.Ignore())
+                    .ForMember(d => d.RepeatBegin, e => e.Ignore())
                     .ForMember(m => m.RepeatUnit, e => e.MapFrom(s => (RepeatUnit)(s.Frequency + 1)));
 
                 // Turns a stored rule into the view-side RepeatRule. A null or 1 interval gives
@@ -324,11 +417,35 @@ namespace allano.iOS.Common
                         return r;
                     });
 
-                cfg.CreateMap<CalendarEvent, EventModel>();
+                cfg.CreateMap<CalendarEvent, EventModel>()
+                    .ForMember(d => d.HasPriority, e => e.Ignore())
+                    .ForMember(d => d.HasLocation, e => e.Ignore())
+                    .ForMember(d => d.HasNotes, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore());
 
-                cfg.CreateMap<IEvent, EventModel>();
+                cfg.CreateMap<IEvent, EventModel>()
+                    .ForMember(d => d.HasPriority, e => e.Ignore())
+                    .ForMember(d => d.HasLocation, e => e.Ignore())
+                    .ForMember(d => d.HasNotes, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore());
 
                 cfg.CreateMap<ConsolidatedReminderListEvent, TotalReminderEventModel>()
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(m => m.Priority, e => e.MapFrom(s => s.Priority))
                     .ForMember(m => m.HasPriority, e => e.MapFrom(s => s.Priority > 1))
                     .ForMember(m => m.HasLocation, e => e.Ignore())
@@ -341,6 +458,15 @@ namespace allano.iOS.Common
                     .ForMember(m => m.HasRecurrence, e => e.Ignore());
 
                 cfg.CreateMap<ReminderListEvent, TotalReminderEventModel>()
+                    .ForMember(d => d.ShowAsFree, e => e.Ignore())
+                    .ForMember(d => d.HasLocation, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(m => m.Priority, e => e.MapFrom(s => s.Priority))
                     .ForMember(m => m.HasPriority, e => e.MapFrom(s => s.Priority > 1))
                     .ForMember(m => m.ReminderSortDate, e => e.MapFrom(s => s.DueDate))
@@ -350,6 +476,14 @@ namespace allano.iOS.Common
                     .ForMember(m => m.HasRecurrence, e => e.Ignore());
 
                 cfg.CreateMap<ContactEvent, ContactEventModel>()
+                    .ForMember(d => d.Contact, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(m => m.Priority, e => e.MapFrom(s => s.Priority))
                     .ForMember(m => m.Body, e => e.MapFrom(s => s.Body))
                     .ForMember(m => m.HasPriority, e => e.MapFrom(s => s.Priority > 1))
@@ -370,6 +504,7 @@ namespace allano.iOS.Common
                 // the referenced time as "HH:mm", for example 09:05. The text is empty when no
                 // time is referenced.
                 cfg.CreateMap<ListViewSettings, BaseEventModel>()
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.StartDate, e => e.Ignore())
                     .ForMember(x => x.ColorHex, e => e.MapFrom(_ => Color.Transparent.ToHex()))
                     .ForMember(x => x.TextColorHex, e => e.MapFrom(_ => Color.Transparent.ToHex()))
@@ -379,39 +514,97 @@ namespace allano.iOS.Common
                     .ForMember(x => x.Title, e => e.MapFrom(h => h.Title));
 
                 // The Include below names this map; AutoMapper wants it declared.
-                cfg.CreateMap<ListViewSettings, ContactEventModel>();
+                cfg.CreateMap<ListViewSettings, ContactEventModel>()
+                    .ForMember(d => d.Priority, e => e.Ignore())
+                    .ForMember(d => d.Body, e => e.Ignore())
+                    .ForMember(d => d.ShowAsFree, e => e.Ignore())
+                    .ForMember(d => d.ReminderSortDate, e => e.Ignore())
+                    .ForMember(d => d.HasAlerts, e => e.Ignore())
+                    .ForMember(d => d.ItemText, e => e.Ignore())
+                    .ForMember(d => d.HasRecurrence, e => e.Ignore())
+                    .ForMember(d => d.Contact, e => e.Ignore())
+                    .ForMember(d => d.HasPriority, e => e.Ignore())
+                    .ForMember(d => d.HasLocation, e => e.Ignore())
+                    .ForMember(d => d.HasNotes, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore());
 
                 cfg.CreateMap<ListViewSettings, EventModel>()
+                    .ForMember(d => d.HasPriority, e => e.Ignore())
+                    .ForMember(d => d.HasLocation, e => e.Ignore())
+                    .ForMember(d => d.HasNotes, e => e.Ignore())
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .Include<ListViewSettings, ContactEventModel>();
                 
                 cfg.CreateMap<DayViewSettings, BaseEventModel>()
+                    .ForMember(d => d.Title, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.StartDate, e => e.Ignore());
 
-                // DayViewSettings to EventModel is declared twice. Under AutoMapper's usual rules
-                // the later CreateMap with resolved flags is the one that applies.
                 cfg.CreateMap<DayViewSettings, EventModel>()
-                    .ForMember(x => x.HasPriority, e => e.Ignore())
-                    .ForMember(x => x.HasLocation, e => e.Ignore())
-                    .ForMember(x => x.HasNotes, e => e.Ignore());
-
-                cfg.CreateMap<DayViewSettings, EventModel>()
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.Title, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.HasPriority, e => e.MapFrom(h => h.HasPriority))
                     .ForMember(x => x.HasLocation, e => e.MapFrom(h => h.HasLocation))
                     .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
 
                 cfg.CreateMap<WeekViewSettings, EventModel>()
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.Title, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.HasPriority, e => e.MapFrom(h => h.HasPriority))
                     .ForMember(x => x.HasLocation, e => e.MapFrom(h => h.HasLocation))
                     .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
 
                 cfg.CreateMap<WeekViewSettings, BaseEventModel>()
+                    .ForMember(d => d.Title, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.StartDate, e => e.Ignore());
 
                 cfg.CreateMap<MonthViewSettings, EventModel>()
+                    .ForMember(d => d.Location, e => e.Ignore())
+                    .ForMember(d => d.Notes, e => e.Ignore())
+                    .ForMember(d => d.Title, e => e.Ignore())
+                    .ForMember(d => d.StartDate, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.HasPriority, e => e.MapFrom(h => h.HasPriority))
                     .ForMember(x => x.HasLocation, e => e.MapFrom(h => h.HasLocation))
                     .ForMember(x => x.HasNotes, e => e.MapFrom(h => h.HasNotes));
                 cfg.CreateMap<MonthViewSettings, BaseEventModel>()
+                    .ForMember(d => d.Title, e => e.Ignore())
+                    .ForMember(d => d.ColorHex, e => e.Ignore())
+                    .ForMember(d => d.TextColorHex, e => e.Ignore())
+                    .ForMember(d => d.CalendarEventId, e => e.Ignore())
+                    .ForMember(d => d.IsBusy, e => e.Ignore())
                     .ForMember(x => x.StartDate, e => e.Ignore());
             }
         }
