@@ -209,24 +209,24 @@ namespace Calendar
 				if (!(@event is CalendarEvent calendarEvent))
 				{
 					if (PainterContainer.Get(@event.GetType()) != null)
-						days[@event.Start.LocalDateTime.Date].Add(@event);
+						days[@event.Start().LocalDateTime.Date].Add(@event);
 					continue;
 				}
 				// All-day events and inactive non-birthday events go in the day list; the rest are
 				// split by hour.
-				if (!calendarEvent.IsActive && !(calendarEvent is BirthdayEvent) || calendarEvent.AllDay)
+				if (!calendarEvent.IsActive() && !(calendarEvent is BirthdayEvent) || calendarEvent.AllDay())
 				{
 					// The day must already be a key in days, or the indexer throws.
-					days[@event.Start.LocalDateTime.Date].Add(@event);
+					days[@event.Start().LocalDateTime.Date].Add(@event);
 				}
 				else
 				{
-					var hour = calendarEvent.Start.LocalDateTime.Hour;
+					var hour = calendarEvent.Start().LocalDateTime.Hour;
 					// Hours 0 to 11 count as morning, 12 to 23 as afternoon.
 					if (hour >= 0 && hour < 12)
-						days[@event.Start.LocalDateTime.Date].Am.Add(@event);
+						days[@event.Start().LocalDateTime.Date].Am.Add(@event);
 					else
-						days[@event.Start.LocalDateTime.Date].Pm.Add(@event);
+						days[@event.Start().LocalDateTime.Date].Pm.Add(@event);
 				}
 			}
 			// The row draws what it was handed last, in the order its days file it.
