@@ -54,7 +54,7 @@ namespace Tests
             editor.Save();
             MainLoop.RunUntilIdle();
             // The calendar hears of it once the helper's fetchers have read the change.
-            System.Threading.SpinWait.SpinUntil(() => changes > 0, 10000);
+            System.Threading.SpinWait.SpinUntil(() => { MainLoop.RunUntilIdle(); return changes > 0; }, 10000);
             MessagingCenter.Unsubscribe<object>(this, Messages.CalendarChanged);
 
             var saved = Stored("Dentist");
@@ -121,11 +121,12 @@ namespace Tests
             var ev = SaveAtNine("Review");
             var repository = DI.Resolve<Calendar.Standard.Repositories.ICalendarEventRepository>();
 
-            var all = repository.GetByDateRange(DateTime.Today, DateTime.Today.AddDays(1)).Result;
-            var left = repository.GetByDateRange(DateTime.Today, DateTime.Today.AddDays(1), new List<string> { ev.Calendar.CalendarIdentifier }).Result;
+            var all = repository.GetByDateRange(DateTime.Today, DateTime.Today.AddDays(1));
+            var left = repository.GetByDateRange(DateTime.Today, DateTime.Today.AddDays(1), new List<string> { ev.Calendar.CalendarIdentifier });
+            MainPageTests.Until(() => all.IsCompleted && left.IsCompleted);
 
-            Assert.Contains(all, e => e.Title == "Review");
-            Assert.DoesNotContain(left, e => e.Title == "Review");
+            Assert.Contains(all.Result, e => e.Title == "Review");
+            Assert.DoesNotContain(left.Result, e => e.Title == "Review");
             Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
         }
     }

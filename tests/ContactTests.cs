@@ -38,8 +38,12 @@ namespace Tests
             MainLoop.RunUntilIdle();
         }
 
-        static List<IEvent> Fetch(DateTime day) =>
-            ((IEventFetcher)DI.Resolve<IContactEventRepository>()).FetchEvents(day, CalendarDisplayType.Year).Result;
+        static List<IEvent> Fetch(DateTime day)
+        {
+            var fetch = ((IEventFetcher)DI.Resolve<IContactEventRepository>()).FetchEvents(day, CalendarDisplayType.Year);
+            MainPageTests.Until(() => fetch.IsCompleted);
+            return fetch.Result;
+        }
 
         // The titles the shown year page draws in the month's row, once it drew one with the name.
         static IEnumerable<string> Shown(YearBody page, int month, string name)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Allano.XF;
 using myCalPRO;
 using Plugin.InAppBilling;
@@ -34,13 +33,6 @@ namespace Tests
                 InternalSettings.InAppPurchases?.Remove(id);
             }
             DI.Resolve<IAppSettings>().Save();
-        }
-
-        static async Task<InfoPage> ShownPage(INavigation navigation, int count)
-        {
-            for (var i = 0; i < 50 && navigation.ModalStack.Count < count; i++)
-                await Task.Delay(100);
-            return Assert.IsType<InfoPage>(navigation.ModalStack.Last());
         }
 
         static List<Button> Buttons(ContentPage page) =>
@@ -86,7 +78,7 @@ namespace Tests
         }
 
         [Fact]
-        public async Task TheInfoPageOffersEachUnboughtProductAndThanksForAPurchase()
+        public void TheInfoPageOffersEachUnboughtProductAndThanksForAPurchase()
         {
             CrossInAppBilling.MarkPurchased(Views);
             var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application)).Navigation;
@@ -94,8 +86,9 @@ namespace Tests
             var canAsk = helper.CanRequestReview;
             var asked = SKStoreReviewController.ReviewsRequested;
 
-            await DI.Resolve<IPrimaryPageModel>().InfoPageAsync(true);
-            var page = await ShownPage(navigation, 1);
+            DI.Resolve<IPrimaryPageModel>().InfoPageAsync(true);
+            MainPageTests.Until(() => navigation.ModalStack.Count == 1);
+            var page = Assert.IsType<InfoPage>(navigation.ModalStack.Last());
             var buttons = Buttons(page);
             Assert.Equal("Try before you buy", page.Title);
             Assert.Equal(5, buttons.Count);

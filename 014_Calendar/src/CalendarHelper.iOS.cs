@@ -225,8 +225,7 @@ namespace Calendar
                      _fetchers.ProcessFetchers(from, to, x, result, (_from, _to, currentEvents, currentIds, _result) =>
                      {
                          ProcessFetchedEvents(from, to, currentEvents, currentIds, result);
-                         // A copy: the fetch may end off the main thread while a notification is added.
-                         _eventChangeNotifications.ToList().ForEach(action => action());
+                         _eventChangeNotifications.ForEach(action => action());
                      });
                  });
              });

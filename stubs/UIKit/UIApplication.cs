@@ -63,6 +63,7 @@ namespace UIKit
         public static void Main(string[] args, Type principalClass, Type delegateClass)
         {
             var app = SharedApplication;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(MainLoop.Context);
             var appDelegate = (UIApplicationDelegate)Activator.CreateInstance(delegateClass);
             app.Delegate = appDelegate;
             appDelegate.FinishedLaunching(app, null);
