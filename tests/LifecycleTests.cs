@@ -24,9 +24,10 @@ namespace Tests
         static readonly Type ProgramA = typeof(myCalPRO.iOS.Application);
 
         [Fact]
-        public void BackFromTheBackgroundTheMainPageIsRebuiltAndATimeZoneChangeIsNoticed()
+        public void BackFromTheBackgroundTheMainPageIsRebuiltAndATimeZoneChangeIsNoticedAndTheBadgeCountsToday()
         {
-            var page = Assert.IsType<PrimaryPage>(StartTests.Start(ProgramA).RootPage);
+            var navigation = StartTests.Start(ProgramA);
+            var page = Assert.IsType<PrimaryPage>(navigation.RootPage);
             var content = page.Content;
             var zone = NSTimeZone.DefaultTimeZone;
             var other = zone.Name == "Asia/Tokyo" ? "Europe/Lisbon" : "Asia/Tokyo";
@@ -44,6 +45,20 @@ namespace Tests
             Utils.Log.WriteLog();
             Assert.Contains($"Time zone changed from {zone.Name} to {other}", log.FileReadAllText(Path.Combine(log.LogPath, "log.txt")));
             Assert.Equal(warnings + 1, DI.Resolve<IiOSApplicationHelper>().MemoryWarnings);
+
+            // Two events today, one running, and a reminder overdue since midnight: once the year
+            // view shows them, the badge counts them as the app goes to the background.
+            var events = new[] { MainPageTests.Save("Running", DateTime.Now.AddMinutes(-5)), MainPageTests.Save("Later", DateTime.Now.AddMinutes(5)) };
+            ReminderTests.SaveReminder("Overdue", DateTime.Today);
+            MainPageTests.Until(() => MainPageTests.Drawn(MainPageTests.Row(MainPageTests.ShownPage(StartTests.ShownYearView(navigation)), DateTime.Today.Month)).Contains("Later"));
+            UIApplication.SharedApplication.EnterBackground();
+            var badge = (int)UIApplication.SharedApplication.ApplicationIconBadgeNumber;
+            foreach (var ev in events)
+                new EKEventStore().RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
+            ReminderTests.Remove("Overdue");
+            MainLoop.RunUntilIdle();
+
+            Assert.Equal(3, badge);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace Tests
         static EKReminder[] Stored(string title) =>
             Store.FetchRemindersAsync(Store.PredicateForReminders(null)).Result.Where(r => r.Title == title).ToArray();
 
-        static void Remove(string title)
+        internal static void Remove(string title)
         {
             foreach (var reminder in Stored(title))
                 Store.RemoveReminder(reminder, true, out _);
@@ -39,7 +39,7 @@ namespace Tests
         static DateTime Due(EKReminder r) => ((DateTime)NSCalendar.CurrentCalendar.DateFromComponents(r.DueDateComponents)).ToLocalTime();
 
         // A reminder in the default list, put in the store as the Reminders app would.
-        static EKReminder SaveReminder(string title, DateTime? due)
+        internal static EKReminder SaveReminder(string title, DateTime? due)
         {
             var reminder = EKReminder.Create(Store);
             reminder.Calendar = Store.DefaultCalendarForNewReminders;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calendar;
+using Calendar.Standard.Domain;
 using Calendar.Standard.Repositories;
 using Calendar.Standard.XF.Setup;
 using Utils.Standard.Container;
@@ -56,7 +57,8 @@ namespace LordeZo
 		}
 
 		/// <summary>
-		/// The answer is handed over on the main thread, with the range it was asked for.
+		/// The answer is handed over on the main thread, with the range it was asked for; a range
+		/// holding today gives the app badge today's counts.
 		/// </summary>
 		void Load(DateTime from, DateTime to, IEnumerable<IEventRequestSubscriber> subscribers)
 		{
@@ -70,8 +72,27 @@ namespace LordeZo
 				{
 					foreach (var subscriber in subscribers)
 						subscriber.SetEvents(from, to, events);
+					if (from <= DateTime.Today && DateTime.Today <= to)
+						CountToday(events);
 				});
 			});
+		}
+
+		/// <summary>
+		/// Today's events (contact dates left out): all, those not started and those running; the
+		/// open reminders overdue, and those due later today.
+		/// </summary>
+		static void CountToday(List<IEvent> events)
+		{
+			var settings = Calendar.Standard.InternalCalendarSettings.Instance;
+			var now = DateTime.Now;
+			var today = events.OfType<CalendarEvent>().Where(e => e.CalendarEventType != CalendarEventType.Contact && e.StartDate.Date == now.Date).ToList();
+			settings.Inactive = today.Count;
+			settings.NotStartedEvents = today.Where(e => e.StartDate > now).ToList<IEvent>();
+			settings.ActiveEvents = today.Where(e => e.StartDate <= now && now < e.EndDate).ToList<IEvent>();
+			var reminders = events.OfType<Reminders.PCL.ReminderEvent>().Where(r => !r.Completed).ToList();
+			settings.OverdueReminder = reminders.Count(r => r.Overdue);
+			settings.RemindersToday = reminders.Count(r => r.DueToday && !r.Overdue);
 		}
 	}
 }
