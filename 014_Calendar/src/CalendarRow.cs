@@ -384,9 +384,10 @@ namespace Calendar
             _eventRects.Clear();
             foreach (var slot in _daySlots)
             {
+                var lines = slot.Value.Values.Sum(e => e.Lines);
                 foreach (var v in slot.Value)
                 {
-                    var rectEv = EventRect(slot.Key, v.Value, slot.Value.Values.Sum(e => e.Lines), width);
+                    var rectEv = EventRect(slot.Key, v.Value, lines, width);
 
                     var attributeNSString = AlignCenter(v.Value.Event.Title,
                         new UIStringAttributes
