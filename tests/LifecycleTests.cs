@@ -46,19 +46,24 @@ namespace Tests
             Assert.Contains($"Time zone changed from {zone.Name} to {other}", log.FileReadAllText(Path.Combine(log.LogPath, "log.txt")));
             Assert.Equal(warnings + 1, DI.Resolve<IiOSApplicationHelper>().MemoryWarnings);
 
-            // Two events today, one running, and a reminder overdue since midnight: once the year
-            // view shows them, the badge counts them as the app goes to the background.
-            var events = new[] { MainPageTests.Save("Running", DateTime.Now.AddMinutes(-5)), MainPageTests.Save("Later", DateTime.Now.AddMinutes(5)) };
+            // Two events today, one running (both kept on today's date near midnight), a reminder
+            // overdue since midnight and one overdue since an earlier month: once the year view
+            // shows them, the badge counts them as the app goes to the background.
+            var now = DateTime.Now;
+            var events = new[] { MainPageTests.Save("Running", new[] { now.AddMinutes(-5), DateTime.Today }.Max()),
+                MainPageTests.Save("Later", new[] { now.AddMinutes(5), DateTime.Today.AddDays(1).AddSeconds(-1) }.Min()) };
             ReminderTests.SaveReminder("Overdue", DateTime.Today);
+            ReminderTests.SaveReminder("OldOverdue", DateTime.Today.AddDays(-40));
             MainPageTests.Until(() => MainPageTests.Drawn(MainPageTests.Row(MainPageTests.ShownPage(StartTests.ShownYearView(navigation)), DateTime.Today.Month)).Contains("Later"));
             UIApplication.SharedApplication.EnterBackground();
             var badge = (int)UIApplication.SharedApplication.ApplicationIconBadgeNumber;
             foreach (var ev in events)
                 new EKEventStore().RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
             ReminderTests.Remove("Overdue");
+            ReminderTests.Remove("OldOverdue");
             MainLoop.RunUntilIdle();
 
-            Assert.Equal(3, badge);
+            Assert.Equal(4, badge);
         }
 
         [Fact]

@@ -79,8 +79,8 @@ namespace LordeZo
 		}
 
 		/// <summary>
-		/// Today's events (contact dates left out): all, those not started and those running; the
-		/// open reminders overdue, and those due later today.
+		/// Today's events (contact dates left out): all, those not started and those running; every
+		/// open reminder overdue (where reminders may be read), and those due later today.
 		/// </summary>
 		static void CountToday(List<IEvent> events)
 		{
@@ -91,7 +91,8 @@ namespace LordeZo
 			settings.NotStartedEvents = today.Where(e => e.StartDate > now).ToList<IEvent>();
 			settings.ActiveEvents = today.Where(e => e.StartDate <= now && now < e.EndDate).ToList<IEvent>();
 			var reminders = events.OfType<Reminders.PCL.ReminderEvent>().Where(r => !r.Completed).ToList();
-			settings.OverdueReminder = reminders.Count(r => r.Overdue);
+			settings.OverdueReminder = DI.Resolve<Reminders.PCL.IReminderRequestManager>().Authorized()
+				? DI.Resolve<Reminders.PCL.IReminderRepository>().FetchUncompleted().Count(r => r.Overdue) : 0;
 			settings.RemindersToday = reminders.Count(r => r.DueToday && !r.Overdue);
 		}
 	}
