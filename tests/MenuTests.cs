@@ -99,11 +99,38 @@ namespace Tests
             var body = ThisYear();
 
             Touch<UITapGestureRecognizer>(body, "Dentist");
+            var menu = All(Dialogue.PresentingVC.View).OfType<UIButton>().Select(b => b.TitleLabel.Text).ToList();
             Tap("Delete");
 
+            // Only an invitation is offered for deleting as spam.
+            Assert.DoesNotContain("Delete as spam", menu);
             Assert.Empty(Stored("Dentist"));
             Assert.Single(Stored("Party"));
             Remove("Party");
+        }
+
+        [Fact]
+        public void DeletingOneOccurrenceOfARepeatingEventRemovesTheTappedOneOnly()
+        {
+            var weekly = Save("Weekly", Day(1).AddHours(9));
+            weekly.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 1, null));
+            Store.SaveEvent(weekly, EKSpan.ThisEvent, true, out _);
+            var body = ThisYear();
+            var row = Row(body);
+            MainPageTests.Draw(row);
+            var spot = Enumerable.Range(0, 300).SelectMany(y => Enumerable.Range(0, (int)row.Bounds.Width).Select(x => new CGPoint(x, y)))
+                .First(pt => row.GetEventByLocation(pt) is CalendarEvent e && e.Title == "Weekly" && e.StartDate.Day == 15);
+
+            row.GestureRecognizers.OfType<UITapGestureRecognizer>().Single().Fire(spot);
+            Tap("Delete");
+            Tap("Ok");
+            var left = Store.EventsMatching(Store.PredicateForEvents((NSDate)Day(1), (NSDate)Day(1).AddMonths(1), null))
+                .Where(e => e.Title == "Weekly").Select(e => Start(e).Day).ToList();
+            Store.RemoveEvent(weekly, EKSpan.FutureEvents, true, out _);
+            Remove("Dentist");
+            Remove("Party");
+
+            Assert.Equal(new[] { 1, 8, 22, 29 }.Where(d => d <= DateTime.DaysInMonth(DateTime.Today.Year, DateTime.Today.Month)), left);
         }
 
         [Fact]

@@ -185,7 +185,7 @@ namespace Calendar
 
             if (_ev is CalendarEvent ev)
             {
-                if (ev.Invitation != null)
+                if (ev.Invitation() != null)
                 {
                     // MarkAsSpam takes two callbacks. One adds the spam button as an action and
                     // the other adds it as an option. The spam button is considered only for
