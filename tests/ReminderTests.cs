@@ -134,19 +134,27 @@ namespace Tests
             var overdue = SaveReminder("Pay rent", DateTime.Today.AddDays(-1).AddHours(9));
             var today = SaveReminder("Call mum", DateTime.Today.AddHours(23));
             var undated = SaveReminder("Read book", null);
+            var gym = SaveReminder("Gym", DateTime.Today.AddDays(2).AddHours(18));
+            gym.AddAlarm(EKAlarm.Create(-600));
+            Store.SaveReminder(gym, true, out _);
             var list = ReminderListPage(navigation);
 
             LongTap(Header(list), "Delay due today by a day");
             LongTap(Header(list), "Complete overdue");
             LongTap(Row(list, "Read book"), "Delete reminder");
+            LongTap(Row(list, "Gym"), "Mark As Completed");
             var shown = Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
-            var stored = new[] { overdue, today, undated }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
+            var stored = new[] { overdue, today, undated, gym }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
             Remove("Pay rent");
             Remove("Call mum");
+            Remove("Gym");
 
             Assert.True(stored[0].Completed);
             Assert.Equal(DateTime.Today.AddDays(1).AddHours(23), Due(stored[1]));
             Assert.Null(stored[2]);
+            // A row marked completed keeps its alert.
+            Assert.True(stored[3].Completed);
+            Assert.Single(stored[3].Alarms);
             Assert.Contains("Call mum", shown);
             Assert.DoesNotContain("Pay rent", shown);
             Assert.DoesNotContain("Read book", shown);
@@ -239,7 +247,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ACompletedTasksDatePickedOnItsCompletedDatePageIsSaved()
+        public void ACompletedTasksDateAndNotesPickedOnTheirPagesAreSaved()
         {
             var navigation = StartTests.Start(typeof(Test2.Application));
             var task = SaveReminder("Old task", null);
@@ -254,12 +262,16 @@ namespace Tests
             var datePage = Assert.IsType<TaskCompletedDatePage>(navigation.CurrentPage);
             ((StackLayout)datePage.Content).Children.OfType<Utils.DateSpinnerView>().Single().SetValue(Utils.DateSpinnerView.SelectedDateProperty, picked);
             ((IMenuItemController)datePage.ToolbarItems[0]).Activate();
+            ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+            ((Editor)Assert.IsType<NotesPage>(navigation.CurrentPage).Content).Text = "Receipt kept";
+            navigation.PopAsync();
             TypeTitleAndSave(page, "Old task");
             var saved = (EKReminder)Store.GetCalendarItem(task.CalendarItemIdentifier);
             Remove("Old task");
 
             Assert.True(saved.Completed);
             Assert.Equal(picked, ((DateTime)saved.CompletionDate).ToLocalTime());
+            Assert.Equal("Receipt kept", saved.Notes);
         }
 
         // Where the row draws the default list's entry of today, once it holds the reminder.

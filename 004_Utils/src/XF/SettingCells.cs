@@ -85,7 +85,7 @@ namespace Utils.XF
 				if (show != null)
 					show(null);
 				else if (detail is Page page)
-					View.Navigation.PushAsync(page);
+					Application.Current.MainPage.Navigation.PushAsync(page);
 			};
 			View = new StackLayout
 			{

@@ -187,10 +187,15 @@ namespace Reminders.XF
             _listView.ItemsSource = rows;
         }
 
+        /// <summary>
+        /// The stored reminder takes the row's completion and keeps its alerts and repeat rules.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveReminderEvent(ReminderEventModel model)
         {
-            Repository.Save(Mapper.Map<ReminderEvent>(model));
+            var reminder = Repository.Fetch(model.Id);
+            reminder.Completed = model.Completed;
+            Repository.Save(reminder);
             UpdateSource();
         }
 
