@@ -224,6 +224,44 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTaskEditorShowsTheDueTimeInTheDevicesZoneAndKeepsAnUndatedTaskUndated()
+        {
+            // The device's zone, as .NET and the calendars read it.
+            var zone = Environment.GetEnvironmentVariable("TZ");
+            var nsZone = NSTimeZone.DefaultTimeZone;
+            Environment.SetEnvironmentVariable("TZ", "America/New_York");
+            TimeZoneInfo.ClearCachedData();
+            NSTimeZone.DefaultTimeZone = NSTimeZone.FromName("America/New_York");
+            try
+            {
+                var navigation = StartTests.Start(typeof(Test2.Application));
+                SaveReminder("Dentist", DateTime.Today.AddDays(1).AddHours(10));
+                var undated = SaveReminder("Read book", null);
+                var list = ReminderListPage(navigation);
+
+                ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
+                ((ITableViewController)Loaded(navigation, "Dentist").Content).Model.RowSelected(2, 0);
+                var time = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<TimePicker>().Single().Time;
+                navigation.PopAsync();
+                navigation.PopAsync();
+                ((TapGestureRecognizer)((ViewCell)Row(list, "Read book")).View.GestureRecognizers[0]).Command.Execute(null);
+                TypeTitleAndSave(Loaded(navigation, "Read book"), "Read book");
+                var saved = (EKReminder)Store.GetCalendarItem(undated.CalendarItemIdentifier);
+                Remove("Dentist");
+                Remove("Read book");
+
+                Assert.Equal(TimeSpan.FromHours(10), time);
+                Assert.Null(saved.DueDateComponents);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+                NSTimeZone.DefaultTimeZone = nsZone;
+            }
+        }
+
+        [Fact]
         public void AListsTasksOpenFromItsRowWhereATickCompletesATaskAndQuickAddAddsOne()
         {
             var navigation = StartTests.Start(typeof(Test2.Application));

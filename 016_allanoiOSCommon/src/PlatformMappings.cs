@@ -112,7 +112,6 @@ namespace allano.iOS.Common {
 			   .ForMember( m => m.IsCompleted, m => m.MapFrom( s => s.Completed ) )
 			   .ForMember( m => m.CompletionDate, m => m.MapFrom( s => s.CompletionDate.ToUnixTime( s.TimeZone ) ) )
 			   .ForMember( m => m.Priority, m => m.MapFrom( s => TaskEventExtensions.FromEKPriority( s.Priority ) ) )
-			   .ForMember( m => m.DueDate, m => m.NullSubstitute( DateTime.UtcNow ) )
 			   .ForMember( m => m.DueDate, m => m.MapFrom( s => s.DueDateComponents.ToUnixTime() ) )
 			   .ForMember( m => m.StartTime, m => m.NullSubstitute( DateTime.UtcNow ) )
 			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) )

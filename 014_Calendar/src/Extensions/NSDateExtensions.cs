@@ -31,26 +31,25 @@ namespace Extensions
 		}
 
 		/// <summary>
-		/// The moment as a UTC DateTime; null stays null. The zone only tells how the date was
-		/// written and does not move the moment.
+		/// The moment as local time, as the pages show it; null stays null. The zone only tells how
+		/// the date was written and does not move the moment.
 		/// </summary>
 		public static DateTime? ToUnixTime (this NSDate date, NSTimeZone timeZone)
 		{
 			if (date == null)
 				return null;
-			return ReferenceDate.AddSeconds (date.SecondsSinceReferenceDate);
+			return ReferenceDate.AddSeconds (date.SecondsSinceReferenceDate).ToLocalTime ();
 		}
 
 		/// <summary>
-		/// The components as a UTC DateTime; missing components count as their least value.
+		/// The components as local time; missing components count as their least value.
 		/// </summary>
 		public static DateTime? ToUnixTime (this NSDateComponents components)
 		{
 			if (components == null)
 				return null;
-			var local = new DateTime (Part (components.Year, 1), Part (components.Month, 1), Part (components.Day, 1),
+			return new DateTime (Part (components.Year, 1), Part (components.Month, 1), Part (components.Day, 1),
 				Part (components.Hour, 0), Part (components.Minute, 0), Part (components.Second, 0), DateTimeKind.Local);
-			return local.ToUniversalTime ();
 		}
 
 		/// <summary>
