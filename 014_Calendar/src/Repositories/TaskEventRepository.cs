@@ -76,15 +76,14 @@ namespace Calendar.Repositories
 		}
 
 		/// <summary>
-		/// Writes the task to its reminder, creating the reminder in the task's list (or the
-		/// default list) when it does not exist yet.
+		/// Writes the task to its reminder in the task's list, creating the reminder when it does
+		/// not exist yet; a task without a list keeps its reminder's, or goes to the default list.
 		/// </summary>
 		public void Save(TaskEvent task)
 		{
 			var store = SharedEventStore.Store;
 			var reminder = (task.IdString == null ? null : store.GetCalendarItem(task.IdString) as EKReminder) ?? EKReminder.Create(store);
-			if (reminder.Calendar == null)
-				reminder.Calendar = (task.CalendarIdString == null ? null : store.GetCalendar(task.CalendarIdString)) ?? store.DefaultCalendarForNewReminders;
+			reminder.Calendar = (task.CalendarIdString == null ? null : store.GetCalendar(task.CalendarIdString)) ?? reminder.Calendar ?? store.DefaultCalendarForNewReminders;
 			_mapper.Map(task, reminder);
 			if (!store.SaveReminder(reminder, true, out var error))
 				_log.E(error?.LocalizedDescription);
