@@ -62,6 +62,9 @@ namespace Tests
                 new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, Date(new DateTime(year, 10, 2), year - 10)),
                 new CNLabeledValue<NSDateComponents>("_$!<Other>!$_", Date(new DateTime(year, 10, 15), year - 5)),
                 new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, new NSDateComponents { Month = 10, Day = 20 }));
+            var cal = Save("Cal", Date(new DateTime(year, 5, 21), year + 1),
+                new CNLabeledValue<NSDateComponents>(CNLabelDateTime.Anniversary, Date(new DateTime(year, 5, 22), year + 1)));
+            var dee = Save("Dee", new NSDateComponents { Month = 5, Day = 23 });
             try
             {
                 var page = MainPageTests.ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
@@ -73,10 +76,14 @@ namespace Tests
                 Assert.DoesNotContain("Bob Lee", october); // the anniversary without a year
                 var birthday = Assert.IsType<BirthdayEvent>(Assert.Single(Fetch(new DateTime(year, 5, 20))));
                 Assert.Equal("Ann", DI.Resolve<IContactEventRepository>().Person(birthday.Person).Contact.GivenName);
+                // Dates of a later year show from that year on; a birthday without a year, every year.
+                Assert.Empty(Fetch(new DateTime(year, 5, 21)));
+                Assert.Empty(Fetch(new DateTime(year, 5, 22)));
+                Assert.Equal("Dee Lee", Assert.Single(Fetch(new DateTime(year, 5, 23))).Title);
             }
             finally
             {
-                Delete(ann, bob);
+                Delete(ann, bob, cal, dee);
             }
         }
 

@@ -107,9 +107,9 @@ namespace Calendar.Repositories
                         // month is added, even if the contact has several.
                         var dates = person.Dates.Where(d => d.Label == CNLabelDateTime.Anniversary);
                         // A set year (above zero, not Undefined) leaves out dates stored without a
-                        // year. Only day and month are compared, so an entry from any past year matches.
+                        // year. An entry from any past year (or this one) matches on day and month.
                         var pairs =
-                            dates.Where(p => p.Value.Year > 0 && p.Value.Year != NSDateComponents.Undefined && p.Value.Day == controllerDate.Day && p.Value.Month == controllerDate.Month)
+                            dates.Where(p => p.Value.Year > 0 && p.Value.Year != NSDateComponents.Undefined && p.Value.Year <= controllerDate.Year && p.Value.Day == controllerDate.Day && p.Value.Month == controllerDate.Month)
                                 .ToList();
 
                         if (pairs.Count >= 1)
@@ -121,11 +121,11 @@ namespace Calendar.Repositories
                     foreach (var person in _contacts)
                     {
                         // The "Other" and birthday passes keep every entry that repeats yearly on
-                        // the day, from any year.
+                        // the day, from its year on (or every year, without one).
                         var dates = person.Dates.Where(d => d.Label == "_$!<Other>!$_");
                         foreach (var pair in dates)
                         {
-                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month)
+                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month || pair.Value.Year != NSDateComponents.Undefined && pair.Value.Year > controllerDate.Year)
                             {
                                 continue;
                             }
@@ -138,7 +138,7 @@ namespace Calendar.Repositories
                         var dates = person.Dates.Where(d => d.Label == "_$!<Birthday>!$_");
                         foreach (var pair in dates)
                         {
-                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month)
+                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month || pair.Value.Year != NSDateComponents.Undefined && pair.Value.Year > controllerDate.Year)
                             {
                                 continue;
                             }
@@ -168,7 +168,7 @@ namespace Calendar.Repositories
                         {
                             continue;
                         }
-                        if (person.Birthday.Day != controllerDate.Day || person.Birthday.Month != controllerDate.Month)
+                        if (person.Birthday.Day != controllerDate.Day || person.Birthday.Month != controllerDate.Month || person.Birthday.Year != NSDateComponents.Undefined && person.Birthday.Year > controllerDate.Year)
                         {
                             continue;
                         }
