@@ -110,7 +110,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DeletingOneOccurrenceOfARepeatingEventRemovesTheTappedOneOnly()
+        public void ARepeatingEventsMenuEditsAndDeletesTheTappedOccurrenceOnly()
         {
             var weekly = Save("Weekly", Day(1).AddHours(9));
             weekly.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 1, null));
@@ -122,6 +122,12 @@ namespace Tests
                 .First(pt => row.GetEventByLocation(pt) is CalendarEvent e && e.Title == "Weekly" && e.StartDate.Day == 15);
 
             row.GestureRecognizers.OfType<UITapGestureRecognizer>().Single().Fire(spot);
+            Tap("Edit Event");
+            var editor = (EKEventEditViewController)UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController;
+            var edited = Start(editor.Event);
+            editor.Cancel();
+            MainLoop.RunUntilIdle();
+            row.GestureRecognizers.OfType<UITapGestureRecognizer>().Single().Fire(spot);
             Tap("Delete");
             Tap("Ok");
             var left = Store.EventsMatching(Store.PredicateForEvents((NSDate)Day(1), (NSDate)Day(1).AddMonths(1), null))
@@ -130,6 +136,7 @@ namespace Tests
             Remove("Dentist");
             Remove("Party");
 
+            Assert.Equal(Day(15).AddHours(9), edited);
             Assert.Equal(new[] { 1, 8, 22, 29 }.Where(d => d <= DateTime.DaysInMonth(DateTime.Today.Year, DateTime.Today.Month)), left);
         }
 

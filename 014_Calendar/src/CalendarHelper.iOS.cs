@@ -351,17 +351,8 @@ namespace Calendar
 
         public void DeleteEvent(string id, DateTime start, Action afterDelete = null)
             {
-            var native = GetOccurrence(id, start);
+            var native = EventExtensions.Occurrence(id, start);
             DeleteNativeEvent(native, afterDelete);
-            }
-
-        /// <summary>
-        /// The event's occurrence that starts at the date; the event itself where none does.
-        /// </summary>
-        EKEvent GetOccurrence(string id, DateTime start)
-            {
-            return EventStore.EventsMatching(EventStore.PredicateForEvents((NSDate)start, (NSDate)start.AddDays(1), null))
-                .FirstOrDefault(e => e.EventIdentifier == id) ?? _calendarEventRepository.GetById(id);
             }
 
         public void DeleteEvent(IEvent ev, Action afterDelete = null)
@@ -559,7 +550,7 @@ namespace Calendar
 
         public void EditEvent(string id, DateTime start, DateTime newStart, DateTime newEnd)
             {
-            var native = GetOccurrence(id, start);
+            var native = EventExtensions.Occurrence(id, start);
             native.StartDate = (NSDate) newStart;
             native.EndDate = (NSDate) newEnd;
             InternalSaveEvent(null, native, EKSpan.ThisEvent, native);

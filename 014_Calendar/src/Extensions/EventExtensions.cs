@@ -1,9 +1,11 @@
 using System;
+using System.Linq;
 using Calendar.Repositories;
 using Calendar.Standard.Domain;
 using Calendar.Standard.Repositories;
 using Calendar.Standard.XF.Setup;
 using EventKit;
+using Foundation;
 using LordeZo;
 using Newtonsoft.Json;
 using Reminders.Standard;
@@ -51,9 +53,19 @@ namespace Calendar
 		public static string UniqueId(this IEvent ev) => ev.Id;
 
 		/// <summary>
-		/// The stored EventKit event behind the entry, when there is one.
+		/// The stored EventKit event behind the entry, when there is one: the occurrence it shows.
 		/// </summary>
-		public static EKEvent native(this IEvent ev) => SharedEventStore.Store.EventFromIdentifier(ev.Id);
+		public static EKEvent native(this IEvent ev) => Occurrence(ev.Id, ev.StartDate());
+
+		/// <summary>
+		/// The event's occurrence that starts at the date; the event itself where none does.
+		/// </summary>
+		public static EKEvent Occurrence(string id, DateTime start)
+		{
+			var store = SharedEventStore.Store;
+			return store.EventsMatching(store.PredicateForEvents((NSDate)start, (NSDate)start.AddDays(1), null))
+				.FirstOrDefault(e => e.EventIdentifier == id) ?? store.EventFromIdentifier(id);
+		}
 
 		/// <summary>
 		/// Where the event takes place: its location's coordinates (0 when it has none) and text.

@@ -144,7 +144,7 @@ namespace Calendar.Repositories
 		/// </summary>
 		public CalendarEvent Duplicate(CalendarEvent ev)
 		{
-			var native = GetById(ev.Id);
+			var native = ev.native();
 			var copy = EKEvent.FromStore(SharedEventStore.Store);
 			copy.Calendar = native.Calendar;
 			copy.Title = native.Title;
