@@ -262,7 +262,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AListsTasksOpenFromItsRowWhereATickCompletesATaskAndQuickAddAddsOne()
+        public void AListsTasksOpenFromItsRowWhereATickCompletesATaskAndQuickAddAddsOneWhichTheListPageShowsAfter()
         {
             var navigation = StartTests.Start(typeof(Test2.Application));
             var task = SaveReminder("Water plants", DateTime.Today.AddHours(18));
@@ -275,6 +275,9 @@ namespace Tests
             MainLoop.RunUntilIdle();
             var ticked = Stored("Water plants");
             var added = Stored("Buy stamps");
+            navigation.PopAsync();
+            MainLoop.RunUntilIdle();
+            var listed = Rows((ListView)((ContentPage)navigation.CurrentPage).Content).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
             Remove("Water plants");
             Remove("Buy stamps");
 
@@ -282,6 +285,9 @@ namespace Tests
             Assert.Equal(task.Calendar.CalendarIdentifier, Assert.Single(added).Calendar.CalendarIdentifier);
             Assert.False(added[0].Completed);
             Assert.Contains(((IEnumerable<TaskModel>)tasks.ItemsSource), t => t.Title == "Buy stamps");
+            // Back on the reminder list page, which shows the changes.
+            Assert.Contains("Buy stamps", listed);
+            Assert.DoesNotContain("Water plants", listed);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stands in for Xamarin.Forms.Platform.iOS' PageRenderer, NavigationRenderer and ScrollViewRenderer:
 // renderers that are a native controller or scroll view rather than a plain view. A page about to
-// appear is laid out in its controller's view and told it appears, as the screen update would.
+// appear is laid out in its controller's view and told it appears, as the screen update would;
+// one covered or popped is told it disappears.
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -36,6 +37,12 @@ namespace Xamarin.Forms.Platform.iOS
 			base.ViewWillAppear(animated);
 			Element.Layout(new Rectangle(0, 0, View.Bounds.Width, View.Bounds.Height));
 			((IPageController)Element).SendAppearing();
+		}
+
+		public override void ViewDidDisappear(bool animated)
+		{
+			base.ViewDidDisappear(animated);
+			((IPageController)Element).SendDisappearing();
 		}
 
 		void IEffectControlProvider.RegisterEffect(Effect effect) => Platform.RegisterEffect(effect, View, View);

@@ -47,6 +47,7 @@ namespace UIKit
 
         public virtual void ViewDidLoad() { }
         public virtual void ViewWillAppear(bool animated) { }
+        public virtual void ViewDidDisappear(bool animated) { }
         public virtual void ViewWillLayoutSubviews() { }
         public virtual void WillRotate(UIInterfaceOrientation toInterfaceOrientation, double duration) { }
 
@@ -102,6 +103,7 @@ namespace UIKit
         public virtual void PushViewController(UIViewController viewController, bool animated)
         {
             TopViewController?.View.RemoveFromSuperview();
+            TopViewController?.ViewDidDisappear(animated);
             stack.Add(viewController);
             viewController.ParentViewController = this;
             viewController.ViewWillAppear(animated);
@@ -114,6 +116,7 @@ namespace UIKit
             var top = stack[stack.Count - 1];
             stack.RemoveAt(stack.Count - 1);
             top.View.RemoveFromSuperview();
+            top.ViewDidDisappear(animated);
             top.ParentViewController = null;
             TopViewController.ViewWillAppear(animated);
             View.AddSubview(TopViewController.View);

@@ -235,6 +235,8 @@ namespace Reminders.XF
                         SaveEditedReminder(reminder);
                         return;
                     }
+                    // What the tasks page changes shows once this page appears again.
+                    _updateRequired = true;
                     var tasks = DependencyContainer.Resolve<ITasksByListPage>();
                     await _pageHelper.PushAsync((Page)tasks);
                     await tasks.LoadAsync(((ReminderListEventModel)cell.BindingContext).CalendarId, _date);
