@@ -179,6 +179,10 @@ namespace Tests
             return page;
         }
 
+        // The due date page's date or time picker.
+        static T DuePicker<T>(NavigationPage navigation) where T : View =>
+            ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<T>().Single();
+
         // Taps the label of a link row (Add Alert, Add) in the editor's section.
         static void TapLink(EditTaskPage page, int section) =>
             ((TapGestureRecognizer)((StackLayout)((ViewCell)((TableView)page.Content).Root[section][0]).View).Children[0].GestureRecognizers[0]).Command.Execute(null);
@@ -209,7 +213,7 @@ namespace Tests
             ((IListViewController)((ContentPage)navigation.CurrentPage).Content).NotifyRowTapped((int)Frequency.Weekly, null);
             // Then the due date row opens the due date page, where tomorrow is picked.
             ((ITableViewController)page.Content).Model.RowSelected(2, 0);
-            var picker = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<DatePicker>().Single();
+            var picker = DuePicker<DatePicker>(navigation);
             picker.Date = DateTime.Today.AddDays(1);
             navigation.PopAsync();
             TypeTitleAndSave(page, "Dentist at ten");
@@ -241,7 +245,7 @@ namespace Tests
 
                 ((TapGestureRecognizer)((ViewCell)Row(list, "Dentist")).View.GestureRecognizers[0]).Command.Execute(null);
                 ((ITableViewController)Loaded(navigation, "Dentist").Content).Model.RowSelected(2, 0);
-                var time = ((StackLayout)((ContentView)((Frame)((StackLayout)((ContentPage)navigation.CurrentPage).Content).Children[1]).Content).Content).Children.OfType<TimePicker>().Single().Time;
+                var time = DuePicker<TimePicker>(navigation).Time;
                 navigation.PopAsync();
                 navigation.PopAsync();
                 ((TapGestureRecognizer)((ViewCell)Row(list, "Read book")).View.GestureRecognizers[0]).Command.Execute(null);
@@ -259,6 +263,31 @@ namespace Tests
                 TimeZoneInfo.ClearCachedData();
                 NSTimeZone.DefaultTimeZone = nsZone;
             }
+        }
+
+        [Fact]
+        public void AnAllDayTasksDueDatePageShowsNoTimeAlsoWhenOpenedAgain()
+        {
+            var navigation = StartTests.Start(typeof(Test2.Application));
+            var day = DateTime.Today.AddDays(2);
+            var task = SaveReminder("Holiday", null);
+            task.DueDateComponents = new NSDateComponents { Year = day.Year, Month = day.Month, Day = day.Day };
+            Store.SaveReminder(task, true, out _);
+            var list = ReminderListPage(navigation);
+
+            ((TapGestureRecognizer)((ViewCell)Row(list, "Holiday")).View.GestureRecognizers[0]).Command.Execute(null);
+            var page = Loaded(navigation, "Holiday");
+            bool TimeShown()
+            {
+                ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+                var shown = DuePicker<TimePicker>(navigation).IsVisible;
+                navigation.PopAsync();
+                return shown;
+            }
+            var shown = new[] { TimeShown(), TimeShown() };
+            Remove("Holiday");
+
+            Assert.Equal(new[] { false, false }, shown);
         }
 
         [Fact]

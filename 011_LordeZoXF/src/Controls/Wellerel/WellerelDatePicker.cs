@@ -25,22 +25,29 @@ namespace LordeZo.XF
 
 		public Action<DateChangedEventArgs> DateSelected { get; set; }
 
+		bool _showing;
+
 		public WellerelDatePicker()
 		{
 			Show(DueDate);
-			_date.DateSelected += (s, e) => DateSelected?.Invoke(e);
+			_date.DateSelected += (s, e) => { if (!_showing) DateSelected?.Invoke(e); };
 			_time.PropertyChanged += (s, e) =>
 			{
-				if (e.PropertyName == TimePicker.TimeProperty.PropertyName)
+				if (e.PropertyName == TimePicker.TimeProperty.PropertyName && !_showing)
 					DateSelectedEnhanced?.Invoke(_date.Date + _time.Time);
 			};
 			Content = new StackLayout { Children = { _date, _time } };
 		}
 
+		/// <summary>
+		/// Shows the due date; what is shown is not reported as picked.
+		/// </summary>
 		void Show(DateTime date)
 		{
+			_showing = true;
 			_date.Date = date.Date;
 			_time.Time = date.TimeOfDay;
+			_showing = false;
 		}
 	}
 }
