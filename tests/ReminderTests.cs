@@ -266,7 +266,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AnAllDayTasksDueDatePageShowsNoTimeAlsoWhenOpenedAgain()
+        public void AnAllDayTaskStaysAllDayOnItsDueDatePageOpenedAgainAndWhenSaved()
         {
             var navigation = StartTests.Start(typeof(Test2.Application));
             var day = DateTime.Today.AddDays(2);
@@ -285,9 +285,12 @@ namespace Tests
                 return shown;
             }
             var shown = new[] { TimeShown(), TimeShown() };
+            TypeTitleAndSave(page, "Holiday");
+            var saved = (EKReminder)Store.GetCalendarItem(task.CalendarItemIdentifier);
             Remove("Holiday");
 
             Assert.Equal(new[] { false, false }, shown);
+            Assert.Equal((day.Day, NSDateComponents.Undefined), ((int)saved.DueDateComponents.Day, saved.DueDateComponents.Hour));
         }
 
         [Fact]

@@ -145,6 +145,9 @@ namespace allano.iOS.Common {
 			   .ForMember( m => m.Completed, m => m.MapFrom( s => s.IsCompleted ) )
 			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) )
 			   .AfterMap( ( s, d, c ) => {
+				   // An all-day task is due on its day, at no time of it.
+				   if ( s.IsAllDay && d.DueDateComponents != null )
+					   d.DueDateComponents.Hour = d.DueDateComponents.Minute = d.DueDateComponents.Second = NSDateComponents.Undefined;
 				   Reminders.iOS.ReminderRepository.UpdateAlarms( d, c.Mapper.Map<List<AlertModel>>( s.Reminders ) );
 				   Reminders.iOS.ReminderRepository.UpdateRepeatRules( d, c.Mapper.Map<List<RepeatRuleModel>>( s.Repeats ) );
 			   } );
