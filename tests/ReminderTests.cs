@@ -136,6 +136,7 @@ namespace Tests
             var undated = SaveReminder("Read book", null);
             var gym = SaveReminder("Gym", DateTime.Today.AddDays(2).AddHours(18));
             gym.AddAlarm(EKAlarm.Create(-600));
+            gym.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 1, new[] { EKRecurrenceDayOfWeek.FromDay(EKDay.Monday) }, null, null, null, null, null, EKRecurrenceEnd.FromOccurrenceCount(5)));
             Store.SaveReminder(gym, true, out _);
             var list = ReminderListPage(navigation);
 
@@ -152,9 +153,11 @@ namespace Tests
             Assert.True(stored[0].Completed);
             Assert.Equal(DateTime.Today.AddDays(1).AddHours(23), Due(stored[1]));
             Assert.Null(stored[2]);
-            // A row marked completed keeps its alert.
+            // A row marked completed keeps its alert and its repeat, with its day and end.
             Assert.True(stored[3].Completed);
             Assert.Single(stored[3].Alarms);
+            var repeat = Assert.Single(stored[3].RecurrenceRules);
+            Assert.Equal((EKDay.Monday, 5), (Assert.Single(repeat.DaysOfTheWeek).DayOfTheWeek, (int)repeat.RecurrenceEnd.OccurrenceCount));
             Assert.Contains("Call mum", shown);
             Assert.DoesNotContain("Pay rent", shown);
             Assert.DoesNotContain("Read book", shown);
@@ -193,7 +196,7 @@ namespace Tests
             var navigation = StartTests.Start(typeof(Test2.Application));
             var reminder = SaveReminder("Dentist", DateTime.Today.AddHours(10));
             reminder.AddAlarm(EKAlarm.Create(-900));
-            reminder.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 2, null));
+            reminder.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 2, EKRecurrenceEnd.FromOccurrenceCount(5)));
             Store.SaveReminder(reminder, true, out _);
             var list = ReminderListPage(navigation);
 
@@ -224,7 +227,7 @@ namespace Tests
             Assert.Contains("Dentist at ten", Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
             Assert.Equal(DateTime.Today.AddDays(1), Due(saved));
             Assert.Equal(new DateTime?[] { null, DateTime.Today.AddDays(1).AddHours(8) }, saved.Alarms.Select(a => a.AbsoluteDate == null ? (DateTime?)null : ((DateTime)a.AbsoluteDate).ToLocalTime()));
-            Assert.Equal(new[] { (EKRecurrenceFrequency.Weekly, 2), (EKRecurrenceFrequency.Weekly, 1) }, saved.RecurrenceRules.Select(r => (r.Frequency, (int)r.Interval)));
+            Assert.Equal(new[] { (EKRecurrenceFrequency.Weekly, 2, 5), (EKRecurrenceFrequency.Weekly, 1, 0) }, saved.RecurrenceRules.Select(r => (r.Frequency, (int)r.Interval, (int)(r.RecurrenceEnd?.OccurrenceCount ?? 0))));
         }
 
         [Fact]

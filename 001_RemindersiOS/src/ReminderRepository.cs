@@ -115,7 +115,10 @@ namespace Reminders.iOS
     internal static List<Calendar.RepeatRuleModel> ToRepeatRules ( EKReminder native )
     {
       return ( native.RecurrenceRules ?? new EKRecurrenceRule[0] ).Select ( r =>
-        new Calendar.RepeatRuleModel { Frequency = ( Calendar.Frequency ) r.Frequency, Interval = ( int ) r.Interval } ).ToList ( );
+        new Calendar.RepeatRuleModel { Frequency = ( Calendar.Frequency ) r.Frequency, Interval = ( int ) r.Interval,
+          DaysOfTheWeek = r.DaysOfTheWeek?.Select ( d => new Calendar.RepeatRuleDayOfWeek { DayOfTheWeek = d.DayOfTheWeek, WeekNumber = ( int ) d.WeekNumber } ).ToList ( ),
+          End = new Calendar.RepeatRuleEnd { Type = r.RecurrenceEnd?.EndDate is NSDate end ? ( DateTime ) end : ( DateTime? ) null,
+            AfterOccurrances = ( int ) ( r.RecurrenceEnd?.OccurrenceCount ?? 0 ) } } ).ToList ( );
     }
     List<ReminderEvent> FetchNative ( NSPredicate predicate )
     {

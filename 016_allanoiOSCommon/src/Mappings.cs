@@ -193,12 +193,12 @@ namespace allano.iOS.Common
                 // true whenever those members are set. A missing Interval is shown as 1, so a rule
                 // stored without an interval reads as "every 1 unit".
                 cfg.CreateMap<CalendarEventRepeatRule, RepeatRuleModel>()
-                    .ForMember(d => d.DaysOfTheWeek, e => e.Ignore())
+                    .ForMember(d => d.DaysOfTheWeek, e => e.MapFrom(s => s.DayOfWeek))
                     .ForMember(d => d.DaysOfTheMonth, e => e.Ignore())
                     .ForMember(d => d.MonthsOfTheYear, e => e.Ignore())
                     .ForMember(d => d.WeeksOfTheYear, e => e.Ignore())
                     .ForMember(d => d.DaysOfTheYear, e => e.Ignore())
-                    .ForMember(d => d.End, e => e.Ignore())
+                    .ForMember(d => d.End, e => e.MapFrom(s => s.RepeatEnd ?? new RepeatRuleEnd()))
                     .ForMember(m => m.HasEnd, e => e.MapFrom(s => s.RepeatEnd))
                     .ForMember(m => m.HasWeekDay, e => e.MapFrom(s => s.DayOfWeek))
                     .ForMember(m => m.HasStartDate, e => e.MapFrom(s => s.RepeatBegin))
@@ -213,8 +213,8 @@ namespace allano.iOS.Common
                 // before Frequency's Daily.
                 cfg.CreateMap<RepeatRuleModel, CalendarEventRepeatRule>()
                     .ForMember(d => d.CalculationType, e => e.Ignore())
-                    .ForMember(d => d.DayOfWeek, e => e.Ignore())
-                    .ForMember(d => d.RepeatEnd, e => e.Ignore())
+                    .ForMember(d => d.DayOfWeek, e => e.MapFrom(s => s.DaysOfTheWeek))
+                    .ForMember(d => d.RepeatEnd, e => e.MapFrom(s => s.End))
                     .ForMember(d => d.RepeatBegin, e => e.Ignore())
                     .ForMember(m => m.RepeatUnit, e => e.MapFrom(s => (RepeatUnit)(s.Frequency + 1)));
 
