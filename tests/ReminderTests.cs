@@ -134,6 +134,9 @@ namespace Tests
             var overdue = SaveReminder("Pay rent", DateTime.Today.AddDays(-1).AddHours(9));
             var today = SaveReminder("Call mum", DateTime.Today.AddHours(23));
             var undated = SaveReminder("Read book", null);
+            var allDay = SaveReminder("Pack bags", null);
+            allDay.DueDateComponents = new NSDateComponents { Year = DateTime.Today.Year, Month = DateTime.Today.Month, Day = DateTime.Today.Day };
+            Store.SaveReminder(allDay, true, out _);
             var gym = SaveReminder("Gym", DateTime.Today.AddDays(2).AddHours(18));
             gym.AddAlarm(EKAlarm.Create(-600));
             gym.AddRecurrenceRule(new EKRecurrenceRule(EKRecurrenceFrequency.Weekly, 1, new[] { EKRecurrenceDayOfWeek.FromDay(EKDay.Monday) }, null, null, null, null, null, EKRecurrenceEnd.FromOccurrenceCount(5)));
@@ -145,13 +148,15 @@ namespace Tests
             LongTap(Row(list, "Read book"), "Delete reminder");
             LongTap(Row(list, "Gym"), "Mark As Completed");
             var shown = Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
-            var stored = new[] { overdue, today, undated, gym }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
+            var stored = new[] { overdue, today, undated, gym, allDay }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
             Remove("Pay rent");
             Remove("Call mum");
             Remove("Gym");
+            Remove("Pack bags");
 
             Assert.True(stored[0].Completed);
             Assert.Equal(DateTime.Today.AddDays(1).AddHours(23), Due(stored[1]));
+            Assert.Equal((DateTime.Today.AddDays(1), NSDateComponents.Undefined), (Due(stored[4]), stored[4].DueDateComponents.Hour));
             Assert.Null(stored[2]);
             // A row marked completed keeps its alert and its repeat, with its day and end.
             Assert.True(stored[3].Completed);

@@ -206,8 +206,12 @@ namespace Reminders.iOS
       native.Title = model.Title;
       native.Completed = model.Completed;
       native.Priority = model.Priority;
+      // A reminder due on a day only (all-day) stays so.
+      var units = native.DueDateComponents == null || Extensions.TaskEventExtensions.HasDueDateTime ( native )
+        ? NSCalendarUnit.Year | NSCalendarUnit.Month | NSCalendarUnit.Day | NSCalendarUnit.Hour | NSCalendarUnit.Minute
+        : NSCalendarUnit.Year | NSCalendarUnit.Month | NSCalendarUnit.Day;
       native.DueDateComponents = model.Due.HasValue
-        ? NSCalendar.CurrentCalendar.Components ( NSCalendarUnit.Year | NSCalendarUnit.Month | NSCalendarUnit.Day | NSCalendarUnit.Hour | NSCalendarUnit.Minute, ( NSDate ) model.Due.Value )
+        ? NSCalendar.CurrentCalendar.Components ( units, ( NSDate ) model.Due.Value )
         : null;
       UpdateAlarms ( native, model.Alerts?.ToList ( ) ?? new List<Calendar.AlertModel> ( ) );
       UpdateRepeatRules ( native, model.RepeatRules?.ToList ( ) ?? new List<Calendar.RepeatRuleModel> ( ) );
