@@ -45,10 +45,11 @@ namespace Tests
 
         // Program A started with two events of this month in the store: this year's page of the
         // year view the main page shows.
-        static YearBody ThisYear(EKStructuredLocation place = null)
+        static YearBody ThisYear(EKStructuredLocation place = null, NSTimeZone zone = null)
         {
             var dentist = Save("Dentist", Day(10).AddHours(9));
             dentist.StructuredLocation = place;
+            dentist.TimeZone = zone;
             Store.SaveEvent(dentist, EKSpan.ThisEvent, true, out _);
             Save("Party", Day(20).AddHours(18));
             var view = StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application)));
@@ -159,9 +160,9 @@ namespace Tests
         }
 
         [Fact]
-        public void TheEventMenusDelayMovesTheEventAnHourLater()
+        public void TheEventMenusDelayMovesTheEventAnHourLaterAlsoOneWrittenInAnotherZone()
         {
-            var body = ThisYear();
+            var body = ThisYear(zone: NSTimeZone.FromName("Asia/Tokyo"));
 
             Touch<UITapGestureRecognizer>(body, "Dentist");
             Tap("Delay");

@@ -66,9 +66,9 @@ namespace allano.iOS.Common {
 				   }
 
 				   var calendar = NSCalendar.CurrentCalendar;
-				   // Events without a time zone, such as floating ones, are read in the device's
-				   // default zone.
-				   calendar.TimeZone = source.TimeZone == null ? NSTimeZone.DefaultTimeZone : source.TimeZone;
+				   // Events are read in the device's zone, as the app shows and moves them; an
+				   // event's own zone only tells where it was written.
+				   calendar.TimeZone = NSTimeZone.DefaultTimeZone;
 				   dest.StartDate = source.StartDate.ToDateTime( calendar );
 				   dest.EndDate   = source.EndDate.ToDateTime( calendar );
 				   // The app's own values of the event, kept when it was last saved.
