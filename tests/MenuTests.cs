@@ -22,7 +22,7 @@ namespace Tests
     {
         static EKEventStore Store => SharedEventStore.Store;
 
-        static UIView[] All(UIView view) => new[] { view }.Concat(view.Subviews.SelectMany(All)).ToArray();
+        internal static UIView[] All(UIView view) => new[] { view }.Concat(view.Subviews.SelectMany(All)).ToArray();
 
         static EKEvent Save(string title, DateTime start) => MainPageTests.Save(title, start);
 

@@ -145,8 +145,9 @@ namespace Tests
 
             LongTap(Header(list), "Delay due today by a day");
             LongTap(Header(list), "Complete overdue");
-            LongTap(Row(list, "Read book"), "Delete reminder");
             LongTap(Row(list, "Gym"), "Mark As Completed");
+            LongTap(Row(list, "Read book"), "Delete reminder");
+            var undatedCount = ((ReminderListEventModel)Header(list).BindingContext).Others;
             var shown = Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title).ToList();
             var stored = new[] { overdue, today, undated, gym, allDay }.Select(r => Store.GetCalendarItem(r.CalendarItemIdentifier) as EKReminder).ToArray();
             Remove("Pay rent");
@@ -166,6 +167,7 @@ namespace Tests
             Assert.Contains("Call mum", shown);
             Assert.DoesNotContain("Pay rent", shown);
             Assert.DoesNotContain("Read book", shown);
+            Assert.Equal(0, undatedCount);
         }
 
         // Opens the default list's tasks with a tap on the list's row of the reminder list page.
@@ -376,6 +378,9 @@ namespace Tests
             CGPoint? spot = null;
             MainPageTests.Until(() => !row.Hidden && (spot = TodaysEntry(row, "Post letter")) != null);
 
+            // A long press on it offers the day's menu.
+            row.GestureRecognizers.OfType<UILongPressGestureRecognizer>().Single().Fire(spot.Value, UIGestureRecognizerState.Began);
+            var menu = MenuTests.All(Dialogue.PresentingVC.View).OfType<UIButton>().Select(b => b.TitleLabel.Text).ToList();
             row.GestureRecognizers.OfType<UITapGestureRecognizer>().Single().Fire(spot.Value);
             MainLoop.RunUntilIdle();
             var page = Assert.IsType<ViewReminderListEvent>(navigation.CurrentPage);
@@ -384,6 +389,7 @@ namespace Tests
             Assert.Same(navigation, Xamarin.Forms.Application.Current.MainPage);
             Assert.Equal(Store.DefaultCalendarForNewReminders.Title, page.Title);
             Assert.Contains("Post letter", Rows((ListView)page.Content).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
+            Assert.Contains("Add Event", menu);
         }
     }
 }

@@ -497,7 +497,9 @@ namespace Calendar
 					};
 					row.OnLongPress = ev =>
 					{
-						if (ev != null)
+						// An entry stored as an event is cut, copied or duplicated; on any other the
+						// day's menu shows.
+						if (ev?.native() != null)
 						{
 							new DuplicateMenu(ev, Utils.Dialogue.PresentingVC).Show();
 							return;

@@ -80,7 +80,7 @@ namespace Reminders.XF
         private void DeleteEventReminder(ReminderEventModel model)
         {
             Repository.Delete(model.Id);
-            RemoveReminderFromPage(model);
+            UpdateSource();
         }
 
         /// <summary>
