@@ -56,7 +56,7 @@ namespace Calendar
 
 		public void EventsUpdated (EventSubscriberDeltas result)
 		{
-			_events.RemoveAll (e => result.Changed.Any (c => c.UniqueId == e.UniqueId));
+			_events.RemoveAll (e => result.Changed.Any (c => c.UniqueId () == e.UniqueId ()));
 			_events.AddRange (result.Changed);
 		}
 
