@@ -238,7 +238,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheTaskEditorShowsTheDueTimeInTheDevicesZoneAndKeepsAnUndatedTaskUndated()
+        public void TheTaskEditorShowsTheDueTimeInTheDevicesZoneAndKeepsAnUndatedTaskUndatedUntilADateIsPicked()
         {
             // The device's zone, as .NET and the calendars read it.
             var zone = Environment.GetEnvironmentVariable("TZ");
@@ -261,11 +261,20 @@ namespace Tests
                 ((TapGestureRecognizer)((ViewCell)Row(list, "Read book")).View.GestureRecognizers[0]).Command.Execute(null);
                 TypeTitleAndSave(Loaded(navigation, "Read book"), "Read book");
                 var saved = (EKReminder)Store.GetCalendarItem(undated.CalendarItemIdentifier);
+                // Then a date picked on its due date page dates it.
+                ((TapGestureRecognizer)((ViewCell)Row(list, "Read book")).View.GestureRecognizers[0]).Command.Execute(null);
+                var page = Loaded(navigation, "Read book");
+                ((ITableViewController)page.Content).Model.RowSelected(2, 0);
+                DuePicker<DatePicker>(navigation).Date = DateTime.Today.AddDays(3);
+                navigation.PopAsync();
+                TypeTitleAndSave(page, "Read book");
+                var dated = (EKReminder)Store.GetCalendarItem(undated.CalendarItemIdentifier);
                 Remove("Dentist");
                 Remove("Read book");
 
                 Assert.Equal(TimeSpan.FromHours(10), time);
                 Assert.Null(saved.DueDateComponents);
+                Assert.Equal(DateTime.Today.AddDays(3), Due(dated).Date);
             }
             finally
             {

@@ -349,6 +349,8 @@ namespace Reminders.Standard.XF.Pages
 			// AllDay is set before DueDate; the alert and repeat rule reloads read both.
 			_model.AllDay = allDay; 
 			_model.DueDate = dueDate; 
+			// A picked date gives an undated task its due date.
+			_model.HasDueDate = true;
 			LoadAlerts();
 			LoadRepeatRules();
 		}
