@@ -149,10 +149,12 @@ namespace Tests
             Touch<UITapGestureRecognizer>(body, "Dentist");
             Tap("Edit Event");
             var editor = Assert.IsAssignableFrom<EKEventEditViewController>(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            var title = editor.Title;
             editor.Event.Title = "Doctor";
             editor.Save();
             MainLoop.RunUntilIdle();
 
+            Assert.Equal("Edit Event", title);
             Assert.Equal(Day(10).AddHours(9), Start(Stored("Doctor").Single()));
             Assert.Empty(Stored("Dentist"));
             Remove("Doctor");
