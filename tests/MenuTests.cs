@@ -218,7 +218,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ACompletedEventKeepsTheCompletionColourPickedForIt()
+        public void ACompletedEventKeepsTheCompletionColourPickedForItUntilCleared()
         {
             var body = ThisYear();
 
@@ -230,8 +230,14 @@ namespace Tests
             Tap("Green");
 
             var shown = Shown(body, ev => ev.Color.G == 128);
-            Assert.True(shown.IsCompleted);
-            Assert.Equal((0, 128, 0), (shown.Color.R, shown.Color.G, shown.Color.B));
+            var picked = (shown.IsCompleted, shown.Color.R, shown.Color.G, shown.Color.B);
+            Touch<UITapGestureRecognizer>(body, "Dentist");
+            Tap("Clear completed");
+            var cleared = Shown(body, ev => !ev.IsCompleted);
+
+            Assert.Equal((true, 0, 128, 0), picked);
+            // Cleared, it shows in its calendar's colour again.
+            Assert.Null(cleared.Color);
             Remove("Dentist");
             Remove("Party");
         }

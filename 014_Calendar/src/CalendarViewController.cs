@@ -41,15 +41,18 @@ namespace Calendar
         }
 
         /// <summary>
-        /// The colour is switched to its completion colour whatever value is passed, including
-        /// false. Only a CalendarEvent stores the flag, and the event is saved in either case.
+        /// A completed event takes its completion colour; one no longer completed goes back to its
+        /// calendar's. Only a CalendarEvent stores the flag, and the event is saved in either case.
         /// </summary>
         private void SetCompleted(bool completed)
         {
-            _ev.Color(EventHelper.GetCompletionColor(_ev.Color()));
+            if (completed)
+                _ev.Color(EventHelper.GetCompletionColor(_ev.Color()));
             if (_ev is CalendarEvent calendarEvent)
             {
                 calendarEvent.IsCompleted = completed;
+                if (!completed)
+                    calendarEvent.Color = null;
             }
             _ev.Save();
         }
