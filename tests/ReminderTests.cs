@@ -221,7 +221,7 @@ namespace Tests
             // A weekly repeat.
             TapLink(page, 4);
             ((IListViewController)((ContentPage)navigation.CurrentPage).Content).NotifyRowTapped((int)Frequency.Weekly, null);
-            // Then the due date row opens the due date page, where tomorrow is picked.
+            // Then the due date row opens the due date page, where tomorrow is picked at the same time.
             ((ITableViewController)page.Content).Model.RowSelected(2, 0);
             var picker = DuePicker<DatePicker>(navigation);
             picker.Date = DateTime.Today.AddDays(1);
@@ -232,7 +232,7 @@ namespace Tests
 
             Assert.Same(list.Parent, navigation.CurrentPage);
             Assert.Contains("Dentist at ten", Rows(list).Select(c => (c.BindingContext as ReminderEventModel)?.Title));
-            Assert.Equal(DateTime.Today.AddDays(1), Due(saved));
+            Assert.Equal(DateTime.Today.AddDays(1).AddHours(10), Due(saved));
             Assert.Equal(new DateTime?[] { null, DateTime.Today.AddDays(1).AddHours(8) }, saved.Alarms.Select(a => a.AbsoluteDate == null ? (DateTime?)null : ((DateTime)a.AbsoluteDate).ToLocalTime()));
             Assert.Equal(new[] { (EKRecurrenceFrequency.Weekly, 2, 5), (EKRecurrenceFrequency.Weekly, 1, 0) }, saved.RecurrenceRules.Select(r => (r.Frequency, (int)r.Interval, (int)(r.RecurrenceEnd?.OccurrenceCount ?? 0))));
         }

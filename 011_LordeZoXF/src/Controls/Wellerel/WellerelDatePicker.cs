@@ -5,7 +5,8 @@ namespace LordeZo.XF
 {
 	/// <summary>
 	/// Picks a due date, and a time of day unless AllDay is set. A picked date is reported through
-	/// DateSelected; a picked time through DateSelectedEnhanced, with the date and time joined.
+	/// DateSelected, at the shown time unless AllDay is set; a picked time through
+	/// DateSelectedEnhanced, with the date and time joined.
 	/// </summary>
 	public class WellerelDatePicker : ContentView
 	{
@@ -30,7 +31,7 @@ namespace LordeZo.XF
 		public WellerelDatePicker()
 		{
 			Show(DueDate);
-			_date.DateSelected += (s, e) => { if (!_showing) DateSelected?.Invoke(e); };
+			_date.DateSelected += (s, e) => { if (!_showing) DateSelected?.Invoke(AllDay ? e : new DateChangedEventArgs(e.OldDate, e.NewDate + _time.Time)); };
 			_time.PropertyChanged += (s, e) =>
 			{
 				if (e.PropertyName == TimePicker.TimeProperty.PropertyName && !_showing)
