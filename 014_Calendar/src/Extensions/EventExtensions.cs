@@ -60,11 +60,16 @@ namespace Calendar
 		/// <summary>
 		/// The event's occurrence that starts at the date; the event itself where none does.
 		/// </summary>
-		public static EKEvent Occurrence(string id, DateTime start)
+		public static EKEvent Occurrence(string id, DateTime start) => OccurrenceOn(id, start) ?? SharedEventStore.Store.EventFromIdentifier(id);
+
+		/// <summary>
+		/// The event's occurrence that starts at the date; null where none does.
+		/// </summary>
+		public static EKEvent OccurrenceOn(string id, DateTime start)
 		{
 			var store = SharedEventStore.Store;
 			return store.EventsMatching(store.PredicateForEvents((NSDate)start, (NSDate)start.AddDays(1), null))
-				.FirstOrDefault(e => e.EventIdentifier == id) ?? store.EventFromIdentifier(id);
+				.FirstOrDefault(e => e.EventIdentifier == id);
 		}
 
 		/// <summary>

@@ -15,9 +15,7 @@ namespace Calendar.Helpers
     {
         public IEvent GetEvent(string id, DateTime start)
         {
-            var store = SharedEventStore.Store;
-            return store.EventsMatching(store.PredicateForEvents((NSDate)start, (NSDate)start.AddDays(1), null))
-                .FirstOrDefault(e => e.EventIdentifier == id)?.ToModel(false);
+            return EventExtensions.OccurrenceOn(id, start)?.ToModel(false);
         }
 
         public void AddEvent(List<IEvent> events, ContactModel contact, DateTime date, string title, CalendarEventType type)

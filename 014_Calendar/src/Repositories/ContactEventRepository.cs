@@ -125,7 +125,7 @@ namespace Calendar.Repositories
                         var dates = person.Dates.Where(d => d.Label == "_$!<Other>!$_");
                         foreach (var pair in dates)
                         {
-                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month || pair.Value.Year != NSDateComponents.Undefined && pair.Value.Year > controllerDate.Year)
+                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month || AfterYear(pair.Value, controllerDate))
                             {
                                 continue;
                             }
@@ -138,7 +138,7 @@ namespace Calendar.Repositories
                         var dates = person.Dates.Where(d => d.Label == "_$!<Birthday>!$_");
                         foreach (var pair in dates)
                         {
-                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month || pair.Value.Year != NSDateComponents.Undefined && pair.Value.Year > controllerDate.Year)
+                            if (pair.Value.Day != controllerDate.Day || pair.Value.Month != controllerDate.Month || AfterYear(pair.Value, controllerDate))
                             {
                                 continue;
                             }
@@ -148,6 +148,15 @@ namespace Calendar.Repositories
                 }
             });
             return result;
+        }
+
+        /// <summary>
+        /// True when the date has a year and it is later than the day's, so the date does not
+        /// show on that day yet.
+        /// </summary>
+        static bool AfterYear(NSDateComponents date, DateTime day)
+        {
+            return date.Year != NSDateComponents.Undefined && date.Year > day.Year;
         }
 
         /// <summary>
@@ -168,7 +177,7 @@ namespace Calendar.Repositories
                         {
                             continue;
                         }
-                        if (person.Birthday.Day != controllerDate.Day || person.Birthday.Month != controllerDate.Month || person.Birthday.Year != NSDateComponents.Undefined && person.Birthday.Year > controllerDate.Year)
+                        if (person.Birthday.Day != controllerDate.Day || person.Birthday.Month != controllerDate.Month || AfterYear(person.Birthday, controllerDate))
                         {
                             continue;
                         }
