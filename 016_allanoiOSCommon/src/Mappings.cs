@@ -189,8 +189,8 @@ namespace allano.iOS.Common
                     .ForMember(m => m.Name, e => e.Ignore())
                     .ForMember(m => m.CalendarEventAlarmId, e => e.Ignore());
 
-                // HasEnd, HasWeekDay and HasStartDate take the raw member values, so they become
-                // true whenever those members are set. A missing Interval is shown as 1, so a rule
+                // HasEnd, HasWeekDay and HasStartDate are true whenever those members are set.
+                // A missing Interval is shown as 1, so a rule
                 // stored without an interval reads as "every 1 unit".
                 cfg.CreateMap<CalendarEventRepeatRule, RepeatRuleModel>()
                     .ForMember(d => d.DaysOfTheWeek, e => e.MapFrom(s => s.DayOfWeek))
@@ -199,9 +199,9 @@ namespace allano.iOS.Common
                     .ForMember(d => d.WeeksOfTheYear, e => e.Ignore())
                     .ForMember(d => d.DaysOfTheYear, e => e.Ignore())
                     .ForMember(d => d.End, e => e.MapFrom(s => s.RepeatEnd ?? new RepeatRuleEnd()))
-                    .ForMember(m => m.HasEnd, e => e.MapFrom(s => s.RepeatEnd))
-                    .ForMember(m => m.HasWeekDay, e => e.MapFrom(s => s.DayOfWeek))
-                    .ForMember(m => m.HasStartDate, e => e.MapFrom(s => s.RepeatBegin))
+                    .ForMember(m => m.HasEnd, e => e.MapFrom(s => s.RepeatEnd != null))
+                    .ForMember(m => m.HasWeekDay, e => e.MapFrom(s => s.DayOfWeek != null))
+                    .ForMember(m => m.HasStartDate, e => e.MapFrom(s => s.RepeatBegin != null))
                     .ForMember(m => m.IsAfterCompletion,
                         e => e.MapFrom(s => s.CalculationType == RepeatCalculationType.AfterCompletion))
                     .ForMember(m => m.IsWeekDayRepeating,
