@@ -480,13 +480,7 @@ namespace Calendar
                         return;
                     }
 
-                    new PlacemarkAddress(placemarks[0])
-                    {
-                        // The event's stored coordinates are written over the geocoded placemark's
-                        // position.
-                        Latitude = ev.MapLatitude(),
-                        Longitude = ev.MapLongitude()
-                    }.Show();
+                    new PlacemarkAddress(placemarks[0]).Show();
                 })
             });
             AddAction(new Button
@@ -501,11 +495,7 @@ namespace Calendar
                         return;
                     }
 
-                    new PlacemarkAddress(placemarks[0])
-                    {
-                        Latitude = ev.MapLatitude(),
-                        Longitude = ev.MapLongitude()
-                    }.Navigate();
+                    new PlacemarkAddress(placemarks[0]).Navigate();
                 })
             });
         }
