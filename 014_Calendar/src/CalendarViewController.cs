@@ -42,7 +42,7 @@ namespace Calendar
 
         /// <summary>
         /// A completed event takes its completion colour; one no longer completed goes back to its
-        /// calendar's. Only a CalendarEvent stores the flag, and the event is saved in either case.
+        /// calendar's. A CalendarEvent and an appointment store the flag, and the event is saved.
         /// </summary>
         private void SetCompleted(bool completed)
         {
@@ -53,6 +53,11 @@ namespace Calendar
                 calendarEvent.IsCompleted = completed;
                 if (!completed)
                     calendarEvent.Color = null;
+            }
+            else if (_ev is AppAppointment appointment)
+            {
+                appointment.IsCompleted = completed;
+                appointment.CompletionDate = completed ? DateTime.Now : (DateTime?)null;
             }
             _ev.Save();
         }
