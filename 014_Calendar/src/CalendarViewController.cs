@@ -352,7 +352,7 @@ namespace Calendar
                         Action = () => LordeZoDependencyService.Instance.Application.SendEmail(
                             NativeLibrary.ReportSpamEmail,
                             ev.Title,
-                            $@"<a href=""x-apple-data-detectors://http://{ev.Id}/{ev.IdString}/{ev.LastModifiedDate}</a>",
+                            $@"<a href=""x-apple-data-detectors://http://{ev.Id}/{ev.IdString}/{ev.LastModifiedDate}"">{ev.Title}</a>",
                             true,
                             () =>
                                                        {
