@@ -596,7 +596,8 @@ namespace Calendar
 
         public void EditEvent(IEvent ev, string calendarId, string title, bool allDay, DateTime start, DateTime end, TimeZoneInfo startTimeZone, TimeZoneInfo endTimeZone, List<ContactModel> invitees, List<AlertModel> alerts, List<RepeatRuleModel> repeatRules, string url, EventModel model, Action onComplete = null)
             {
-            SaveEvent(calendarId, ev as Event, ev.native() as EKEvent, EKSpan.ThisEvent);
+            if (ev.native() != null)
+                SaveEvent(calendarId, ev as Event, ev.native() as EKEvent, EKSpan.ThisEvent);
 
             EKEvent native = ev.native() as EKEvent;
             if (native != null)
@@ -605,7 +606,7 @@ namespace Calendar
                 }
 
             BaseCalendarModel calendar;
-            var cal = _calendarRepository.GetNativeCalendar(native.Calendar.CalendarIdentifier);
+            var cal = _calendarRepository.GetNativeCalendar(native?.Calendar.CalendarIdentifier ?? calendarId ?? _calendarRepository.DefaultNativeCalendar.CalendarIdentifier);
             var models = CalendarModelHelper.Instance.BaseCalendarModels();
             calendar = models.Find(x => x.UniqueId == cal.CalendarIdentifier);
 
@@ -615,8 +616,11 @@ namespace Calendar
                 index = 1;
                 }
 
-            native = (EKEvent)NativeCalendar.Instance.CreateEventAsset(calendar, index, start, end);
-            SetEventValues(EventStore, native, calendarId, title, allDay, start, end, startTimeZone, endTimeZone, invitees, alerts, repeatRules, url, model);
+            if (native == null)
+                {
+                native = (EKEvent)NativeCalendar.Instance.CreateEventAsset(calendar, index, start, end);
+                SetEventValues(EventStore, native, calendarId, title, allDay, start, end, startTimeZone, endTimeZone, invitees, alerts, repeatRules, url, model);
+                }
             SaveEvent(calendarId, ev as Event, native, EKSpan.ThisEvent);
 
             if (onComplete != null)
