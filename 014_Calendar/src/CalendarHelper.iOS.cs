@@ -398,8 +398,8 @@ namespace Calendar
             vals.Notes = model.Notes;
 
             var nc = new UINavigationController();
-            var calendarModel = Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.Name == calendarId);
-            var calendar = (CalendarModel)Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.Name == calendarId);
+            var calendarModel = Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.UniqueId == calendarId);
+            var calendar = (CalendarModel)Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.UniqueId == calendarId);
 
             Device.InvokeOnMainThreadAsync(() =>
             {
