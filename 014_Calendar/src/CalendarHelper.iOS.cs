@@ -674,9 +674,9 @@ namespace Calendar
             ev.StartDate = (NSDate) start;
             ev.EndDate = (NSDate) end;
             if (startTimeZone == null)
-                ev.TimeZone = NSTimeZone.FromName(TimeZone.CurrentTimeZone.StandardName);
+                ev.TimeZone = NSTimeZone.FromName(TimeZoneInfo.Local.Id);
             else
-                ev.TimeZone = NSTimeZone.FromName(startTimeZone.StandardName);
+                ev.TimeZone = NSTimeZone.FromName(startTimeZone.Id);
             if (model.Location != null)
                 ev.Location = model.Location;
             if (url != null)
