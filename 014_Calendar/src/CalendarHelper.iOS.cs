@@ -821,6 +821,7 @@ namespace Calendar
 
             if (_fullList == null)
                 _fullList = new List<TimeZoneModel>();
+            _fullList.Clear();
 
             var tasks = new Task[_timeZones.Count];
             foreach (var timeZone in _timeZones)
