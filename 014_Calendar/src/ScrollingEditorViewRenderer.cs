@@ -15,8 +15,8 @@ namespace Calendar
         protected override UITextView CreateNativeControl() => new UITextView { Text = Element.Text };
 
         /// <summary>
-        /// Moves the handler from the old element to the new one, so a replaced element stops
-        /// updating this control.
+        /// Shows a text view for the element, and moves the handler from the old element to the
+        /// new one, so a replaced element stops updating this control.
         /// </summary>
         protected override void OnElementChanged(ElementChangedEventArgs<ScrollingEditor> e)
         {
@@ -29,6 +29,8 @@ namespace Calendar
 
             if (e.NewElement != null)
             {
+                if (Control == null)
+                    SetNativeControl(CreateNativeControl());
                 e.NewElement.PropertyChanged += SetText;
             }
         }
