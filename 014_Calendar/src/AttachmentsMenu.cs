@@ -84,49 +84,52 @@ namespace Calendar
 					}
 				});
 			}
+			// A picked or recorded photo or video is attached to the event, and the picker closed.
+			EventHandler<UIImagePickerMediaPickedEventArgs> picked = async (sender, e2) => {
+				try {
+					bool isImage = false;
+					NSUrl url = null;
+					// Only images and videos set a URL; any other media type leaves it
+					// null for the read below.
+					switch (e2.Info [UIImagePickerController.MediaType].ToString ()) {
+					case "public.image":
+						isImage = true;
+						url = (NSUrl)e2.Info [UIImagePickerController.ImageUrl];
+						break;
+					case "public.video":
+					case "public.movie":
+						url = (NSUrl)e2.Info [UIImagePickerController.MediaURL];
+						break;
+					}
+					// The picked file may not be readable at once, so a null result is
+					// retried once after 100 ms.
+					var data = PHAssetHelper.ReadFileByUrl (url);
+					if (data == null) {
+						await Task.Delay (100);
+						data = PHAssetHelper.ReadFileByUrl (url);
+					}
+					// Images are built from the original picked image rather than the file
+					// read above; videos use the read bytes.
+					var file = isImage ? new FileData ((UIImage)e2.Info[UIImagePickerController.OriginalImage]) : new FileData (url, data);
+					var b = new EKEventBuilder (ev).AddAttachment (file);
+					// Notifications are refreshed after the attachment is added, keeping
+					// the event's all-day setting.
+					ev.UpdateNotifications (ev.isAllDay());
+					MessagingCenter.Send (this, AttachmentAddedMessage);
+				} catch (Exception ex) {
+					ex.ReportToAppCenter ();
+				}
+				// Dismissal and disposal run whether or not adding the attachment failed.
+				controller.DismissViewController (true, null);
+				Dispose ();
+			};
 			View.Append (new MenuItemData {
 				Title = Strings.attachments_photo,
 				Icon = ImageNames.image,
 				OnClick = (args) => {
 					GA.TrackFeature ("Attachments", "Photo");
 					var picker = new UIImagePickerController ();
-					picker.FinishedPickingMedia += async (sender, e2) => {
-						try {
-							bool isImage = false;
-							NSUrl url = null;
-							// Only images and videos set a URL; any other media type leaves it
-							// null for the read below.
-							switch (e2.Info [UIImagePickerController.MediaType].ToString ()) {
-							case "public.image":
-								isImage = true;
-								url = (NSUrl)e2.Info [UIImagePickerController.ImageUrl];
-								break;
-							case "public.video":
-								url = (NSUrl)e2.Info [UIImagePickerController.MediaURL];
-								break;
-							}
-							// The picked file may not be readable at once, so a null result is
-							// retried once after 100 ms.
-							var data = PHAssetHelper.ReadFileByUrl (url);
-							if (data == null) {
-								await Task.Delay (100);
-								data = PHAssetHelper.ReadFileByUrl (url);
-							}
-							// Images are built from the original picked image rather than the file
-							// read above; videos use the read bytes.
-							var file = isImage ? new FileData ((UIImage)e2.Info[UIImagePickerController.OriginalImage]) : new FileData (url, data);
-							var b = new EKEventBuilder (ev).AddAttachment (file);
-							// Notifications are refreshed after the attachment is added, keeping
-							// the event's all-day setting.
-							ev.UpdateNotifications (ev.isAllDay());
-							MessagingCenter.Send (this, AttachmentAddedMessage);
-						} catch (Exception ex) {
-							ex.ReportToAppCenter ();
-						}
-						// Dismissal and disposal run whether or not adding the attachment failed.
-						controller.DismissViewController (true, null);
-						Dispose ();
-					};
+					picker.FinishedPickingMedia += picked;
 					controller.PresentViewController (picker, true, null);
 					return true;
 				}
@@ -143,6 +146,7 @@ namespace Calendar
 					picker.MediaTypes = new string[] { UTType.Movie };
 					picker.VideoExportPreset = AVFoundation.AVAssetExportSession.Preset640x480;
 					picker.VideoQuality = UIImagePickerControllerQualityType.Medium;
+					picker.FinishedPickingMedia += picked;
 					picker.Canceled += (object sender, EventArgs e) => {
 						controller.DismissViewController (true, null);
 					};
@@ -158,6 +162,10 @@ namespace Calendar
 					var picker = new UIImagePickerController ();
 					picker.SourceType = UIImagePickerControllerSourceType.PhotoLibrary;
 					picker.MediaTypes = new string [] { UTType.Video };
+					picker.FinishedPickingMedia += picked;
+					picker.Canceled += (object sender, EventArgs e) => {
+						controller.DismissViewController (true, null);
+					};
 					controller.PresentViewController (picker, true, null);
 					return true;
 				}
