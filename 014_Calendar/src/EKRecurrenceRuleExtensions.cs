@@ -25,7 +25,8 @@ namespace Calendar
                     break;
                 case EKRecurrenceFrequency.Weekly:
                     builder.SetCountType(Firebase.Keys.CountTypeWeek);
-                    builder.SetDaysOfWeek(rule.DaysOfTheWeek.ToList());
+                    if (rule.DaysOfTheWeek != null)
+                        builder.SetDaysOfWeek(rule.DaysOfTheWeek.ToList());
                     break;
                 case EKRecurrenceFrequency.Monthly:
                     builder.SetCountType(Firebase.Keys.CountTypeMonth);
@@ -37,12 +38,6 @@ namespace Calendar
                     builder.SetCountType(Firebase.Keys.CountTypeYear);
                     rule.MonthsOfTheYear?.ToList().ForEach(d => builder.SetMonthsOfYear(d.UInt32Value));
                     break;
-            }
-
-            // The end date is also passed to SetStart when one exists.
-            if (rule.RecurrenceEnd?.EndDate != null)
-            {
-                builder.SetStart(rule.RecurrenceEnd.EndDate.FromNSDate());
             }
 
             // An occurrence count above zero takes priority over an end date. With neither, the
