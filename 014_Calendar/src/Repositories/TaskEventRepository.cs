@@ -27,15 +27,14 @@ namespace Calendar.Repositories
 		}
 
 		/// <summary>
-		/// Keeps one reminder per due date, title and list, only for groups with no start dates and
-		/// exactly one reminder titled ReminderService.TITLE.
+		/// Keeps one reminder per due date, title and list for the reminders titled
+		/// ReminderService.TITLE with no start dates; every other reminder stays.
 		/// </summary>
 		void RemoveDuplicates(List<EKReminder> reminders)
 		{
 			var unique = reminders
 				.GroupBy(x => new {Date = x.DueDateComponents, Title = x.Title, List = x.Calendar.CalendarIdentifier})
-				.Where(x => x.Count(y => y.StartDateComponents != null) == 0)
-				.Where(x => x.Count(y => y.Title == ReminderService.TITLE) == 1).Select(x=>x.First())
+				.SelectMany(x => x.Count(y => y.StartDateComponents != null) == 0 && x.Key.Title == ReminderService.TITLE ? x.Take(1) : x)
 				.ToList();
 			reminders.Clear();
 			reminders.AddRange(unique);
