@@ -154,12 +154,12 @@ namespace Calendar
             Title = ev.Title;
             AllDay = ev.AllDay;
 
-            // EventKit's all-day end is exclusive, so one day is taken off to store an inclusive
-            // end date.
+            // EventKit's all-day end lies within its last day, so its date is the inclusive end
+            // date.
             if (AllDay)
             {
                 StartDate = new DateTimeOffset(ev.StartDate.ToDateTime().Date);
-                EndDate = new DateTimeOffset(ev.EndDate.ToDateTime().AddDays(-1).Date);
+                EndDate = new DateTimeOffset(ev.EndDate.ToDateTime().Date);
             }
             else
             {
