@@ -33,10 +33,7 @@ namespace Calendar.Day
 			// An empty stored colour means nothing was copied, so the day and pasteboard stay
 			// untouched.
 			if(systemSettings.BackgroundColor.Length == 0) return;
-			// A colour the day already has in the dictionary is kept; only the file is
-			// overwritten.
-			if(!CustomizationViewModel.Colors.ContainsKey(date))
-				CustomizationViewModel.Colors.Add(date, systemSettings.BackgroundColor);
+			CustomizationViewModel.Colors[date] = systemSettings.BackgroundColor;
 
 			var path = Common.ColorPath(date);
 			new FS().Save(path, systemSettings.BackgroundColor);
