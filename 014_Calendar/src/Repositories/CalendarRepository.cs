@@ -11,13 +11,13 @@ using System.Collections.Concurrent;
 namespace Calendar.Repositories
 {
 	/// <summary>
-	/// Holds the mapper; its Store property is never assigned in this class.
+	/// Holds the mapper; its Store is the shared event store.
 	/// </summary>
 	public class CalendarRepository : ICalendarRepository, INativeCalendarRepository
 	{
 		IMapper _mapper;
 
-		public EKEventStore Store { get; }
+		public EKEventStore Store => SharedEventStore.Store;
 
 		public CalendarRepository(IMapper mapper)
 		{
