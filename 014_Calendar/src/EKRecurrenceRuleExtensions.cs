@@ -40,6 +40,12 @@ namespace Calendar
                     break;
             }
 
+            // The end date is also passed to SetStart when one exists.
+            if (rule.RecurrenceEnd?.EndDate != null)
+            {
+                builder.SetStart(rule.RecurrenceEnd.EndDate.FromNSDate());
+            }
+
             // An occurrence count above zero takes priority over an end date. With neither, the
             // repeat never ends.
             if (rule.RecurrenceEnd?.OccurrenceCount > 0)
