@@ -10,10 +10,10 @@ namespace Utils
 		int _columnCount;
 		float _fontSize = 0;
 		Action _onChanged;
-		public new Color SelectedColor { set; get; }
-		public Color TextColor { set; get; }
-		public Color UnselectedBackgroundColor { set; get; }
-		public float FontSize { set { _fontSize = value; } }
+		public new Color SelectedColor { set { field = value; OnPropertyChanged(); } get; }
+		public Color TextColor { set { field = value; OnPropertyChanged(); } get; }
+		public Color UnselectedBackgroundColor { set { field = value; OnPropertyChanged(); } get; }
+		public float FontSize { set { _fontSize = value; OnPropertyChanged(); } get => _fontSize; }
 		public Action OnChanged { set { _onChanged = value; } }
 
 		public SelectorCellGrid()
@@ -74,9 +74,9 @@ namespace Utils
 
 			// These bindings resolve against this grid through the BindingContext set below, so
 			// later changes to the colours or font size reach every button.
-			button.SetBinding(Button.BackgroundColorProperty, "Grid.UnselectedBackgroundColor");
-			button.SetBinding(Button.TextColorProperty, "Grid.TextColor");
-			button.SetBinding(Button.FontSizeProperty, "Grid.FontSize");
+			button.SetBinding(Button.BackgroundColorProperty, "UnselectedBackgroundColor");
+			button.SetBinding(Button.TextColorProperty, "TextColor");
+			button.SetBinding(Button.FontSizeProperty, "FontSize");
 
 			button.Clicked += (sender, e) => {
 				SelectButton(button);
@@ -126,11 +126,11 @@ namespace Utils
 				if (item is Button)
 				{
 					var button = (Button)item;
-					button.SetBinding(Button.BackgroundColorProperty, "Grid.UnselectedBackgroundColor");
+					button.SetBinding(Button.BackgroundColorProperty, "UnselectedBackgroundColor");
 				}
 			}
 
-			selectButton.SetBinding(Button.BackgroundColorProperty, "Grid.SelectedColor");
+			selectButton.SetBinding(Button.BackgroundColorProperty, "SelectedColor");
 		}
 	}
 }

@@ -20,11 +20,11 @@ namespace Utils
 
 		float _fontSize = 0;
 
-		public new Color SelectedColor { set; get; }
-		public Color TextColor { set; get; }
+		public new Color SelectedColor { set { field = value; OnPropertyChanged(); } get; }
+		public Color TextColor { set { field = value; OnPropertyChanged(); } get; }
 		public Color SelectedTextColor { set; get; }
-		public Color UnselectedBackgroundColor { set; get; }
-		public float FontSize { set { _fontSize = value; } }
+		public Color UnselectedBackgroundColor { set { field = value; OnPropertyChanged(); } get; }
+		public float FontSize { set { _fontSize = value; OnPropertyChanged(); } get => _fontSize; }
 
 		SelectorGridStyle _selectionStyle;
 
@@ -163,9 +163,9 @@ namespace Utils
 					Text = item is string ? (string)item : ""
 				};
 
-				label.SetBinding(Button.BackgroundColorProperty, "Grid.UnselectedBackgroundColor");
-				label.SetBinding(Button.TextColorProperty, "Grid.TextColor");
-				label.SetBinding(Button.FontSizeProperty, "Grid.FontSize");
+				label.SetBinding(Button.BackgroundColorProperty, "UnselectedBackgroundColor");
+				label.SetBinding(Button.TextColorProperty, "TextColor");
+				label.SetBinding(Button.FontSizeProperty, "FontSize");
 
 				var tapGestureRecognizer = new TapGestureRecognizer();
 				tapGestureRecognizer.Command = new Command((obj) => {
@@ -205,7 +205,7 @@ namespace Utils
 				if (item is Label)
 				{
 					var label = (Label)item;
-					label.SetBinding(Label.BackgroundColorProperty, "Grid.UnselectedBackgroundColor");
+					label.SetBinding(Label.BackgroundColorProperty, "UnselectedBackgroundColor");
 					// The text colour is set directly here, so the earlier binding is replaced.
 					label.TextColor = TextColor;
 				}
@@ -240,7 +240,7 @@ namespace Utils
 		/// </summary>
 		void SelectLabel(Label label)
 		{
-			label.SetBinding(Label.BackgroundColorProperty, "Grid.SelectedColor");
+			label.SetBinding(Label.BackgroundColorProperty, "SelectedColor");
 			label.TextColor = SelectedTextColor;
 		}
 
