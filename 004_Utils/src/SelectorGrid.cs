@@ -120,8 +120,8 @@ namespace Utils
 		}
 
 		/// <summary>
-		/// An empty row is ignored. Each non-empty row adds its own column definitions on top of
-		/// those already there.
+		/// An empty row is ignored. A row adds column definitions only where it is wider than the
+		/// rows before it, so its items share the whole width.
 		/// </summary>
 		public void AddRow(List<object> row)
 		{
@@ -151,9 +151,12 @@ namespace Utils
 			{
 				var item = row[i];
 
-				var colDef = new ColumnDefinition();
-				colDef.Width = new GridLength(1, GridUnitType.Star);
-				ColumnDefinitions.Add(colDef);
+				if (i >= ColumnDefinitions.Count)
+				{
+					var colDef = new ColumnDefinition();
+					colDef.Width = new GridLength(1, GridUnitType.Star);
+					ColumnDefinitions.Add(colDef);
+				}
 
 				var label = new Label
 				{
@@ -188,9 +191,6 @@ namespace Utils
 					SelectLabel(label);
 				}
 			}
-
-			// One extra star column is appended after every row.
-			ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
 		}
 
 		/// <summary>
