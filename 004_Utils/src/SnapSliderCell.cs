@@ -115,7 +115,7 @@ namespace Utils
 
 		void UpdateLabelDefinitions()
 		{
-			// The children are cleared along with the columns, which removes the slider as well.
+			// The children are cleared along with the columns; the slider is put back below.
 			grid.ColumnDefinitions.Clear();
 			grid.Children.Clear();
 
@@ -129,6 +129,8 @@ namespace Utils
 			{
 				grid.ColumnDefinitions.Add(sliderDef);
 			}
+
+			grid.Children.Add(slider, 1, 0);
 		}
 
 		void UpdateLabel(bool force = false)
