@@ -34,9 +34,8 @@ namespace Utils
 
 		private void UpdateLabel()
 		{
-			// The layout choice depends on whether the caption differs from the label text at the
-			// moment before it is overwritten.
-			bool hasCaption = (MainLabelText != caption);
+			// A cell with a caption keeps the stepper at the end; without one it is centred.
+			bool hasCaption = !string.IsNullOrEmpty(caption);
 
 			MainLabelText = caption;
 			// The detail label mirrors the stepper value and is refreshed by every setter and on
