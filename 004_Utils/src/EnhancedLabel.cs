@@ -9,10 +9,10 @@ namespace Utils
 		/// </summary>
 		public bool IsUnderline { set { TextDecorations = value ? TextDecorations.Underline : TextDecorations.None; } }
 		/// <summary>
-		/// Every set multiplies FontSize and the vertical margins by 0.8 again, so a font of 20
-		/// becomes 16 and then 12.8.
+		/// The first line count set multiplies FontSize and the vertical margins by 0.8, so a font
+		/// of 20 becomes 16; later sets only change the count.
 		/// </summary>
-		public int MaxLines { set { LineBreakMode = LineBreakMode.WordWrap; LineHeight = 0.8; FontSize *= 0.8; Margin = new Thickness(Margin.Left, Margin.Top * 0.8, Margin.Right, Margin.Bottom * 0.8); } }
+		public int MaxLines { set { if (base.MaxLines < 0) { LineBreakMode = LineBreakMode.WordWrap; LineHeight = 0.8; FontSize *= 0.8; Margin = new Thickness(Margin.Left, Margin.Top * 0.8, Margin.Right, Margin.Bottom * 0.8); } base.MaxLines = value; } }
 
 		/// <summary>
 		/// Stored through FrameView's bindable properties, so those values govern this label's
