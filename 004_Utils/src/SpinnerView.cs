@@ -14,8 +14,7 @@ namespace Utils
         #region				** Configuration **
 
         /// <summary>
-        /// Spinners and SelectedKeys are separate lists from the ones AddSpinner and SetSelected
-        /// write to.
+        /// The lists AddSpinner and SetSelected write to.
         /// </summary>
         public List<Dictionary<int, string>> Spinners { get; }
 
@@ -62,8 +61,8 @@ namespace Utils
         /// </summary>
         public void AddSpinner(Dictionary<int, string> spinner)
         {
-            _spinners.Add(spinner);
-            _selectedKeys.Add(spinner.First().Key);
+            Spinners.Add(spinner);
+            SelectedKeys.Add(spinner.First().Key);
         }
 
         /// <summary>
@@ -71,7 +70,7 @@ namespace Utils
         /// </summary>
         public void SetSelected(int spinner, int value)
         {
-            _selectedKeys[spinner] = value;
+            SelectedKeys[spinner] = value;
         }
 
         #endregion			// Public Methods
