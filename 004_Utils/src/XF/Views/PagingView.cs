@@ -31,6 +31,7 @@ namespace Utils.XF.Views
 		private Action _scrolledLeft;
 		private Action _scrollingRight;
 		private Action _scrolledRight;
+		private double _lastScrollX;
 
 		#endregion				// Private
 
@@ -53,17 +54,19 @@ namespace Utils.XF.Views
 
 		private void PagingView_Scrolled(object sender, ScrolledEventArgs e)
 		{
+			var lastScrollX = _lastScrollX;
+			_lastScrollX = e.ScrollX;
 			if (_disableScrolledEvents)
 				return;
-			// A negative ScrollX counts as scrolled left once it rounds below zero after
-			// subtracting 1; any other negative value counts as still scrolling left.
+			// A negative ScrollX counts as scrolled left, and the end of the content as scrolled
+			// right; in between, the direction from the last offset tells scrolling left or right.
 			if (e.ScrollX < 0 && Math.Round(e.ScrollX - 1) < 0)
 				_scrolledLeft?.Invoke();
-			else if (e.ScrollX < 0)
+			else if (e.ScrollX < lastScrollX)
 				_scrollingLeft?.Invoke();
 			else if (Math.Round(e.ScrollX + Width) >= ContentSize.Width)
 				_scrolledRight?.Invoke();
-			else if (e.ScrollX > 0)
+			else if (e.ScrollX > lastScrollX)
 				_scrollingRight?.Invoke();
 		}
 
