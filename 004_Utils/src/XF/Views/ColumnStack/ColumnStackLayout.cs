@@ -46,9 +46,11 @@ namespace Utils.XF.Views.ColumnStack
 			{
 				if (_tappedColumn == value) return;
 
-				// Clamped only from above; negative values are stored unchanged.
+				// Clamped to the columns there are; with none yet, or a negative value, it is 0.
 				if (value >= Columns)
 					value = Columns - 1;
+				if (value < 0)
+					value = 0;
 
 				_tappedColumn = value;
 				InvalidateLayout();
@@ -146,14 +148,15 @@ namespace Utils.XF.Views.ColumnStack
 
 				var yPos = 0.0;
 
+				// True only for the tapped column and the one right after it; the column after it
+				// moves left once.
+				if ((tappedCol - col) * (tappedCol - col + 1) == 0)
+					xPos += Math.Sign(tappedCol - col) * data.ColumnWidths[tappedCol] * .15;
+
 				foreach (var child in Children)
 				{
 					if (!child.IsVisible)
 						continue;
-					// True only for the tapped column and the one right after it; xPos grows with
-					// each visible child there.
-					if ((tappedCol - col) * (tappedCol - col + 1) == 0)
-						xPos += Math.Sign(tappedCol - col) * data.ColumnWidths[tappedCol] * .15;
 					child.WidthRequest = data.ColumnWidths[col];
 					child.Layout(new Rectangle(x + xPos + xAdjust, y + yPos + col * ySpacingOffset, colWidths[col], child.Height));
 					yPos += child.Height + ColumnSpacing;
