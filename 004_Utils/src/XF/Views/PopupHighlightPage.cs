@@ -131,9 +131,8 @@ namespace Utils.XF.Views
 		protected override void OnParentSet()
 		{
 			base.OnParentSet();
-			// Only shows the popup while the background is the sole internal child; with any other
-			// child it returns early.
-			if (InternalChildren.Any(c => !(c is PopupBackgroundView))) return;
+			// Shows the popup once the page is pushed; a popped page has no parent and shows nothing.
+			if (Parent == null) return;
 			// Flips when the highlight starts in the lower half, e.g. Y 500 on a page 800 high.
 			ShowPopup(Height - _highlightRect.Bottom, _highlightRect.Y > Height / 2);
 		}
@@ -209,12 +208,12 @@ namespace Utils.XF.Views
 			if (flip)
 			{
 				SetHighlightTop(Height - _pointerView.TranslationY - _pointerView.Height);
+				AnimateIn(offset, flip);
 			}
 			else
 			{
 				SetHighlightTop(Height - _pointerView.TranslationY - _pointerView.Height);
-				await _pointerView.RotateTo(180, 150, Easing.SinOut);
-				_ = _holdingView.FadeTo(1, (uint)_animationDuration);
+				AnimateIn(offset, flip);
 			}
 		}
 
