@@ -119,7 +119,7 @@ namespace Utils.XF.Views
 				var child = _body.Children[0];
 				// A row is removed only once half of its scaled height has passed above the scroll
 				// position.
-				if (child.Y + (child.Height - child.Height / child.Scale) / 2.0 < ScrollY) // Allow 1/2 the height to go out of viewable parts
+				if (child.Y + child.Height / 2.0 < ScrollY) // Allow 1/2 the height to go out of viewable parts
 				{	
 					_body.Children.RemoveAt(0);
 					// The header grows by the removed row's stored height, so content below does
@@ -185,8 +185,10 @@ namespace Utils.XF.Views
 			// position, counting the header.
 			while (!_checkSize.ContainsKey(_firstView) || _body.Children.Last().Y + _body.Children.Last().HeightRequest < ScrollY + Height * 2 + _header.HeightRequest)
 			{
-				// This loop has no null check, unlike the one in StartLoad.
+				// A null view means there are no more rows, as in StartLoad.
 				var newView = _getViewForRow(_lastRow + 1);
+				if (newView == null)
+					break;
 				_checkSize.Add(newView, newView.Scale == 0 ? newView.HeightRequest : newView.HeightRequest / newView.Scale);
 				_body.Children.Add(newView);
 				_footer.HeightRequest -= _checkSize[newView];
