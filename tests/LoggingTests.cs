@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using MessageUI;
 using UIKit;
 using Utils;
 using Utils.Standard.Container;
@@ -44,6 +47,29 @@ namespace Tests
             Assert.True(helper.LastCrash >= before);
             var alert = Assert.IsType<UIAlertController>(Dialogue.PresentingVC);
             Assert.Equal(Localized.SendingCrashLog, alert.Title);
+        }
+
+        [Fact]
+        public void TheOfferedCrashLogIsMailedWithTheDeviceOnlyWhenNotSentAnonymously()
+        {
+            StartTests.Start(typeof(myCalPRO.iOS.Application));
+            Utils.XF.Configuration.Shared.MailToNonAnonymous = "support@example.com";
+            MFMailComposeViewController.CanSendMail = true;
+            var bodies = new List<string>();
+            foreach (var choice in new[] { Utils.XF.Localized.OkNonAnonymously, Utils.XF.Localized.Anonymously })
+            {
+                myCalPRO.iOS.Application.WriteExceptionLog(new InvalidOperationException("Crash in test"));
+                StartTests.Start(typeof(myCalPRO.iOS.Application));
+                ((UIAlertController)Dialogue.PresentingVC).Actions.Single(a => a.Title == choice).Tap();
+                bodies.Add((Dialogue.PresentingVC as MFMailComposeViewController)?.Body);
+                Dialogue.Dismiss();
+            }
+            Utils.XF.Configuration.Shared.MailToNonAnonymous = null;
+            MFMailComposeViewController.CanSendMail = false;
+
+            Assert.Contains("<p>Device: ", bodies[0]);
+            Assert.Contains("Crash in test", bodies[1]);
+            Assert.DoesNotContain("<p>Device: ", bodies[1]);
         }
     }
 }

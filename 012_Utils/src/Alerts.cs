@@ -163,13 +163,13 @@ namespace Utils
             }
             else
             {
-                // The button labelled non-anonymous calls AnonymouslyEmailCrashLog, while the
-                // Anonymously button only calls finishLoading.
-                Action<UIAlertAction> actionOk = _ => AnonymouslyEmailCrashLog(finishLoading);
+                // The non-anonymous button sends the log with the device it came from, the
+                // Anonymously button without it; both then end the loading state.
+                Action<UIAlertAction> actionOk = _ => { OtherHelpers.EmailCrashLog(); finishLoading(); };
 
                 alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.OkNonAnonymously, UIAlertActionStyle.Default, actionOk));
 
-                Action<UIAlertAction> actionOk2 = _ => finishLoading();
+                Action<UIAlertAction> actionOk2 = _ => AnonymouslyEmailCrashLog(finishLoading);
 
                 alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Anonymously, UIAlertActionStyle.Default, actionOk2));
             }

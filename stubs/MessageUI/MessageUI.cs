@@ -22,9 +22,14 @@ namespace MessageUI
 		/// </summary>
 		public string Subject { get; private set; }
 
+		/// <summary>
+		/// For tests: the message the composer shows.
+		/// </summary>
+		public string Body { get; private set; }
+
 		public void SetToRecipients (string [] recipients) { }
 		public void SetSubject (string subject) { Subject = subject; }
-		public void SetMessageBody (string body, bool isHtml) { }
+		public void SetMessageBody (string body, bool isHtml) { Body = body; }
 
 		public event EventHandler<MFComposeResultEventArgs> Finished;
 	}
