@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -12,7 +13,7 @@ namespace Utils.Locking
 	public class SmartLock : ISmartLock
 	{
 		private readonly object _lock;
-		private readonly Stack<List<string>> _stackTraces;
+		private readonly ConcurrentStack<List<string>> _stackTraces;
 		private readonly IMonitor _monitor;
 		private readonly IStackTraceDetail _stackTraceDetail;
 		private readonly ILogWrapper _log;
@@ -31,7 +32,7 @@ namespace Utils.Locking
 		public SmartLock(IMonitor monitor, IStackTraceDetail stackTraceDetail, ILogWrapper log)
 		{
 			_lock = new object ();
-			_stackTraces = new Stack<List<string>> ();
+			_stackTraces = new ConcurrentStack<List<string>> ();
 			_monitor = monitor;
 			_stackTraceDetail = stackTraceDetail;
 			_log = log;
@@ -91,7 +92,7 @@ namespace Utils.Locking
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		void Exit ()
 		{
-			_stackTraces.Pop ();
+			_stackTraces.TryPop (out _);
 			_monitor.Exit (_lock);
 		}
 	}
