@@ -21,11 +21,14 @@ namespace Utils.Renderers
             var cell = base.GetCell(item, reusableCell, tv);
 
             // Deferred so the returned cell is in the table before its index path is looked up;
-            // the row then reloads without animation.
-            Device.BeginInvokeOnMainThread(() => {
-                var index = tv.IndexPathForCell(cell); 
-                tv.ReloadRows(new[]{index}, UITableViewRowAnimation.None);
-            });
+            // the row then reloads without animation. Only a new cell asks for it, as the reload
+            // hands the row a cell again, and a cell not shown has no row to reload.
+            if (reusableCell == null)
+                Device.BeginInvokeOnMainThread(() => {
+                    var index = tv.IndexPathForCell(cell); 
+                    if (index != null)
+                        tv.ReloadRows(new[]{index}, UITableViewRowAnimation.None);
+                });
 
             return cell;
         }
