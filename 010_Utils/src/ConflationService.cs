@@ -107,7 +107,7 @@ namespace Utils
                 if (!_started)
                     return;
 
-                var remainingTime = waitTime - (int)sw.ElapsedMilliseconds;
+                var remainingTime = Math.Max(0, waitTime - (int)sw.ElapsedMilliseconds);
                 // Waits in slices of at most 500 ms so a stop is noticed promptly. For example, a
                 // 1200 ms wait becomes 500, 500 and 200 ms.
                 var nextDelay = remainingTime > 500 ? 500 : remainingTime;
