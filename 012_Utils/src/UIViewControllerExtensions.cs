@@ -58,7 +58,7 @@ namespace Utils
 				{
 					if (controllers.Count == 0)
 					{
-						completed();
+						completed?.Invoke();
 					}
 
 					else
