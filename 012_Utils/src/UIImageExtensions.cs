@@ -22,8 +22,8 @@ namespace Utils
 			// The image is scaled to the rect, then placed using the offsets computed below.
 			var scaleRect = CreateScaled(img, new CGSize(rect.Size.Width, rect.Size.Height), ImageScale.Stretched);
 
-			var centreX = rect.Left + ((-scaleRect.Left + rect.Width + rect.Left) / 2);
-			var centreY = rect.Top + ((-scaleRect.Top + rect.Height + rect.Top) / 2);
+			var centreX = rect.Left + ((rect.Width - scaleRect.Width) / 2);
+			var centreY = rect.Top + ((rect.Height - scaleRect.Height) / 2);
 
 			img.Draw(new CGRect(centreX, centreY, scaleRect.Width, scaleRect.Height));
 		}
