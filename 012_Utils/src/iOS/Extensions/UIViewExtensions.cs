@@ -8,14 +8,13 @@ namespace Utils.iOS.Extensions
     public static class UIViewExtensions
     {
 		/// <summary>
-		/// Sets y to 0, and the argument becomes the frame height, not a top edge.
+		/// Puts the top edge at top.
 		/// </summary>
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public static void AlignTop(this UIView view, float height)
+		public static void AlignTop(this UIView view, float top)
         {
             var frame = view.Frame;
-            frame.Height = height;
-            frame.Y = 0f;
+            frame.Y = top;
             view.Frame = frame;
         }
 
@@ -39,13 +38,14 @@ namespace Utils.iOS.Extensions
 			view.Frame = frame;
 		}
 
+		/// <summary>
+		/// Puts the bottom edge at bottom, keeping the top edge.
+		/// </summary>
 		[MethodImpl (MethodImplOptions.NoInlining)]
-        public static void AlignBottom(this UIView view, float top)
+        public static void AlignBottom(this UIView view, float bottom)
         {
             var frame = view.Frame;
-            frame.Y = top;
-            // Height must be set to a value, but will be overridden by the View.Constraints, so we default it here.
-            frame.Height = 0f;
+            frame.Height = bottom - frame.Y;
             view.Frame = frame;
         }
 
