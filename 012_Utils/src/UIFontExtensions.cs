@@ -19,7 +19,7 @@ namespace Utils
         }
 
         /// <summary>
-        /// A zero width and height, the defaults, give a zero-size rect to draw into.
+        /// A zero width or height, the defaults, takes the text's own width or height.
         /// </summary>
         [iOS.InsertLineNumbers]
         public static void DrawText(this UIFont font, string text, nfloat x, nfloat y, nfloat width = default(nfloat), nfloat height = default(nfloat))
@@ -29,8 +29,9 @@ namespace Utils
                 Font = font,
             };
 
+            var size = new NSString(text).GetSizeUsingAttributes(stringAttributes);
             #pragma warning disable CA2022
-            new NSString(text).DrawString(new CoreGraphics.CGRect(x, y, width, height), stringAttributes);
+            new NSString(text).DrawString(new CoreGraphics.CGRect(x, y, width == 0 ? size.Width : width, height == 0 ? size.Height : height), stringAttributes);
             #pragma warning restore CA2022
         }
     }
