@@ -74,12 +74,12 @@ namespace Utils
             {
                 offset = -0.5f * borderWidth;
 
-                // For example, with radius 5, diameter 10 and width 30, 30 > 20, so offset -= 5
-                // and w = 20.
-                if (width > (2 * diameter)) { offset -= radius; w -= diameter; }
+                // For example, with radius 5, diameter 10 and width 30, 30 > 20, so x moves 5
+                // and w = 20: the shape loses a radius on each side.
+                if (width > (2 * diameter)) { x += radius; w -= diameter; }
                 else { w -= radius; }
 
-                if (height > (2 * diameter)) { offset -= radius; h -= diameter; }
+                if (height > (2 * diameter)) { y += radius; h -= diameter; }
                 else { h -= radius; }
             }
             
@@ -87,10 +87,10 @@ namespace Utils
             {
                 offset = 0.5f * borderWidth;
                 
-                if (width > (2 * diameter)) { offset -= radius; w -= diameter; }
+                if (width > (2 * diameter)) { x += radius; w -= diameter; }
                 else { w -= diameter; }
                 
-                if (height > (2 * diameter)) { offset -= radius; h -= diameter; }
+                if (height > (2 * diameter)) { y += radius; h -= diameter; }
                 else { h -= diameter; }
             }
             
@@ -98,10 +98,10 @@ namespace Utils
             {
                 offset = 0.5f * borderWidth;
                 
-                if (width > (2 * diameter)) { offset -= radius; w -= diameter; }
+                if (width > (2 * diameter)) { x += radius; w -= diameter; }
                 else { w -= 2 * radius; }
 
-                if (height > (2 * diameter)) { offset -= radius; h -= diameter; }
+                if (height > (2 * diameter)) { y += radius; h -= diameter; }
                 else { h -= 2 * radius; }
             }
             
