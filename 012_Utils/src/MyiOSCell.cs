@@ -40,7 +40,8 @@ namespace Utils
 			System.ComponentModel.INotifyPropertyChanged element2 = ListView.RealParent as System.ComponentModel.INotifyPropertyChanged;
 			if (element2 != null)
 			{
-				// Runs on every layout pass, so the same handler can be subscribed more than once.
+				// Runs on every layout pass, so the handler is taken off before it is added again.
+				element2.PropertyChanged -= OnCellPropertyChanged;
 				element2.PropertyChanged += OnCellPropertyChanged;
 			}
 		}
@@ -54,6 +55,9 @@ namespace Utils
 
 				if (disposing)
 				{
+					if (ListView?.RealParent is System.ComponentModel.INotifyPropertyChanged parent)
+						parent.PropertyChanged -= OnCellPropertyChanged;
+
 					if ((this as IVisualElementRenderer).Element != null)
 						DisposeModalAndChildRenderers((this as IVisualElementRenderer).Element);
 
@@ -69,10 +73,13 @@ namespace Utils
 
 		void UpdateCell(ViewCell cell)
 		{
-			// Create is called for a fresh cell and Reuse for a recycled one, chosen by whether
-			// view is already set.
+			// Create is called for a fresh cell, which takes the cell given as its view, and Reuse
+			// for a recycled one, chosen by whether view is already set.
 			if (view == null)
+			{
+				view = cell;
 				(view as BaseViewCell)?.InvokeCreate(this);
+			}
 			else
 				(view as BaseViewCell)?.InvokeReuse(this);
 
