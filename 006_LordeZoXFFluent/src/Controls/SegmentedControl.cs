@@ -155,12 +155,13 @@ namespace LordeZo.XF.Fluent.Controls
             grid.SizeChanged += async (sender, args) =>
             {
                 // The layout runs again three times, 50 ms apart, after the grid changes size,
-                // which gives about 150 ms for the pass to settle. Each pass reapplies the frame
+                // which gives about 150 ms for the pass to settle. Each pass lays the content out
+                // inside the padding, in the control's own coordinates, and reapplies the frame
                 // settings below.
                 for (int i = 0; i < 3; i++)
                 {
                     await System.Threading.Tasks.Task.Delay(50);
-                    LayoutChildren(X, Y, Width, Height);
+                    LayoutChildren(Padding.Left, Padding.Top, Width - Padding.HorizontalThickness, Height - Padding.VerticalThickness);
                 }
             };
 
@@ -171,15 +172,14 @@ namespace LordeZo.XF.Fluent.Controls
         {
             base.LayoutChildren(x, y, width, height);
 
-            // With no items there are no label and frame pairs to adjust.
+            // With no items there are no frames to adjust.
             if (grid is null || grid.Children.Count == 0)
                 return;
 
-            for (var index = 0; index < grid.Children.Count; index = index + 2)
+            for (var index = 0; index < grid.Children.Count; index++)
             {
-                // Each item adds two children in a row, its label then its frame, so the frame of
-                // the pair that starts at index is always at index + 1.
-                var frame = (Frame)grid.Children[index + 1];
+                // Each item adds one child, its frame, which holds the item's label.
+                var frame = (Frame)grid.Children[index];
                 frame.CornerRadius = 7;
                 frame.HasShadow = false;
                 frame.Padding = 1;
@@ -196,12 +196,21 @@ namespace LordeZo.XF.Fluent.Controls
             if (grid is null)
                 return;
 
-            // Item n sits at children 2n (label) and 2n + 1 (frame). For example, item 2 is child
-            // 4 and child 5. The label of the previously selected item loses its highlight first.
-            grid.Children[selectedLabelIndex * 2].BackgroundColor = Color.Transparent;
-            // selectedItem must be within 0 .. item count - 1, or the child lookup throws.
-            var label = (Label)((Frame)grid.Children[selectedItem * 2 + 1]).Content;
-            label.BackgroundColor = (Color)GetValue(SelectedColorProperty);
+            // Before the items are set there is nothing to colour: the value is kept below, and
+            // the items are built with it highlighted.
+            if (grid.Children.Count > 0)
+            {
+                // Item n is child n, a frame holding the item's label. The previously selected
+                // item loses its highlight and takes the unselected text colour first.
+                var oldFrame = (Frame)grid.Children[selectedLabelIndex];
+                oldFrame.BackgroundColor = Color.Transparent;
+                oldFrame.Content.BackgroundColor = Color.Transparent;
+                ((Label)oldFrame.Content).TextColor = (Color)GetValue(SelectedColorProperty);
+                // selectedItem must be within 0 .. item count - 1, or the child lookup throws.
+                var label = (Label)((Frame)grid.Children[selectedItem]).Content;
+                label.BackgroundColor = (Color)GetValue(SelectedColorProperty);
+                label.TextColor = (Color)GetValue(TextColorProperty);
+            }
 
             selectedLabelIndex = selectedItem;
 
@@ -216,9 +225,13 @@ namespace LordeZo.XF.Fluent.Controls
         {
             var segmentedControl = (SegmentedControl)bindable;
 
-            // The selected colour also becomes the control's own background, which shows around
-            // the segments through the 1-unit padding.
-            segmentedControl.BackgroundColor = (Color)newValue;
+            // The selected colour also outlines the control, in the 1-unit padding around the
+            // segments.
+            segmentedControl.BorderColor = (Color)newValue;
+
+            // Labels and frames take their colours only when they are built, so the items must be
+            // rebuilt.
+            Reload(segmentedControl, oldValue, newValue);
         }
 
         static void OnTextColorChanged(object bindable, object oldValue, object newValue)
@@ -282,6 +295,9 @@ namespace LordeZo.XF.Fluent.Controls
             for (var index = 0; index < items.Count; index++)
             {
                 var item = items[index];
+                // The tap below selects this item's own index: the loop variable has moved past
+                // the last item by the time it runs.
+                var itemIndex = index;
 
                 var label = new Label
                 {
@@ -297,9 +313,8 @@ namespace LordeZo.XF.Fluent.Controls
                 label.FontFamily = (string)GetValue(FontFamilyProperty);
                 label.FontSize = (double)GetValue(FontSizeProperty);
 
-                // Only the first item is highlighted when the list is built, whatever
-                // SelectedIndex holds.
-                if (index == 0)
+                // The item at SelectedIndex is highlighted when the list is built.
+                if (index == (int)GetValue(SelectedIndexProperty))
                 {
                     label.BackgroundColor = (Color)GetValue(SelectedColorProperty);
                 }
@@ -307,7 +322,7 @@ namespace LordeZo.XF.Fluent.Controls
                 var frame = new Frame
                 {
                     Content = label,
-                    BackgroundColor = index == 0 ? (Color)GetValue(SelectedColorProperty) : Color.Transparent,
+                    BackgroundColor = index == (int)GetValue(SelectedIndexProperty) ? (Color)GetValue(SelectedColorProperty) : Color.Transparent,
                     HasShadow = false,
                     CornerRadius = 8,
                     Padding = 0,
@@ -333,18 +348,15 @@ namespace LordeZo.XF.Fluent.Controls
 
                         // Going through the setter also moves the highlight via
                         // UpdateSelectedIndex and writes the bindable value.
-                        SelectedIndex = index;
+                        SelectedIndex = itemIndex;
                     })
                 };
 
-                // The tap is attached to the frame, which is added after the label and so sits
-                // above it.
+                // The tap is attached to the frame, which holds the label.
                 frame.GestureRecognizers.Add(labelGesture);
 
-                // define in which column place label
-                grid.Children.Add(label, index * 2, index * 2);
-
-                grid.Children.Add(frame, index * 2 + 1, index * 2 + 1);
+                // define in which column place the item: its frame, in the only row
+                grid.Children.Add(frame, index * 2, 0);
             }
         }
 
