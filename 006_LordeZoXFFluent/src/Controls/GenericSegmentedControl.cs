@@ -247,8 +247,11 @@ namespace LordeZo.XF.Fluent.Controls {
 				if ( grid == null )
 					continue;
 
-				// Font changes reach the existing labels here without rebuilding the cells.
+				// Font and colour changes reach the existing frames and labels here without
+				// rebuilding the cells.
+				var frame = ( Frame )grid.Children[ 0 ];
 				var label = ( Label )grid.Children[ 1 ];
+				frame.BorderColor = SelectedColor;
 				label.FontFamily = FontFamily;
 				label.FontSize = FontSize;
 				label.FontAttributes = FontAttributes;
@@ -256,6 +259,7 @@ namespace LordeZo.XF.Fluent.Controls {
 				if ( ( T )grid.BindingContext != null ) {
 
 					var isSelected = label.BindingContext.Equals( _value );
+					frame.BackgroundColor = isSelected ? SelectedColor : Color.Transparent;
 					label.TextColor = isSelected ? TextColor : SelectedColor;
 
 					label.Text = _getCaption( ( T )label.BindingContext );
