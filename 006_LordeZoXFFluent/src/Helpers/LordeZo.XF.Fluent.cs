@@ -27,9 +27,9 @@ namespace LordeZo.XF.Fluent.Helpers
     public static class PageHelper
     {
         /// <summary>
-        /// Builds a dimmed full-size overlay, moves the page content into it, attaches the overlay
-        /// to the page's parent layout, and only then runs the show callback, so the callback sees
-        /// the overlay already in the tree.
+        /// Builds a dimmed full-size overlay, makes it the page's content, moves the old content
+        /// into it, and only then runs the show callback, so the callback sees the overlay already
+        /// in the tree.
         /// </summary>
         public static void Show (this Page page, Action show)
         {
@@ -50,30 +50,30 @@ namespace LordeZo.XF.Fluent.Helpers
             grid.Children.Add (bottomGrid, 0, 1);
 
             var contentPage = page as ContentPage;
+            // A page other than a content page has no content to move: the overlay then holds an
+            // empty layout, and there is no view of the page to put it in.
+            var content = contentPage?.Content;
             // Content that is already a StackLayout is reused as it stands; any other content is
             // wrapped in a new StackLayout below.
-            var contentLayout = contentPage?.Content as StackLayout;
+            var contentLayout = content as StackLayout;
+            // The overlay takes the content's place as the page's content first, since a view has
+            // one holder at a time: the page lets go of the old content before it moves.
+            if (contentPage != null)
+                contentPage.Content = grid;
             if (contentLayout == null)
             {
                 contentLayout = new StackLayout
                 {
                 };
-                // The old content is added to the wrapper before the wrapper replaces it as the
-                // page content, so the original view is never left without a holder between the
-                // two steps.
-                contentLayout.Children.Add (contentPage.Content);
-                contentPage.Content = contentLayout;
+                if (content != null)
+                    contentLayout.Children.Add (content);
             }
             // Adding the layout to the overlay grid moves the page's visible content into the
             // overlay.
             grid.Children.Add (contentLayout, 0, 1);
-            // The row is set on the page itself as an attached property, which puts it in row 0 of
-            // a parent grid.
+            // The row is set on the page itself as an attached property; a page sits in no grid,
+            // so it places nothing.
             page.SetValue (Grid.RowProperty, 0);
-            var parent = page.Parent as Layout<View>;
-            // The overlay is added as the last child of the parent, so it is drawn above the
-            // siblings added before it.
-            parent.Children.Add (grid);
             // Runs after the overlay is attached, so any changes the callback makes to the
             // overlay's views take effect while it is on screen.
             show ();
@@ -558,9 +558,9 @@ namespace LordeZo.XF.Fluent.Extensions
         public static T SetBinding<T> (this T view, string name, IValueConverter converter)
             where T : SearchBar
         {
-            // The binding targets the placeholder, not the text. The converter can be null, in
-            // which case the bound value is used as is.
-            view.SetBinding (SearchBar.PlaceholderProperty, new Xamarin.Forms.Binding (name, converter: converter));
+            // The binding targets the text, as for the other controls. The converter can be null,
+            // in which case the bound value is used as is.
+            view.SetBinding (SearchBar.TextProperty, new Xamarin.Forms.Binding (name, converter: converter));
             return view;
         }
     }
@@ -655,8 +655,8 @@ namespace LordeZo.XF.Fluent.Extensions
         public static T SetFontSize<T> (this T view, string value)
             where T : Span
         {
-            // This string overload writes the font family, not the font size.
-            view.FontFamily = value;
+            // The string is read as XAML reads a font size: a number or a named size ("Large").
+            view.FontSize = (double)new FontSizeConverter ().ConvertFromInvariantString (value);
             return view;
         }
 
