@@ -5,12 +5,21 @@ using LordeZo.XF.Controls.UltraEnums;
 namespace LordeZo.XF.Controls.UltraCells.UltraEnum
 {
 	/// <summary>
-	/// Row of the enum list; the checkmark is set only once, at construction, from IsChecked.
+	/// Row of the enum list; the checkmark follows IsChecked, which the row's model sets when it
+	/// arrives as the binding context.
 	/// </summary>
 	internal class UltraEnumPageCell<T> : UltraTextCell
 	{	
 		public UltraEnumPageCell ()
 		{
+			if (IsChecked.HasValue)
+				Accessory = IsChecked.Value ? UltraViewCellAccessory.Checkmark : UltraViewCellAccessory.None;
+		}
+		
+		protected override void OnBindingContextChanged ()
+		{
+			base.OnBindingContextChanged ();
+			IsChecked = (BindingContext as EnumCellModel<T>)?.Selected;
 			if (IsChecked.HasValue)
 				Accessory = IsChecked.Value ? UltraViewCellAccessory.Checkmark : UltraViewCellAccessory.None;
 		}

@@ -37,8 +37,8 @@ namespace LordeZo.XF.Controls.UltraCells.UltraStartEndTime
 		public INavigation Navigation { set { this._navigation = value; } }
 		
 		/// <summary>
-		/// The handler is attached here and again when the accessory becomes a disclosure
-		/// indicator, so both can be attached at once and one tap can push two pages.
+		/// The handler is attached here. A disclosure indicator keeps it attached once, so one tap
+		/// pushes one page; another accessory lets it go.
 		/// </summary>
 		public UltraStartEndDateCell ()
 		{
@@ -48,6 +48,7 @@ namespace LordeZo.XF.Controls.UltraCells.UltraStartEndTime
 		protected override void AccessoryChanged ()
 		{
 			if (Accessory == UltraViewCellAccessory.DisclosureIndicator) {
+				Tapped -= OnTapped;
 				Tapped += OnTapped;
 			} else {
 				Tapped -= OnTapped;

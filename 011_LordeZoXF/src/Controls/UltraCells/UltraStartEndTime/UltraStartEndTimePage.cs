@@ -54,7 +54,7 @@ namespace LordeZo.XF.Controls.UltraCells.UltraStartEndTime
 		{
 			// Example: Start Mar 2 22:00, End Mar 1 01:00 gives End Mar 3 01:00, since 01:00 comes
 			// before 22:00.
-			if (Start.Date != End.Date) {
+			if (Start.Date != End.Date || Start.TimeOfDay > End.TimeOfDay) {
 				if (Start.TimeOfDay.TotalSeconds <= End.TimeOfDay.TotalSeconds) {
 					End = Start.Date.Add (End.TimeOfDay);
 				} else {
