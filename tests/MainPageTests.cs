@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Calendar;
@@ -51,12 +52,14 @@ namespace Tests
         internal static EventCalendarRow Row(YearBody page, int month) =>
             page.Subviews.OfType<EventCalendarRow>().Single(r => r.From.Month == month);
 
-        // The view draws itself into an image, as the screen would show it.
-        internal static void Draw(UIView view)
+        // The view draws itself into an image, as the screen would show it: what it drew there.
+        internal static List<(CGRect Rect, CGColor Color, nfloat Alpha, string Text)> Draw(UIView view)
         {
             UIGraphics.BeginImageContextWithOptions(view.Bounds.Size, false, 1);
+            var drawn = UIGraphics.GetCurrentContext().Drawn;
             view.Draw(view.Bounds);
             UIGraphics.EndImageContext();
+            return drawn;
         }
 
         // The events a finger finds where the row drew them; a hidden row shows none.
@@ -107,6 +110,39 @@ namespace Tests
             foreach (var ev in new[] { dentist, holiday, party })
                 Store.RemoveEvent(ev, EKSpan.ThisEvent, true, out _);
             MainLoop.RunUntilIdle();
+        }
+
+        [Fact]
+        public void TheYearPageFillsTheDaysGivenAColourWeekendsTooAndDrawsADayWithAPicture()
+        {
+            // Days given a colour or a picture at an earlier launch: a month's 1st and 2nd, weekdays,
+            // its first weekend after them and a picture on its 6th.
+            StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var first = Enumerable.Range(1, 12).Select(m => new DateTime(DateTime.Today.Year, m, 1))
+                .First(d => d.DayOfWeek >= DayOfWeek.Monday && d.DayOfWeek <= DayOfWeek.Thursday);
+            var saturday = Enumerable.Range(2, 7).Select(i => first.AddDays(i)).First(d => d.DayOfWeek == DayOfWeek.Saturday);
+            var files = new[] { first, first.AddDays(1), saturday, saturday.AddDays(1) }.Select(Calendar.Day.Common.ColorPath)
+                .Append(Calendar.Day.CustomizationViewModel.BackgroundImagePath(first.AddDays(5))).ToArray();
+            foreach (var file in files)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "#FF0000");
+            }
+            try
+            {
+                var page = ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
+                Until(() => page.Subviews.OfType<EventCalendarRow>().Count() == 12);
+
+                var fills = Draw(page).Where(d => d.Text == null && (double)d.Alpha == 0.25).Select(d => d.Rect).ToArray();
+                // The month's first days are filled ahead of its dates, then each coloured date, the
+                // weekend's too.
+                Assert.Equal(6, fills.Length);
+            }
+            finally
+            {
+                foreach (var file in files)
+                    File.Delete(file);
+            }
         }
 
         [Fact]

@@ -78,9 +78,10 @@ namespace Calendar
 			bool hasColor = row.colors.Any(x => x.Key.Date == date);
 			if (hasColor)
 			{
-				if (date.DayOfWeek == DayOfWeek.Sunday || date.DayOfWeek == DayOfWeek.Saturday && date.Date == new DateTime(80, 1, 1).Date)
+				if ((date.DayOfWeek == DayOfWeek.Sunday || date.DayOfWeek == DayOfWeek.Saturday) && date.Date == new DateTime(80, 1, 1).Date)
 				{
 					ctx.SetFillColor(Settings.SaturdayColor.CGColor);
+					ctx.FillRect(new CGRect(left - 1, row.DayNamesHeight, width + 2, (float)(row.RowHeight - row.DayNamesHeight - 1.0)));
 				}
 				else
 				{
@@ -94,8 +95,8 @@ namespace Calendar
 					ctx.SetAlpha(1f);
 
 
-					// Inserts the day number into row.bg at the length of the type colour text.
-					row.bg = row.bg.Insert(text.Length, date.Day.ToString());
+					// Inserts the day number into the type colour text at its length.
+					row.bg = text.Insert(text.Length, date.Day.ToString());
 					if (row.monthBarColorSet)
 					{
 						row.monthBarColorSet = false;
@@ -130,9 +131,10 @@ namespace Calendar
 
 		private static void DrawDateImage(EventCalendarRow row, KeyValuePair<DateTime, string> dateImg, float left, float width)
 		{
-			row.forkInHandDayColorImage.DrawInRect(new CGRect(left, 0, width, row.DayNamesHeight));
+			// Images the bundle lacks are null; nothing is drawn for them.
+			row.forkInHandDayColorImage?.DrawInRect(new CGRect(left, 0, width, row.DayNamesHeight));
 			
-			row.forkInHandArrowImage.DrawInRect(new CGRect(left, (float)(row.DayNamesHeight - 8.0), width,
+			row.forkInHandArrowImage?.DrawInRect(new CGRect(left, (float)(row.DayNamesHeight - 8.0), width,
 				(float) (row.RowHeight - row.DayNamesHeight - 1.0)));
 		}
 	}

@@ -1,7 +1,9 @@
 // Stands in for Xamarin.iOS' CoreGraphics drawing types (CGContext, CGPath, CGColor,
 // CGPathDrawingMode and CGBlendMode) on a plain .NET host. Nothing is painted: drawing and path
-// calls do nothing; a colour keeps its components.
+// calls do nothing; a colour keeps its components. For tests, a context keeps the rectangles filled
+// and the labels' texts written in it (Drawn).
 using System;
+using System.Collections.Generic;
 
 namespace CoreGraphics
 {
@@ -64,17 +66,24 @@ namespace CoreGraphics
 
 		public IntPtr Handle { get; }
 
+		CGColor fillColor;
+		nfloat alpha = 1;
+
+		/// For tests: in order, each rectangle filled with the fill colour and alpha then set, and each
+		/// label's text written (UILabel.DrawText) with its rectangle.
+		public List<(CGRect Rect, CGColor Color, nfloat Alpha, string Text)> Drawn { get; } = new List<(CGRect, CGColor, nfloat, string)> ();
+
 		public void SaveState () { }
 
 		public void SetBlendMode (CGBlendMode mode) { }
 
-		public void SetFillColor (CGColor color) { }
+		public void SetFillColor (CGColor color) { fillColor = color; }
 
 		public void SetStrokeColor (CGColor color) { }
 
 		public void SetLineWidth (nfloat w) { }
 
-		public void SetAlpha (nfloat alpha) { }
+		public void SetAlpha (nfloat alpha) { this.alpha = alpha; }
 
 		public void ConcatCTM (CGAffineTransform transform) { }
 
@@ -98,7 +107,7 @@ namespace CoreGraphics
 
 		public void Clip () { }
 
-		public void FillRect (CGRect rect) { }
+		public void FillRect (CGRect rect) { Drawn.Add ((rect, fillColor, alpha, null)); }
 
 		public void Dispose () { }
 	}

@@ -218,8 +218,8 @@ namespace UIKit
         public virtual NSAttributedString AttributedText { get => attributedText ?? (text == null ? null : new NSAttributedString(text)); set { attributedText = value; text = null; } }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
         public virtual UIColor TextColor { get; set; } = UIColor.Black;
-        /// Draws the text in the rectangle: nothing is painted on this host.
-        public virtual void DrawText(CGRect rect) { }
+        /// Draws the text in the rectangle: nothing is painted on this host; the current context keeps the text (for tests).
+        public virtual void DrawText(CGRect rect) => UIGraphics.GetCurrentContext()?.Drawn.Add((rect, null, 1, Text));
     }
 
     public class UIImageView : UIView
