@@ -134,8 +134,9 @@ namespace Tests
                 Until(() => page.Subviews.OfType<EventCalendarRow>().Count() == 12);
 
                 var fills = Draw(page).Where(d => d.Text == null && (double)d.Alpha == 0.25).Select(d => d.Rect).ToArray();
-                // The month's first days are filled ahead of its dates, then each coloured date, the
-                // weekend's too.
+                // The month's 1st and 2nd are filled side by side, ahead of its dates; then each
+                // coloured date, the weekend's too.
+                Assert.Equal(fills[0].X + Row(page, first.Month).ColWidths[1], fills[1].X, 3);
                 Assert.Equal(6, fills.Length);
             }
             finally

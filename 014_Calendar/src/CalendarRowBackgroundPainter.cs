@@ -32,14 +32,14 @@ namespace Calendar
 				DrawDateImage(row, dateImg, left, width2);
 
 			count = row.ColWidths.Keys.First() - 1;
-			for(int i = count; i < row.DateSet.Length && i < count + 31; i++)
+			for(int i = count + 1; i < row.DateSet.Length && i < count + 31; i++)
 			{
 				width2 = row.ColWidths[i + 1];
 				left         = (float) (row.Superview.Frame.X - 1f);
 				foreach (var x in row.ColWidths)
 				{
-					// The left edge is the sum of widths of columns after the current index.
-					if (x.Key <= count)
+					// The left edge is the sum of widths of the columns before the current index.
+					if (x.Key > i)
 						continue;
 					left += x.Value;
 				}
