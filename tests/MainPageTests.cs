@@ -147,6 +147,23 @@ namespace Tests
         }
 
         [Fact]
+        public void TheYearPageDrawsItsTitleAndLinesUncovered()
+        {
+            var page = ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
+            Until(() => page.Subviews.OfType<EventCalendarRow>().Count() == 12);
+
+            var drawn = Draw(page);
+            bool Covered(int index, CGPoint point) => drawn.Skip(index + 1).Any(d => d.Text == null && d.Rect.Contains(point));
+            var title = drawn.FindIndex(d => d.Text == "Gregorian");
+            Assert.False(Covered(title, new CGPoint(drawn[title].Rect.GetMidX(), drawn[title].Rect.GetMidY())));
+            // The lines under the day rows, each 1 point high across the page, seen in the first
+            // month's column, right of the title.
+            var lines = Enumerable.Range(0, drawn.Count).Where(i => drawn[i].Text == null && (double)drawn[i].Rect.Height == 1).ToArray();
+            Assert.NotEmpty(lines);
+            Assert.All(lines, i => Assert.False(Covered(i, new CGPoint(drawn[title].Rect.Right + 2, drawn[i].Rect.GetMidY()))));
+        }
+
+        [Fact]
         public void AnEventSavedAfterTheStartShowsOnceTheCalendarHasChanged()
         {
             var view = StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application)));

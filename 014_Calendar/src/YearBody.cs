@@ -87,12 +87,12 @@ namespace Calendar
 			var ctx = UIGraphics.GetCurrentContext();
 			ctx.SetFillColor(Settings.BackgroundColor.CGColor);
 			ctx.FillRect(rect);
+			DrawColumnFillers(ctx, rect);
 			ctx.SetFillColor(Settings.AccentBackgroundColor.CGColor);
 			ctx.SetStrokeColor(Settings.GridLineColor.CGColor);
 			DrawRowLines(ctx, rect);
 			DrawMonthTitles(ctx);
 			DrawColumnLines(ctx, rect);
-			DrawColumnFillers(ctx, rect);
 			DrawColumnTitles(ctx);
 			DrawRowBackgrounds(ctx);
 			DrawDayTitles(ctx);
