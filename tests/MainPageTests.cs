@@ -147,7 +147,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheYearPageDrawsItsTitleAndLinesUncovered()
+        public void TheYearPageShowsItsTitleLinesAndEveryDay()
         {
             var page = ShownPage(StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application))));
             Until(() => page.Subviews.OfType<EventCalendarRow>().Count() == 12);
@@ -161,6 +161,8 @@ namespace Tests
             var lines = Enumerable.Range(0, drawn.Count).Where(i => drawn[i].Text == null && (double)drawn[i].Rect.Height == 1).ToArray();
             Assert.NotEmpty(lines);
             Assert.All(lines, i => Assert.False(Covered(i, new CGPoint(drawn[title].Rect.Right + 2, drawn[i].Rect.GetMidY()))));
+            // Each day is written in its cell, the 31st of the seven long months too.
+            Assert.Equal(7, drawn.Count(d => d.Text?.EndsWith("-31") == true));
         }
 
         [Fact]

@@ -242,8 +242,8 @@ namespace Calendar
 				}
 
 				yOffset += rowHeight;
-				// Stops after the 30th row index, so at most 31 day rows are drawn.
-				if (num == 29)
+				// Stops after row index 30, so at most 31 day rows are drawn.
+				if (num == 30)
 					break;
 				++num;
 			}
