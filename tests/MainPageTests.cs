@@ -166,6 +166,21 @@ namespace Tests
         }
 
         [Fact]
+        public void TurnedSidewaysAPhoneLaysOutTheYearPagesTwelveMonthsOneBelowAnother()
+        {
+            var navigation = StartTests.Start(typeof(myCalPRO.iOS.Application));
+            var view = StartTests.ShownYearView(navigation);
+
+            navigation.Layout(new Rectangle(0, 0, 812, 375));
+            MainLoop.RunUntilIdle();
+            var rows = ShownPage(view).Subviews.OfType<EventCalendarRow>().OrderBy(r => r.From).ToArray();
+            Assert.Equal(812, (double)view.Frame.Width);
+            Assert.Equal(12, rows.Length);
+            Assert.All(rows, r => Assert.Equal(r.ColWidths.Values.Max(), (double)r.Frame.Height, 3));
+            Assert.All(rows.Zip(rows.Skip(1)), p => Assert.Equal((double)p.First.Frame.Bottom, (double)p.Second.Frame.Top, 3));
+        }
+
+        [Fact]
         public void AnEventSavedAfterTheStartShowsOnceTheCalendarHasChanged()
         {
             var view = StartTests.ShownYearView(StartTests.Start(typeof(myCalPRO.iOS.Application)));

@@ -290,8 +290,8 @@ namespace Calendar
 				}
 
 				// Stops once the total height would pass 2.5 times the frame height, so the grid
-				// may extend beyond the view.
-				if (((_titleHeight + _rowHeights.Sum(h => (double) h) + dayHeight) / Frame.Height) > 2.5f)
+				// may extend beyond the view, but not before each month's row has its height.
+				if (_rowHeights.Count >= _rows.Count && ((_titleHeight + _rowHeights.Sum(h => (double) h) + dayHeight) / Frame.Height) > 2.5f)
 					return;
 
 
