@@ -66,13 +66,13 @@ namespace Calendar
 		}
 
 		/// <summary>
-		/// Order matters: row heights read the column keys, and row layout reads both heights and
+		/// Order matters: row heights read the column widths, and row layout reads both heights and
 		/// widths.
 		/// </summary>
 		public override void LayoutSubviews()
 		{
-			CalcRowHeights();
 			CalcColWidths();
+			CalcRowHeights();
 			SetRowColumnWidths();
 			SetRowModels();
 			SetNeedsDisplay();
