@@ -338,7 +338,7 @@ namespace Calendar
 					{
 						if (DeviceHelper.IsIpad)
 						{
-							_columnWidths[index + 1] = (float) maxY / columnCount;
+							_columnWidths[index + 1] = (float) maxY / (columnCount - index);
 							maxY                     -= (nfloat) _columnWidths[index + 1];
 						}
 						else
