@@ -451,8 +451,7 @@ namespace Calendar
         }
 
         /// <summary>
-        /// Traces a rounded outline with arcs at the corners and at the midpoints, then fills it. A
-        /// square-ended left edge is moved to x = 0.
+        /// Traces a rounded outline with arcs at the corners and at the midpoints, then fills it.
         /// </summary>
         private void DrawRoundRect(CGContext context, IEvent ev, float lineWidth, bool leftEndSquare,
             bool rightEndSquare, float radius, UIColor color, CGRect rect)
@@ -469,8 +468,8 @@ namespace Calendar
             {
                 top = (float) rect.GetMinY();
                 bottom = (float) rect.GetMaxY();
-                left = (leftEndSquare ? 0 : (float) rect.GetMinX());
-                mid = (float) ((rect.GetMaxX() + (rightEndSquare ? 0 : left + lineWidth)) / 2);
+                left = (float) rect.GetMinX();
+                mid = (float) ((rect.GetMaxX() + left + (rightEndSquare ? 0 : lineWidth)) / 2);
                 right = (float) rect.GetMaxX() - (rightEndSquare ? 1 : 0);
             }
             catch (OverflowException)
