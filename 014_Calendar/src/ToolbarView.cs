@@ -38,7 +38,9 @@ namespace Calendar
             leftButtons.Add(id, new ButtonDetail
             {
                 FileName = fileName,
-                Action = ((CGRect CGRect) => { action?.Invoke(); }),
+                Image = UIImage.FromFile(fileName),
+                // Each layout hands the icon's hit rectangle to its tap view; a tap there runs the action.
+                Action = ((CGRect CGRect) => { _leftButtonViews[id].Frame = CGRect; }),
                 GetColorAction = getColorAction
             });
 
@@ -90,7 +92,7 @@ namespace Calendar
 
         /// <summary>
         /// Runs the same layout as Draw so the button rectangles are up to date even before a
-        /// redraw.
+        /// redraw; outside drawing there is no context, so nothing is drawn.
         /// </summary>
         public override void LayoutSubviews()
         {
@@ -139,10 +141,10 @@ namespace Calendar
 
                     if (button.Action != null && a)
                     {
-                        ctx.SetLineWidth(0);
-                        ctx.SetStrokeColor(UIColor.Clear.CGColor);
-                        ctx.SetFillColor(UIColor.Black.CGColor);
-                        ctx.ClosePath();
+                        ctx?.SetLineWidth(0);
+                        ctx?.SetStrokeColor(UIColor.Clear.CGColor);
+                        ctx?.SetFillColor(UIColor.Black.CGColor);
+                        ctx?.ClosePath();
                         // A black more-circle icon gets a hit area shifted right by half the icon
                         // width plus 2 pt.
                         button.Action(button.Image.Size == UIImage.FromFile("ic_more_circle.png").Size && UIColor.Black.IsEqual(button.GetColorAction?.Invoke())
@@ -156,9 +158,9 @@ namespace Calendar
                         if (cnt > 0)
                         {
                             _buttonViews[b.Key].BackgroundColor = UIColor.Clear;
-                            ctx.SetFillColor(UIColor.Orange.CGColor);
-                            ctx.SetStrokeColor(UIColor.Orange.CGColor);
-                            ctx.SetLineWidth(1);
+                            ctx?.SetFillColor(UIColor.Orange.CGColor);
+                            ctx?.SetStrokeColor(UIColor.Orange.CGColor);
+                            ctx?.SetLineWidth(1);
 
                             var bubbleWidth = 24;
                             var bubbleHeight = 24;
@@ -178,11 +180,11 @@ namespace Calendar
                                 bubbleWidth = 36;
                             }
 
-                            ctx.AddRect(new CGRect(iconRect.Left + (iconRect.Width * 2/3) - 1, iconRect.Top - 8,
+                            ctx?.AddRect(new CGRect(iconRect.Left + (iconRect.Width * 2/3) - 1, iconRect.Top - 8,
                                 bubbleWidth, bubbleHeight));
                             
 
-                            ctx.DrawPath(CGPathDrawingMode.FillStroke);
+                            ctx?.DrawPath(CGPathDrawingMode.FillStroke);
                         }
                     }
 
@@ -223,10 +225,10 @@ namespace Calendar
 
                     if (button.Action != null)
                     {
-                        ctx.SetLineWidth(0);
-                        ctx.SetStrokeColor(UIColor.Clear.CGColor);
-                        ctx.SetFillColor(UIColor.Black.CGColor);
-                        ctx.ClosePath();
+                        ctx?.SetLineWidth(0);
+                        ctx?.SetStrokeColor(UIColor.Clear.CGColor);
+                        ctx?.SetFillColor(UIColor.Black.CGColor);
+                        ctx?.ClosePath();
                         button.Action(new CGRect(iconRect.Left, 0, iconRect.Width, rect.Height));
                     }
 
