@@ -48,7 +48,7 @@ namespace allano.iOS.Common
         /// and can be set before one exists.
         /// </summary>
         static bool _requestReminders;
-        Action<ContainerBuilder> _overrideMappings;
+        Action<ContainerBuilder> _overrideRegistrations;
 
         /// <summary>
         /// Subclasses supply their own App Center secret; the base getter has no value of its own.
@@ -74,9 +74,9 @@ namespace allano.iOS.Common
         /// registration overrides.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public BaseAppDelegate (Action<ContainerBuilder> overrideMappings = null)
+        public BaseAppDelegate (Action<ContainerBuilder> overrideRegistrations = null)
         {
-            _overrideMappings = overrideMappings;
+            _overrideRegistrations = overrideRegistrations;
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace allano.iOS.Common
                 Reminders.Register.Run (builder);
                 builder.RegisterType<OnboardingPageModel> ().As<IOnboardingPageModel> ();
                 builder.RegisterType<OnboardingPage> ().As<IOnboardingPage> ();
-                _overrideMappings?.Invoke (builder);
+                _overrideRegistrations?.Invoke (builder);
             }, PlatformMappings.Run);
 
             InstallSettings ();
