@@ -33,7 +33,7 @@ namespace allano.iOS.Common {
 
 		private void MoveToContactAccessStage() => Stage = ContactAccessStage;
 
-		private void StageReferenceOnboardingComplate( Action onCompleted ) {
+		private void CompleteOnboarding( Action onCompleted ) {
 			Stage = CompletedStage;
 			onCompleted?.Invoke();
 		}

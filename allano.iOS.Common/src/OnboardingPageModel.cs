@@ -39,7 +39,7 @@ namespace allano.iOS.Common {
 			// The flag is stored before completion so a later start can see that access was
 			// already requested.
 			OpenMainPageCommand = new Command( () => {
-			                                            Preferences.Set( Constants.Calendars.RequestedAccess, true ); StageReferenceOnboardingComplate( _onCompleted );
+			                                            Preferences.Set( Constants.Calendars.RequestedAccess, true ); CompleteOnboarding( _onCompleted );
 			                                          } );
 			// Each Next moves one stage on: notifications, then notification access, then contact
 			// access, then the main page.
