@@ -50,8 +50,7 @@ namespace allano.iOS.Common
         {
             // Wrapping the home page in a NavigationPage lets the registered command pages be
             // pushed on top of it.
-            MainPage = new NavigationPage (Utils.Container.Resolve<HomeView> ().WithFluentBinding ()) {
-            };
+            MainPage = new NavigationPage (Utils.Container.Resolve<HomeView> ().WithFluentBinding ());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

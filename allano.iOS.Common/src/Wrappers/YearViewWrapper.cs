@@ -17,9 +17,8 @@ namespace allano.iOS.Common.Wrappers
 
         public YearViewWrapper()
         {
-            var v = new YearView(DateTime.Today);
-            _yearView = v;
-            Content = v.ToView();
+            _yearView = new YearView(DateTime.Today);
+            Content = _yearView.ToView();
             // A zero-sized header gives callers a non-null HeaderView that takes no space.
             HeaderView = new ContentView {HeightRequest = 0, WidthRequest = 0};
         }
