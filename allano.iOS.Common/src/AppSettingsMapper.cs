@@ -21,7 +21,7 @@ namespace allano.iOS.Common
 
             // The profile gets the same settings instance it is registered on, so mappings read
             // from the live settings.
-            appSettings.SetMapper ((t, profile) => profile.AddProfile (new AppSettingsProfile (appSettings)));
+            appSettings.SetMapper ((type, cfg) => cfg.AddProfile (new AppSettingsProfile (appSettings)));
         }
     }
 }

@@ -29,7 +29,7 @@ namespace allano.iOS.Common
             // The built mapper is handed to MapperResolver so code outside the container can reach
             // it; every map is validated first, so an unmapped destination member fails at start-up
             // rather than when that map is first used.
-            MapperHelperSetup.Run (fs => { fs.AddProfile<ViewModelMappings> (); Mappings.Register (fs); platformMappings?.Invoke (fs); }, mapper => { mapper.ConfigurationProvider.AssertConfigurationIsValid (); MapperResolver.SetMapper (mapper); });
+            MapperHelperSetup.Run (cfg => { cfg.AddProfile<ViewModelMappings> (); Mappings.Register (cfg); platformMappings?.Invoke (cfg); }, mapper => { mapper.ConfigurationProvider.AssertConfigurationIsValid (); MapperResolver.SetMapper (mapper); });
 
             // Database and preference registrations are added on top of the caller's overrides
             // when the container is built.
