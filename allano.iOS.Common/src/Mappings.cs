@@ -238,10 +238,10 @@ namespace allano.iOS.Common
                                     result = RepeatRule.Daily;
                                 else
                                 {
-                                    var k = new RepeatRule(EventRecurrence.Daily);
-                                    k.Frequency = RecurrenceFrequency.Daily;
-                                    k.Interval = s.Interval.GetValueOrDefault();
-                                    result = k;
+                                    var rule = new RepeatRule(EventRecurrence.Daily);
+                                    rule.Frequency = RecurrenceFrequency.Daily;
+                                    rule.Interval = s.Interval.GetValueOrDefault();
+                                    result = rule;
                                 }
                             }
                             else if (s.RepeatUnit == RepeatUnit.Weekly && !s.IsWeekDayRepeating)
@@ -250,10 +250,10 @@ namespace allano.iOS.Common
                                     result = RepeatRule.Weekly;
                                 else
                                 {
-                                    var k = new RepeatRule(EventRecurrence.Weekly);
-                                    k.Frequency = RecurrenceFrequency.Weekly;
-                                    k.Interval = s.Interval.GetValueOrDefault();
-                                    result = k;
+                                    var rule = new RepeatRule(EventRecurrence.Weekly);
+                                    rule.Frequency = RecurrenceFrequency.Weekly;
+                                    rule.Interval = s.Interval.GetValueOrDefault();
+                                    result = rule;
                                 }
                             }
                             else if (s.RepeatUnit == RepeatUnit.Monthly)
@@ -262,10 +262,10 @@ namespace allano.iOS.Common
                                     result = RepeatRule.Monthly;
                                 else
                                 {
-                                    var k = new RepeatRule(EventRecurrence.Monthly);
-                                    k.Frequency = RecurrenceFrequency.Monthly;
-                                    k.Interval = s.Interval.GetValueOrDefault();
-                                    result = k;
+                                    var rule = new RepeatRule(EventRecurrence.Monthly);
+                                    rule.Frequency = RecurrenceFrequency.Monthly;
+                                    rule.Interval = s.Interval.GetValueOrDefault();
+                                    result = rule;
                                 }
                             }
                             else if (s.RepeatUnit == RepeatUnit.Yearly)
@@ -274,10 +274,10 @@ namespace allano.iOS.Common
                                     result = RepeatRule.Yearly;
                                 else
                                 {
-                                    var k = new RepeatRule(EventRecurrence.Yearly);
-                                    k.Frequency = RecurrenceFrequency.Yearly;
-                                    k.Interval = s.Interval.GetValueOrDefault();
-                                    result = k;
+                                    var rule = new RepeatRule(EventRecurrence.Yearly);
+                                    rule.Frequency = RecurrenceFrequency.Yearly;
+                                    rule.Interval = s.Interval.GetValueOrDefault();
+                                    result = rule;
                                 }
                             }
                             else if (s.IsWeekDayRepeating)
@@ -286,11 +286,11 @@ namespace allano.iOS.Common
                                     result = RepeatRule.WeekDays;
                                 else
                                 {
-                                    var k = new RepeatRule(EventRecurrence.Weekly);
-                                    k.Frequency = RecurrenceFrequency.Weekly;
-                                    k.Interval = s.Interval.GetValueOrDefault();
-                                    k.WorkWeekOnly = true;
-                                    result = k;
+                                    var rule = new RepeatRule(EventRecurrence.Weekly);
+                                    rule.Frequency = RecurrenceFrequency.Weekly;
+                                    rule.Interval = s.Interval.GetValueOrDefault();
+                                    rule.WorkWeekOnly = true;
+                                    result = rule;
                                 }
                             }
                         }
@@ -335,8 +335,8 @@ namespace allano.iOS.Common
                             }
                             else
                             {
-                                var result1 = new CalendarEventRepeatRule();
-                                result1.RepeatUnit = s.Recurrence == EventRecurrence.Yearly
+                                var rule = new CalendarEventRepeatRule();
+                                rule.RepeatUnit = s.Recurrence == EventRecurrence.Yearly
                                     ? RepeatUnit.Yearly
                                     : s.Recurrence == EventRecurrence.Monthly
                                         ? RepeatUnit.Monthly
@@ -346,11 +346,11 @@ namespace allano.iOS.Common
                                                 ? RepeatUnit.Daily
                                                 : RepeatUnit.Hourly;
 
-                                result1.CalculationType = RepeatCalculationType.UniformAbsolute;
-                                result1.Interval = (int?) s.Interval;
-                                result1.IsWeekDayRepeating = s.WorkWeekOnly;
+                                rule.CalculationType = RepeatCalculationType.UniformAbsolute;
+                                rule.Interval = (int?) s.Interval;
+                                rule.IsWeekDayRepeating = s.WorkWeekOnly;
 
-                                result = result1;
+                                result = rule;
                             }
                         }
 
@@ -366,21 +366,21 @@ namespace allano.iOS.Common
                 cfg.CreateMap<CalendarEvent, BaseEventModel>()
                     .ConvertUsing((s, _, c) =>
                     {
-                        BaseEventModel r = null;
+                        BaseEventModel model = null;
                         switch (s.CalendarEventType)
                         {
                             case CalendarEventType.Regular:
-                                r = c.Mapper.Map<EventModel>(s);
+                                model = c.Mapper.Map<EventModel>(s);
                                 break;
                             case CalendarEventType.Contact:
-                                r = c.Mapper.Map<ContactEventModel>(s);
+                                model = c.Mapper.Map<ContactEventModel>(s);
                                 break;
                             case CalendarEventType.Tracking:
-                                r = c.Mapper.Map<TotalReminderEventModel>(s);
+                                model = c.Mapper.Map<TotalReminderEventModel>(s);
                                 break;
                         }
 
-                        return r;
+                        return model;
                     });
 
                 // Dispatches on runtime type: calendar events are mapped by their event type, and
@@ -391,30 +391,30 @@ namespace allano.iOS.Common
                     .Include<TaskEvent, TaskModel>()
                     .ConvertUsing((s, _, c) =>
                     {
-                        BaseEventModel r = null;
+                        BaseEventModel model = null;
                         switch (s)
                         {
                             case CalendarEvent ce:
                                 switch (ce.CalendarEventType)
                                 {
                                     case CalendarEventType.Regular:
-                                        r = c.Mapper.Map<EventModel>(ce);
+                                        model = c.Mapper.Map<EventModel>(ce);
                                         break;
                                     case CalendarEventType.Contact:
-                                        r = c.Mapper.Map<ContactEventModel>(ce);
+                                        model = c.Mapper.Map<ContactEventModel>(ce);
                                         break;
                                     case CalendarEventType.Tracking:
-                                        r = c.Mapper.Map<TotalReminderEventModel>(ce);
+                                        model = c.Mapper.Map<TotalReminderEventModel>(ce);
                                         break;
                                     default:
-                                        r = c.Mapper.Map<BaseEventModel>(ce);
+                                        model = c.Mapper.Map<BaseEventModel>(ce);
                                         break;
                                 }
 
                                 break;
                         }
 
-                        return r;
+                        return model;
                     });
 
                 cfg.CreateMap<CalendarEvent, EventModel>()
