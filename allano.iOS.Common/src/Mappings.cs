@@ -347,7 +347,7 @@ namespace allano.iOS.Common
                                                 : RepeatUnit.Hourly;
 
                                 rule.CalculationType = RepeatCalculationType.UniformAbsolute;
-                                rule.Interval = (int?) s.Interval;
+                                rule.Interval = s.Interval;
                                 rule.IsWeekDayRepeating = s.WorkWeekOnly;
 
                                 result = rule;

@@ -140,7 +140,7 @@ namespace allano.iOS.Common {
 			   .ForMember( m => m.CalendarItemIdentifier, m => m.Ignore() )
 			   .ForMember( m => m.DueDateComponents, m => m.MapFrom( s => s.DueDate.ToCalendarComponents() ) )
 			   .ForMember( m => m.Title, m => m.MapFrom( s => s.Title ) )
-			   .ForMember( m => m.Priority, m => m.MapFrom( s => TaskEventExtensions.ToEKPriority( ( int ) s.Priority ) ) )
+			   .ForMember( m => m.Priority, m => m.MapFrom( s => TaskEventExtensions.ToEKPriority( s.Priority ) ) )
 			   .ForMember( m => m.CompletionDate, m => m.MapFrom( s => s.CompletionDate.ToNSDate() ) )
 			   .ForMember( m => m.Completed, m => m.MapFrom( s => s.IsCompleted ) )
 			   .ForMember( m => m.Notes, m => m.MapFrom( s => s.Notes ) )
