@@ -10,7 +10,7 @@ namespace Allano.XF
     public class ToolbarItem : BaseViewModel
     {
         string image;
-        string text;
+        string automationId;
         Action tapAction;
         Action<Xamarin.Forms.View> menuAction;
         RGBA color;
@@ -27,11 +27,11 @@ namespace Allano.XF
             set => image = value;
         }
         /// <summary>
-        /// The value assigned here is stored in the text field.
+        /// The value assigned here is stored in the automationId field.
         /// </summary>
         public string AutomationId
         {
-            set => text = value;
+            set => automationId = value;
         }
         public Action TapAction
         {
