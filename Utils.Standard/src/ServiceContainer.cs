@@ -7,7 +7,7 @@ namespace Utils
     /// A process-wide static registry keyed by exact Type. It has no locking, so registration and
     /// lookup are for a single thread.
     /// </summary>
-    public static class ServiceContainerTOBEDELETED
+    public static class ServiceContainer
     {
         private static readonly Dictionary<Type, Lazy<object>> services = new Dictionary<Type, Lazy<object>>();
         private static readonly Stack<Dictionary<Type, object>> scopedServices = new Stack<Dictionary<Type, object>>();
