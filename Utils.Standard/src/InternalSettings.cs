@@ -96,12 +96,12 @@ namespace Utils
         public static string TimeFormat { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
-        /// The backing field name differs from the property it serves, Time24HourFormat.
+        /// Whether times are shown on the 24-hour clock.
         /// </summary>
-        static bool _is24HourDaySpan;
+        static bool _time24HourFormat;
 
         [JsonProperty]
-        public static bool Time24HourFormat { get => _is24HourDaySpan; [MethodImpl(MethodImplOptions.NoInlining)] set { _is24HourDaySpan = value; } }
+        public static bool Time24HourFormat { get => _time24HourFormat; [MethodImpl(MethodImplOptions.NoInlining)] set { _time24HourFormat = value; } }
 
         /// <summary>
         /// Count of log lines to keep cached; a zero or negative value has no rule here.
