@@ -32,9 +32,9 @@ namespace Utils
             _items = items;
         }
 
-        public void Add(string value1, string value2, Action value3)
+        public void Add(string name, string subCaption, Action tapAction)
         {
-            _menu.AddItem(new PopupMenuItem { Name = value1, SubCaption = value2, TapAction = value3, DismissMenu = true });
+            _menu.AddItem(new PopupMenuItem { Name = name, SubCaption = subCaption, TapAction = tapAction, DismissMenu = true });
         }
 
         public IEnumerator<MenuTrio> GetEnumerator() => _items.Select(i => new MenuTrio(i)).ToList().GetEnumerator();
