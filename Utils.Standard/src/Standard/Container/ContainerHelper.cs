@@ -4,7 +4,7 @@ using Autofac;
 namespace Utils.Standard.Container
 {
     /// <summary>
-    /// A container helper class with no members of its own.
+    /// Resolves services from the container set in DI at start-up.
     /// </summary>
     public class ContainerHelper : IContainerHelper
     {
