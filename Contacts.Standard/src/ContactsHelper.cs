@@ -64,8 +64,7 @@ namespace Contacts
 			// A fresh list replaces the old one rather than clearing it, so a reload never appends
 			// duplicates.
 			_contactDates = new List<ContactDateModel>();
-			List<ContactModel> _people = this._addressBook.GetPeople();
-			foreach (ContactModel person in _people)
+			foreach (ContactModel person in this._addressBook.GetPeople())
 			{
 				Contacts.Standard.Contracts.LoadingHelper.contacts[person.Id + ""] = person;
 				foreach (KeyValuePair<string, List<DateTime>> kvp in person.Dates)
