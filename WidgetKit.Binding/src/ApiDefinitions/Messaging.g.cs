@@ -12,7 +12,7 @@ namespace ApiDefinitions {
 	// objc_msgSend as ObjCRuntime.Messaging gives it.
 	internal sealed class Messaging {
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public static IntPtr objc_msgSend (IntPtr receiever, IntPtr selector) => global::ObjCRuntime.Messaging.objc_msgSend (receiever, selector);
+		public static IntPtr objc_msgSend (IntPtr receiver, IntPtr selector) => global::ObjCRuntime.Messaging.objc_msgSend (receiver, selector);
 		
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public static void objc_msgSend (IntPtr receiver, IntPtr selector, IntPtr arg1) => global::ObjCRuntime.Messaging.objc_msgSend (receiver, selector, arg1);
