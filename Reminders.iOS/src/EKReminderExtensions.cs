@@ -9,21 +9,21 @@ namespace Reminders.iOS
   public static class EKReminderExtensions
   {
     [MethodImpl ( MethodImplOptions.NoInlining )]
-    public static void SetDisplayOrder ( this EKReminder obj, int order )
+    public static void SetDisplayOrder ( this EKReminder reminder, int order )
     {
       NSString key = new NSString ( Defines.DisplayOrderUrl );
-      obj.SetUrl ( key, new NSUrl ( $"temp:///{order}" ) );
+      reminder.SetUrl ( key, new NSUrl ( $"temp:///{order}" ) );
       // Reassigning the title marks the reminder as changed.
-      obj.Title = obj.Title;
+      reminder.Title = reminder.Title;
     }
     [MethodImpl ( MethodImplOptions.NoInlining )]
     public static void SaveChanges ( this EKReminder reminder, EKEventStore store, bool commit = true )
     {
       // With commit false the save is batched until the store commits.
-      NSError error2;
-      store.SaveReminder ( reminder, commit, out error2 );
-      if ( error2 != null )
-        throw new Exception ( error2.ToString ( ) );
+      NSError error;
+      store.SaveReminder ( reminder, commit, out error );
+      if ( error != null )
+        throw new Exception ( error.ToString ( ) );
     }
   }
 }
