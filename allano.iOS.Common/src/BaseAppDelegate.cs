@@ -120,7 +120,7 @@ namespace allano.iOS.Common
             SetupChangesDialog ();
             _calendar = Utils.Standard.Container.DI.Resolve<ICalendarHelper> ();
             LoadMainPage ();
-            Reminders.Register.Run2 ();
+            Reminders.Register.RunAfterBuild ();
             // Asked once the main page shows, so a denial's alert is shown over it.
             RequestAccess ();
             RequestContactAccess ();

@@ -16,7 +16,7 @@ namespace Reminders
 {
   /// <summary>
   /// Autofac registrations for the reminder feature; Run is called with the app's container builder
-  /// before the container is built, Run2 after.
+  /// before the container is built, RunAfterBuild after.
   /// </summary>
   public static class Register
   {
@@ -69,7 +69,7 @@ namespace Reminders
     /// The calendar helper keeps its fetchers for the life of the process, so the list joins once.
     /// </summary>
     [MethodImpl ( MethodImplOptions.NoInlining )]
-    public static void Run2 ( )
+    public static void RunAfterBuild ( )
     {
       if ( _fetcher == null )
         Utils.AppLib.Container.Resolve<Calendar.ICalendarHelper> ( ).AddFetcher ( _fetcher = new ReminderListEventFetcher ( ) );
