@@ -47,7 +47,7 @@ namespace Reminders.iOS
             DateTimeSpan span = new DateTimeSpan ( newAlert.Relative.Value );
             // Relative alerts are negated so they fire before the due time; for example a 15
             // minute lead becomes -900 seconds.
-            double duration = -span.GetDuration ( ( Calendar.DurationUnit ) newAlert.RelativeUnit );
+            double duration = -span.GetDuration ( newAlert.RelativeUnit );
             EKAlarm alert = EKAlarm.Create ( duration );
             native.AddAlarm ( alert );
           }
@@ -241,9 +241,7 @@ namespace Reminders.iOS
       {
         // The store comes from the container each time, so its lifetime is whatever is registered
         // there.
-        EKEventStore store = AppLib.Container.Resolve<EKEventStore> ( );
-
-        return store;
+        return AppLib.Container.Resolve<EKEventStore> ( );
       }
     }
   }
