@@ -70,14 +70,14 @@ namespace Reminders.iOS
 
       // Groups are concatenated in the order completed, overdue, unscheduled, then the rest; a
       // reminder matching several groups appears more than once.
-      IEnumerable<ReminderEvent> overdue = reminders.Where ( completedPredicate ).Concat ( reminders.Where ( overduePredicate ) );
-      IEnumerable<ReminderEvent> notscheduled = overdue.Concat ( reminders.Where ( notscheduledPredicate ) );
-      IEnumerable<ReminderEvent> scheduled = notscheduled.Concat ( reminders.Where ( r =>
+      IEnumerable<ReminderEvent> completedOrOverdue = reminders.Where ( completedPredicate ).Concat ( reminders.Where ( overduePredicate ) );
+      IEnumerable<ReminderEvent> withUnscheduled = completedOrOverdue.Concat ( reminders.Where ( notscheduledPredicate ) );
+      IEnumerable<ReminderEvent> grouped = withUnscheduled.Concat ( reminders.Where ( r =>
         !completedPredicate ( r ) && !overduePredicate ( r ) && !notscheduledPredicate ( r ) ) );
 
       // The row limit is applied in group order, and only then are the kept rows sorted by start
       // time.
-      ReminderEvent[] list = scheduled.Take ( maxCount ).OrderBy ( r => r.Due ?? r.Date ).ToArray ();
+      ReminderEvent[] list = grouped.Take ( maxCount ).OrderBy ( r => r.Due ?? r.Date ).ToArray ();
 
       int x = 0;
 
