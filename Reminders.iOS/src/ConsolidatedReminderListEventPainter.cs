@@ -79,7 +79,7 @@ namespace Reminders.iOS
       // time.
       ReminderEvent[] list = grouped.Take ( maxCount ).OrderBy ( r => r.Due ?? r.Date ).ToArray ();
 
-      int x = 0;
+      int row = 0;
 
       using ( CGPath path = model.CreatePath ( normalized ) )
       {
@@ -89,11 +89,11 @@ namespace Reminders.iOS
 
         foreach ( ReminderEvent r in list )
         {
-          x++;
+          row++;
           // A configuration of another type makes conf null and the next line throws.
           ConsolidatedReminderListEvent.Configuration conf = r.Configuration as ConsolidatedReminderListEvent.Configuration;
           // Hiding completed reminders comes from the merged event, not from each source list.
-          r.Painter.Paint ( ctx, model, normalized, highlighted, true, conf.ShowTime, conf.ShowImage, ev.HideCompletedReminders, x == 1 );
+          r.Painter.Paint ( ctx, model, normalized, highlighted, true, conf.ShowTime, conf.ShowImage, ev.HideCompletedReminders, row == 1 );
           normalized.Size = new CGSize ( normalized.Width, normalized.Height - ( spacing + model.GetFont ( r.Title ).Leading ) );
           normalized.Location = new CGPoint ( normalized.X, normalized.Y + spacing + model.GetFont ( r.Title ).Leading );
         }

@@ -79,7 +79,7 @@ namespace Reminders.iOS
       // time.
       ReminderEvent[] list = grouped.Take ( maxCount ).OrderBy ( r => r.Due ?? r.Date ).ToArray ( );
 
-      int x = 0;
+      int row = 0;
 
       using ( CGPath path = model.CreatePath ( normalized ) )
       {
@@ -89,10 +89,10 @@ namespace Reminders.iOS
 
         foreach ( ReminderEvent r in list )
         {
-          x++;
+          row++;
           ReminderListEvent.Configuration conf = r.GetConfiguration<ReminderListEvent.Configuration> ( );
-          // x == 1 marks the first row drawn.
-          r.Paint ( ctx, model, normalized, highlighted, true, conf.ShowTime, conf.ShowImage, ev.Calendar.HideCompletedReminders, x == 1 );
+          // row == 1 marks the first row drawn.
+          r.Paint ( ctx, model, normalized, highlighted, true, conf.ShowTime, conf.ShowImage, ev.Calendar.HideCompletedReminders, row == 1 );
           // Each row takes spacing plus its own font leading off the top of the remaining area.
           normalized.Size = new CGSize ( normalized.Width, normalized.Height - ( spacing + model.GetFont ( r.Title ).Leading ) );
           normalized.Location = new CGPoint ( normalized.X, normalized.Y + spacing + model.GetFont ( r.Title ).Leading );
