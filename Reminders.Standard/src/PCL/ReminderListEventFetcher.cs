@@ -52,7 +52,7 @@ namespace Reminders.PCL
                 {
                     //we only return the reminders for a single list calendar if it is listed.
                     var reminders = _repository.Fetch(calendarId, date);
-                    var bas = reminders.Cast<BaseEvent>().ToList();
+                    var events = reminders.Cast<BaseEvent>().ToList();
 
                     var calendar = _calendarHelper.GetCalendar(calendarId);
                     // Falls back to the translated generic title when the calendar has no name.
@@ -63,9 +63,9 @@ namespace Reminders.PCL
                         Store = _store, Calendar = new ReminderList(calendarId, title, _store) };
                     reminders.ForEach(listEv.AddReminder);
                     if (reminders.Count > 0)
-                        bas.Add(listEv);
+                        events.Add(listEv);
 
-                    return bas.Cast<IEvent>().ToList();
+                    return events.Cast<IEvent>().ToList();
                 }
                 return (new List<IEvent>());
             });
