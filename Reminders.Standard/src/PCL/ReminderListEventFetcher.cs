@@ -44,7 +44,7 @@ namespace Reminders.PCL
         {
             // Runs on a worker thread; the repository and calendar helper are called off the
             // caller's thread.
-            var task = Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 var calendarId = _repository.DefaultCalendarId;
                 // Without authorization or a default list the result is an empty list, never null.
@@ -67,10 +67,8 @@ namespace Reminders.PCL
 
                     return events.Cast<IEvent>().ToList();
                 }
-                return (new List<IEvent>());
+                return new List<IEvent>();
             });
-
-            return task;
         }
         #endregion
     }
