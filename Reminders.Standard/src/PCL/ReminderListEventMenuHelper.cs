@@ -12,14 +12,14 @@ namespace Reminders.PCL
         public void SetupMenu(IMenuView menu, IEvent ev)
         {
             // A direct cast, so passing anything other than a ReminderListEvent throws.
-            var m = (ReminderListEvent)ev;
+            var listEv = (ReminderListEvent)ev;
             menu.Trios.Add("MAIN_SCREEN".Translate(), "LIST_MENU".Translate(), () => {
-				new AppChange(AppChange.Change.EventDetails, m).Broadcast ();
+				new AppChange(AppChange.Change.EventDetails, listEv).Broadcast ();
             });
 
             // Both entries broadcast the same event-details change for this list.
             menu.Trios.Add("SHOW_ALL_ITEMS".Translate(), "LIST_MENU".Translate(), () => {
-				new AppChange(AppChange.Change.EventDetails, m).Broadcast ();
+				new AppChange(AppChange.Change.EventDetails, listEv).Broadcast ();
             });
         }
         #endregion
