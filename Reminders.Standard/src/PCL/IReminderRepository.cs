@@ -39,7 +39,7 @@ namespace Reminders.PCL
         [MethodImpl(MethodImplOptions.NoInlining)]
         List<RepeatRuleModel> FetchRepeatRules(string id);
         /// <summary>
-        /// Returns a string, presumably the saved reminder's id.
+        /// Returns the saved reminder's id.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         string Save(ReminderEvent model);
