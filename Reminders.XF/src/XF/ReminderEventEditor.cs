@@ -31,13 +31,13 @@ namespace Reminders.XF
 			var data = new TaskEvent { CalendarIdentifier = calendarId, DueDate = due, IsAllDay = true };
 			_onSave = onSave;
 
-			_EditReminderEvent(data);
+			EditReminderEvent(data);
 		}
 
 		/// <summary>
 		/// async void: any exception thrown while presenting the page is not returned to AddEvent.
 		/// </summary>
-		async void _EditReminderEvent(TaskEvent data)
+		async void EditReminderEvent(TaskEvent data)
 		{
 			var editPage = PageHelper.ResolvePage<IEditTaskDetailsPage>();
 			var taskPage = (IEditTaskPage)editPage;
