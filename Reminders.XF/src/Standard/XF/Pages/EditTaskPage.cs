@@ -88,7 +88,7 @@ namespace Reminders.Standard.XF.Pages
 					subTitleColor: Color.Gray,
 					subTitleBold: false,
 					subTitleSize: 14, 
-					show: (x3) => { 
+					show: (view) => { 
 						// Each tap resolves a new lists page and sets it to selection mode; the
 						// chosen list id is written back to the model.
 						TaskListsPage page = _containerHelper.GetInstance<TaskListsPage>();
@@ -145,7 +145,7 @@ namespace Reminders.Standard.XF.Pages
 							},
 							() => _model.Priority),
 					new TextCell { Text = Reminders.PCL.ReminderPriority.None.ToStringEnum() },
-					show: (x3) => _pageHelper.PushAsync(new ReminderPriorityPage { Selected = (p) => _model.Priority = p}));
+					show: (view) => _pageHelper.PushAsync(new ReminderPriorityPage { Selected = (p) => _model.Priority = p}));
 
 			// The notes page is resolved once per Build and reads and writes the model through the
 			// getter and setter wired below.
@@ -167,7 +167,7 @@ namespace Reminders.Standard.XF.Pages
 							subTitleColor: Color.Gray,
 							subTitleBold: false,
 							subTitleSize: 14,
-							show: (x3) => SelectCompletedDate()
+							show: (view) => SelectCompletedDate()
 				);
 
 			TableSection titleSection = null;
