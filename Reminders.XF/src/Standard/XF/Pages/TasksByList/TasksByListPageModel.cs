@@ -106,20 +106,20 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 
 		public void Sort(TaskModel model)
 		{
-			IEnumerable<TaskModel> temp;
+			IEnumerable<TaskModel> filtered;
 
 			switch (_sortOrder)
 			{
 				case TaskSortOrder.IncompleteOnly:
-					temp = TaskList.Where(t => { return !t.Completed; });
+					filtered = TaskList.Where(t => { return !t.Completed; });
 					// The filters work on the list as currently loaded, so choosing CompletedOnly
 					// after IncompleteOnly leaves the list empty until it is reloaded.
-					TaskList = new ObservableRangeCollection<TaskModel>(temp.Select((a) => _mapper.Map<TaskModel>(a)));
+					TaskList = new ObservableRangeCollection<TaskModel>(filtered.Select((a) => _mapper.Map<TaskModel>(a)));
 					break;
 
 				case TaskSortOrder.CompletedOnly:
-					temp = TaskList.Where(t => { return t.Completed; });
-					TaskList = new ObservableRangeCollection<TaskModel>(temp.Select((a) => _mapper.Map<TaskModel>(a)));
+					filtered = TaskList.Where(t => { return t.Completed; });
+					TaskList = new ObservableRangeCollection<TaskModel>(filtered.Select((a) => _mapper.Map<TaskModel>(a)));
 					break;
 
 				case TaskSortOrder.PriorityHigh:
