@@ -72,9 +72,7 @@ namespace Reminders.Standard.XF.Pages.TasksByList
 
 		public async void Reload()
 		{
-			var task = SeedTaskList(ListId, Date);
-
-			var list = await task.ConfigureAwait(true);
+			var list = await SeedTaskList(ListId, Date).ConfigureAwait(true);
 			// Replaces the whole collection instead of changing it in place, so bindings receive
 			// one property change for TaskList.
 			TaskList = new ObservableRangeCollection<TaskModel>(list);
