@@ -109,11 +109,7 @@ namespace Reminders.XF
 			var dict = _fetchLongTapMenu?.Invoke();
 			if (dict!= null)
 			{
-				var actions = dict.Select(p =>
-				{
-					var listOptionForLabel = (FormattedString)p.Key;
-					return listOptionForLabel.ToString();
-				}).ToList();
+				var actions = dict.Select(p => p.Key.ToString()).ToList();
 
 				var selectedOption = await Current.MainPage.DisplayActionSheet("", LordeZo.Strings.Cancel, LordeZo.Strings.Delete, actions.ToArray());
 				var selectedKey = dict.Keys.FirstOrDefault(k => k.ToString() == selectedOption);
