@@ -77,7 +77,7 @@ namespace Reminders.Standard.XF.Pages
 															() => _model.Completed)
 				};
 
-			Cell listSection = new LinkCell_old<LordeZo.IView, string>("List".Translate("Reminders"),
+			Cell listCellLayout = new LinkCell_old<LordeZo.IView, string>("List".Translate("Reminders"),
 					Setting.Create((t) =>
 						{
 							_model.ListId = t;
@@ -172,7 +172,7 @@ namespace Reminders.Standard.XF.Pages
 
 			TableSection titleSection = null;
 			TableSection datesSection = null; 
-			TableSection listSecion = null;
+			TableSection listSection = null;
 			TableSection alertsSection = null;
 			TableSection repeatRulesSection = null;
 			TableSection prioritySection = null;
@@ -186,7 +186,7 @@ namespace Reminders.Standard.XF.Pages
 			{
 				titleSection = new TableSection { titleCellLayout };
 				datesSection = new TableSection { dueDatePicker }; 
-				listSecion = new TableSection { listSection };
+				listSection = new TableSection { listCellLayout };
 				alertsSection = new TableSection { alertCellLayout };
 				repeatRulesSection = new TableSection { repeatRuleLayout };
 				prioritySection = new TableSection { priorityCellLayout };
@@ -198,7 +198,7 @@ namespace Reminders.Standard.XF.Pages
 			{
 				titleSection = new TableSection { titleCellLayout };
 				datesSection = new TableSection { dueDatePicker }; 
-				listSecion = new TableSection { listSection };
+				listSection = new TableSection { listCellLayout };
 				alertsSection = new TableSection { alertCellLayout };
 				prioritySection = new TableSection { priorityCellLayout };
 				notesSection = new TableSection { notesCellLayout };
@@ -216,7 +216,7 @@ namespace Reminders.Standard.XF.Pages
 			else
 			{
 				root.Add(titleSection);
-				root.Add(listSecion);	
+				root.Add(listSection);	
 				root.Add(datesSection);
 				root.Add(alertsSection);
 				// Null for a new task, so the repeat rules section is skipped there.
