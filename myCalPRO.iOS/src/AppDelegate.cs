@@ -12,7 +12,7 @@ namespace myCalPRO.iOS
     // User Interface of the application, as well as listening (and optionally responding) to
     // application events from iOS.
     [Register("AppDelegate")]
-    public partial class AppDelegate : BaseAppDelegate
+    public class AppDelegate : BaseAppDelegate
     {
         /// <summary>
         /// The container the purchase service is resolved from when a feature asks for permission.
