@@ -103,7 +103,7 @@ namespace Tests
             var app = UIApplication.SharedApplication;
             var stored = Store.EventsMatching(Store.PredicateForEvents(null, null, null)).Length;
 
-            app.Delegate.PerformActionForShortcutItem(app, app.ShortcutItems.Single(i => i.ShortcutType.EndsWith("addevent")), _ => { });
+            app.Delegate.PerformActionForShortcutItem(app, app.ShortcutItems.Single(i => i.Type.EndsWith("addevent")), _ => { });
             var editor = Editor();
             Assert.Equal(DateTime.Today, Local(editor.Event.StartDate).Date);
             editor.Event.Title = "Gym";

@@ -134,7 +134,7 @@ namespace Tests
             var item = Assert.Single(app.ShortcutItems);
             app.Delegate.PerformActionForShortcutItem(app, item, ok => handled = ok);
 
-            Assert.Equal("com.sampledev.mycal2.addtask", item.ShortcutType);
+            Assert.Equal("com.sampledev.mycal2.addtask", item.Type);
             Assert.True(handled);
         }
 

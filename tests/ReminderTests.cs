@@ -80,7 +80,7 @@ namespace Tests
         static EditTaskPage AddTaskShortcut(NavigationPage navigation)
         {
             var app = UIApplication.SharedApplication;
-            app.Delegate.PerformActionForShortcutItem(app, app.ShortcutItems.Single(i => i.ShortcutType.EndsWith("addtask")), _ => { });
+            app.Delegate.PerformActionForShortcutItem(app, app.ShortcutItems.Single(i => i.Type.EndsWith("addtask")), _ => { });
             MainLoop.RunUntilIdle();
             return Assert.IsType<EditTaskPage>(navigation.CurrentPage);
         }

@@ -44,13 +44,13 @@ namespace myCalPRO.iOS
         {
             // A shortcut left over from an earlier menu does nothing once it is no longer offered,
             // for example after it loses permission.
-            if (_launchShortcutItem != null && _shortcuts.ContainsKey(_launchShortcutItem.ShortcutType))
+            if (_launchShortcutItem != null && _shortcuts.ContainsKey(_launchShortcutItem.Type))
             {
-                if (_launchShortcutItem.ShortcutType == ADD_TASK)
+                if (_launchShortcutItem.Type == ADD_TASK)
                 {
                     AddTask();
                 }
-                else if (_launchShortcutItem.ShortcutType == ADD_EVENT)
+                else if (_launchShortcutItem.Type == ADD_EVENT)
                 {
                     NSNotificationCenter.DefaultCenter.PostNotificationName(BaseUserInterfaceCreator.AddEventNotification, null);
                 }

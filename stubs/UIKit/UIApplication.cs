@@ -131,10 +131,9 @@ namespace UIKit
     {
         public UIApplicationShortcutItem(string type, string localizedTitle, string localizedSubtitle, UIApplicationShortcutIcon icon, NSDictionary userInfo)
         {
-            ShortcutType = type;
+            Type = type;
         }
-        public string ShortcutType { get; }
-        public string Type => ShortcutType;
+        public string Type { get; }
     }
 
     public enum UIStatusBarAnimation { Slide = 2 }
