@@ -124,7 +124,7 @@ namespace UIKit
     public class UIApplicationShortcutIcon : NSObject
     {
         public static UIApplicationShortcutIcon FromType(UIApplicationShortcutIconType type) => new UIApplicationShortcutIcon();
-        public static UIApplicationShortcutIcon FromFile(string name) => new UIApplicationShortcutIcon();
+        public static UIApplicationShortcutIcon FromTemplateImageName(string templateImageName) => new UIApplicationShortcutIcon();
     }
 
     public class UIApplicationShortcutItem : NSObject

@@ -61,7 +61,7 @@ namespace allano.iOS
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetupShortcuts(UIApplication app, NSDictionary options)
         {
-            var addTaskShortcutIcon = UIApplicationShortcutIcon.FromFile("add.png");
+            var addTaskShortcutIcon = UIApplicationShortcutIcon.FromTemplateImageName("add.png");
             // The type string must equal ADD_TASK, or HandleShortcut will not match it.
             var addTaskShortcut = new UIApplicationShortcutItem(ADD_TASK, "Add Reminder", null, addTaskShortcutIcon, null);
             // Replaces every dynamic shortcut with this one item.
