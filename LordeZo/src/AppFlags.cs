@@ -23,9 +23,9 @@ namespace LordeZo
 	/// </summary>
 	public static class Strings
 	{
-		public static string Cancel => allano.Translations.Resx.AppResources.Cancel;
+		public static string Cancel => AppResources.Cancel;
 
-		public static string Delete => allano.Translations.Resx.AppResources.Delete;
+		public static string Delete => AppResources.Delete;
 
 		public static string Ok => AppResources.Ok;
 
