@@ -5,11 +5,11 @@ namespace Utils.XF.Extensions
 	public static class BaseViewCellExtensions
 	{
 		/// <summary>
-		/// Returns d unchanged and ignores v, which keeps the fluent chain going.
+		/// Returns the cell unchanged and ignores the accessory, which keeps the fluent chain going.
 		/// </summary>
-		public static T Right<T>(this T d, ViewCellAccessory v) where T : BaseViewCell
+		public static T Right<T>(this T cell, ViewCellAccessory accessory) where T : BaseViewCell
         {
-			return d;
+			return cell;
 		}
 	}
 }

@@ -10,23 +10,23 @@ namespace Utils.XF.Extensions
 		/// <summary>
 		/// Both this and Tintable return the image unchanged so it can be chained.
 		/// </summary>
-		public static T Grayscale<T>(this T d) where T: Xamarin.Forms.Image
+		public static T Grayscale<T>(this T image) where T: Xamarin.Forms.Image
 		{
-			return d;
+			return image;
 		}
 
-		public static T Tintable<T>(this T d) where T : Xamarin.Forms.Image
+		public static T Tintable<T>(this T image) where T : Xamarin.Forms.Image
         {
-			return d;
+			return image;
         }
 
-        public static T TintableIcon<T>(this T d, string name, IValueConverter converter) where T : Xamarin.Forms.Image
+        public static T TintableIcon<T>(this T image, string name, IValueConverter converter) where T : Xamarin.Forms.Image
         {
 			// The source is set by name through the converter, and the same image is returned for
 			// chaining.
-			d.Source = (ImageSource)converter.Convert(name, typeof(ImageSource), null, System.Globalization.CultureInfo.CurrentUICulture);
+			image.Source = (ImageSource)converter.Convert(name, typeof(ImageSource), null, System.Globalization.CultureInfo.CurrentUICulture);
 
-			return d;
+			return image;
         }
     }
 }
