@@ -82,12 +82,12 @@ namespace Utils
         /// </summary>
         private void RefreshButtons()
         {
-            var l = new List<KeyValuePair<TKey, TValue>>();
+            var pairs = new List<KeyValuePair<TKey, TValue>>();
             foreach (var pair in _keyValues)
             {
-                l.Add(pair);
+                pairs.Add(pair);
 			}
-            _grid.ResetInfo(l);
+            _grid.ResetInfo(pairs);
         }
 
         /// <summary>

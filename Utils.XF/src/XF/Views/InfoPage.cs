@@ -14,7 +14,7 @@ namespace Utils.XF.Views
 
 		string Message { set; }
 
-		void AddAttribution(System.Resources.ResourceManager t);
+		void AddAttribution(System.Resources.ResourceManager resources);
 
 		void AddButton(string text, double fontScale, Action action);
 	}
@@ -49,9 +49,9 @@ namespace Utils.XF.Views
 			set => _message.Text = value;
 		}
 
-		public void AddAttribution(System.Resources.ResourceManager t)
+		public void AddAttribution(System.Resources.ResourceManager resources)
 		{
-			_stack.Children.Add(new Label { Text = t.GetString("Attribution"), FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)) });
+			_stack.Children.Add(new Label { Text = resources.GetString("Attribution"), FontSize = Device.GetNamedSize(NamedSize.Micro, typeof(Label)) });
 		}
 
 		/// <summary>
