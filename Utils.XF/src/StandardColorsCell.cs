@@ -16,8 +16,7 @@ namespace Utils
 			{
 				// This assumes the single child is the selector grid built in the constructor.
 				// Buttons are matched by their hex title.
-				var cell = (SelectorCellGrid)grid.Children[0];
-				cell.SelectButton(value.ToHex());
+				((SelectorCellGrid)grid.Children[0]).SelectButton(value.ToHex());
 			}
 		}
 

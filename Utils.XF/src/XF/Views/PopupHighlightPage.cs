@@ -183,14 +183,14 @@ namespace Utils.XF.Views
 			{
 				SetTranslation(offset);
 				await _pointerView.RotateTo(180, _animationDuration, Easing.SinOut);
-				_ = _holdingView.FadeTo(1, (uint)_animationDuration);
+				_ = _holdingView.FadeTo(1, _animationDuration);
 			}
 			else
 			{
 				_ = _pointerView.RotateTo(0, _animationDuration, Easing.SinOut);
 				_holdingView.TranslationY = 0;
 				UpdateCutout(offset);
-				_ = _holdingView.FadeTo(1, (uint)_animationDuration);
+				_ = _holdingView.FadeTo(1, _animationDuration);
 			}
 		}
 
