@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace Utils
 {
 	/// <summary>
-	/// This converter only declares a constructor.
+	/// Turns a bool into its opposite, both ways.
 	/// </summary>
 	public class FlipBoolConverter : IValueConverter
 	{

@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace Utils
 {
 	/// <summary>
-	/// This converter only declares a constructor.
+	/// True for a string that is neither null nor empty; it does not convert back.
 	/// </summary>
 	public class NotNullOrEmptyStringConverter : IValueConverter
 	{

@@ -64,8 +64,7 @@ namespace Utils.XF.Pages
 
 			if (!string.IsNullOrWhiteSpace(binding))
 			{
-				// Assigned before AlphaEnabled's effect is overridden? No: AlphaEnabled was set
-				// above, so this color replaces the grey default it wrote.
+				// AlphaEnabled was set above, so this color replaces the grey default it wrote.
 				page.SelectedColor = (RGBA)ViewModel[binding];
 
 				page.OnColorSelected = () =>
