@@ -71,13 +71,13 @@ namespace Utils.XF.Pages
 		{
 			this.SetContent(
 				CollectionView
-				    .Foreach(_model.Items, (c, i) => new StackLayout { }
+				    .Foreach(_model.Items, (view, item) => new StackLayout { }
 				        .Orientation(StackOrientation.Horizontal)
 				        .HorizontalOptions(LayoutOptions.Fill)
 				        .VerticalOptions(LayoutOptions.Center)
 				        .Margin(11)
 				        .Spacing(11)
-				        .GestureRecognizerClickCommand(viewModel: i, commandMethodName: nameof(EnumItem<T>.OnClick))
+				        .GestureRecognizerClickCommand(viewModel: item, commandMethodName: nameof(EnumItem<T>.OnClick))
 				        .Children(
 				            Label
 				                .FontSize(16)
@@ -85,7 +85,7 @@ namespace Utils.XF.Pages
 				                .VerticalTextAlignment(TextAlignment.Center)
 				                .Expand(0, 1)
 				                .Text("Title")
-				                .Bindings(viewModel: i),
+				                .Bindings(viewModel: item),
 				            Image
 				                .Size(24)
 				                .VerticalOptions(LayoutOptions.Center)
@@ -102,7 +102,7 @@ namespace Utils.XF.Pages
 				                // rely on the click command bound above.
 				                if (Device.RuntimePlatform == Device.UWP)
 				                {
-				                    _model.ExecuteAsyncCommand(nameof(IEnumListViewPageModel<T>.ItemClicked), i);
+				                    _model.ExecuteAsyncCommand(nameof(IEnumListViewPageModel<T>.ItemClicked), item);
 				                }
 				            })
 				    )

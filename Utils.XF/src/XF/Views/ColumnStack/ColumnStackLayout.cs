@@ -110,7 +110,7 @@ namespace Utils.XF.Views.ColumnStack
 			// cleared on every invalidation.
 			var data = _layoutCache[new Size(width, height)];
 			var colWidths = data.ColumnWidths;
-			var rowHeights = data.ColumnHeights;
+			var colHeights = data.ColumnHeights;
 			var tappedCol = TappedColumn;
 
 			var offset = colWidths.Take(tappedCol).Sum() - colWidths[tappedCol] / 2;
@@ -137,7 +137,7 @@ namespace Utils.XF.Views.ColumnStack
 					xAdjust = adjust;
 					// Later columns are shifted vertically by col times this value, e.g. col 2
 					// gets twice the offset.
-					ySpacingOffset = rowHeights[col] - height;
+					ySpacingOffset = colHeights[col] - height;
 				}
 
 				else if (Math.Abs(tappedCol - col) == 1)
