@@ -14,7 +14,7 @@ namespace Utils
     /// </summary>
     public class EnhancedEntryCell : UltraViewCell
     {
-		Action _Completed;
+		Action _completed;
 		EnhancedEntry _entry;
 		StackLayout _stack;
 		Grid _grid;
