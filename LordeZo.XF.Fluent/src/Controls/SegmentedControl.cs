@@ -191,7 +191,7 @@ namespace LordeZo.XF.Fluent.Controls
             ((SegmentedControl)bindable).UpdateSelectedIndex((int)newValue);
         }
 
-        void UpdateSelectedIndex(int selectedItem)
+        void UpdateSelectedIndex(int selectedIndex)
         {
             if (grid is null)
                 return;
@@ -206,19 +206,19 @@ namespace LordeZo.XF.Fluent.Controls
                 oldFrame.BackgroundColor = Color.Transparent;
                 oldFrame.Content.BackgroundColor = Color.Transparent;
                 ((Label)oldFrame.Content).TextColor = (Color)GetValue(SelectedColorProperty);
-                // selectedItem must be within 0 .. item count - 1, or the child lookup throws.
-                var label = (Label)((Frame)grid.Children[selectedItem]).Content;
+                // selectedIndex must be within 0 .. item count - 1, or the child lookup throws.
+                var label = (Label)((Frame)grid.Children[selectedIndex]).Content;
                 label.BackgroundColor = (Color)GetValue(SelectedColorProperty);
                 label.TextColor = (Color)GetValue(TextColorProperty);
             }
 
-            selectedLabelIndex = selectedItem;
+            selectedLabelIndex = selectedIndex;
 
             // The bindable property only raises a change when the value differs. So when this runs
             // from OnSelectedIndexChanged, writing the same value back does not call it again.
             // When it runs from the plain setter, this write pushes the value out through the
             // two-way binding.
-            SetValue(SelectedIndexProperty, selectedItem);
+            SetValue(SelectedIndexProperty, selectedIndex);
         }
 
         static void OnSelectedColorChanged(object bindable, object oldValue, object newValue)
