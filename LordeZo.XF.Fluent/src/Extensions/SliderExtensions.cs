@@ -71,9 +71,9 @@ namespace LordeZo.XF.Fluent.Extensions
 		{
 			// Because the handler is wrapped in a lambda, it cannot be detached later with -= on
 			// the same delegate. A null handler fails only when the value changes, not here.
-			view.ValueChanged += ( o, i ) =>
+			view.ValueChanged += ( sender, e ) =>
 			{
-				handler( o, i );
+				handler( sender, e );
 			};
 			
 			return view;

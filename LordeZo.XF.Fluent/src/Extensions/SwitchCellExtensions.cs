@@ -24,9 +24,9 @@ namespace LordeZo.XF.Fluent.Extensions
 		{
 			// The lambda wrapper means the handler cannot be removed with -= later. A null handler
 			// throws only when the cell toggles.
-			view.OnChanged += ( o, i ) =>
+			view.OnChanged += ( sender, e ) =>
 			{
-				handler( o, i );
+				handler( sender, e );
 			};
 			
 			return view;
@@ -64,9 +64,9 @@ namespace LordeZo.XF.Fluent.Extensions
 		public static T OnValueChanged< T >( this T view, EventHandler< Forms.ToggledEventArgs > handler )
 		where T: Forms.SwitchCell
 		{
-			view.OnChanged += ( o, i ) =>
+			view.OnChanged += ( sender, e ) =>
 			{
-				handler( o, i );
+				handler( sender, e );
 			};
 			
 			return view;

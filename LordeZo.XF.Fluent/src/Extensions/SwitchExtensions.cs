@@ -22,9 +22,9 @@ namespace LordeZo.XF.Fluent.Extensions
 		where T: Forms.Switch
 		{
 			// The wrapper lambda means this subscription cannot be undone with -= on handler.
-			view.Toggled += ( o, i ) =>
+			view.Toggled += ( sender, e ) =>
 			{
-				handler( o, i );
+				handler( sender, e );
 			};
 			
 			return view;
