@@ -269,8 +269,7 @@ namespace LordeZo.XF.Fluent.Extensions
             // Each call adds another handler instead of replacing the old one, so calling this
             // twice runs both actions on every click. A null action is allowed and does nothing
             // when clicked.
-            EventHandler onClickHandler = (obj, args) => clickedAction?.Invoke ();
-            view.Clicked += onClickHandler;
+            view.Clicked += (sender, e) => clickedAction?.Invoke ();
             return view;
         }
 
@@ -286,8 +285,7 @@ namespace LordeZo.XF.Fluent.Extensions
         {
             // The button and event arguments are passed on unchanged. As with the overload above,
             // handlers build up over repeated calls.
-            EventHandler onClickHandler = (obj, args) => clickedAction?.Invoke (obj, args);
-            view.Clicked += onClickHandler;
+            view.Clicked += (sender, e) => clickedAction?.Invoke (sender, e);
             return view;
         }
     }
@@ -989,8 +987,7 @@ namespace LordeZo.XF.Fluent.Extensions
         {
             // Handlers build up over repeated calls. A null action is allowed and does nothing on
             // tap.
-            EventHandler eventHandler = (s, e) => action?.Invoke ();
-            view.Tapped += eventHandler;
+            view.Tapped += (s, e) => action?.Invoke ();
             return view;
         }
 
@@ -1006,8 +1003,7 @@ namespace LordeZo.XF.Fluent.Extensions
         {
             // The sender is cast to the cell type, so the action gets the tapped cell itself. The
             // cast throws if the event is raised with a sender of another type.
-            EventHandler eventHandler = (s, e) => action?.Invoke ((T)s);
-            view.Tapped += eventHandler;
+            view.Tapped += (s, e) => action?.Invoke ((T)s);
             return view;
         }
 
