@@ -43,7 +43,7 @@ namespace LordeZo.XF.Controls.UltraCells.UltraEnum
 			// Typing narrows the list by caption; the match is case sensitive.
 			var searchEntry = new UltraEntryFormForm () { Editor = { Placeholder = "Search" } };
 			var separator = new SeparatorView();
-			var userListView = new ListView {
+			var listView = new ListView {
 				ItemTemplate = new DataTemplate(typeof(UltraEnumPageCell<T>)) { 
 					Bindings = { { TextCell.TextProperty, new Xamarin.Forms.Binding ("Caption") } }
 				},
@@ -55,11 +55,11 @@ namespace LordeZo.XF.Controls.UltraCells.UltraEnum
 			};
 			
 			searchEntry.Editor.TextChanged += SearchEntry_TextChanged;			
-			userListView.ItemSelected += ItemSelected;
+			listView.ItemSelected += ItemSelected;
 			
 			Stack.Add (searchEntry.Form);
 			Stack.Add (separator);
-			Stack.Add (userListView);
+			Stack.Add (listView);
 
 			// Run last, since it needs the models and the bound collection built above.
 			Value = value;
