@@ -12,9 +12,9 @@ namespace LordeZo.XF.Builders.CellBuilders
             // The cell's view tree is assembled only once the builder's Built event fires.
             Built += b =>
                 {
-                    var sl = new
+                    var stack = new
                         StackLayoutBuilder().Orientation(Xamarin.Forms.StackOrientation.Vertical);
-                    var fm = new
+                    var frame = new
                         FrameBuilder().OutlineColor(Color.Default);
                     var input = new
                         EntryBuilder()
@@ -24,13 +24,13 @@ namespace LordeZo.XF.Builders.CellBuilders
                     // Tapping the clear image empties the entry's text, setting it to an empty
                     // string rather than null.
                     clearButton.AddTapped(() => input.Entry.Text = "");
-                    fm.AddChild(new
+                    frame.AddChild(new
                         StackLayoutBuilder().Orientation(StackOrientation.Horizontal)
                         .AddChild(input).AddChild(clearButton));
-                    sl.AddChild(fm);
+                    stack.AddChild(frame);
                     // The vertical stack, holding the frame with the entry and clear image,
                     // becomes the cell's view.
-                    View = sl;
+                    View = stack;
                 };
         }
     }
