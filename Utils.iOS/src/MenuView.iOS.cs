@@ -46,9 +46,9 @@ namespace Utils
 			float len = 200;
 			foreach (var item in menuItems)
 			{
-				var r1 = new NSString(item.Name);
-				var r2 = r1.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Bold ? _boldFont : _font });
-				len = len >= r2.Width + horizontalSpace ? len : (float)(r2.Width + horizontalSpace);
+				var name = new NSString(item.Name);
+				var size = name.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Bold ? _boldFont : _font });
+				len = len >= size.Width + horizontalSpace ? len : (float)(size.Width + horizontalSpace);
 			}
 
 			var menuRect = new CGRect(_selectedRect.Right - len, _selectedRect.Bottom - 60, len, 5 + menuItems.Count * rowHeight);
@@ -69,8 +69,8 @@ namespace Utils
 					button.UserInteractionEnabled = true;
 					button.AddGestureRecognizer(gesture);
 					{
-						(button as UIView)?.SetNeedsDisplayInRect(new CGRect(0, 0, len, rowHeight));
-						AddSubview(button as UIView);
+						button.SetNeedsDisplayInRect(new CGRect(0, 0, len, rowHeight));
+						AddSubview(button);
 						y += rowHeight;
 					}
 				}
@@ -84,9 +84,9 @@ namespace Utils
 			float len = 200;
 			foreach (var item in menuItems)
 			{
-				var r1 = new NSString(item.Name);
-				var r2 = r1.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Bold ? _boldFont : _font });
-				len = len >= r2.Width + horizontalSpace ? len : (float)(r2.Width + horizontalSpace);
+				var name = new NSString(item.Name);
+				var size = name.GetSizeUsingAttributes(new UIStringAttributes { Font = item.Bold ? _boldFont : _font });
+				len = len >= size.Width + horizontalSpace ? len : (float)(size.Width + horizontalSpace);
 			}
 
 			var menuRect = new CGRect(_selectedRect.Right - len, _selectedRect.Bottom - 60, len, 5 + menuItems.Count * rowHeight);
@@ -106,8 +106,8 @@ namespace Utils
 				button.UserInteractionEnabled = true;
 				button.AddGestureRecognizer(gesture);
 				{
-					(button as UIView)?.SetNeedsDisplayInRect(new CGRect(0, 0, len, rowHeight));
-					AddSubview(button as UIView);
+					button.SetNeedsDisplayInRect(new CGRect(0, 0, len, rowHeight));
+					AddSubview(button);
 					y += rowHeight;
 				}
 			}
