@@ -157,9 +157,9 @@ namespace Utils
             // sends nothing.
             if (Utils.XF.Configuration.Shared.MailToNonAnonymous == null)
             {
-                Action<UIAlertAction> actionOk2 = _ => finishLoading();
+                Action<UIAlertAction> actionOk = _ => finishLoading();
 
-                alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Ok, UIAlertActionStyle.Default, actionOk2));
+                alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Ok, UIAlertActionStyle.Default, actionOk));
             }
             else
             {
@@ -169,9 +169,9 @@ namespace Utils
 
                 alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.OkNonAnonymously, UIAlertActionStyle.Default, actionOk));
 
-                Action<UIAlertAction> actionOk2 = _ => AnonymouslyEmailCrashLog(finishLoading);
+                Action<UIAlertAction> actionAnonymously = _ => AnonymouslyEmailCrashLog(finishLoading);
 
-                alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Anonymously, UIAlertActionStyle.Default, actionOk2));
+                alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Anonymously, UIAlertActionStyle.Default, actionAnonymously));
             }
 
             // Cancel also calls finishLoading, so dismissing the alert still ends loading.
@@ -201,9 +201,9 @@ namespace Utils
 
             alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.OkNonAnonymously, UIAlertActionStyle.Default, actionOk));
 
-            Action<UIAlertAction> actionOk2 = _ => OtherHelpers.AnonymouslyEmailCrashLog();
+            Action<UIAlertAction> actionAnonymously = _ => OtherHelpers.AnonymouslyEmailCrashLog();
 
-            alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Anonymously, UIAlertActionStyle.Default, actionOk2));
+            alert.AddAction(UIAlertAction.Create(Utils.XF.Localized.Anonymously, UIAlertActionStyle.Default, actionAnonymously));
 
             Action<UIAlertAction> actionCancel = _ => { };
 
