@@ -230,7 +230,7 @@ namespace Utils
 			controller.SetMessageBody(message, isHtml);
 			// OnComplete runs before the composer is dismissed, whatever the result (sent, saved,
 			// cancelled or failed).
-			controller.Finished += (sender2, e2) =>
+			controller.Finished += (sender, e) =>
 			{
 				OnComplete?.Invoke();
 				controller.DismissViewController(true, null);
