@@ -3,7 +3,6 @@ using CoreGraphics;
 using Foundation;
 using UIKit;
 using Utils.XF;
-using Convert = System.Convert;
 
 namespace Utils
 {
@@ -138,7 +137,7 @@ namespace Utils
 				else if (component == _yearComponent)
 				{
 					var year = _earliestYear + (int)row;
-					var needsReload = year != Convert.ToInt32(_selectedYear);
+					var needsReload = year != _selectedYear;
 					_selectedYear = year;
 					if (needsReload)
 						_picker.ReloadComponent(component);
