@@ -46,9 +46,9 @@ namespace Utils
         [iOS.InsertLineNumbers]
         private void DatePickerPropertyChanged(object sender, EventArgs e)
         {
-            var main = sender as DateSpinnerView;
+            var spinnerView = sender as DateSpinnerView;
 
-            if(main == null)
+            if(spinnerView == null)
             {
                 this._log.W("DateSpinnerRenderer.DatePickerPropertyChanged: Attempted DatePickerValueChanged when Sender is null");
                 return;
