@@ -37,12 +37,12 @@ namespace Utils
 			// Lays the content out at the full size of ContentView, starting at zero.
 			view.Layout(new Rectangle(0, 0, ContentView.Bounds.Width, ContentView.Bounds.Height));
 			view.ParentView = this;
-			System.ComponentModel.INotifyPropertyChanged element2 = ListView.RealParent as System.ComponentModel.INotifyPropertyChanged;
-			if (element2 != null)
+			System.ComponentModel.INotifyPropertyChanged parent = ListView.RealParent as System.ComponentModel.INotifyPropertyChanged;
+			if (parent != null)
 			{
 				// Runs on every layout pass, so the handler is taken off before it is added again.
-				element2.PropertyChanged -= OnCellPropertyChanged;
-				element2.PropertyChanged += OnCellPropertyChanged;
+				parent.PropertyChanged -= OnCellPropertyChanged;
+				parent.PropertyChanged += OnCellPropertyChanged;
 			}
 		}
 
@@ -139,9 +139,9 @@ namespace Utils
 				}
 			}
 
-			var o = rendererToRemove.Element;
-			if (o is IDisposable)
-				((IDisposable)o).Dispose();
+			var element = rendererToRemove.Element;
+			if (element is IDisposable)
+				((IDisposable)element).Dispose();
 
 			if ((rendererToRemove as MyiOSCell).view is IDisposable)
 				((IDisposable)(rendererToRemove as MyiOSCell).view).Dispose();
