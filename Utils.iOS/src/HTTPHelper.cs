@@ -31,9 +31,7 @@ namespace Utils
         [iOS.InsertLineNumbers]
         private async Task<HttpResponseMessage> LoadNativeHttp(HttpRequestMessage message)
         {
-            var response = await this._client.SendAsync(message);
-            
-            return response;
+            return await this._client.SendAsync(message);
         }
         /// <summary>
         /// A response that is not an HttpWebResponse becomes a wrapper around null.
@@ -41,12 +39,8 @@ namespace Utils
         [iOS.InsertLineNumbers]
         private async Task<IWebResponse> LoadNative(WebRequest request)
         {
-            var response = 
-            await request.GetResponseAsync();
-            var webResponse = response as HttpWebResponse;
-            var result = new HttpWebResponseWrapper(webResponse);
-            
-            return result;
+            var response = await request.GetResponseAsync();
+            return new HttpWebResponseWrapper(response as HttpWebResponse);
         }
         #endregion
 

@@ -169,9 +169,7 @@ namespace Utils
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreatePage(int page)
 		{
-			CGRect newFrame = new CGRect();
-
-			newFrame = new CGRect(0, 0, Frame.Width, Frame.Height);
+			CGRect newFrame = new CGRect(0, 0, Frame.Width, Frame.Height);
 
 			PageEventArgs e = new PageEventArgs();
 			e.NewPage = page;

@@ -16,11 +16,7 @@ namespace Utils
 		[iOS.InsertLineNumbers]
 		public override void DrawContentForPage(nint index, CoreGraphics.CGRect contentRect)
 		{
-			var rect = contentRect;
-
-			var result = _view.AsImage();
-
-			result.DrawCentred(rect);
+			_view.AsImage().DrawCentred(contentRect);
 		}
 
 		/// <summary>
