@@ -77,9 +77,9 @@ namespace Utils
 		{
 			UILongPressGestureRecognizer gesture = new UILongPressGestureRecognizer((sender) =>
 			{
-				if (!(Element is EnhancedFrame _element))
+				if (!(Element is EnhancedFrame frame))
 					return;
-				_element.LongTrigger?.Invoke();
+				frame.LongTrigger?.Invoke();
 			})
 			{ MinimumPressDuration = 2 };
 			UserInteractionEnabled = true;
