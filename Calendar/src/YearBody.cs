@@ -212,21 +212,21 @@ namespace Calendar
 
 			nfloat xOffset = _monthWidth;
 			const string textFormat = "{0}";
-			int num    = 0;
+			int dayIndex = 0;
 			foreach (var rowHeight in _rowHeights)
 			{
 				xOffset = _monthWidth;
 				foreach (var columnWidth in _columnWidths)
 				{
 					// Skips cells past the month's length, e.g. day 30 in February.
-					if (num + 1 > DateTime.DaysInMonth(Date.Year, columnWidth.Key))
+					if (dayIndex + 1 > DateTime.DaysInMonth(Date.Year, columnWidth.Key))
 					{
 						xOffset += columnWidth.Value;
 						continue;
 					}
 					// Label text is the weekday initial and the day number, e.g. "M-5".
 					string str =
-						$"{string.Format(textFormat, $"{_calendarRowHelper.GetDayOfWeekInitial(new DateTime(Date.Year, columnWidth.Key, num + 1).DayOfWeek)}-{num + 1}")}";
+						$"{string.Format(textFormat, $"{_calendarRowHelper.GetDayOfWeekInitial(new DateTime(Date.Year, columnWidth.Key, dayIndex + 1).DayOfWeek)}-{dayIndex + 1}")}";
 					CGRect frame = new CGRect(xOffset, yOffset, columnWidth.Value, rowHeight);
 					UILabel v = new UILabel
 					{
@@ -243,9 +243,9 @@ namespace Calendar
 
 				yOffset += rowHeight;
 				// Stops after row index 30, so at most 31 day rows are drawn.
-				if (num == 30)
+				if (dayIndex == 30)
 					break;
-				++num;
+				++dayIndex;
 			}
 		}
 
@@ -254,7 +254,7 @@ namespace Calendar
 		/// </summary>
 		private void CalcRowHeights()
 		{
-			int num1    = 0;
+			int dayIndex = 0;
 
 			_rowHeights.Clear();
 
@@ -263,13 +263,13 @@ namespace Calendar
 				nfloat dayHeight = _calendarRowHelper.MinDayHeight;
 				foreach (var key in _columnWidths.Keys)
 				{
-					int num3;
+					int daysInMonth;
 					try
 					{
 						// Months whose length is reached are skipped for this row; a bad date is
 						// skipped instead of ending the loop.
-						num3 = DateTime.DaysInMonth(new DateTime((int) this.Date.Year, key, 1).Year, key);
-						if (num1 >= num3)
+						daysInMonth = DateTime.DaysInMonth(new DateTime(Date.Year, key, 1).Year, key);
+						if (dayIndex >= daysInMonth)
 						{
 							continue;
 						}
@@ -280,12 +280,12 @@ namespace Calendar
 					}
 
 					nfloat height = _calendarRowHelper.GetDayHeightByWidth((nfloat) _columnWidths[key],
-						new DateTime((int) this.Date.Year, key, num1 + 1));
+						new DateTime(Date.Year, key, dayIndex + 1));
 					// On small devices a zero height in any month but February stops the row list.
 					if (height == 0 && Device.IsSmallDevice && key != 2)
 						return;
 
-					if (height > dayHeight && num1 < num3)
+					if (height > dayHeight && dayIndex < daysInMonth)
 						dayHeight = height;
 				}
 
@@ -296,7 +296,7 @@ namespace Calendar
 
 
 				_rowHeights.Add(dayHeight);
-				++num1;
+				++dayIndex;
 			}
 		}
 
@@ -441,13 +441,13 @@ namespace Calendar
 
 		private void SetRowColumnWidths()
 		{
-			// arr[i] holds the left edge of column i, starting after the month column.
-			var    arr    = new nfloat[_columnWidths.Count];
+			// columnLefts[i] holds the left edge of column i, starting after the month column.
+			var    columnLefts = new nfloat[_columnWidths.Count];
 			nfloat offset = _monthWidth;
 
 			for (var i = 0; i < _columnWidths.Count; ++i)
 			{
-				arr[i] =  offset;
+				columnLefts[i] =  offset;
 				offset += _columnWidths[i + 1];
 			}
 
@@ -461,7 +461,7 @@ namespace Calendar
 			{
 				pair.Value.ColWidths = _columnWidths;
 				// Each row lies below the rows before it, as the row lines are drawn.
-				pair.Value.Frame     = new CGRect(arr[0] - 6.5,  (nfloat) 35.0 + _rowHeights.Take(pair.Key - 1).Sum(h => (double) h), Frame.Width - arr[0] - (nfloat) 6.5, _rowHeights[pair.Key - 1]);
+				pair.Value.Frame     = new CGRect(columnLefts[0] - 6.5,  (nfloat) 35.0 + _rowHeights.Take(pair.Key - 1).Sum(h => (double) h), Frame.Width - columnLefts[0] - (nfloat) 6.5, _rowHeights[pair.Key - 1]);
 				pair.Value.SetColumnWidths(false);
 				pair.Value.FillerWidth = extra;
 				pair.Value.LayoutIfNeeded();
