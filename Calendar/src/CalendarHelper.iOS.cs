@@ -145,7 +145,7 @@ namespace Calendar
                     for (int i = 0; i < rowCount; i++)
                         {
                         // this has been done ugly cos trying to find a quick way to find the row because the different semantic things around events i don't know what builts it
-                        var cell = table.CellAt(NSIndexPath.FromRowSection(i, j)) as UITableViewCell;
+                        var cell = table.CellAt(NSIndexPath.FromRowSection(i, j));
                         if (cell?.TextLabel?.Text == null)
                             continue;
                         var text = cell.TextLabel.Text.ToLower();
@@ -286,22 +286,22 @@ namespace Calendar
                     native.Availability == EKEventAvailability.Free)
                     return;
 
-                var event_a = native.ToModel(false);
-                if (event_a.TimeZone == null)
+                var model = native.ToModel(false);
+                if (model.TimeZone == null)
                     return;
 
-                var uniqueId = event_a.LastModifiedDate?.ToString("yyyy-MM-dd-hh-mm-ss-") + native.Title + ((DateTime) native.StartDate).ToString("yyyy-MM-dd-hh-mm");
+                var uniqueId = model.LastModifiedDate?.ToString("yyyy-MM-dd-hh-mm-ss-") + native.Title + ((DateTime) native.StartDate).ToString("yyyy-MM-dd-hh-mm");
                 var contains = currentIds.Contains(uniqueId);
 
                 if (contains)
                     {
                     processedUpdate.Add(uniqueId);
-                    result.Changed.Add(event_a);
+                    result.Changed.Add(model);
                     }
                 else
                     {
                     added.Add(uniqueId);
-                    result.Added.Add(event_a);
+                    result.Added.Add(model);
                     }
             });
 
@@ -414,22 +414,22 @@ namespace Calendar
                     window = app.Windows[0];
                     }
 
-                var ips = (native_Contacts.NativeEditEventPage)ContainerResolver.Resolve<IEditEventPage>();
-                ips.SetCalendar(calendar);
-                ips.View.ParentView = nc.View;
-                innerPage.SettingsComplete += ips.SettingsComplete;
-                ips.PopulateFromViewModel(vals);
+                var editPage = (native_Contacts.NativeEditEventPage)ContainerResolver.Resolve<IEditEventPage>();
+                editPage.SetCalendar(calendar);
+                editPage.View.ParentView = nc.View;
+                innerPage.SettingsComplete += editPage.SettingsComplete;
+                editPage.PopulateFromViewModel(vals);
 
-                ips.BooleanChanged += (_sender, b) =>
+                editPage.BooleanChanged += (_sender, b) =>
                 {
                     if (b == EditEventPage.BooleanProperty.IsAllDay)
                         {
-                        ips.View.IsAllDay = vals.IsAllDay;
+                        editPage.View.IsAllDay = vals.IsAllDay;
                         }
                 };
 
-                ips.View.BackgroundColor = UIColor.White;
-                nc.PushViewController(ips as UIKit.UIViewController, false);
+                editPage.View.BackgroundColor = UIColor.White;
+                nc.PushViewController(editPage, false);
                 var currentController = window.RootViewController;
 
                 // Go down and find the current active page
@@ -762,13 +762,13 @@ namespace Calendar
                 {
                 Log.Exception (new Exception ($"{error.Description}"),
                     "Most likely cause of this is a a user selected feature such as a recurring event, and the iCloud Calendar server rejecting the user selected feature.");
-                Task t1;
-                    t1 = new Task(async () =>
+                Task report;
+                    report = new Task(async () =>
                     {
                         CalendarHelperUxCallbackErrorViaAppMessagingCenter("Save issue",
                             $"Error: {error.Description} \n\n If there is a conflict with iCloud Calendar such as imposing a rule type that iCloud does not support, then that will be logged here.");
                     });
-                t1.Start();
+                report.Start();
                 }
             }
 
