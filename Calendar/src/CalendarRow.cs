@@ -196,12 +196,12 @@ namespace Calendar
                         // Time of day at which a same-day event ends. An event that ends at or
                         // before StartHour is skipped because it finishes before the visible part
                         // of the day.
-                        var tmp = (ev.EndDate().ToLocalTime() - ev.EndDate().Date);
-                        if (tmp <= TimeSpan.FromHours(_model.StartHour))
+                        var endTimeOfDay = (ev.EndDate().ToLocalTime() - ev.EndDate().Date);
+                        if (endTimeOfDay <= TimeSpan.FromHours(_model.StartHour))
                         {
                             continue;
                         }
-                        else if (tmp < TimeSpan.FromHours(
+                        else if (endTimeOfDay < TimeSpan.FromHours(
                             CalendarSettings.Instance.EarlierStartTime ||
                             CalendarSettings.Instance.EndsMidnight == false
                                 ? 24
@@ -431,21 +431,21 @@ namespace Calendar
         {
             // The column width plus an extra share that shrinks as the number of events
             // grows. The share is 45% of the row width divided by the event count.
-            var width2 = _model.ColumnWidths[column] * (float) width +
+            var blockWidth = _model.ColumnWidths[column] * (float) width +
                        ((float) width - (float) width * .55f) / _events.Count;
 
-            var s = this[column];
+            var left = this[column];
 
             // The block's top is offset by one hour plus the row's own offset, and a timed
             // block's by the lines above the hours too. The block is padded by 4 pt on each
             // side so the border sits outside the slot's time span or lines.
             var top = _model.OneHourHeight * (_model.RowNumber + 1) - 4;
             return slot.Lines > 0
-                ? new CGRect(s + GetWidthOfHours().Width + 8 - 4, top + slot.Line * _model.ReminderHeight, width2,
+                ? new CGRect(left + GetWidthOfHours().Width + 8 - 4, top + slot.Line * _model.ReminderHeight, blockWidth,
                     slot.Lines * _model.ReminderHeight + 8)
                 : new CGRect(
-                s + GetWidthOfHours().Width + 8 - 4,
-                top + _linesHeight + _model.OneHourHeight * slot.StartMinutes / 60f, width2,
+                left + GetWidthOfHours().Width + 8 - 4,
+                top + _linesHeight + _model.OneHourHeight * slot.StartMinutes / 60f, blockWidth,
                 (slot.EndMinutes - slot.StartMinutes) / 60f * _model.OneHourHeight + 8
             );
         }

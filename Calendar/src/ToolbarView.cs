@@ -40,7 +40,7 @@ namespace Calendar
                 FileName = fileName,
                 Image = UIImage.FromFile(fileName),
                 // Each layout hands the icon's hit rectangle to its tap view; a tap there runs the action.
-                Action = ((CGRect CGRect) => { _leftButtonViews[id].Frame = CGRect; }),
+                Action = ((CGRect rect) => { _leftButtonViews[id].Frame = rect; }),
                 GetColorAction = getColorAction
             });
 
@@ -137,9 +137,9 @@ namespace Calendar
                     var top = (int) Math.Round(yLoc);
                     var iconRect = new CGRect(left, top, width, height);
 
-                    var a = button.GetVisible?.Invoke() ?? true;
+                    var visible = button.GetVisible?.Invoke() ?? true;
 
-                    if (button.Action != null && a)
+                    if (button.Action != null && visible)
                     {
                         ctx?.SetLineWidth(0);
                         ctx?.SetStrokeColor(UIColor.Clear.CGColor);

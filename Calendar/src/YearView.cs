@@ -123,10 +123,10 @@ namespace Calendar
 
         protected override void PageChanged(object sender, EventArgs e)
         {
-            var tmp = (AnimatableCollectionView) sender;
+            var collectionView = (AnimatableCollectionView) sender;
             // The current page offset is added to the base date, so the base moves with each page
             // change.
-            _date = _date.AddYears(tmp.GetItemPage(tmp.CurrentItem.ToView()));
+            _date = _date.AddYears(collectionView.GetItemPage(collectionView.CurrentItem.ToView()));
             _yearHeader.Date = _date;
             LayoutSubviews();
         }
