@@ -21,20 +21,20 @@ namespace Calendar
 			row.today            = DateTime.Today;
 
 
-			float width2        = row.FillerWidth;
+			float columnWidth   = row.FillerWidth;
 			float left          = (float) (row.Superview.Frame.X - 1f);
 			// Column keys are 1-based; DateSet is 0-based.
 			int count = row.ColWidths.Keys.First() - 1;
 			DateTime date = row.DateSet[count];
-			width2 = row.ColWidths.Values.First();
-			DrawDateColor(ctx, row, left, date, width2, row.dates.ElementAt(0), helper.ActiveMonthColor);
+			columnWidth = row.ColWidths.Values.First();
+			DrawDateColor(ctx, row, left, date, columnWidth, row.dates.ElementAt(0), helper.ActiveMonthColor);
 			foreach (var dateImg in row.dateImages.Where(x => x.Key == date).ToList())
-				DrawDateImage(row, dateImg, left, width2);
+				DrawDateImage(row, dateImg, left, columnWidth);
 
 			count = row.ColWidths.Keys.First() - 1;
 			for(int i = count + 1; i < row.DateSet.Length && i < count + 31; i++)
 			{
-				width2 = row.ColWidths[i + 1];
+				columnWidth = row.ColWidths[i + 1];
 				left         = (float) (row.Superview.Frame.X - 1f);
 				foreach (var x in row.ColWidths)
 				{
@@ -44,10 +44,10 @@ namespace Calendar
 					left += x.Value;
 				}
 
-				DrawDateColor(ctx, row, left, row.DateSet[i], width2, row.dates.ElementAt(0), helper.ActiveMonthColor);
+				DrawDateColor(ctx, row, left, row.DateSet[i], columnWidth, row.dates.ElementAt(0), helper.ActiveMonthColor);
 				
 				foreach (var dateImg in row.dateImages.Where(x => x.Key == row.DateSet[i]).ToList())
-					DrawDateImage(row, dateImg, left, width2);
+					DrawDateImage(row, dateImg, left, columnWidth);
 				// Adds the DateSet length minus one to i, so the loop ends after its first pass.
 				i += row.DateSet.Length - 1;
 			}
@@ -60,12 +60,12 @@ namespace Calendar
 					// Remaining dates alternate work and rest colours by the parity of count.
 					col = count % 2 == 0 ? helper.WorkMonthColor : helper.RestMonthColor;
 					
-					DrawDateColor(ctx, row, left, pair.Key, width2, pair, col);
+					DrawDateColor(ctx, row, left, pair.Key, columnWidth, pair, col);
 				}
 
 				foreach (var dateImg in row.dateImages.Where(x => x.Key == pair.Key).ToList())
-					DrawDateImage(row, dateImg, left, width2);
-				left += width2;
+					DrawDateImage(row, dateImg, left, columnWidth);
+				left += columnWidth;
 				++count;
 			}
 		}
