@@ -30,9 +30,9 @@ namespace Calendar
 			// Each attachment is stored as a JSON string; a missing title property throws here and
 			// aborts building the whole menu.
 			foreach (var json in cal.Attachments) {
-				var j = JObject.Parse (json);
-				var title = j.Property (MainViewModel.EVENT_TITLE).Value.ToObject<string> ();
-				var f = new FileData (j);
+				var attachment = JObject.Parse (json);
+				var title = attachment.Property (MainViewModel.EVENT_TITLE).Value.ToObject<string> ();
+				var file = new FileData (attachment);
 				// A note attachment is recognised only by its English title, so it gets the
 				// localised note item instead of a share item.
 				if (title == MainViewModel.NOTE_ATTACHMENT_TITLE_EN) {
@@ -57,8 +57,8 @@ namespace Calendar
 								var item = new ShareableItem {
 									Title = new UIActivityViewControllerItemSourceString (title),
 									TypeIdentifier = NSString.FromObject (UTType.UTF8PlainText),
-									Data = NSUrl.FromFilename (f.Url.LocalPath),
-									FileName = f.Name
+									Data = NSUrl.FromFilename (file.Url.LocalPath),
+									FileName = file.Name
 								};
 								ShowShareDialog (new[] { item }, UIAlertControllerStyle.Alert, controller);
 							} catch (Exception e) {
@@ -85,20 +85,20 @@ namespace Calendar
 				});
 			}
 			// A picked or recorded photo or video is attached to the event, and the picker closed.
-			EventHandler<UIImagePickerMediaPickedEventArgs> picked = async (sender, e2) => {
+			EventHandler<UIImagePickerMediaPickedEventArgs> picked = async (sender, e) => {
 				try {
 					bool isImage = false;
 					NSUrl url = null;
 					// Only images and videos set a URL; any other media type leaves it
 					// null for the read below.
-					switch (e2.Info [UIImagePickerController.MediaType].ToString ()) {
+					switch (e.Info [UIImagePickerController.MediaType].ToString ()) {
 					case "public.image":
 						isImage = true;
-						url = (NSUrl)e2.Info [UIImagePickerController.ImageUrl];
+						url = (NSUrl)e.Info [UIImagePickerController.ImageUrl];
 						break;
 					case "public.video":
 					case "public.movie":
-						url = (NSUrl)e2.Info [UIImagePickerController.MediaURL];
+						url = (NSUrl)e.Info [UIImagePickerController.MediaURL];
 						break;
 					}
 					// The picked file may not be readable at once, so a null result is
@@ -110,8 +110,8 @@ namespace Calendar
 					}
 					// Images are built from the original picked image rather than the file
 					// read above; videos use the read bytes.
-					var file = isImage ? new FileData ((UIImage)e2.Info[UIImagePickerController.OriginalImage]) : new FileData (url, data);
-					var b = new EKEventBuilder (ev).AddAttachment (file);
+					var file = isImage ? new FileData ((UIImage)e.Info[UIImagePickerController.OriginalImage]) : new FileData (url, data);
+					new EKEventBuilder (ev).AddAttachment (file);
 					// Notifications are refreshed after the attachment is added, keeping
 					// the event's all-day setting.
 					ev.UpdateNotifications (ev.isAllDay());
