@@ -49,22 +49,22 @@ namespace Calendar
             {
                 return;
             }
-            var num = Instance.Inactive;
+            var badge = Instance.Inactive;
             if (Instance.BadgeMode == iOSBadgeMode.JustActiveEvents)
             {
-                num = Instance.NotStartedEvents.Count();
+                badge = Instance.NotStartedEvents.Count();
                 if (Instance.BadgeCountActiveEvents)
                 {
-                    num += Instance.ActiveEvents.Count();
+                    badge += Instance.ActiveEvents.Count();
                 }
             }
 
             // Overdue reminders and today's reminders are added in every badge mode. For example,
             // 2 not started, 1 active with BadgeCountActiveEvents, 1 overdue and 3 today gives a
             // badge of 7.
-            num = num + Instance.OverdueReminder + Instance.RemindersToday;
+            badge = badge + Instance.OverdueReminder + Instance.RemindersToday;
 
-            UIApplication.SharedApplication.ApplicationIconBadgeNumber = num;
+            UIApplication.SharedApplication.ApplicationIconBadgeNumber = badge;
         }
     }
 }
