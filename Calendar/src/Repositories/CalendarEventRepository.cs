@@ -51,8 +51,8 @@ namespace Calendar.Repositories
 
 		public async Task<List<CalendarEvent>> GetByDateRange(DateTime from, DateTime to, List<string> excludeList = null)
 		{
-			// tmpId is only passed on to the workers.
-			var tmpId = Guid.NewGuid();
+			// requestId is only passed on to the workers.
+			var requestId = Guid.NewGuid();
 			Started($"CalendarEventRepository.GetByDateRange:{from}-{to}");
 			var start        = (NSDate) from;
 			var end          = (NSDate) to;
@@ -62,10 +62,10 @@ namespace Calendar.Repositories
 			// Groups events by the low 32 bits of their hash code; each group is mapped as its own
 			// task.
 			var eventGroups  = events.GroupBy(x => (int) (uint) x.GetHashCode());
-			var arr            = eventGroups.Select((evs, index) => Task.Factory.StartNew(() =>
-				GetByDateRangeParallel(from, to, predicate, start, end, tmpId, evs, index))).ToArray();
-			this._log.I($"CalendarEventRepository.GetByDateRange.LoadedEvents:{arr.Count()}");
-			var calendarEventsWrapper = await Task.WhenAll(arr);
+			var tasks        = eventGroups.Select((evs, index) => Task.Factory.StartNew(() =>
+				GetByDateRangeParallel(from, to, predicate, start, end, requestId, evs, index))).ToArray();
+			this._log.I($"CalendarEventRepository.GetByDateRange.LoadedEvents:{tasks.Count()}");
+			var calendarEventsWrapper = await Task.WhenAll(tasks);
 			var calendarEvents = calendarEventsWrapper.SelectMany(x => x).ToList();
 			this._log.I($"CalendarEventRepository.GetByDateRange.CalendarEvents:{calendarEventsWrapper.Length}");
 			var toReturn = calendarEvents.Where(x =>
@@ -83,7 +83,7 @@ namespace Calendar.Repositories
 		}
 
 		private List<CalendarEvent> GetByDateRangeParallel(DateTime from, DateTime to, NSPredicate predicate, NSDate start, NSDate end,
-            Guid tmpId, IGrouping<int, EKEvent> evs, int index)
+            Guid requestId, IGrouping<int, EKEvent> evs, int index)
 		{
 			List<CalendarEvent> ret = new List<CalendarEvent>();
 			var id = Guid.NewGuid();
@@ -97,13 +97,13 @@ namespace Calendar.Repositories
 				{
 					// Maps through the first type map whose source type is the event's runtime
 					// type; none found throws and the event is logged and skipped.
-					var ct = (CalendarEvent) _mapper.Map(ev, ev.GetType(), _mapper.ConfigurationProvider.GetAllTypeMaps()
+					var calendarEvent = (CalendarEvent) _mapper.Map(ev, ev.GetType(), _mapper.ConfigurationProvider.GetAllTypeMaps()
 							.First(x => x.SourceType == ev.GetType()).DestinationType);
 
-					if (ct == null)
+					if (calendarEvent == null)
 						continue;
 
-					ret.Add(ct);
+					ret.Add(calendarEvent);
 				}
 				catch (NullReferenceException e)
 				{
