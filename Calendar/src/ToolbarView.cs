@@ -47,10 +47,10 @@ namespace Calendar
             // Register gesture recognizer
             if (!_leftButtonViews.ContainsKey(id))
             {
-                var v = new UIView();
-                v.AddGestureRecognizer(new UITapGestureRecognizer((UITapGestureRecognizer t) => action?.Invoke()));
-                _leftButtonViews.Add(id, v);
-                AddSubview(v);
+                var tapView = new UIView();
+                tapView.AddGestureRecognizer(new UITapGestureRecognizer((UITapGestureRecognizer t) => action?.Invoke()));
+                _leftButtonViews.Add(id, tapView);
+                AddSubview(tapView);
             }
             else
             {

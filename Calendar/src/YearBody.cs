@@ -188,14 +188,14 @@ namespace Calendar
 				// Month name codes are offset by 2 from the 1-based column keys.
 				const int codeWord = 2;
 				CGRect frame = new CGRect(x, 0, _columnWidths[CalendarAssist.GetMonthNameCode(month) - codeWord], _titleHeight);
-				UILabel v = new UILabel
+				UILabel label = new UILabel
 				{
 					Font = Settings.SourceRheinsbergFontFamilyMedium,
 					Text = month,
 					AttributedText = new NSAttributedString(month, Settings.SourceRheinsbergFontFamilyMedium),
 					Frame = frame
 				};
-				v.DrawText(frame);
+				label.DrawText(frame);
 				x += frame.Width;
 			}
 		}
@@ -228,14 +228,14 @@ namespace Calendar
 					string str =
 						$"{string.Format(textFormat, $"{_calendarRowHelper.GetDayOfWeekInitial(new DateTime(Date.Year, columnWidth.Key, dayIndex + 1).DayOfWeek)}-{dayIndex + 1}")}";
 					CGRect frame = new CGRect(xOffset, yOffset, columnWidth.Value, rowHeight);
-					UILabel v = new UILabel
+					UILabel label = new UILabel
 					{
 						Font = Settings.SourceRheinsbergFontFamilyMedium,
 						Text = str,
 						AttributedText = new NSAttributedString(str, Settings.YearViewDayFont),
 						Frame = frame
 					};
-					v.DrawText(frame);
+					label.DrawText(frame);
 					if (columnWidth.Key == columnWidth.Value)
 						break;
 					xOffset += frame.Width;
