@@ -414,7 +414,7 @@ namespace Calendar
                     window = app.Windows[0];
                     }
 
-                var editPage = (native_Contacts.NativeEditEventPage)ContainerResolver.Resolve<IEditEventPage>();
+                var editPage = (NativeEditEventPage)ContainerResolver.Resolve<IEditEventPage>();
                 editPage.SetCalendar(calendar);
                 editPage.View.ParentView = nc.View;
                 innerPage.SettingsComplete += editPage.SettingsComplete;

@@ -21,7 +21,7 @@ namespace Calendar
                 .OnActivated(e => e.Instance.AddFetcher((IEventFetcher)e.Context.Resolve<Standard.Repositories.IContactEventRepository>()));
             builder.RegisterType<Helpers.iOSEventHelper>().As<Interfaces.IiOSEventHelper>().SingleInstance();
             builder.RegisterInstance(Standard.CalendarModelHelper.Instance).As<Standard.ICalendarModelHelper>();
-            builder.RegisterType<native_Contacts.NativeEditEventPage>().As<Pages.IEditEventPage>();
+            builder.RegisterType<Pages.NativeEditEventPage>().As<Pages.IEditEventPage>();
             builder.RegisterType<Contacts.AddressBookWrapper>().As<Contacts.IAddressBookWrapper>().As<Contacts.IAddressBook>().SingleInstance();
             builder.RegisterType<Contacts.ContactsHelper>().As<Contacts.IContactsHelper>().SingleInstance();
             builder.RegisterType<Reminder.TaskHelper>().As<Reminder.ITaskHelper>().SingleInstance();

@@ -204,7 +204,7 @@ namespace Calendar.Pages
 	}
 }
 
-namespace native_Contacts
+namespace Calendar.Pages
 {
 	/// <summary>
 	/// The event editor the container gives, filled from a new event's values; it saves when the
