@@ -420,9 +420,9 @@ namespace Calendar
                 innerPage.SettingsComplete += editPage.SettingsComplete;
                 editPage.PopulateFromViewModel(vals);
 
-                editPage.BooleanChanged += (_sender, b) =>
+                editPage.BooleanChanged += (_sender, property) =>
                 {
-                    if (b == EditEventPage.BooleanProperty.IsAllDay)
+                    if (property == EditEventPage.BooleanProperty.IsAllDay)
                         {
                         editPage.View.IsAllDay = vals.IsAllDay;
                         }
