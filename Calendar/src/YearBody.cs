@@ -105,9 +105,9 @@ namespace Calendar
 
 			CGRect frame;
 			var    index = 0;
-			foreach (var x in _rowHeights)
+			foreach (var rowHeight in _rowHeights)
 			{
-				y += x;
+				y += rowHeight;
 				// On screen, lines below the frame are skipped; when printing, every row is drawn.
 				if (y > height && !_printing)
 					break;
@@ -186,8 +186,8 @@ namespace Calendar
 			foreach (var month in DateTimeHelper.ShortMonthNames)
 			{
 				// Month name codes are offset by 2 from the 1-based column keys.
-				const int codeWord = 2;
-				CGRect frame = new CGRect(x, 0, _columnWidths[CalendarAssist.GetMonthNameCode(month) - codeWord], _titleHeight);
+				const int codeOffset = 2;
+				CGRect frame = new CGRect(x, 0, _columnWidths[CalendarAssist.GetMonthNameCode(month) - codeOffset], _titleHeight);
 				UILabel label = new UILabel
 				{
 					Font = Settings.SourceRheinsbergFontFamilyMedium,
