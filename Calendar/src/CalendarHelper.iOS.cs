@@ -722,7 +722,7 @@ namespace Calendar
                         break;
                     }
                 var recurrenceEnd = rr.End.Type.HasValue ? EKRecurrenceEnd.FromEndDate((NSDate) DateTime.SpecifyKind(rr.End.Type.Value, DateTimeKind.Local)) : null;
-                var nativeCalendarRule = new EKRecurrenceRule(frequency, (nint) rr.Interval, recurrenceEnd);
+                var nativeCalendarRule = new EKRecurrenceRule(frequency, rr.Interval, recurrenceEnd);
                 ev.AddRecurrenceRule(nativeCalendarRule);               
                 });
             }

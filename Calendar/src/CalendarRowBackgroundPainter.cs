@@ -74,7 +74,7 @@ namespace Calendar
 		{
 			ctx.SetFillColor(helperColor.CGColor);
 			// The alpha stays in force for later fills until another call resets it.
-			ctx.SetAlpha((nfloat) helperColor.A);
+			ctx.SetAlpha(helperColor.A);
 			bool hasColor = row.colors.Any(x => x.Key.Date == date);
 			if (hasColor)
 			{

@@ -41,7 +41,7 @@ namespace Calendar
 			// Month column width is the widest month title plus 5 points.
 			_monthWidth              = (nfloat) (new NSString(DateTimeHelper.MaxMonthTitle()).StringSize(Settings.YearViewMonthFont).Width + 5);
 			// Title row height is the day font line height plus 8 points.
-			_titleHeight             = (nfloat) Settings.YearViewDayFont.LineHeight + 8;
+			_titleHeight             = Settings.YearViewDayFont.LineHeight + 8;
 		}
 
 		/// <summary>
@@ -279,7 +279,7 @@ namespace Calendar
 						continue;
 					}
 
-					nfloat height = _calendarRowHelper.GetDayHeightByWidth((nfloat) _columnWidths[key],
+					nfloat height = _calendarRowHelper.GetDayHeightByWidth(_columnWidths[key],
 						new DateTime(Date.Year, key, dayIndex + 1));
 					// On small devices a zero height in any month but February stops the row list.
 					if (height == 0 && Device.IsSmallDevice && key != 2)
@@ -473,8 +473,8 @@ namespace Calendar
 			// One row per month, keyed 1 to 12, created once and reused on later layouts.
 			for (var i = 0; i < 12; ++i)
 			{
-				var date = new DateTime((int) Date.Year, i + 1, 1);
-				var end  = new DateTime((int) Date.Year, i + 1, DateTime.DaysInMonth(date.Year, date.Month));
+				var date = new DateTime(Date.Year, i + 1, 1);
+				var end  = new DateTime(Date.Year, i + 1, DateTime.DaysInMonth(date.Year, date.Month));
 				if (!_rows.TryGetValue(i + 1, out var row))
 				{
 					// New rows start hidden until events arrive.
