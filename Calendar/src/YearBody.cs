@@ -307,9 +307,9 @@ namespace Calendar
 		private void CalcColWidths()
 		{
 			nfloat offset   = 6.5f;
-			var maxY    = Frame.Width - (_monthWidth + offset);
+			var remainingWidth = Frame.Width - (_monthWidth + offset);
 			int columnCount     = 12;
-			var columnWidth = maxY / columnCount;
+			var columnWidth = remainingWidth / columnCount;
 			float mayLength = 40;
 			float marchLength = 32;
 			float decemberLength = 37;
@@ -325,34 +325,34 @@ namespace Calendar
 						{
 							// On iPad the second and last months get an even share; on phones they
 							// get fixed widths of 32 and 37 points.
-							_columnWidths[index + 1] = (float) maxY / columnCount;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							_columnWidths[index + 1] = (float) remainingWidth / columnCount;
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 						else
 						{
 							_columnWidths[index + 1] = marchLength;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 					}
 					else if (index == 11)
 					{
 						if (DeviceHelper.IsIpad)
 						{
-							_columnWidths[index + 1] = (float) maxY / (columnCount - index);
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							_columnWidths[index + 1] = (float) remainingWidth / (columnCount - index);
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 						else
 						{
 							_columnWidths[index + 1] = decemberLength;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 					}
 					else
 					{
 						// Other months share what is left evenly, e.g. 240 points over 10
 						// remaining columns gives 24.
-						_columnWidths[index + 1] = (float) maxY / (columnCount - index);
-						maxY                     -= (nfloat) _columnWidths[index + 1];
+						_columnWidths[index + 1] = (float) remainingWidth / (columnCount - index);
+						remainingWidth           -= _columnWidths[index + 1];
 					}
 				}
 			}
@@ -366,32 +366,32 @@ namespace Calendar
 					{
 						if (DeviceHelper.IsIpad)
 						{
-							_columnWidths[index + 1] = (float) maxY / columnCount;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							_columnWidths[index + 1] = (float) remainingWidth / columnCount;
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 						else
 						{
 							_columnWidths[index + 1] = marchLength;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 					}
 					else if (index == 9)
 					{
 						if (DeviceHelper.IsIpad)
 						{
-							_columnWidths[index + 1] = (float) maxY / (columnCount / 2);
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							_columnWidths[index + 1] = (float) remainingWidth / (columnCount / 2);
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 						else
 						{
 							_columnWidths[index + 1] = decemberLength;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 					}
 					else
 					{
-						_columnWidths[index + 1] = (float) maxY / (columnCount - index);
-						maxY                     -= (nfloat) _columnWidths[index + 1];
+						_columnWidths[index + 1] = (float) remainingWidth / (columnCount - index);
+						remainingWidth           -= _columnWidths[index + 1];
 					}
 				}
 			}
@@ -407,32 +407,32 @@ namespace Calendar
 					{
 						if (DeviceHelper.IsIpad)
 						{
-							_columnWidths[index + 1] = (float) maxY / columnCount;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							_columnWidths[index + 1] = (float) remainingWidth / columnCount;
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 						else
 						{
 							_columnWidths[index + 1] = marchLength;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 					}
 					else if (index == 11)
 					{
 						if (DeviceHelper.IsIpad)
 						{
-							_columnWidths[index + 1] = (float) maxY / (columnCount / 3);
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							_columnWidths[index + 1] = (float) remainingWidth / (columnCount / 3);
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 						else
 						{
 							_columnWidths[index + 1] = decemberLength;
-							maxY                     -= (nfloat) _columnWidths[index + 1];
+							remainingWidth           -= _columnWidths[index + 1];
 						}
 					}
 					else
 					{
-						_columnWidths[index + 1] = (float) maxY / (columnCount - index);
-						maxY                     -= (nfloat) _columnWidths[index + 1];
+						_columnWidths[index + 1] = (float) remainingWidth / (columnCount - index);
+						remainingWidth           -= _columnWidths[index + 1];
 					}
 				}
 			}
