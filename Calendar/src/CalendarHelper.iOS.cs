@@ -291,9 +291,7 @@ namespace Calendar
                     return;
 
                 var uniqueId = model.LastModifiedDate?.ToString("yyyy-MM-dd-hh-mm-ss-") + native.Title + ((DateTime) native.StartDate).ToString("yyyy-MM-dd-hh-mm");
-                var contains = currentIds.Contains(uniqueId);
-
-                if (contains)
+                if (currentIds.Contains(uniqueId))
                     {
                     processedUpdate.Add(uniqueId);
                     result.Changed.Add(model);
@@ -398,7 +396,6 @@ namespace Calendar
             vals.Notes = model.Notes;
 
             var nc = new UINavigationController();
-            var calendarModel = Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.UniqueId == calendarId);
             var calendar = (CalendarModel)Standard.CalendarModelHelper.Instance.BaseCalendarModels().Find(x => x.UniqueId == calendarId);
 
             Device.InvokeOnMainThreadAsync(() =>
@@ -500,7 +497,6 @@ namespace Calendar
             var result = await ContainerResolver.Resolve<ITaskHelper>().CreateTaskAsync(calendarId, title, false, dueDate);
             if (result != null)
                 {
-                var calendar = Standard.CalendarModelHelper.Instance.GetBaseCalendarModel(calendarId);
                 ContainerResolver.Resolve<ITaskHelper>().OpenTask(result);
                 }
             }
@@ -511,12 +507,9 @@ namespace Calendar
                 {
                 title = "";
                 }
-            string id = Guid.NewGuid().ToString();
             var result = await ContainerResolver.Resolve<ITaskHelper>().CreateTaskAsync(calendarId, title, completed, completedDate);
             if (result != null)
                 {
-                var calendar = Standard.CalendarModelHelper.Instance.GetBaseCalendarModel(calendarId);
-                var newDate = result.StartTime;
                 result.IsCompleted = completed;
                 result.CompletionDate = completedDate;
                 ContainerResolver.Resolve<Calendar.Standard.Repositories.ITaskEventRepository>().Save(result);
