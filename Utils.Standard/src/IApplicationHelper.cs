@@ -88,12 +88,8 @@ namespace Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         String GetHtmlHeader();
 
-        /// <summary>
-        /// The dictionary parameter is spelled exraHeader; keep that spelling for callers that pass
-        /// it by name.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        String GetLogAsHtml(Dictionary<String, String> exraHeader);
+        String GetLogAsHtml(Dictionary<String, String> extraHeader);
 
         DateTime AppStartTime { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 

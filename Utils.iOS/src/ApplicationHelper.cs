@@ -352,11 +352,11 @@ namespace Utils
 			return $"<html><head><meta charset=\"utf-8\"/></head><body><p>{AppName} {AppVersion}</p>";
 		}
 
-		public string GetLogAsHtml(Dictionary<string, string> exraHeader)
+		public string GetLogAsHtml(Dictionary<string, string> extraHeader)
 		{
 			var html = new System.Text.StringBuilder(GetHtmlHeader());
-			if (exraHeader != null)
-				foreach (var item in exraHeader)
+			if (extraHeader != null)
+				foreach (var item in extraHeader)
 					html.Append($"<p>{System.Net.WebUtility.HtmlEncode(item.Key)}: {System.Net.WebUtility.HtmlEncode(item.Value)}</p>");
 			html.Append($"<pre>{System.Net.WebUtility.HtmlEncode(Log.PreviousLog)}</pre></body></html>");
 			return html.ToString();
